@@ -1,0 +1,30 @@
+namespace Velvario.ZENBETRO.PSIProject
+{
+    using System;
+    using System.Diagnostics;
+    using System.Web.Services;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class ReadServerListSeparatorCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal ReadServerListSeparatorCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public char Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((char)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+<%@ Page language="c#" CodeFile="NetworkDiagramPrint.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.NetworkDiagramPrint" EnableSessionState="true" %>
+<%@ Reference Page="~/Views/NetworkDiagramView.aspx" %>
+<%@ Reference Page="~/Views/Zoom.aspx" %>
+<!DOCTYPE html public "-//W3C//DTD XHTML 1.0 Strict//EN"  "http://www.w3.org/TR/xhtml1/DTD/xhtml1-strict.dtd">
+<HTML>
+<style type="text/css" media="print">
+	.page-footer{ /*fixed table footer*/
+		display: table-footer-group;
+	}
+	.NextPage
+	{page-break-before: always;}
+</style>
+	<body bgColor="white">
+			<form id="Form1" method="post" runat="server">
+			<%if (mError != ""){%>
+			<DIV align="center"><%=mError%></DIV>
+			<%}%><asp:Placeholder id="objHolder" runat="server"/>
+		</form>
+	</BODY>
+</HTML>

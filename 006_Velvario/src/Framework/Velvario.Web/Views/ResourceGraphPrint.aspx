@@ -1,0 +1,31 @@
+<%@ Page language="c#" CodeFile="ResourceGraphPrint.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.ResourceGraphPrint" EnableSessionState="true" %>
+<%@ Reference Page="~/Views/ResourceGraphView.aspx" %>
+<%@ Reference Page="~/Views/Zoom.aspx" %>
+<!DOCTYPE html public "-//W3C//DTD XHTML 1.0 Strict//EN"  "http://www.w3.org/TR/xhtml1/DTD/xhtml1-strict.dtd">
+<HTML>
+<style type="text/css" media="print">
+	.page-footer{ /*fixed table footer*/
+		display: table-footer-group;
+	}
+	.NextPage
+	{page-break-before: always;}
+</style>
+
+<SCRIPT language="javascript">
+
+function Show100(e, zoom)
+{
+var args = new Array(e.replace('?', '&amp;').replace('?', '&amp;'), zoom);
+window.open("chart.aspx?" + pageURI + "&tn=" + showListMembers + "&ln=" + showLinks + "&tl=" + escape(txtTitle.value) + "&tlx=" + escape(txtTitleLX.value) + "&tly=" + escape(txtTitleLY.value),"_self");
+}
+
+</SCRIPT>
+
+<BODY bgColor="white">
+<form id="Form1" method="post" runat="server">
+<%if (mError != ""){%>
+<DIV align="center"><%=mError%></DIV>
+<%}%><asp:Placeholder id="objHolder" runat="server"/>
+</form>
+</BODY>
+</HTML>

@@ -1,0 +1,63 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.Security;
+using System.Web.UI.HtmlControls;
+using System.Windows.Forms;
+
+using Velvario.ZENBETRO;
+using Velvario.ZENBETRO.gantt;
+using Velvario.ZENBETRO.Mpp;
+using Velvario.PrintEngine;
+using Velvario.Util;
+using Velvario.ZENBETRO.Schedule;
+using Velvario.Web.Controls.Mpp;
+
+namespace Velvario.Web.Print
+{
+    public class PrintPDF : System.Web.UI.Page , System.Web.SessionState.IRequiresSessionState
+	{
+        #region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            //
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            //
+            InitializeComponent();
+            base.OnInit(e);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+        }
+        #endregion
+
+        protected new ASP.global_asax ApplicationInstance
+        {
+            get
+            {
+                return (ASP.global_asax)Context.ApplicationInstance;
+            }
+        }
+
+        protected new System.Web.Profile.DefaultProfile Profile
+        {
+            get
+            {
+                return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
+            }
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+    }
+
+}

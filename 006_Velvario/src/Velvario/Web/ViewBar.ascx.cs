@@ -1,0 +1,13 @@
+namespace Velvario.Web
+{
+	using Velvario.DB;
+	using System.Web.UI.HtmlControls;
+	using Velvario.ZENBETRO.Mpp;
+
+	/// <summary>
+	///		Summary description for ViewBar.
+	/// </summary>
+	public partial class ViewBar : System.Web.UI.UserControl
+	{
+	}
+}
