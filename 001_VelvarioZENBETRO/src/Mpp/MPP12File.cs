@@ -54,9 +54,9 @@ namespace Velvario.ZENBETRO.Mpp
         private readonly int TABLE_COLUMN_DATA = 6;
         private readonly int TABLE_COLUMN_DATA_EX = 8;
 
-        private readonly int TASK_RTF_NOTES = 15;
-        private readonly int TASK_EXTERNAL_UID = 242;
-        private readonly int TASK_EXTERNAL_ID = 255;
+        private const int TASK_RTF_NOTES = 15;
+        private const int TASK_EXTERNAL_UID = 242;
+        private const int TASK_EXTERNAL_ID = 255;
         private readonly int RESOURCE_RTF_NOTES = 20;
 
         /// <summary>

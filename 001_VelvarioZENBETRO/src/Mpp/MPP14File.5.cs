@@ -4,33 +4,7 @@ using Velvario.ZENBETRO.poifs.filesystem;
 using System.Text.RegularExpressions;
 
 namespace Velvario.ZENBETRO.Mpp {
-    internal class MPP14File {
-        internal MPPFile mFile;
-
-        internal const int ASSIGNMENT_START = 12;
-
-        internal const int ASSIGNMENT_FINISH = 16;
-
-        internal const int ASSIGNMENT_RESUME_DATE = 20;
-
-        internal const int ASSIGNMENT_UNITS = 54;
-
-        internal const int ASSIGNMENT_WORK = 62;
-
-        private const int ASSIGNMENT_ACTUAL_COST = 110;
-
-        private const int ASSIGNMENT_BASELINE_WORK = 94;
-
-        private const int ASSIGNMENT_BASELINE_START = 36;
-
-        private const int ASSIGNMENT_DATA_PAST_KEY = 50;
-
-        private const int ASSIGNMENT_DATA_REMAINING_KEY = 49;
-
-        private const int ASSIGNMENT_RTF_NOTES_KEY = 71;
-
-        private const int DURATION_CONFIRMED_MASK = 32;
-
+    internal partial class MPP14File {
         private void SetNulls(MPPFile file) {
             TaskComparer comp = new TaskComparer();
             ArrayList tasks = (ArrayList)mFile.AllTasks.Clone();

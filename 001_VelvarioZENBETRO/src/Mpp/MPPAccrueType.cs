@@ -71,7 +71,7 @@ namespace Velvario.ZENBETRO.Mpp
 			return TYPE_NAMES[((int)m_type)-1];
 		}
 
-		internal string ToString(Velvario.ZENBETRO.Localization.Lang mLang) 
+		internal string ToString(Lang mLang) 
 		{
 			// Unlisted types give an empty string. END uses the kAccrue_Finish key.
 			string s="";

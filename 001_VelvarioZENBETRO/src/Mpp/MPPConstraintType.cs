@@ -65,7 +65,7 @@ namespace Velvario.ZENBETRO.Mpp
 			return TYPE_NAMES[(int)m_type];
 		}
 		/// <summary>rend une chaine</summary>
-		public string ToString(Velvario.ZENBETRO.Localization.Lang lang) 
+		public string ToString(Lang lang) 
 		{
 			// Without a language, the English names are used.
 			if (lang == null)

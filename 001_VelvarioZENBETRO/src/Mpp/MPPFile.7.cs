@@ -8,8 +8,7 @@ namespace Velvario.ZENBETRO.Mpp
 	/// <summary>
 	/// This class represents a microsoft project file.
 	/// </summary>
-	[Serializable()]
-	public class MPPFile
+	public partial class MPPFile
 	{
 		// Methods used by the compare dialog
 		public void Compare(MPPFile file, string table)

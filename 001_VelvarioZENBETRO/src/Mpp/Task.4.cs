@@ -210,33 +210,25 @@ namespace Velvario.ZENBETRO.Mpp
         /// </summary>
         public ProgressLineInfo ProgressLineStart { get { return m_ProgressLineStart; } set { m_ProgressLineStart = value; } }
 
-        private Hashtable m_styles;
         public Hashtable Styles { get { return this.m_styles; } set { m_styles = value; } }
 
-        private int m_height;
         internal int Height { get { return this.m_height; } set { m_height = value; } }
 
-        private ArrayList m_Splits;
         /// <summary>
         /// Created once in Init and exposed without a setter, so callers change the list in place.
         /// </summary>
         internal ArrayList Splits { get { return this.m_Splits; } }
-        private ArrayList m_BaselineSplits;
         internal ArrayList BaselineSplits { get { return this.m_BaselineSplits; } }
 
-        private ArrayList m_RollupTasks;
         internal ArrayList RollupTasks { get { return this.m_RollupTasks; } }
 
-        private TaskTPDCollection m_TPDList;
         /// <summary>
         /// The collection is created in Init with this task as its owner.
         /// </summary>
         public TaskTPDCollection TPDList { get { return this.m_TPDList; } }
 
-        private RecurringTask m_recurring;
         public RecurringTask RecurringTask { get { return this.m_recurring; } }
 
-        private ArrayList m_assignments;
         public ArrayList ResourceAssignments { get { return this.m_assignments; } }
 
         /// <summary>
@@ -265,7 +257,6 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         // These aren't part of MPXTask, but they are used
-        private int m_visibleid;
         public int VisibleID { get { return this.m_visibleid; } set { m_visibleid = value; } }
 
         /// <summary>
@@ -281,15 +272,12 @@ namespace Velvario.ZENBETRO.Mpp
         /// In this field we put the oldUniqueID.
         /// Further, we use this info on the serializing phase.
         /// </summary>
-        private int m_OldUniqueID;
         public int OldUniqueID { get { return this.m_OldUniqueID; } set { this.m_OldUniqueID = value; } }
 
         private string m_SubprojectName = "";
 
-        private Hashtable m_LinkColor;
         public Hashtable LinkColor { get { return this.m_LinkColor; } }
 
-        private Hashtable m_LinkRow;
         public Hashtable LinkRow { get { return this.m_LinkRow; } }
 
         /// <summary>
@@ -297,46 +285,34 @@ namespace Velvario.ZENBETRO.Mpp
         /// </summary>
         public ArrayList Nulls = new ArrayList();
 
-        private ArrayList m_Highlighted;
         public ArrayList Highlighted { get { return this.m_Highlighted; } set { this.m_Highlighted = value; } }
 
-        private Hashtable m_ParentItem;
         public Hashtable ParentItem { get { return this.m_ParentItem; } }
 
-        private bool m_IsSubproject;
         public bool IsSubproject { get { return this.m_IsSubproject; } set { this.m_IsSubproject = value; } }
 
-        private bool m_IsSubprojectLoaded;
         public bool IsSubprojectLoaded { get { return this.m_IsSubprojectLoaded; } set { this.m_IsSubprojectLoaded = value; } }
 
         internal string SubprojectName { get { return this.m_SubprojectName; } set { this.m_SubprojectName = value; } }
 
-        private SubprojectInfo m_SubPrjInfo;
         public SubprojectInfo SubPrjInfo { get { return this.m_SubPrjInfo; } set { this.m_SubPrjInfo = value; } }
 
         /// <summary>
         /// Relies on Init having created the children list.
         /// </summary>
         internal int ChildTaskCount { get { return m_children.Count; } }
-				private bool m_isnull;
 				public virtual bool IsNull		{ get { return m_isnull; } set { m_isnull = value; } }
 
-				private bool m_islast;
 				internal virtual bool IsLast	{ get { return m_islast; } set { m_islast = value; } }
 
-				private Task	m_parent;
 				public virtual Task ParentTask	{ get { return m_parent; } set { m_parent = value; } }
 
-				private MPPFile m_parentfile;
 				public virtual MPPFile ParentFile { get { return m_parentfile; } set { m_parentfile = value; } }
 
-				private ArrayList m_children;
 				public virtual ArrayList ChildTasks { get { return m_children; } }
 				
-				private bool m_collapsed;
 				public virtual bool Collapsed	{ get { return m_collapsed; } set { m_collapsed = value; } }
 
-				private string m_notestext;
 				public virtual string NotesText	{ get { return m_notestext; } set { m_notestext = value; } }
 				
 				// Not real anymore, was used before we had resource assingment ID
@@ -409,7 +385,6 @@ namespace Velvario.ZENBETRO.Mpp
             }
         }
 
-        private bool m_IsCreatedByAGroupStyle;
         public bool IsCreatedByAGroupStyle { get { return m_IsCreatedByAGroupStyle; } set { m_IsCreatedByAGroupStyle = value; } }
 
         /// <summary>
