@@ -21,7 +21,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             byte[] subProjectData = (byte[])props.m_map[Props.SUBPROJECTS];
             // Data no longer than ASSIGNMENT_FINISH bytes is treated as holding no subprojects.
-            if (subProjectData.Length <= ASSIGNMENT_FINISH) // empty, that means no sub project data
+            if (subProjectData == null || subProjectData.Length <= ASSIGNMENT_FINISH) // empty, that means no sub project data
                 return;
             SubprojectsInfo addedSbinfo = new SubprojectsInfo();
 
