@@ -481,26 +481,26 @@ namespace Velvario.ZENBETRO.Mpp
 							if (excludeArrayFlags) 
 							{
 							
-								task.Number1 = new MPPNumber(mFile, 0);
-								task.Number2 = new MPPNumber(mFile, 0);
-								task.Number3 = new MPPNumber(mFile, 0);
-								task.Number4 = new MPPNumber(mFile, 0);
-								task.Number5 = new MPPNumber(mFile, 0);
-								task.Number6 = new MPPNumber(mFile, 0);
-								task.Number7 = new MPPNumber(mFile, 0);
-								task.Number8 = new MPPNumber(mFile, 0);
-								task.Number9 = new MPPNumber(mFile, 0);
-								task.Number10 = new MPPNumber(mFile, 0);
-								task.Number11 = new MPPNumber(mFile, 0);
-								task.Number12 = new MPPNumber(mFile, 0);
-								task.Number13 = new MPPNumber(mFile, 0);
-								task.Number14 = new MPPNumber(mFile, 0);
-								task.Number15 = new MPPNumber(mFile, 0);
-								task.Number16 = new MPPNumber(mFile, 0);
-								task.Number17 = new MPPNumber(mFile, 0);
-								task.Number18 = new MPPNumber(mFile, 0);
-								task.Number19 = new MPPNumber(mFile, 0);
-								task.Number20 = new MPPNumber(mFile, 0);
+								task.Number1 = new MPPNumber(mFile, 0m);
+								task.Number2 = new MPPNumber(mFile, 0m);
+								task.Number3 = new MPPNumber(mFile, 0m);
+								task.Number4 = new MPPNumber(mFile, 0m);
+								task.Number5 = new MPPNumber(mFile, 0m);
+								task.Number6 = new MPPNumber(mFile, 0m);
+								task.Number7 = new MPPNumber(mFile, 0m);
+								task.Number8 = new MPPNumber(mFile, 0m);
+								task.Number9 = new MPPNumber(mFile, 0m);
+								task.Number10 = new MPPNumber(mFile, 0m);
+								task.Number11 = new MPPNumber(mFile, 0m);
+								task.Number12 = new MPPNumber(mFile, 0m);
+								task.Number13 = new MPPNumber(mFile, 0m);
+								task.Number14 = new MPPNumber(mFile, 0m);
+								task.Number15 = new MPPNumber(mFile, 0m);
+								task.Number16 = new MPPNumber(mFile, 0m);
+								task.Number17 = new MPPNumber(mFile, 0m);
+								task.Number18 = new MPPNumber(mFile, 0m);
+								task.Number19 = new MPPNumber(mFile, 0m);
+								task.Number20 = new MPPNumber(mFile, 0m);
 							
 							}
 							else 

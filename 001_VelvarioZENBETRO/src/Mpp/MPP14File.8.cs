@@ -19,6 +19,10 @@ namespace Velvario.ZENBETRO.Mpp
         /// </summary>
         private bool from12;
 
+        // processPropertyData uses this number for a custom-field type, as the MPP12 reader does
+        // under the same name.
+        private const int ASSIGNMENT_REMAINING_COST = 118;
+
         private void processResourceData(MPPFile file, DirectoryEntry projectDir, Var2Data outlineCodeVarData, SortedList calendarMap)
         {
             file.Pass.SetIndexGroup(MPPPassProtection.GROUP_RESOURCE);
@@ -1868,7 +1872,7 @@ namespace Velvario.ZENBETRO.Mpp
                                 assign.WorkContour = new MPPWorkContour(file, workContour);
 
 
-                                processTimePhasedData(file, assign);
+                                processTimePhasedData14(file, assign);
 
                                 System.DateTime projectStart = file.ProjectHeader.StartDate;
                                 if (projectStart.Year < 1980)

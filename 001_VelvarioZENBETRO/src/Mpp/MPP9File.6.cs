@@ -33,6 +33,10 @@ namespace Velvario.ZENBETRO.Mpp
         internal const int ASSIGNMENT_ACTUAL_COST = 110;
         private const int ASSIGNMENT_BASELINE_COST = 126;
         private const int ASSIGNMENT_DATA_CREATED_KEY = 138;
+        // The view reader (process_29_CView) uses these two numbers as offsets, as the MPP12
+        // reader does under the same names.
+        private const int ASSIGNMENT_DATA_PAST_KEY = 50;
+        private const int ASSIGNMENT_RTF_NOTES_KEY = 71;
         private const int DURATION_CONFIRMED_MASK = 32;
         private const int MINIMUM_EXPECTED_TASK_SIZE = 240;
 
@@ -361,26 +365,27 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>
         /// Gives every value field that the file did not fill the empty value the MPP8 reader
         /// gives it (no date, zero cost, work, number or duration, false, empty text), so that the
-        /// field texts and views can read every resource field.
+        /// field texts and views can read every field of a resource or of a new task.
         /// </summary>
-        internal static void SetResourceDefaults(MPPFile file, Resource resource)
+        internal static void SetResourceDefaults(MPPFile file, object item)
         {
-            foreach (PropertyInfo p in typeof(Resource).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            Resource resource = item as Resource;
+            foreach (PropertyInfo p in item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (!p.CanRead || !p.CanWrite || p.GetIndexParameters().Length != 0 || p.GetValue(resource, null) != null)
+                if (!p.CanRead || !p.CanWrite || p.GetIndexParameters().Length != 0 || p.GetValue(item, null) != null)
                     continue;
                 object value = null;
                 if (p.PropertyType == typeof(string)) value = "";
                 else if (p.PropertyType == typeof(MPPDate)) value = new MPPDate(file, DateTime.MinValue);
                 else if (p.PropertyType == typeof(MPPCost)) value = new MPPCost(file, 0L);
-                else if (p.PropertyType == typeof(MPPWork)) value = new MPPWork(file, 0L, resource);
+                else if (p.PropertyType == typeof(MPPWork)) value = resource != null ? new MPPWork(file, 0L, resource) : new MPPWork(file, 0L);
                 else if (p.PropertyType == typeof(MPPBool)) value = new MPPBool(file, false);
                 else if (p.PropertyType == typeof(MPPNumber)) value = new MPPNumber(file, new decimal(0));
                 else if (p.PropertyType == typeof(MPPDuration)) value = new MPPDuration(file, 0, -1);
                 else if (p.PropertyType == typeof(MPPPercent)) value = new MPPPercent(file, 0);
                 else if (p.PropertyType == typeof(MPPCostRateTable)) value = new MPPCostRateTable(file, MPPCostRateTableEnum.NONE);
                 if (value != null)
-                    p.SetValue(resource, value, null);
+                    p.SetValue(item, value, null);
             }
         }
 

@@ -1683,8 +1683,8 @@ namespace Velvario.ZENBETRO.Mpp
 				file.DefaultSettings.setDefaultDurationUnits = (TimeUnitsEnum) props.getShort(Props.DURATION_UNITS);
 				file.DefaultSettings.setDefaultHoursInDay = (float) props.getInt(Props.HOURS_PER_DAY) / 60;
 				file.DefaultSettings.setDefaultHoursInWeek = (float) props.getInt(Props.HOURS_PER_WEEK) / 60;
-				file.DefaultSettings.setDefaultOvertimeRate = new MPXRate(props.getDouble(Props.OVERTIME_RATE), 1);
-				file.DefaultSettings.setDefaultStandardRate = new MPXRate(props.getDouble(Props.STANDARD_RATE), 1);
+				file.DefaultSettings.setDefaultOvertimeRate = new MPXRate(props.getDouble(Props.OVERTIME_RATE), TimeUnitsEnum.HOURS);
+				file.DefaultSettings.setDefaultStandardRate = new MPXRate(props.getDouble(Props.STANDARD_RATE), TimeUnitsEnum.HOURS);
 				file.DefaultSettings.setSplitInProgressTasks = props.getBoolean(Props.SPLIT_TASKS);
 				file.DefaultSettings.setUpdatingTaskStatusUpdatesResourceStatus = props.getBoolean(Props.TASK_UPDATES_RESOURCE);
 				

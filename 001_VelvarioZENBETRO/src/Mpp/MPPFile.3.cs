@@ -43,7 +43,6 @@ namespace Velvario.ZENBETRO.Mpp
                 Velvario.ZENBETRO.poifs.filesystem.DirectoryEntry dirNode = fs.Root;
                 Velvario.ZENBETRO.poifs.filesystem.DocumentInputStream compobjIn = new Velvario.ZENBETRO.poifs.filesystem.DocumentInputStream((Velvario.ZENBETRO.poifs.filesystem.DocumentEntry)dirNode.getEntry("\u0001CompObj"));
                 CompObj compObj = new CompObj(compobjIn);
-                int fileFormat = compObj.FileFormat;
                 FileProps propsManager = new FileProps(dirNode, compObj.FileFormat);
                 MPPPassProtection98 passProt98 = new MPPPassProtection98(propsManager.PasswordFlag, propsManager.PassProtectedData, propsManager.WriteReservationData);
                 if (passProt98.IsPasswordProtected)

@@ -1224,12 +1224,12 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                         return b.OutlineLevel.CompareTo(a.OutlineLevel);
                 });
-                foreach (Task t in toReCalc)
+                foreach (Task summary in toReCalc)
                 {
-                    CalculateNewStartFinishForSummary(t);
-                    CalculateNewPercentCompleteForSummary(t);
-                    CalculateWorkForSummary(t);
-                    CalculateCostForSummary(t);
+                    CalculateNewStartFinishForSummary(summary);
+                    CalculateNewPercentCompleteForSummary(summary);
+                    CalculateWorkForSummary(summary);
+                    CalculateCostForSummary(summary);
                 }
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Velvario.ZENBETRO.poifs.filesystem;
-using Velvario.ZENBETRO.mpp;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -217,44 +216,60 @@ namespace Velvario.ZENBETRO.Mpp
 			return decodedHash;
 		}
 
-		private IntPtr mProv = IntPtr.Zero;
-		/// <summary>
-		/// The provider is acquired lazily, once per instance. CRYPT_VERIFYCONTEXT means no key
-		/// container is needed.
-		/// </summary>
-		private IntPtr Prov
-		{
-			get
-			{
-				if (mProv == IntPtr.Zero)
-					WinApi.CryptAcquireContext(ref mProv, null, null, 1, WinApi.CRYPT_VERIFYCONTEXT);
-				return mProv;
-			}
-		}
-
-		private IntPtr mKey = IntPtr.Zero;
+		private byte[] mKey = null;
 		/// <summary>
 		/// The RC4 key is derived once from the SHA-1 of the iterated password hash and is reused
 		/// for every buffer. It depends on mPassHash, which is set only when a password was
-		/// supplied.
+		/// supplied. As the default RC4 key of the base cryptographic provider, it holds the first
+		/// 40 bits of the hash followed by 88 zero bits.
 		/// </summary>
-		public IntPtr Key
+		public byte[] Key
 		{
 			get
 			{
-				if (mKey == IntPtr.Zero)
+				if (mKey == null)
 				{
-					IntPtr mHash = IntPtr.Zero;
-					byte[] Decode_Key = Decode(mPassHash);
-
-					WinApi.CryptCreateHash(Prov, WinApi.CALG_SHA, IntPtr.Zero, 0, ref mHash);
-					WinApi.CryptHashData(mHash, Decode_Key, (uint)Decode_Key.Length, 0);
-					WinApi.CryptDeriveKey(Prov, WinApi.CALG_RC4, mHash, 0, ref mKey);
-
-					WinApi.CryptDestroyHash(mHash);
+					byte[] hash = new SHA1Managed().ComputeHash(Decode(mPassHash));
+					mKey = new byte[16];
+					Array.Copy(hash, mKey, 5);
 				}
 				return mKey;
 			}
+		}
+
+		/// <summary>RC4 over the buffer, in place, starting from a fresh key state.</summary>
+		private static void RC4(byte[] key, byte[] data)
+		{
+			byte[] s = new byte[256];
+			for (int i = 0; i < 256; i++)
+				s[i] = (byte)i;
+			for (int i = 0, j = 0; i < 256; i++)
+			{
+				j = (j + s[i] + key[i % key.Length]) & 0xFF;
+				byte t = s[i]; s[i] = s[j]; s[j] = t;
+			}
+			for (int n = 0, i = 0, j = 0; n < data.Length; n++)
+			{
+				i = (i + 1) & 0xFF;
+				j = (j + s[i]) & 0xFF;
+				byte t = s[i]; s[i] = s[j]; s[j] = t;
+				data[n] ^= s[(s[i] + s[j]) & 0xFF];
+			}
+		}
+
+		private bool _IsXor = false;
+		private byte _XorKey = 0;
+
+		/// <summary>
+		/// Files of Project 2000-2003 with a password keep their fixed data XOR-ed with one byte;
+		/// the password was checked against the one stored in the file.
+		/// </summary>
+		internal void UseXorKey(byte key, string password)
+		{
+			_IsPassProtected = true;
+			_IsXor = true;
+			_XorKey = key;
+			_PassProtected = password;
 		}
 
 		byte[] INDEX = new byte[8];
@@ -405,18 +420,21 @@ namespace Velvario.ZENBETRO.Mpp
 
 		public void Decrypt(byte[] mBuffer)
 		{
-			if (IsPasswordProtected && !_IsMPP14)
+			if (IsPasswordProtected && _IsXor)
 			{
-				uint mCount = (uint)mBuffer.Length;
-
-				// This decrypts in place. Final is true, so each call is a complete message.
-				WinApi.CryptDecrypt(Key, IntPtr.Zero, true, 0, mBuffer, ref mCount);
+				for (int i = 0; i < mBuffer.Length; i++)
+					mBuffer[i] ^= _XorKey;
+			}
+			else if (IsPasswordProtected && !_IsMPP14)
+			{
+				// This decrypts in place; each call is a complete message.
+				RC4(Key, mBuffer);
 			}
 		}
 
 		public void DecryptXor(byte[] mBuffer)
 		{
-			if (IsPasswordProtected)
+			if (IsPasswordProtected && !_IsXor)
 			{
 				for (int i = 0; i < mBuffer.Length; i++)
 				{
@@ -429,63 +447,5 @@ namespace Velvario.ZENBETRO.Mpp
 
 		}
 
-		/// <summary>
-		/// The key must be destroyed before its provider context is released.
-		/// </summary>
-		~MPPPassProtection()
-		{
-			if (mKey != IntPtr.Zero)
-				WinApi.CryptDestroyKey(mKey);
-			if (mProv != IntPtr.Zero)
-				WinApi.CryptReleaseContext(mProv, 0);
-		}
-	}
-
-	public class WinApi
-	{
-		public const uint PROV_RSA_FULL = 0x01;
-		public const uint CRYPT_VERIFYCONTEXT = 0xF0000000;
-
-		const uint ALG_CLASS_HASH = (4 << 13);
-		const uint ALG_TYPE_ANY = (0);
-
-		const uint ALG_SID_SHA = 4;
-		/// <summary>
-		/// 3&lt;&lt;13 | 4&lt;&lt;9 | 1 gives 0x6801. This is the data-encrypt class, stream type
-		/// and RC4 sub-id.
-		/// </summary>
-		public static readonly uint CALG_RC4 = ((3 << 13) | (4 << 9) | 1);
-		/// <summary>
-		/// 4&lt;&lt;13 | 0 | 4 gives 0x8004. This is the hash class with the SHA sub-id.
-		/// </summary>
-		public static readonly uint CALG_SHA = (ALG_CLASS_HASH | ALG_TYPE_ANY | ALG_SID_SHA);
-		const uint ALG_CLASS_DATA_ENCRYPT = (3 << 13);
-		const uint ALG_TYPE_STREAM = (4 << 9);
-		const uint ALG_SID_RC4 = 1;
-
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptAcquireContext(ref IntPtr phProv, string pszContainer, string pszProvider, uint dwProvType, uint dwFlags);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptReleaseContext(IntPtr hProv, uint dwFlags);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptCreateHash(IntPtr hProv, uint Algid, IntPtr hKey, uint dwFlags, ref IntPtr phHash);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptHashData(IntPtr hHash, byte[] pbData, uint dwDataLen, uint dwFlags);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptDeriveKey(IntPtr hProv, uint Algid, IntPtr hBaseData, uint dwFlags, ref IntPtr phKey);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptDecrypt(IntPtr hKey, IntPtr hHash, bool Final, uint dwFlags, byte[] pbData, ref uint pdwDataLen);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptDestroyKey(IntPtr hKey);
-
-		[System.Runtime.InteropServices.DllImport("advapi32.dll")]
-		public static extern bool CryptDestroyHash(IntPtr hHash);
 	}
 }
