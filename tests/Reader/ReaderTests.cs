@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using Velvario.ZENBETRO.Mpp;
+using Xunit;
+
+namespace Velvario.Tests.Reader
+{
+    /// <summary>
+    /// Opens the sample project files of tests/data through MPPFile, as the viewers do, and checks
+    /// them against what the paired MS Project XML files list.
+    /// </summary>
+    public class ReaderTests
+    {
+        private static string DataFile(string name)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "data", name)))
+                dir = Path.GetDirectoryName(dir);
+            Assert.NotNull(dir);
+            return Path.Combine(dir, "data", name);
+        }
+
+        private static MPPFile Open(string name, string password = "")
+        {
+            MPPFile file = new MPPFile(DataFile(name), 0, new Lang());
+            file.PasswordProtection = password;
+            file.Reprocess();
+            return file;
+        }
+
+        private static Task FindTask(MPPFile file, string name, int id)
+        {
+            foreach (Task task in file.AllTasks)
+            {
+                if (!task.IsNull && task.Name == name && task.ID == id)
+                    return task;
+            }
+            return null;
+        }
+
+        [Theory]
+        [InlineData("task-links-project98-mpp8.mpp")]
+        [InlineData("task-links-project2003-mpp9.mpp")]
+        [InlineData("task-links-project2007-mpp12.mpp")]
+        [InlineData("task-links-project2010-mpp14.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void ReadsTasksDatesAndLinks(string name)
+        {
+            MPPFile file = Open(name);
+
+            // task 1 "Task 1" 2014-10-17 08:00-17:00; task 2 "Task 2" 2014-10-20 08:00-17:00,
+            // finish-to-start after task 1.
+            Task task1 = FindTask(file, "Task 1", 1);
+            Task task2 = FindTask(file, "Task 2", 2);
+            Assert.NotNull(task1);
+            Assert.NotNull(task2);
+            Assert.Equal(new DateTime(2014, 10, 17, 8, 0, 0), task1.Start.Date);
+            Assert.Equal(new DateTime(2014, 10, 17, 17, 0, 0), task1.Finish.Date);
+            Assert.Equal(new DateTime(2014, 10, 20, 8, 0, 0), task2.Start.Date);
+            Assert.Equal(new DateTime(2014, 10, 20, 17, 0, 0), task2.Finish.Date);
+
+            Assert.NotNull(task2.Predecessors);
+            MPPRelation link = task2.Predecessors.RelationForTask(task1);
+            Assert.NotNull(link);
+            Assert.Equal(RelationEnum.FS, link.Type);
+            Assert.True(task1.Successors.Contains(task2));
+        }
+
+        [Theory]
+        [InlineData("assignment-assignments-project2003-mpp9.mpp")]
+        [InlineData("assignment-assignments-project2007-mpp12.mpp")]
+        [InlineData("assignment-assignments-project2010-mpp14.mpp")]
+        [InlineData("assignment-assignments-project2013-mpp14.mpp")]
+        public void ReadsResourcesAndAssignments(string name)
+        {
+            MPPFile file = Open(name);
+
+            for (int i = 1; i <= 3; i++)
+            {
+                Task task = FindTask(file, "Task " + i, i);
+                Assert.NotNull(task);
+                Assert.Equal(new DateTime(2016, 1, 4, 8, 0, 0), task.Start.Date);
+                Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), task.Finish.Date);
+
+                Resource resource = file.getResourceByUniqueID(i);
+                Assert.NotNull(resource);
+                Assert.Equal("Resource " + i, resource.Name);
+
+                // Each task has one assignment, to the resource of the same number.
+                Assert.Single(task.ResourceAssignments);
+                ResourceAssignment assignment = (ResourceAssignment)task.ResourceAssignments[0];
+                Assert.Same(resource, assignment.Resource);
+                Assert.Equal(new DateTime(2016, 1, 4, 8, 0, 0), assignment.Start.Date);
+                Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), assignment.Finish.Date);
+            }
+            Assert.Equal(3, file.AllResourceAssignments.Count);
+        }
+
+        [Theory]
+        [InlineData("sample98.mpp")]
+        [InlineData("sample.mpp")]
+        public void ReadsLargerSamples(string name)
+        {
+            MPPFile file = Open(name);
+            Assert.NotEmpty(file.AllTasks);
+            Assert.NotNull(file.GetProjectCalendar());
+            foreach (Task task in file.AllTasks)
+                Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
+        }
+
+        [Theory]
+        [InlineData("password-protected-mpp9.mpp", "password", "Task from a password protected file")]
+        [InlineData("readpassword9.mpp", "password1", null)]
+        public void ProtectedFileOpensOnlyWithItsPassword(string name, string password, string firstTask)
+        {
+            MPPPasswordException none = Assert.Throws<MPPPasswordException>(() => Open(name));
+            Assert.Equal(MPXException.INVALID_PASSWORD_PROTECTED, none.Message);
+
+            MPPPasswordException wrong = Assert.Throws<MPPPasswordException>(() => Open(name, "wrong"));
+            Assert.Equal(MPPPasswordException.INCORRECT_PASSWORD, wrong.Message);
+
+            MPPFile file = Open(name, password);
+            Assert.NotEmpty(file.AllTasks);
+            if (firstTask != null)
+                Assert.NotNull(FindTask(file, firstTask, 1));
+        }
+
+        [Fact]
+        public void LinkingMovesTheSuccessorAfterThePredecessor()
+        {
+            MPPFile file = Open("assignment-assignments-project2007-mpp12.mpp");
+            Task task1 = FindTask(file, "Task 1", 1);
+            Task task2 = FindTask(file, "Task 2", 2);
+
+            file.LinkTasks(task1, task2);
+
+            Assert.True(task2.Start.Date >= task1.Finish.Date);
+            Assert.NotNull(task2.Predecessors.RelationForTask(task1));
+            file.UnlinkTasks(task1, task2);
+            Assert.Null(task2.Predecessors.RelationForTask(task1));
+        }
+    }
+}
