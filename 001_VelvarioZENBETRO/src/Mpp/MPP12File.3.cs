@@ -1,9 +1,5 @@
 using System.Collections;
-using net.sf.mpxj;
-using net.sf.mpxj.reader;
-using net.sf.mpxj.common;
 using System;
-using net.sf.mpxj.mpp;
 using System.Collections.Generic;
 namespace Velvario.ZENBETRO.Mpp
 {

@@ -1,6 +1,4 @@
-using Velvario.ZENBETRO.Primitives;
 using Velvario.ZENBETRO.poifs.filesystem;
-using Velvario.ZENBETRO.utility;
 
 namespace Velvario.ZENBETRO.Mpp
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using Velvario.ZENBETRO.poifs.filesystem;
-using Velvario.ZENBETRO.utils;
 using System.IO;
 
 namespace Velvario.ZENBETRO.Mpp

@@ -5,9 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using Velvario.ZENBETRO.poifs.filesystem;
-using Velvario.ZENBETRO.poifs.nio;
 using Velvario.ZENBETRO.poifs.property;
-using Velvario.ZENBETRO.Util;
 #endregion
 
 namespace Velvario.ZENBETRO.Mpp

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Globalization;
 using Velvario.ZENBETRO.poifs.filesystem;
 using System.IO;
-using Microsoft.ProjectServer.Client;
 
 namespace Velvario.ZENBETRO.Mpp
 {

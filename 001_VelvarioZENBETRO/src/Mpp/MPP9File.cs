@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Globalization;
-using Support;
 using Velvario.ZENBETRO.poifs.filesystem;
-using Velvario.ZENBETRO.utility;
 namespace Velvario.ZENBETRO.Mpp
 {
 	

@@ -3,7 +3,6 @@ using System.Collections;
 using Velvario.ZENBETRO.poifs.filesystem;
 using Velvario.ZENBETRO.util;
 using System.IO;
-using Velvario.ZENBETRO.HPV6;
 using Velvario.ZENBETRO.poifs.storage;
 using System.Collections.Generic;
 namespace Velvario.ZENBETRO.Mpp {

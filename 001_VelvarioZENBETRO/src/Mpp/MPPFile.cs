@@ -10,12 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
 
-using Project = Velvario.ZENBETRO.Microsoft.Project;
-using MPP12_OleDB = Velvario.ZENBETRO.MS_Access;
 using Velvario.ZENBETRO.poifs.filesystem;
 
-using Microsoft.SharePoint.Client;
-using Microsoft.ProjectServer.Client;
 
 namespace Velvario.ZENBETRO.Mpp
 {
