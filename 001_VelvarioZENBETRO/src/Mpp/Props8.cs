@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Velvario.ZENBETRO.Util;
 
 #endregion
 
