@@ -7,7 +7,6 @@ using System.Data.Odbc;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Xml.XPath;
-using Velvario.ZENBETRO.MSProjectAccessWrapper;
 
 namespace Velvario.ZENBETRO.Mpp
 {

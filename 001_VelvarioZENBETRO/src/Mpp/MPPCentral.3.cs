@@ -1012,7 +1012,7 @@ namespace Velvario.ZENBETRO.Mpp
                     }
                 }
             }
-            MPPCentral.TaskComparer comparer = new MPPCentral.TaskComparer();
+            Mpp.TaskComparer comparer = new Mpp.TaskComparer();
             // The tasks are sorted first and then walked from the end. For duplicate keys, the
             // entry that comes later in sorted order is added first and is the one kept.
             file.AllTasks.Sort(comparer);

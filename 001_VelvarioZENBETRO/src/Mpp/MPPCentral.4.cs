@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Velvario.ZENBETRO.Util;
-using Velvario.ZENBETRO.MPX;
 
 using System.Windows.Forms;
 using System.Security.Principal;

@@ -17,8 +17,10 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Text;
 
+#if PROJECT_ONLINE
 using Microsoft.ProjectServer.Client;
 using Microsoft.SharePoint.Client;
+#endif
 using System.Collections.Generic;
 
 using System.Security;
@@ -34,7 +36,7 @@ namespace Velvario.ZENBETRO.Mpp
 		public struct HRESULT
 		{
 			public UInt32 Code;
-			internal UInt32 Info;
+			public UInt32 Info;
 			internal HRESULT(UInt32 _Code, UInt32 _Info)
 			{
 				Code = _Code;
@@ -146,7 +148,7 @@ namespace Velvario.ZENBETRO.Mpp
 			}
 			return Code;
 		}
-		private HRESULT TestConnection(string URL, byte[] Content)
+		public HRESULT TestConnection(string URL, byte[] Content)
 		{
 			// Tests availability of Project Server, passing a 4-byte header on message content if needed
 			HRESULT res = new HRESULT(PS_CONNECTION_ERROR, PS_CONNECTION_ERROR);
@@ -200,7 +202,7 @@ namespace Velvario.ZENBETRO.Mpp
 			mCookie = "true";
 			WSProject = new Velvario.ZENBETRO.PSIProject.Project();
 			WSProject.Url = URL + "/_vti_bin/PSI/Project.asmx";
-			WSResource = new Resource();
+			WSResource = new Velvario.ZENBETRO.PSIResource.Resource();
 			WSResource.Url = URL + "/_vti_bin/PSI/Resource.asmx";
 			WSWinProj = new WinProj();
 			WSWinProj.Url = URL + "/_vti_bin/psi/winproj.asmx";
@@ -217,10 +219,12 @@ namespace Velvario.ZENBETRO.Mpp
 				WSWinProj.CookieContainer = cookies;
 			}
 		}
+#if PROJECT_ONLINE
         public void SetCookie(ProjectContext projOnline) {
             mCookie = ((ClientContext)projOnline).ServerVersion.ToString();
             CSOMProject = projOnline;
         }
+#endif
 
 		public bool LogonPS2007(Boolean useWinLogon, string baseUrl, string userName, string password)
 		{
@@ -284,6 +288,7 @@ namespace Velvario.ZENBETRO.Mpp
 			return IsConnected;
 		}
 
+#if PROJECT_ONLINE
 		public bool LogonPSOnline(bool useWinLogon, string baseUrl, string userName, string password, out string msgErr)
 		{
 			IsOnline = true;
@@ -339,6 +344,15 @@ namespace Velvario.ZENBETRO.Mpp
 
 			return rVal;
 		}
+#else
+		// Project Online (CSOM) is not in this build: a logon to it fails with this message.
+		public bool LogonPSOnline(bool useWinLogon, string baseUrl, string userName, string password, out string msgErr)
+		{
+			IsOnline = true;
+			msgErr = "Project Online is not supported by this build.";
+			return false;
+		}
+#endif
 
 		public bool LogonToPS(string URL, bool WindowsMode, string Username, string Password, out string msgErr)
 		{
@@ -864,6 +878,7 @@ namespace Velvario.ZENBETRO.Mpp
 			}
 		}
 
+#if PROJECT_ONLINE
         private void GetProjectsOnline() {
             CSOMProject.Load<ProjectCollection>(CSOMProject.Projects);
 			CSOMProject.ExecuteQuery();
@@ -876,6 +891,9 @@ namespace Velvario.ZENBETRO.Mpp
 			}
         
 		}
+#else
+		private void GetProjectsOnline() { }
+#endif
 
 		private void GetProjectBinary(Project p)
 		{
@@ -950,6 +968,18 @@ namespace Velvario.ZENBETRO.Mpp
 				catch
 				{
 				}
+			}
+
+			// A project of the PSI project list (a row of ProjectDataSet.Project), numbered by the
+			// caller.
+			internal Project(DataRowView row, int id)
+			{
+				ID = id;
+				UID = GetGuid(row.Row, "PROJ_UID");
+				Name = GetText(row.Row, "PROJ_NAME");
+				Type = GetInt32(row.Row, "PROJ_TYPE");
+				LastModified = GetDateTime(row.Row, "PROJ_LAST_SAVED");
+				Checkedout = GetGuid(row.Row, "PROJ_CHECKOUTBY") != Guid.Empty;
 			}
 		}
 		#endregion

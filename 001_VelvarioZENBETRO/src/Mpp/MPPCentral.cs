@@ -38,7 +38,9 @@ namespace Velvario.ZENBETRO.Mpp
           {
             if (IsOnline)
             {
+#if PROJECT_ONLINE
               ProcessOnline(file, _ProjectID);
+#endif
             }
             else
             { // process on premises
@@ -65,14 +67,16 @@ namespace Velvario.ZENBETRO.Mpp
         public ServerVersion Version;
         public bool IsOnline;
         private PDS WSPDS;
-        private Project WSProject;
+        private Velvario.ZENBETRO.PSIProject.Project WSProject;
         private LoginForms WSLoginForms;
         private LoginWindows WSLoginWindows;
-        private Resource WSResource;
+        private Velvario.ZENBETRO.PSIResource.Resource WSResource;
         private WinProj WSWinProj;
 
-      
+
+#if PROJECT_ONLINE
         private Microsoft.ProjectServer.Client.ProjectContext CSOMProject;
+#endif
 
     }
 }

@@ -8,6 +8,58 @@ namespace Velvario.ZENBETRO.PSIWinProj {
     
     public partial class WinProj : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        private GetServerTrackingMethodInfoCompletedEventHandler ei;
+        
+        private ReadProjectsWSSDataCompletedEventHandler ej;
+        
+        private CheckMasterCompletedEventHandler ek;
+        
+        private QueuePublishCompletedEventHandler el;
+        
+        private GetTotalUnprocessedJobsInQueueCompletedEventHandler em;
+        
+        private ListUserAssignableResourcesCompletedEventHandler eo;
+        
+        private GetMatchingResourcesCompletedEventHandler ep;
+        
+        private GetTeamBuilderEntResourcesAndAvailabilityCompletedEventHandler eq;
+        
+        private GetResourceUidsCompletedEventHandler er;
+        
+        private IsMemberOfGroupCompletedEventHandler es;
+        
+        private SetUserNTAccountCompletedEventHandler et;
+        
+        private CheckOutResourcesCompletedEventHandler eu;
+        
+        private CheckInResourcesCompletedEventHandler ev;
+        
+        private CheckUserGlobalPermissionCompletedEventHandler ew;
+        
+        private IsGlobalPermissionDeniedOnUserCompletedEventHandler ey;
+        
+        private CheckUserProjectPermissionsCompletedEventHandler ez;
+        
+        private CheckSubmittedStatusApprovalsCompletedEventHandler fa;
+        
+        private RequestProgressInformationCompletedEventHandler fb;
+        
+        private QueueApplyStatusApprovalsForProjectCompletedEventHandler fc;
+        
+        private PingCompletedEventHandler fd;
+        
+        private GetSupportedDataFormatVersionsCompletedEventHandler fe;
+        
+        private GetQueuedJobStatusCompletedEventHandler ff;
+        
+        private GetEGlobalProjectGuidCompletedEventHandler fg;
+        
+        private GetWinProjInitializationDataCompletedEventHandler fh;
+        
+        private GetProjectLookupTableValuesCompletedEventHandler fi;
+        
+        private GetProposedJobWaitTimeCompletedEventHandler fj;
+        
         /// <summary>
         /// Each accessor combines or removes the handler through delegate arithmetic. Adding the
         /// same handler twice makes it run twice per completion, and adding null changes nothing.

@@ -28,15 +28,15 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnDeleteLookupTablesOperationCompleted(object arg) {
-            // The outcome, including any error, reaches the caller only through dx. While dx is
+            // The outcome, including any error, reaches the caller only through DeleteLookupTablesCompleted. While DeleteLookupTablesCompleted is
             // null it is dropped and nothing is rethrown.
-            if ((this.dx != null)) {
+            if ((this.DeleteLookupTablesCompleted != null)) {
                 // InvokeAsync hands this callback an InvokeCompletedEventArgs, so the cast holds
                 // as long as the callback is registered only through InvokeAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The operation returns nothing, so the plain AsyncCompletedEventArgs carries only
                 // the error, the cancel flag and the user state. The sender is this client.
-                this.dx(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteLookupTablesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -96,12 +96,12 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnUpdateLookupTablesOperationCompleted(object arg) {
-            // While dy is null the outcome, error included, is dropped.
-            if ((this.dy != null)) {
+            // While UpdateLookupTablesCompleted is null the outcome, error included, is dropped.
+            if ((this.UpdateLookupTablesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The operation returns nothing, so only the error, the cancel flag and the user
                 // state are forwarded.
-                this.dy(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateLookupTablesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -153,11 +153,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetCommitmentProjectsOperationCompleted(object arg) {
-            if ((this.dz != null)) {
+            if ((this.GetCommitmentProjectsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                // The raw results array is passed on unread, so a failed call reaches dz through
+                // The raw results array is passed on unread, so a failed call reaches GetCommitmentProjectsCompleted through
                 // Error instead of throwing here.
-                this.dz(this, new GetCommitmentProjectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCommitmentProjectsCompleted(this, new GetCommitmentProjectsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -206,10 +206,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadDeliverableOperationCompleted(object arg) {
-            // While ea is null the returned DataSet and any error are dropped.
-            if ((this.ea != null)) {
+            // While ReadDeliverableCompleted is null the returned DataSet and any error are dropped.
+            if ((this.ReadDeliverableCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ea(this, new ReadDeliverableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadDeliverableCompleted(this, new ReadDeliverableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -250,10 +250,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadProjectDeliverableSettingsOperationCompleted(object arg) {
-            // While eb is null the returned DataSet and any error are dropped.
-            if ((this.eb != null)) {
+            // While ReadProjectDeliverableSettingsCompleted is null the returned DataSet and any error are dropped.
+            if ((this.ReadProjectDeliverableSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eb(this, new ReadProjectDeliverableSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadProjectDeliverableSettingsCompleted(this, new ReadProjectDeliverableSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -300,10 +300,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadAllDeliverablesOperationCompleted(object arg) {
-            // While ec is null the returned DataSet and any error are dropped.
-            if ((this.ec != null)) {
+            // While ReadAllDeliverablesCompleted is null the returned DataSet and any error are dropped.
+            if ((this.ReadAllDeliverablesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ec(this, new ReadAllDeliverablesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadAllDeliverablesCompleted(this, new ReadAllDeliverablesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -354,10 +354,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnDeleteWebObjectLinkOperationCompleted(object arg) {
-            // While ed is null the returned int and any error are dropped.
-            if ((this.ed != null)) {
+            // While DeleteWebObjectLinkCompleted is null the returned int and any error are dropped.
+            if ((this.DeleteWebObjectLinkCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ed(this, new DeleteWebObjectLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteWebObjectLinkCompleted(this, new DeleteWebObjectLinkCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -399,10 +399,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnDeleteWebObjectOperationCompleted(object arg) {
-            // While ee is null the outcome, error included, is dropped.
-            if ((this.ee != null)) {
+            // While DeleteWebObjectCompleted is null the outcome, error included, is dropped.
+            if ((this.DeleteWebObjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ee(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteWebObjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -451,10 +451,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnUnlinkCommitmentFromProjectOperationCompleted(object arg) {
-            // While ef is null the returned Guid and any error are dropped.
-            if ((this.ef != null)) {
+            // While UnlinkCommitmentFromProjectCompleted is null the returned Guid and any error are dropped.
+            if ((this.UnlinkCommitmentFromProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ef(this, new UnlinkCommitmentFromProjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UnlinkCommitmentFromProjectCompleted(this, new UnlinkCommitmentFromProjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -507,10 +507,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnLinkWebObjectToProjectOrTaskOperationCompleted(object arg) {
-            // While eg is null the returned Guid and any error are dropped.
-            if ((this.eg != null)) {
+            // While LinkWebObjectToProjectOrTaskCompleted is null the returned Guid and any error are dropped.
+            if ((this.LinkWebObjectToProjectOrTaskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eg(this, new LinkWebObjectToProjectOrTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.LinkWebObjectToProjectOrTaskCompleted(this, new LinkWebObjectToProjectOrTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -570,10 +570,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnLinkCommitmentToProjectOrTaskOperationCompleted(object arg) {
-            // While eh is null the returned Guid and any error are dropped.
-            if ((this.eh != null)) {
+            // While LinkCommitmentToProjectOrTaskCompleted is null the returned Guid and any error are dropped.
+            if ((this.LinkCommitmentToProjectOrTaskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eh(this, new LinkCommitmentToProjectOrTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.LinkCommitmentToProjectOrTaskCompleted(this, new LinkCommitmentToProjectOrTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -79,13 +79,13 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         private void OnQueuePublishOperationCompleted(object arg) {
             // If nothing has subscribed, the outcome, including any error, is dropped without
             // notice.
-            if ((this.QueuePublishCompleted != null)) {
+            if ((this.el != null)) {
                 // arg is the InvokeCompletedEventArgs that InvokeAsync hands to the callback
                 // registered above.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are forwarded unchanged, so a handler
                 // must check Error and Cancelled before it uses the results.
-                this.QueuePublishCompleted(this, new QueuePublishCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.el(this, new QueuePublishCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -139,9 +139,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// </summary>
         private void OnGetTotalUnprocessedJobsInQueueOperationCompleted(object arg) {
             // Without a subscriber, both the count and any error are dropped.
-            if ((this.GetTotalUnprocessedJobsInQueueCompleted != null)) {
+            if ((this.em != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTotalUnprocessedJobsInQueueCompleted(this, new GetTotalUnprocessedJobsInQueueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.em(this, new GetTotalUnprocessedJobsInQueueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -188,9 +188,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// The result set reaches handlers through the captured SynchronizationContext.
         /// </summary>
         private void OnListUserAssignableResourcesOperationCompleted(object arg) {
-            if ((this.ListUserAssignableResourcesCompleted != null)) {
+            if ((this.eo != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ListUserAssignableResourcesCompleted(this, new ListUserAssignableResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.eo(this, new ListUserAssignableResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -243,9 +243,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// Handlers receive the untyped DataSet through the captured SynchronizationContext.
         /// </summary>
         private void OnGetMatchingResourcesOperationCompleted(object arg) {
-            if ((this.GetMatchingResourcesCompleted != null)) {
+            if ((this.ep != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetMatchingResourcesCompleted(this, new GetMatchingResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ep(this, new GetMatchingResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -338,9 +338,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// This runs on the captured SynchronizationContext once the team-builder call ends.
         /// </summary>
         private void OnGetTeamBuilderEntResourcesAndAvailabilityOperationCompleted(object arg) {
-            if ((this.GetTeamBuilderEntResourcesAndAvailabilityCompleted != null)) {
+            if ((this.eq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTeamBuilderEntResourcesAndAvailabilityCompleted(this, new GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.eq(this, new GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -382,9 +382,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetResourceUidsOperationCompleted(object arg) {
-            if ((this.GetResourceUidsCompleted != null)) {
+            if ((this.er != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetResourceUidsCompleted(this, new GetResourceUidsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.er(this, new GetResourceUidsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -431,9 +431,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// Without a subscriber, the membership answer is discarded.
         /// </summary>
         private void OnIsMemberOfGroupOperationCompleted(object arg) {
-            if ((this.IsMemberOfGroupCompleted != null)) {
+            if ((this.es != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.IsMemberOfGroupCompleted(this, new IsMemberOfGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.es(this, new IsMemberOfGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -479,11 +479,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnSetUserNTAccountOperationCompleted(object arg) {
-            if ((this.SetUserNTAccountCompleted != null)) {
+            if ((this.et != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // With no return value, the plain AsyncCompletedEventArgs is used instead of a
                 // typed completion class.
-                this.SetUserNTAccountCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.et(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -528,9 +528,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// and Cancelled.
         /// </summary>
         private void OnCheckOutResourcesOperationCompleted(object arg) {
-            if ((this.CheckOutResourcesCompleted != null)) {
+            if ((this.eu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckOutResourcesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.eu(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -574,10 +574,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckInResourcesOperationCompleted(object arg) {
-            if ((this.CheckInResourcesCompleted != null)) {
+            if ((this.ev != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The check-in outcome is reported only through Error and Cancelled.
-                this.CheckInResourcesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ev(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -619,9 +619,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckUserGlobalPermissionOperationCompleted(object arg) {
-            if ((this.CheckUserGlobalPermissionCompleted != null)) {
+            if ((this.ew != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckUserGlobalPermissionCompleted(this, new CheckUserGlobalPermissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ew(this, new CheckUserGlobalPermissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -663,9 +663,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnIsGlobalPermissionDeniedOnUserOperationCompleted(object arg) {
-            if ((this.IsGlobalPermissionDeniedOnUserCompleted != null)) {
+            if ((this.ey != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.IsGlobalPermissionDeniedOnUserCompleted(this, new IsGlobalPermissionDeniedOnUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ey(this, new IsGlobalPermissionDeniedOnUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -710,9 +710,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckUserProjectPermissionsOperationCompleted(object arg) {
-            if ((this.CheckUserProjectPermissionsCompleted != null)) {
+            if ((this.ez != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckUserProjectPermissionsCompleted(this, new CheckUserProjectPermissionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ez(this, new CheckUserProjectPermissionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -32,11 +32,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// dropped, because failures are reported only through Error on the event args.
         /// </summary>
         private void OnCheckSubmittedStatusApprovalsOperationCompleted(object arg) {
-            if ((this.CheckSubmittedStatusApprovalsCompleted != null)) {
+            if ((this.fa != null)) {
                 // arg is the InvokeCompletedEventArgs that InvokeAsync passes to its callback, so
                 // the cast matches what InvokeAsync supplies.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckSubmittedStatusApprovalsCompleted(this, new CheckSubmittedStatusApprovalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fa(this, new CheckSubmittedStatusApprovalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -92,9 +92,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnRequestProgressInformationOperationCompleted(object arg) {
-            if ((this.RequestProgressInformationCompleted != null)) {
+            if ((this.fb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RequestProgressInformationCompleted(this, new RequestProgressInformationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fb(this, new RequestProgressInformationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -135,11 +135,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnQueueApplyStatusApprovalsForProjectOperationCompleted(object arg) {
-            if ((this.QueueApplyStatusApprovalsForProjectCompleted != null)) {
+            if ((this.fc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // With no result to carry, completion uses plain AsyncCompletedEventArgs. Error is
                 // the only sign of failure.
-                this.QueueApplyStatusApprovalsForProjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fc(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -177,9 +177,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnPingOperationCompleted(object arg) {
-            if ((this.PingCompleted != null)) {
+            if ((this.fd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PingCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fd(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -211,9 +211,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetSupportedDataFormatVersionsOperationCompleted(object arg) {
-            if ((this.GetSupportedDataFormatVersionsCompleted != null)) {
+            if ((this.fe != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetSupportedDataFormatVersionsCompleted(this, new GetSupportedDataFormatVersionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fe(this, new GetSupportedDataFormatVersionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -253,9 +253,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetQueuedJobStatusOperationCompleted(object arg) {
-            if ((this.GetQueuedJobStatusCompleted != null)) {
+            if ((this.ff != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetQueuedJobStatusCompleted(this, new GetQueuedJobStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ff(this, new GetQueuedJobStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -287,9 +287,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetEGlobalProjectGuidOperationCompleted(object arg) {
-            if ((this.GetEGlobalProjectGuidCompleted != null)) {
+            if ((this.fg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetEGlobalProjectGuidCompleted(this, new GetEGlobalProjectGuidCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fg(this, new GetEGlobalProjectGuidCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -323,9 +323,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetWinProjInitializationDataOperationCompleted(object arg) {
-            if ((this.GetWinProjInitializationDataCompleted != null)) {
+            if ((this.fh != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetWinProjInitializationDataCompleted(this, new GetWinProjInitializationDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fh(this, new GetWinProjInitializationDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -374,9 +374,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetProjectLookupTableValuesOperationCompleted(object arg) {
-            if ((this.GetProjectLookupTableValuesCompleted != null)) {
+            if ((this.fi != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetProjectLookupTableValuesCompleted(this, new GetProjectLookupTableValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fi(this, new GetProjectLookupTableValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -412,9 +412,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetProposedJobWaitTimeOperationCompleted(object arg) {
-            if ((this.GetProposedJobWaitTimeCompleted != null)) {
+            if ((this.fj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetProposedJobWaitTimeCompleted(this, new GetProposedJobWaitTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fj(this, new GetProposedJobWaitTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -49,13 +49,13 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// thrown here; it is handed on inside the event arguments.
         /// </summary>
         private void OnSaveProjectOperationCompleted(object arg) {
-            // When this.fo is null, the completion is dropped, and any error from the call is
+            // When this.SaveProjectCompleted is null, the completion is dropped, and any error from the call is
             // dropped with it.
-            if ((this.fo != null)) {
+            if ((this.SaveProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The plain AsyncCompletedEventArgs is used because SaveProject returns no value,
                 // so only the error, cancellation flag and user state are carried.
-                this.fo(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SaveProjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -107,10 +107,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// The event arguments receive the whole Results array, with the data set at index 0.
         /// </summary>
         private void OnGetProjectServerSettingsOperationCompleted(object arg) {
-            // If this.fp is null, nothing is raised and the settings that were read are discarded.
-            if ((this.fp != null)) {
+            // If this.GetProjectServerSettingsCompleted is null, nothing is raised and the settings that were read are discarded.
+            if ((this.GetProjectServerSettingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fp(this, new GetProjectServerSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetProjectServerSettingsCompleted(this, new GetProjectServerSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -180,10 +180,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnPreReadProjectOperationCompleted(object arg) {
-            // If this.fq is null, the returned string and any error are both lost.
-            if ((this.fq != null)) {
+            // If this.PreReadProjectCompleted is null, the returned string and any error are both lost.
+            if ((this.PreReadProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fq(this, new PreReadProjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PreReadProjectCompleted(this, new PreReadProjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -237,10 +237,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnPostReadProjectOperationCompleted(object arg) {
-            // If this.fr is null, nothing observes whether PostReadProject succeeded.
-            if ((this.fr != null)) {
+            // If this.PostReadProjectCompleted is null, nothing observes whether PostReadProject succeeded.
+            if ((this.PostReadProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fr(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.PostReadProjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -313,10 +313,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadProjectCoreDataOperationCompleted(object arg) {
-            // If this.ft is null, the core data that was read is discarded.
-            if ((this.ft != null)) {
+            // If this.ReadProjectCoreDataCompleted is null, the core data that was read is discarded.
+            if ((this.ReadProjectCoreDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ft(this, new ReadProjectCoreDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadProjectCoreDataCompleted(this, new ReadProjectCoreDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -387,10 +387,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadProjectNonCoreDataOperationCompleted(object arg) {
-            // If this.fu is null, the non-core data that was read is discarded.
-            if ((this.fu != null)) {
+            // If this.ReadProjectNonCoreDataCompleted is null, the non-core data that was read is discarded.
+            if ((this.ReadProjectNonCoreDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fu(this, new ReadProjectNonCoreDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadProjectNonCoreDataCompleted(this, new ReadProjectNonCoreDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -443,11 +443,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckInProjectOperationCompleted(object arg) {
-            // If this.fv is null, a failed check-in started through CheckInProjectAsync goes
+            // If this.CheckInProjectCompleted is null, a failed check-in started through CheckInProjectAsync goes
             // unreported.
-            if ((this.fv != null)) {
+            if ((this.CheckInProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fv(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CheckInProjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -527,9 +527,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// arrays at indexes 1 to 3 travel with the byte data.
         /// </summary>
         private void OnReadEnterpriseResourceAndSRADataOperationCompleted(object arg) {
-            if ((this.fw != null)) {
+            if ((this.ReadEnterpriseResourceAndSRADataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fw(this, new ReadEnterpriseResourceAndSRADataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ReadEnterpriseResourceAndSRADataCompleted(this, new ReadEnterpriseResourceAndSRADataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -583,10 +583,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnUpdateResourcesOperationCompleted(object arg) {
-            // If this.fx is null, the data set returned by the server is discarded.
-            if ((this.fx != null)) {
+            // If this.UpdateResourcesCompleted is null, the data set returned by the server is discarded.
+            if ((this.UpdateResourcesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fx(this, new UpdateResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateResourcesCompleted(this, new UpdateResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -625,10 +625,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnSyncReportingDBWithGlobalDataOperationCompleted(object arg) {
-            // If this.fy is null, the outcome of the call is not reported.
-            if ((this.fy != null)) {
+            // If this.SyncReportingDBWithGlobalDataCompleted is null, the outcome of the call is not reported.
+            if ((this.SyncReportingDBWithGlobalDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fy(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SyncReportingDBWithGlobalDataCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -670,10 +670,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetWinprojURLsOperationCompleted(object arg) {
-            // If this.fz is null, the data set that was read is discarded.
-            if ((this.fz != null)) {
+            // If this.GetWinprojURLsCompleted is null, the data set that was read is discarded.
+            if ((this.GetWinprojURLsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fz(this, new GetWinprojURLsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetWinprojURLsCompleted(this, new GetWinprojURLsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
