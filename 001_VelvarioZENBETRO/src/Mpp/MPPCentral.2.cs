@@ -71,6 +71,9 @@ namespace Velvario.ZENBETRO.Mpp
 			m_sSQL = "SELECT @@SPID";
 			m_cmd = new OdbcCommand(m_sSQL, m_cnn);
 			m_cmd.CommandType = CommandType.Text;
+            // @@SPID exists on SQL Server only; on another database the session id stays 0.
+            try
+            {
             m_dr = m_cmd.ExecuteReader();
 
             pid_Reader = 0;
@@ -83,6 +86,10 @@ namespace Velvario.ZENBETRO.Mpp
 
             }
             m_dr.Close();
+            }
+            catch (OdbcException)
+            {
+            }
             // Both sessions are registered before the try block, so the finally block always
             // reports both as completed.
             GetProjectsAccess(0, pid_Reader, DateTime.Now.ToString("yyyyMMddHHmmss"), project.Name);
@@ -96,6 +103,9 @@ namespace Velvario.ZENBETRO.Mpp
 			m_sSQL = "SELECT @@SPID";
 			m_cmd_new = new OdbcCommand(m_sSQL, m_cnn_new);
 			m_cmd_new.CommandType = CommandType.Text;
+            // @@SPID exists on SQL Server only; on another database the session id stays 0.
+            try
+            {
             m_dr = m_cmd_new.ExecuteReader();
 
             pid_Reader_Closed = 0;
@@ -108,6 +118,10 @@ namespace Velvario.ZENBETRO.Mpp
 
             }
             m_dr.Close();
+            }
+            catch (OdbcException)
+            {
+            }
 
 			GetProjectsAccess(0, pid_Reader_Closed, DateTime.Now.ToString("yyyyMMddHHmmss"), project.Name);
 

@@ -6,8 +6,6 @@ namespace Velvario.ZENBETRO.Mpp
     using System.Xml;
     using System.IO;
     using System.Globalization;
-    using Velvario.ZENBETRO.Calendar;
-    using Velvario.ZENBETRO.Class;
 
     public class XMLConvertor
             {
@@ -186,6 +184,7 @@ namespace Velvario.ZENBETRO.Mpp
             mMPP.AutoFilterActive = false;
             mMPP.ProjectHeader.ShowExternalSuccessors = false;
             mMPP.ProjectHeader.ShowExternalPredecessors = false;
+            bReturn = true;
             return bReturn;
         }
 
@@ -1242,7 +1241,7 @@ namespace Velvario.ZENBETRO.Mpp
                 case GetFieldType.MPPType.MPPNumber:
                     if (anode == null)
                     {
-                        return new MPPNumber(mFile, 0);
+                        return new MPPNumber(mFile, 0m);
                     }
                     else
                     {
