@@ -9,7 +9,7 @@ namespace Velvario.PrintEngine
    public class IPrintableTest : IPrintable
    {
       #region IPrintable Members
-      public void PrintStart(Rectangle UsefullPageSize)
+      public void PrintStart(RectangleF UsefullPageSize)
       {
       }
 
@@ -21,7 +21,7 @@ namespace Velvario.PrintEngine
       /// Draws a grid of labelled cells inside the margins, one cell for every other 100 x 17
       /// block, clipped to the margin area.
       /// </summary>
-      public void PrintPage(PrintPageEventArgs e, int index)
+      public void PrintPage(PrintPageEventArgs e, int index, bool isActualPrinting = false)
       {
          e.Graphics.DrawRectangle(Pens.Black, e.MarginBounds);
          e.Graphics.SetClip(e.MarginBounds);

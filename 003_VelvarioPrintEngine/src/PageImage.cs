@@ -40,11 +40,10 @@ namespace Velvario.PrintEngine
                graph.Clear(Color.White);
                // Margins come from the useful area of the page and the page bounds come from the
                // settings, so the page is drawn at the same size as the ring bitmap.
-               PrintPageEventArgs ppe = new PrintPageEventArgs(graph,
-                  PrintEngine.GetUsefulAreaOfThePage(PageSettings), PageSettings.Bounds,
+               PrintPageEventArgs ppe = new PrintPageEventArgs(graph, UsefulArea, PageBounds,
                   PageSettings);
                // sets the graphics at the correct position and center
-               PrintableDocument.PrintPage(ppe, PageIndex);
+               PrintableDocument.PrintPage(ppe, PageIndex, false);
                // The hatch is drawn only when blank pages are not being printed, so those pages
                // show up as skipped in the preview.
                if (!PrintableDocument.PrintBlankPages)
@@ -54,7 +53,7 @@ namespace Velvario.PrintEngine
                      System.Drawing.Drawing2D.HatchBrush hb = new System.Drawing.Drawing2D.HatchBrush(
                         System.Drawing.Drawing2D.HatchStyle.Percent25,
                         Color.Gray, Color.Transparent);
-                     graph.FillRectangle(hb, PageSettings.Bounds);
+                     graph.FillRectangle(hb, PageBounds);
                   }
                }
                graph.Dispose();
@@ -110,15 +109,24 @@ namespace Velvario.PrintEngine
       public Size SmallImageSize;
 
       /// <summary>
+      /// margin area and whole page, in the page's hundredths of an inch
+      /// </summary>
+      public Rectangle UsefulArea, PageBounds;
+
+      /// <summary>
       /// Initializes the PageImage
       /// </summary>
       /// <param name="doc">document where the page is</param>
       /// <param name="pageindex">Index of the page</param>
       /// <param name="smallpagesize">size of the image for preview</param>
       /// <param name="RingOfImages">ring that provides the full page images</param>
+      /// <param name="usefulArea">margin area of the page</param>
+      /// <param name="pageBounds">the whole page</param>
       public PageImage(IPrintable doc, int pageindex, System.Drawing.Size smallpagesize,
-         RingOfImages RingOfImages)
+         RingOfImages RingOfImages, Rectangle usefulArea, Rectangle pageBounds)
       {
+         UsefulArea = usefulArea;
+         PageBounds = pageBounds;
          PrintableDocument = doc;
          PageIndex = pageindex;
          SmallImageSize = smallpagesize;

@@ -27,6 +27,11 @@ namespace Velvario.PrintEngine
       public readonly Size SmallImageSize;
 
       /// <summary>
+      /// The margin area and the whole page, handed to each page drawing.
+      /// </summary>
+      public readonly Rectangle UsefulArea, PageBounds;
+
+      /// <summary>
       /// Clears all contents of the Cache
       /// </summary>
       public void Clear() { Dispose(); }
@@ -38,15 +43,19 @@ namespace Velvario.PrintEngine
       /// </param>
       /// <param name="smallpagesize">size in pixels of the visualizarion page image This is the
       /// size that the control dims onself to occupy on the screen</param>
-      public PagesCache(IPrintable doc, Size smallpagesize)
+      /// <param name="usefulArea">margin area of the page</param>
+      /// <param name="pageBounds">the whole page</param>
+      public PagesCache(IPrintable doc, Size smallpagesize, Rectangle usefulArea, Rectangle pageBounds)
       {
          PrintableDocument = doc;
          SmallImageSize = smallpagesize;
+         UsefulArea = usefulArea;
+         PageBounds = pageBounds;
          // There is one slot per page, filled on demand. A zero-page document gives an empty array
          // and every lookup returns null.
          CachedPages = new PageImage[doc.NumberOfPages];
          // Ring bitmaps use the page bounds size, the same rectangle the page drawing receives.
-         RingOfImages = new RingOfImages(doc.PageSettings.Bounds.Size);
+         RingOfImages = new RingOfImages(pageBounds.Size);
       }
 
       /// <summary>
@@ -62,7 +71,7 @@ namespace Velvario.PrintEngine
          PageImage pi = CachedPages[index];
          // The page is created lazily and then reused for this index, so its thumbnail survives
          // later lookups.
-         if (pi == null) CachedPages[index] = pi = new PageImage(PrintableDocument, index, SmallImageSize, RingOfImages);
+         if (pi == null) CachedPages[index] = pi = new PageImage(PrintableDocument, index, SmallImageSize, RingOfImages, UsefulArea, PageBounds);
          return pi;
       }
 

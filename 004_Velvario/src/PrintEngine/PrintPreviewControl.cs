@@ -4,7 +4,7 @@ namespace Velvario.PrintEngine
 {
     #region Namespace inclusions
 
-    using Velvario.MPPPCL.Mpp;
+    using Velvario.ZENBETRO.Mpp;
     using Velvario.MPPPCL.src.support.Exceptions;
     using Velvario.MPPPCL.src.support.Tracking;
 
@@ -198,7 +198,7 @@ namespace Velvario.PrintEngine
         /// </summary>
         public bool ExceptionOccurred = false;
 
-        private Velvario.MPPPCL.Mpp.Lang lang;
+        private Velvario.ZENBETRO.Mpp.Lang lang;
 
         #endregion Data members
 
@@ -463,7 +463,7 @@ namespace Velvario.PrintEngine
             RectangleF ua1 = PrintEngine.GetUsefulAreaOfThePage(doc.PageSettings);
             Rectangle usefulArea = new((int)ua1.X, (int)ua1.Y, (int)ua1.Width, (int)ua1.Height);
 
-            PageBounds = doc.PageSettings.Bounds;
+            PageBounds = PrintEngine.GetPageBounds(doc.PageSettings);
 
             PrintableDocument = doc;
 
@@ -866,7 +866,7 @@ namespace Velvario.PrintEngine
         }
         #endregion Events
 
-        public PrintPreviewControl(Velvario.MPPPCL.Mpp.Lang Lang) : base()
+        public PrintPreviewControl(Velvario.ZENBETRO.Mpp.Lang Lang) : base()
         {
             Load += (s, e) => Tracking.Track_DialogOpened(GetType().Name);
 
@@ -1263,7 +1263,7 @@ namespace Velvario.PrintEngine
 
             // Unlike DoPreview, this writes PageBounds and SmallPageSize on the control as a side
             // effect, and may swap the shared MinimumPageSize.
-            PageBounds = PrintableDocument.PageSettings.Bounds;
+            PageBounds = PrintEngine.GetPageBounds(PrintableDocument.PageSettings);
 
             SmallPageSize = new Size((panel1.Width - 20) / PrintableDocument.NumberOfColumns - SpaceBetweenPages.Width, (panel1.Height - 20) / PrintableDocument.NumberOfRows - SpaceBetweenPages.Height);
 
