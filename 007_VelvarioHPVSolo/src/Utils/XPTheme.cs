@@ -1,0 +1,46 @@
+using System.Drawing;
+
+namespace Velvario.HPV_Solo.Utils
+{
+	/// <summary>
+	/// The colours the main window, the view bar and the grids draw with, taken from the current
+	/// system colour scheme.
+	/// </summary>
+	public class XPTheme
+	{
+		/// <summary>
+		/// Background of the caption bar and of the focus mark of the active pane.
+		/// </summary>
+		public static Color SystemColors_ControlDark
+		{
+			get { return SystemColors.ControlDark; }
+		}
+
+		/// <summary>
+		/// Text of the caption bar.
+		/// </summary>
+		public static Color SystemColors_ActiveCaptionText
+		{
+			get { return SystemColors.ActiveCaptionText; }
+		}
+
+		/// <summary>
+		/// Background of a grid cell.
+		/// </summary>
+		public static Color SystemColors_CellBackground
+		{
+			get { return SystemColors.Window; }
+		}
+
+		/// <summary>
+		/// Moves color towards white by amount (0 keeps it, 1 gives white).
+		/// </summary>
+		public static Color LighterColor(Color color, float amount)
+		{
+			return Color.FromArgb(color.A,
+				color.R + (int)((255 - color.R) * amount),
+				color.G + (int)((255 - color.G) * amount),
+				color.B + (int)((255 - color.B) * amount));
+		}
+	}
+}
