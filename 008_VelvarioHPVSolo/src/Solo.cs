@@ -43,7 +43,7 @@ namespace Velvario.HPV_Solo
             ErrorHandler.appPath = RemoveStr;
             ErrorHandler.version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            hpv licenseForm = new Velvario.HPV_Solo.License.hpv();
+            LicenseForm licenseForm = new Velvario.HPV_Solo.License.LicenseForm();
 
             if (licenseForm.licenseType == LicenseRW.LicenseTypes.Solo)
             {

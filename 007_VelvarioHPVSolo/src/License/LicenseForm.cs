@@ -112,10 +112,11 @@ namespace Velvario.HPV_Solo.License
 				trial.ShowDialog();
 				this.HPVAction = trial.HPVAction;
 
-				// Read again because the expired dialog may have changed the stored licence.
+				// Read again because the expired dialog may have changed the stored licence. The
+				// form is not closed here: closing a form that was never shown disposes it, and
+				// Solo.Main still shows it as a splash when a registration made the licence
+				// complete; when it is still expired, Main shows nothing and exits.
 				licenseType = LicenseRW.GetLicenses();
-
-				this.Close();
 			}
 		}
 
