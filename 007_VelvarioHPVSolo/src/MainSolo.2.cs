@@ -5,7 +5,6 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Web.Mail;
-using Velvario.HPV_Solo.Print;
 
 
 namespace  Velvario.HPV_Solo

@@ -2,16 +2,10 @@ namespace Velvario.HPV_Solo
 {
     using Forms;
     using PrintEngine;
-    using Assets;
     using License;
     using Print;
     using HReports;
     using Velvario.HPV_Solo.Screens.Gantt_Chart;
-    using Velvario.HPV_Solo.Screens.Network;
-    using Velvario.HPV_Solo.Screens.Table;
-    using Velvario.HPV_Solo.Screens.Tracking_Gantt;
-    using Velvario.HPV_Solo.Screens.Usage_Report;
-    using ProfTool;
     using Utils;
     using Velvario.ZENBETRO.Mpp;
     using System;
@@ -53,7 +47,7 @@ namespace Velvario.HPV_Solo
                 
                 // This keeps only the first character of the application path, which is the drive
                 // letter for a local path. Recent paths on the same drive are then shown without
-                // their drive prefix.
+                // their drive prefix; paths without a drive (such as "/home/a.mpp") are shown whole.
                 string appPath = Global.GetAppPath().Substring(0, 1);
                 for (int i = 1; i <= recFiles.items.Count; i++)
                 {
@@ -61,7 +55,7 @@ namespace Velvario.HPV_Solo
                     string path = (string) recFiles.items[i - 1];
                     // For a path on the same drive, the first two characters (for example "C:")
                     // are dropped. "C:\Plans\a.mpp" is shown as "\Plans\a.mpp".
-                    if (path.Substring(0, 1).CompareTo(appPath) == 0)
+                    if (path.Length > 1 && path[1] == ':' && path.Substring(0, 1).CompareTo(appPath) == 0)
                     {
                         path = path.Substring(2);
                     }
@@ -387,7 +381,7 @@ namespace Velvario.HPV_Solo
         {
             if (m_Reports == null)
             {
-                m_Reports = new HReports(mFile, ReportsPageSettings, Global.lang);
+                m_Reports = new Velvario.HReports.HReports(mFile, ReportsPageSettings, Global.lang);
             }
             frmReports dlg = new frmReports(m_Reports);
             dlg.ShowDialog();

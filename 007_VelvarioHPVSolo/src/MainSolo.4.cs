@@ -3,13 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using MSPDI2003;
 using Velvario.HReports;
 using Velvario.ZENBETRO;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.HPV_Solo.Utils;
 using Velvario.HPV_Solo.Screens;
-using Velvario.HPV_Solo.Dialogs;
 using TD.SandBar;
 
 namespace Velvario.HPV_Solo
@@ -26,11 +24,11 @@ namespace Velvario.HPV_Solo
 				// Items are matched by their displayed text, so two menu items with the same text
 				// resolve to the first one. A missing item only shows a message and still yields
 				// -1, which then feeds into the offset.
-				int index = this.IndexOfTextIn_MenuItemBase_Items(this.contextMenuLevel, mbi.Text);
+				int index = IndexOfTextIn_MenuItemBase_Items(this.contextMenuLevel, mbi.Text);
 				if (index == -1)
 					MessageBox.Show("contextMenuLevel doesn't contain any " + mbi.Text);
 
-				int individualIndex = this.IndexOfTextIn_MenuItemBase_Items(this.contextMenuLevel, this.menuContextLevel1.Text);
+				int individualIndex = IndexOfTextIn_MenuItemBase_Items(this.contextMenuLevel, this.menuContextLevel1.Text);
 				if (individualIndex == -1)
 					MessageBox.Show("contextMenuLevel doesn't contain any " + this.menuContextLevel1.Text);
 

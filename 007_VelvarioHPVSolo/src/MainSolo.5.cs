@@ -6,19 +6,12 @@ using TD.SandBar;
 using Microsoft.Win32;
 
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.View;
-using Velvario.ZENBETRO.Utils;
 
 using Velvario.HPV_Solo.Forms;
 using Velvario.HPV_Solo.Utils;
-using Velvario.HPV_Solo.View;
 
-using Term6.Windows;
-using Term6.Windows.ContextMenu;
 
 using Velvario.HReports;
-using Velvario.HReports.Utils;
-using Velvario.HReports.Forms;
 
 namespace Velvario.HPV_Solo
 {

@@ -10,14 +10,12 @@ using Velvario.Print;
 
 using TD.SandBar;
 
-using Velvario.HPV_Solo.Ext.SandBar;
 using Velvario.HPV_Solo.Forms;
 using Velvario.HPV_Solo.Screens;
 using Velvario.HPV_Solo.Utils;
 
 using Velvario.HReports;
 using System.Data;
-using Velvario.HReports.Util;
 
 namespace Velvario.HPV_Solo
 {
@@ -101,9 +99,9 @@ namespace Velvario.HPV_Solo
 				mFile.RaiseLoadProgressChanged(80);
 				mFile.RaiseLoadProgressChanged(82);
 				
-				// Only the part after the last backslash goes in the caption. A name with no
-				// backslash is shown whole.
-				string[] s = fileName.Split(new char[] { '\\' });
+				// Only the part after the last backslash or slash goes in the caption. A name with
+				// neither is shown whole.
+				string[] s = fileName.Split(new char[] { '\\', '/' });
 				this.Text = "Velvario Project Viewer 2007 - " + s[s.Length - 1];
 
 				// update recent files

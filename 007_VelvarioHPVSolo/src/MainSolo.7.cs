@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Velvario.ZENBETRO;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Tools;
 using Velvario.HPV_Solo.Screens.Calendar;
 using Velvario.HPV_Solo.Screens;
 using Velvario.HPV_Solo.Screens.Gantt_Chart;
@@ -528,6 +527,10 @@ namespace Velvario.HPV_Solo
 								AllViews.Add(dataView.Name,currentView=new  STaskUsage());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  STaskUsage());
 								break;
+							default:
+								// Views of a type that has no screen here (forms, timeline,
+								// team planner) are left out of the View menu.
+								continue;
 						}//switch(dataView.ScreenType)
 					}//if
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using Velvario.HReports.Report;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.HPV_Solo.Utils;
 using Velvario.HPV_Solo.Forms;

@@ -9,7 +9,6 @@ using Velvario.HPV_Solo;
 using Velvario.HPV_Solo.Screens;
 using Velvario.HPV_Solo.Screens.Calendar;
 using Velvario.HPV_Solo.Screens.Gantt_Chart;
-using Velvario.HPV_Solo.Screens.Tasks_Predecessors_Successors;
 using Velvario.HPV_Solo.Utils.Toolbar;
 using TD.SandBar;
 
@@ -97,10 +96,6 @@ namespace Velvario.HPV_Solo
         public Hashtable AllViews;
         public Hashtable AllLowerViews;
 
-        private ToolBarManager _toolBarManager;
-        private ToolBarDockHolder toolHolderStandard;
-        private ToolBarDockHolder toolHolderFormatting;
-        private ToolBarDockHolder toolHolderFilter;
 
         // Message strings
         public string m_PasswordIncorrect;

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Velvario.HReports.Report;
 using Velvario.ZENBETRO.Mpp;
 
 

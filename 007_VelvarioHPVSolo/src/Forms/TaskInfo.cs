@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Opm;
 
 
 namespace Velvario.HPV_Solo.Forms

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Mpp.DrawShape;
+using static Velvario.ZENBETRO.Mpp.DrawShape;
 using Velvario.HPV_Solo.Screens.Common;
 using Velvario.HPV_Solo;
 
