@@ -2,6 +2,7 @@
 <HTML>
 	<HEAD>
 		<LINK href="<%= Session["sThemePath"] %>" type="text/css" rel="stylesheet">
+		<SCRIPT language="javascript" src="scripts/default.js"></SCRIPT>
 		<SCRIPT language="javascript">
 			var defaultLanguage = '<%= DefaultLanguage %>';
 		</SCRIPT>
@@ -30,7 +31,7 @@
 									</TD>
 									<TD>
 										<P align="center"><asp:Label id="Label_Licence" runat="server" ForeColor="Red" Font-Size="X-Small"><%= YourLicense %></asp:Label>&nbsp;&nbsp;&nbsp;
-											<INPUT id="registerbtn" title="Register" onclick="new_window('licence.aspx', 'Register', 800, 350);" type="button" value="Register" runat="server">
+											<INPUT id="registerbtn" title="Register" onclick="new_window('License.aspx', 'Register', 800, 350);" type="button" value="Register" runat="server">
 										</P>
 										<TABLE id="tblPassword" cellSpacing="1" cellPadding="1" border="0" runat="server">
 											<TR>

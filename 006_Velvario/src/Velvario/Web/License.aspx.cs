@@ -37,7 +37,7 @@ namespace Velvario.Web
 		
 		LicenseManagement.LicenseTypes mLT;
 		LicenseManagement.LicenseError mErr;
-		Mpp.Lang lang;
+		Velvario.ZENBETRO.Mpp.Lang lang;
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -52,7 +52,7 @@ namespace Velvario.Web
 				return;
 
 			LicenseManagement.LicenseTypes l = LicenseManagement.ValidateUnencodedKey(tbKey.Text);
-			if (l!=LicenseManagement.LicenseTypes.UNDEFINED)
+			if (l!=LicenseManagement.LicenseTypes.NotValid)
 			{
 				LicenseManagement.SaveLicense(tbKey.Text);
 				LicenseManagement.UpdateConfig(tbKey.Text);
@@ -87,7 +87,7 @@ namespace Velvario.Web
 					s = Utils.LangValue(lang, "kLicense_Text5");
 					break;
 				default:
-					if (mErr!=LicenseManagement.LicenseError.LICENSE_NO_ERROR)
+					if (mErr!=LicenseManagement.LicenseError.LICENSE_OK)
 						s = mErr.ToString();
 					break;
 			}

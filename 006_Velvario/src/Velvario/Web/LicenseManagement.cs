@@ -9,7 +9,6 @@ using System.Web;
 using Microsoft.Win32;
 using System.Security;
 using System.Text;
-using Velvario.HPV;
 
 namespace Velvario.Web
 {

@@ -1,4 +1,4 @@
-<%@ Page Language="c#" CodeFile="Views.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.Views" EnableSessionState="True" %>
+<%@ Page Language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Views" EnableSessionState="True" %>
 <%@ Reference Page="~/Open.aspx" %>
 <%@ Register TagPrefix="uc1" TagName="ViewBar" Src="Utils/ViewBar.ascx" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
@@ -15,6 +15,7 @@
     .CoverDiv[class]{background-image:url(<%=Session["sThemePath"]%>div_semitransparent.png';
     }
 </style>
+	<script language="javascript" src="scripts/jquery.min.js"></script>
 	<script language="javascript" src="scripts/default.js"></script>
 	<script language="JavaScript" type="text/javascript" src="scripts/animframes.js"></script>
 	<iframe name="frmOpen" src="Open.aspx?lang=<%=DefaultLanguage%>&mppfile=<%=mppfile%>" style="height:0;width:0;border-width:0px;" border="0" frameborder="0" framespacing="0" scrolling="no" noresize='noresize' hspace='0' vspace='0' marginwidth='0' marginheight='0'></iframe>
@@ -43,7 +44,7 @@
 		var ResourcesCount = <%=ResourcesCount.ToString()%>;
 		DateFormat = <%=DateFormat%>;
 		var ToolsFormWindowSize = '<%=Tools.RequiredWindowSize%>';		
-		var PageSetupFormWindowSize = '<%=Print.PageSetup.RequiredWindowSize%>';
+		var PageSetupFormWindowSize = '<%=Velvario.Web.Print.PageSetup.RequiredWindowSize%>';
 		var PrintFormWindowSize = '585,315';
 		var SendEmailFormWindowSize = '465,170';
 		

@@ -21,7 +21,7 @@ namespace Velvario.Web
 	{
 		protected System.Web.UI.ScriptManager PageScriptManager;
 		protected System.Web.UI.WebControls.Label lblLabelOnTop;
-		protected ASP.utils_viewbar_ascx lstViewBar;
+		protected ViewBar lstViewBar;
 		protected System.Web.UI.HtmlControls.HtmlForm frmMainForm;
 
 		protected System.Collections.Generic.Dictionary<string, ViewData> HViews;
@@ -201,12 +201,12 @@ namespace Velvario.Web
 				{
 					if(ex.Message.IndexOf("ProblemWithLicense") != -1)
 					{
-						Response.Redirect("default.aspx");
+						Response.Redirect("Default.aspx");
 
 					}
 					else
 					{
-                        Response.Redirect("views.aspx?fileerror=true&url=" + this.Page.Request.Url.ToString());
+                        Response.Redirect("Views.aspx?fileerror=true&url=" + this.Page.Request.Url.ToString());
                     }
 					
 				}
@@ -410,14 +410,14 @@ namespace Velvario.Web
 		    {
 				Session["txtMPPFileuf"] = mppfile;
 				Session["viewstodefaultshowpassword"] = ex;
-			    Response.Redirect("default.aspx?uploadedaskpassword=true");
+			    Response.Redirect("Default.aspx?uploadedaskpassword=true");
 
 		    }
 		    catch (Exception ex)
 		    {
                             if (ex.Message.IndexOf("ProblemWithLicense") != -1)
                             {
-                                Response.Redirect("default.aspx?licenseexceeded=true");
+                                Response.Redirect("Default.aspx?licenseexceeded=true");
                                 return;
                             }
 			    mError = Utils.ErrorHandler("Views", "Page_Load", ex ) + mError;
@@ -575,7 +575,7 @@ namespace Velvario.Web
 
         public static string RenderViewBar(ViewBarItemsCollection items)
         {
-            string controlPath = "~/Utils/viewbar.ascx";
+            string controlPath = "~/Utils/ViewBar.ascx";
             Page page = new Page();
             AbstractViewBar viewBar = (AbstractViewBar)page.LoadControl(controlPath);
             page.Controls.Add(viewBar);
@@ -789,7 +789,7 @@ namespace Velvario.Web
                 	}
 
                     jsCM_MoreViews.Append("animMenu[menuView] = [null,'");
-                	jsCM_MoreViews.Append(((System.Collections.Hashtable)lang.HPVDictionary)["kView"].ToString().Replace("'","\\'"));
+                	jsCM_MoreViews.Append(lang.HPVDictionary["kView"].ToString().Replace("'","\\'"));
                 	jsCM_MoreViews.Append("',null,null,null,");
 
 					foreach (string viewitem in alVIs)
@@ -810,7 +810,7 @@ namespace Velvario.Web
 					if(ConfigurationManager.AppSettings["kView_MoreViews"].ToLower() == "false"){
 						jsCM_MoreViews.Append("hidden_");
 					}
-                	jsCM_MoreViews.Append(((System.Collections.Hashtable)lang.HPVDictionary)["kView_MoreViews"].ToString().Replace("'","\\'"));
+                	jsCM_MoreViews.Append(lang.HPVDictionary["kView_MoreViews"].ToString().Replace("'","\\'"));
                 	jsCM_MoreViews.Append("','javascript:MoreViews(true);',null,");
 					if(ConfigurationManager.AppSettings["kView_MoreViews"].ToLower() == "false"){
 						jsCM_MoreViews.Append("0 ],\n");
@@ -825,7 +825,7 @@ namespace Velvario.Web
 					if(ConfigurationManager.AppSettings["kView_Zoom"].ToLower() == "false"){
 						jsCM_MoreViews.Append("hidden_");
 					}
-                	jsCM_MoreViews.Append(((System.Collections.Hashtable)lang.HPVDictionary)["kView_Zoom"].ToString().Replace("'","\\'"));
+                	jsCM_MoreViews.Append(lang.HPVDictionary["kView_Zoom"].ToString().Replace("'","\\'"));
                 	jsCM_MoreViews.Append("','javascript:OpenZoom();',null,");
 					if(ConfigurationManager.AppSettings["kView_Zoom"].ToLower() == "false"){
 						jsCM_MoreViews.Append("0 ],\n");
@@ -1858,36 +1858,36 @@ namespace Velvario.Web
 
 				if (retVal.TaskView)
 				{
-					retVal.ProjectSortStartDate = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_StartDate"].ToString();
+					retVal.ProjectSortStartDate = mFile.Lang.HPVDictionary["kProject_Sort_StartDate"].ToString();
 					retVal.ProjectSortStartDateState = AbstractViews.GetState("kProject_Sort_StartDate");
 
-					retVal.ProjectSortFinishDate = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_FinishDate"].ToString();
+					retVal.ProjectSortFinishDate = mFile.Lang.HPVDictionary["kProject_Sort_FinishDate"].ToString();
 					retVal.ProjectSortFinishDateState = AbstractViews.GetState("kProject_Sort_FinishDate");
 
-					retVal.ProjectSortPriority = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_Priority"].ToString();
+					retVal.ProjectSortPriority = mFile.Lang.HPVDictionary["kProject_Sort_Priority"].ToString();
 					retVal.ProjectSortPriorityState = AbstractViews.GetState("kProject_Sort_Priority");
 
-					retVal.ProjectSortCost = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_Cost"].ToString();
+					retVal.ProjectSortCost = mFile.Lang.HPVDictionary["kProject_Sort_Cost"].ToString();
 					retVal.ProjectSortCostState = AbstractViews.GetState("kProject_Sort_Cost");
 
-					retVal.ProjectSortID = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_ID"].ToString();
+					retVal.ProjectSortID = mFile.Lang.HPVDictionary["kProject_Sort_ID"].ToString();
 					retVal.ProjectSortIDState = AbstractViews.GetState("kProject_Sort_ID");
 
-					retVal.ProjectSortSortBy = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_SortBy"].ToString();
+					retVal.ProjectSortSortBy = mFile.Lang.HPVDictionary["kProject_Sort_SortBy"].ToString();
 					retVal.ProjectSortSortByState = AbstractViews.GetState("kProject_Sort_SortBy");
 				}
 				else
 				{
-					retVal.ProjectSortCost = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_Cost"].ToString();
+					retVal.ProjectSortCost = mFile.Lang.HPVDictionary["kProject_Sort_Cost"].ToString();
 					retVal.ProjectSortCostState = AbstractViews.GetState("kProject_Sort_Cost");
 
-					retVal.ProjectSortName = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_Name"].ToString();
+					retVal.ProjectSortName = mFile.Lang.HPVDictionary["kProject_Sort_Name"].ToString();
 					retVal.ProjectSortNameState = AbstractViews.GetState("kProject_Sort_Name");
 
-					retVal.ProjectSortID = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_ID"].ToString();
+					retVal.ProjectSortID = mFile.Lang.HPVDictionary["kProject_Sort_ID"].ToString();
 					retVal.ProjectSortIDState = AbstractViews.GetState("kProject_Sort_ID");
 
-					retVal.ProjectSortSortBy = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kProject_Sort_SortBy"].ToString();
+					retVal.ProjectSortSortBy = mFile.Lang.HPVDictionary["kProject_Sort_SortBy"].ToString();
 					retVal.ProjectSortSortByState = AbstractViews.GetState("kProject_Sort_SortBy");
 				}
 				
@@ -1943,10 +1943,10 @@ namespace Velvario.Web
 
 					retVal.SelectedTable = Utils.EscapeSQL(viewData.Table.Name);
 
-					retVal.TableLabel = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kTable"].ToString();
+					retVal.TableLabel = mFile.Lang.HPVDictionary["kTable"].ToString();
 					retVal.TableLabelState = AbstractViews.GetState("kView_Table");
 
-					retVal.TableMore = ((System.Collections.Hashtable)mFile.Lang.HPVDictionary)["kTableMore"].ToString();
+					retVal.TableMore = mFile.Lang.HPVDictionary["kTableMore"].ToString();
 					retVal.TableMoreState = AbstractViews.GetState("kView_Table_More");
 
 				    retVal.Accept = true;

@@ -1,0 +1,504 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Xml;
+using Velvario.ZENBETRO.Mpp;
+
+namespace Velvario.Web
+{
+	/// <summary>
+	/// Helpers shared by the pages: language texts, opening the project file into the session,
+	/// themes, formatting and escaping, timescale units and errors.
+	/// </summary>
+	public class Utils
+	{
+		#region Language
+
+		/// <summary>The text of a key with its accelerator ampersand removed.</summary>
+		public static string LangValue(Lang lang, string key)
+		{
+			return LangValue(lang, key, 1, false);
+		}
+
+		public static string LangValue(Lang lang, string key, int amperstand)
+		{
+			return LangValue(lang, key, amperstand, false);
+		}
+
+		/// <summary>
+		/// The text of a key. amperstand tells what becomes of the accelerator ampersand of a menu
+		/// text ("&amp;File"): 0 keeps it, 1 removes it, 2 underlines the letter after it (HTML).
+		/// javascript escapes the text for a JavaScript string literal.
+		/// </summary>
+		public static string LangValue(Lang lang, string key, int amperstand, bool javascript)
+		{
+			string value = lang.ValueForKey(key);
+			int i = value.IndexOf('&');
+			if (amperstand > 0 && i > -1 && i < value.Length - 1 && char.IsLetterOrDigit(value[i + 1]))
+			{
+				if (amperstand == 1)
+					value = value.Remove(i, 1);
+				else
+					value = value.Substring(0, i) + "<u>" + value[i + 1] + "</u>" + value.Substring(i + 2);
+			}
+			if (javascript)
+				value = value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("\r", "").Replace("\n", "\\n");
+			return value;
+		}
+
+		/// <summary>The text of a key without its accelerator, apostrophes escaped for a script.</summary>
+		public static string LangValueAp(Lang lang, string key)
+		{
+			return LangValue(lang, key, 1, false).Replace("'", "\\'");
+		}
+
+		/// <summary>The language of the request: the lng cookie, else the session's, else web.config's.</summary>
+		public static string GetDefaultLanguage(Page page)
+		{
+			HttpCookie cookie = page.Request.Cookies["lng"];
+			if (cookie != null && cookie.Value != "")
+				return cookie.Value;
+			if (page.Session != null && page.Session["Language"] != null)
+				return page.Session["Language"].ToString();
+			string language = ConfigurationManager.AppSettings["Language"];
+			return (language == null || language == "") ? "English" : language;
+		}
+
+		public static void LoadLanguage(ref Lang lang, Page page)
+		{
+			string language = GetDefaultLanguage(page);
+			LoadLanguage(ref lang, page, ref language);
+		}
+
+		/// <summary>
+		/// Loads ~/Languages/LANGUAGE.xml (LANGUAGE is a file name or a two-letter short name, in
+		/// any case; English.xml when none matches) into lang, gives back the language's name and
+		/// keeps lang in the session for the page methods.
+		/// </summary>
+		public static void LoadLanguage(ref Lang lang, Page page, ref string language)
+		{
+			lang = LoadLanguage(page.Server.MapPath("~/Languages"), language);
+			language = lang.Language;
+			if (page.Session != null)
+				page.Session["lang"] = lang;
+		}
+
+		internal static Lang LoadLanguage(string folder, string language)
+		{
+			string found = null, english = null;
+			string wanted = (language == null) ? "" : language.ToLower();
+			foreach (string file in Directory.GetFiles(folder, "*.xml"))
+			{
+				string name = Path.GetFileNameWithoutExtension(file).ToLower();
+				if (name == "english") english = file;
+				if (name == wanted || (wanted.Length == 2 && ShortName(file) == wanted))
+				{
+					found = file;
+					break;
+				}
+			}
+			Lang lang = new Lang();
+			lang.PathToLangFile = found ?? english ?? Path.Combine(folder, "English.xml");
+			lang.LoadLangFile();
+			return lang;
+		}
+
+		static string ShortName(string file)
+		{
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.Load(file);
+				XmlNode node = doc.SelectSingleNode("//Root/Info/SLangName");
+				return (node == null) ? "" : node.InnerText.ToLower();
+			}
+			catch (XmlException)
+			{
+				return "";
+			}
+		}
+
+		/// <summary>Makes language the session's language and remembers it in the lng cookie.</summary>
+		public static void SetLanguage(Page page, string language)
+		{
+			page.Session["Language"] = language;
+			HttpCookie cookie = new HttpCookie("lng", language);
+			cookie.Path = "/";
+			cookie.Expires = DateTime.Now.AddYears(1);
+			page.Response.Cookies.Set(cookie);
+		}
+
+		#endregion
+
+		#region Theme
+
+		/// <summary>
+		/// Makes theme (XPSilver, XPBlue, XPGreen or Standard, folders of ~/Themes) the session's:
+		/// the paths of its styles and images and the colours the pages paint with.
+		/// </summary>
+		public static void LoadTheme(HttpSessionState session, HttpServerUtility server, HttpResponse response, string theme)
+		{
+			string menu, viewbar;
+			switch (theme)
+			{
+				case "XPBlue": menu = "D6DFF7"; viewbar = "003366"; break;
+				case "XPGreen": menu = "E6EBD4"; viewbar = "5A7A3A"; break;
+				case "Standard": menu = "D4D0C8"; viewbar = "808080"; break;
+				default: theme = "XPSilver"; menu = "E3E3E8"; viewbar = "7A7A86"; break;
+			}
+			session["sXPTheme"] = theme;
+			session["sThemePath"] = "Themes/" + theme + "/";
+			session["sImagePath"] = "Images/";
+			session["menu_backcolor"] = menu;
+			session["viewbar_backcolor"] = viewbar;
+			session["header_backcolor"] = menu;
+			session["header_rgb"] = Convert.ToInt32(menu.Substring(0, 2), 16) + "." + Convert.ToInt32(menu.Substring(2, 2), 16) + "." + Convert.ToInt32(menu.Substring(4, 2), 16);
+		}
+
+		#endregion
+
+		#region Opening the project file
+
+		/// <summary>The key under which the session keeps the subprojects of the file (FID).</summary>
+		public static string GetFID(string mppfile)
+		{
+			return (mppfile == null) ? "" : Path.GetFileName(mppfile.Replace('\\', '/'));
+		}
+
+		/// <summary>
+		/// The project of the request (query or form value mppfile, password pass as sent by the
+		/// pages). keepOpenFile: the project open in the session serves whatever name is asked
+		/// (sub-pages and images of the open project); otherwise only when its name is the one
+		/// asked. reportErrors: a failed load also writes its message into mError. A password
+		/// error (MPPPasswordException) and any other failure are thrown on.
+		/// </summary>
+		public static MPPFile OpenMppFile(Page page, ref string mError, bool reportErrors, bool keepOpenFile, out string mppfile)
+		{
+			mppfile = page.Request["mppfile"];
+			if (keepOpenFile && page.Session["MPP"] is MPPFile)
+			{
+				if (mppfile == null) mppfile = (string)page.Session["mppfile"];
+				return (MPPFile)page.Session["MPP"];
+			}
+			string error = "";
+			try
+			{
+				return OpenMppFile(HttpContext.Current, ref mppfile, page.Request["pass"], ref error);
+			}
+			finally
+			{
+				if (reportErrors) mError += error;
+			}
+		}
+
+		/// <summary>
+		/// Opens mppfile (a file of ~/Files/Mpp, or the file of Session["AbsolutePath"]) with the
+		/// password pass (hex, as Default.aspx and Open.aspx send it) into Session["MPP"], or gives
+		/// back the project already there under that name.
+		/// </summary>
+		public static MPPFile OpenMppFile(HttpContext context, ref string mppfile, string pass, ref string mError)
+		{
+			HttpSessionState session = context.Session;
+			if (mppfile == null) mppfile = "";
+			MPPFile open = session["MPP"] as MPPFile;
+			if (open != null && mppfile != "" && mppfile == (string)session["mppfile"])
+				return open;
+			try
+			{
+				string path = session["AbsolutePath"] as string;
+				if (path == null)
+				{
+					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
+					if (name == "")
+						throw new FileNotFoundException("No project file was given.");
+					path = Path.Combine(context.Server.MapPath("~/Files/Mpp"), name);
+				}
+				Lang lang = session["lang"] as Lang;
+				if (lang == null)
+				{
+					string language = (session["Language"] == null) ? "English" : session["Language"].ToString();
+					lang = LoadLanguage(context.Server.MapPath("~/Languages"), language);
+					session["lang"] = lang;
+				}
+				MPPFile mpp = new MPPFile(path, 0, lang);
+				mpp.OptionsViewDate = new OptionsViewDate(lang);
+				if (pass != null && pass != "")
+					mpp.PasswordProtection = LicenseManagement.GetUnencodedKeyP(LicenseManagement.StringToByteArray(pass)).Trim('\0');
+				mpp.Reprocess();
+				RemoveUnknownViews(mpp.Views);
+				session["MPP"] = mpp;
+				session["mppfile"] = mppfile;
+				session["TasksPasswords"] = null;
+				return mpp;
+			}
+			catch (MPPPasswordException)
+			{
+				throw;
+			}
+			catch (Exception ex)
+			{
+				mError += ex.Message.Replace("\n", "<BR>") + "<BR><BR>";
+				throw;
+			}
+		}
+
+		/// <summary>Keeps the name under which the pages of this session reach the open file.</summary>
+		public static void HTTPLocator(Page page, MPPFile mpp)
+		{
+			HTTPLocator(page.Session, page.Server, page.Request["mppfile"], mpp);
+		}
+
+		public static void HTTPLocator(HttpSessionState session, HttpServerUtility server, string mppfile, MPPFile mpp)
+		{
+			session["mppfile"] = mppfile;
+		}
+
+		/// <summary>Where a file that a project names (subproject, resource pool, external link)
+		/// stands among the uploaded files: the folder uploads go to, with the file's own name.</summary>
+		public static string ProcessFileName(string path, string folder)
+		{
+			if (path == null || path == "") return path;
+			return Path.Combine(folder.Replace('\\', '/'), Path.GetFileName(path.Replace('\\', '/')));
+		}
+
+		public static FileInfo ProcessFileName(string path, string folder, string fid)
+		{
+			return ProcessFileName(path, folder, fid, false);
+		}
+
+		/// <summary>As the two-argument form; a project opened from a path of its own
+		/// (absolutePath) finds the file at the path it names.</summary>
+		public static FileInfo ProcessFileName(string path, string folder, string fid, bool absolutePath)
+		{
+			if (path == null || path == "") return null;
+			return new FileInfo(absolutePath ? path : ProcessFileName(path, folder));
+		}
+
+		/// <summary>The name for an upload that no file of the folder has: name, name_1, name_2 ...</summary>
+		public static string GetNextAvailableFilename(string filename, string folder)
+		{
+			folder = folder.Replace('\\', '/');
+			string stem = Path.GetFileNameWithoutExtension(filename), extension = Path.GetExtension(filename);
+			string name = filename;
+			for (int i = 1; File.Exists(Path.Combine(folder, name)); i++)
+				name = stem + "_" + i + extension;
+			return name;
+		}
+
+		/// <summary>Drops the views whose screen no page shows.</summary>
+		public static void RemoveUnknownViews(Dictionary<string, ViewData> views)
+		{
+			List<string> unknown = new List<string>();
+			foreach (KeyValuePair<string, ViewData> view in views)
+			{
+				try
+				{
+					Views.NameOfScreenType_get(view.Value.ScreenType);
+				}
+				catch (Exception)
+				{
+					unknown.Add(view.Key);
+				}
+			}
+			foreach (string name in unknown)
+				views.Remove(name);
+		}
+
+		public static void OpenMPPSubprojects(Page page)
+		{
+			OpenMPPSubprojects(page.Session, page.Server);
+		}
+
+		/// <summary>
+		/// With LoadSubprojects on, loads the subprojects of the open project that stand among the
+		/// uploaded files; those that ask for a password are kept in Session["TasksPasswords"]
+		/// (task unique id to file) for SubprojectPassword.aspx.
+		/// </summary>
+		public static void OpenMPPSubprojects(HttpSessionState session, HttpServerUtility server)
+		{
+			string setting = ConfigurationManager.AppSettings["LoadSubprojects"];
+			MPPFile mpp = session["MPP"] as MPPFile;
+			if (mpp == null || setting == null || setting.ToLower() != "true")
+				return;
+			SortedList passwords = new SortedList();
+			bool loaded = false;
+			foreach (Task task in mpp.AllTasks.ToArray())
+			{
+				if (!task.IsSubproject || task.IsSubprojectLoaded)
+					continue;
+				FileInfo file = ProcessFileName(task.SubprojectFile, server.MapPath("~/Files/Mpp"), (string)session["FID"], session["AbsolutePath"] != null);
+				if (file == null || !file.Exists)
+					continue;
+				try
+				{
+					mpp.LoadSubproject(task.UniqueID, task.UniqueID, file.FullName, task.SubPrjInfo, mpp.Lang);
+					loaded = true;
+				}
+				catch (MPPPasswordException)
+				{
+					passwords[task.UniqueID] = file.FullName;
+				}
+			}
+			if (loaded)
+				mpp.updateStructure();
+			session["TasksPasswords"] = passwords;
+		}
+
+		#endregion
+
+		#region Formatting and escaping
+
+		/// <summary>Escapes a text for a JavaScript string literal in single quotes.</summary>
+		public static string EscapeSQL(string text)
+		{
+			return (text == null) ? "" : text.Replace("\\", "\\\\").Replace("'", "\\'");
+		}
+
+		/// <summary>Escapes the apostrophes that UrlEncode leaves in a URL written into a script.</summary>
+		public static string EscapeURL(string url)
+		{
+			return (url == null) ? "" : url.Replace("'", "%27");
+		}
+
+		/// <summary>The request's query string without the given keys.</summary>
+		public static string QueryStringWithout(HttpRequest request, params string[] keys)
+		{
+			StringBuilder query = new StringBuilder();
+			foreach (string key in request.QueryString.AllKeys)
+			{
+				if (key == null || Array.IndexOf(keys, key) > -1) continue;
+				if (query.Length > 0) query.Append('&');
+				query.Append(HttpUtility.UrlEncode(key)).Append('=').Append(HttpUtility.UrlEncode(request.QueryString[key]));
+			}
+			return query.ToString();
+		}
+
+		/// <summary>A number text written with either decimal separator, in the current culture's.</summary>
+		public static string CorrectNumber(string number)
+		{
+			string separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+			return (number == null) ? "0" : number.Replace(",", separator).Replace(".", separator);
+		}
+
+		/// <summary>A number as the browser reads it (a point as decimal separator).</summary>
+		public static string CorrectStringNumber(double number)
+		{
+			return number.ToString(CultureInfo.InvariantCulture);
+		}
+
+		public static string FormatDate(DateTime date, Lang lang)
+		{
+			return date.ToString("d", lang.CurrentCulture ?? CultureInfo.CurrentCulture);
+		}
+
+		/// <summary>A date in the short form of the current culture.</summary>
+		public static string FDS(DateTime date)
+		{
+			return date.ToString("d", CultureInfo.CurrentCulture);
+		}
+
+		public static string FormatFloat(double number)
+		{
+			return number.ToString("0.##", CultureInfo.CurrentCulture);
+		}
+
+		#endregion
+
+		#region Dates and timescale units
+
+		/// <summary>
+		/// Letters of the timescale units in the pages' query strings and scripts, the largest unit
+		/// first: the letter of a unit stands at 8 - its value (years, half years, quarters,
+		/// months, thirds of months, weeks, days, hours, minutes).
+		/// </summary>
+		public static char[] UnitsTypesChars = new char[] { 'y', 's', 'q', 'm', 't', 'w', 'd', 'h', 'n' };
+
+		public static UnitsTypes UnitsTypesFromChar(char c)
+		{
+			int index = Array.IndexOf(UnitsTypesChars, c);
+			return (UnitsTypes)(8 - ((index < 0) ? 6 : index));
+		}
+
+		public static char CharFromUnitsTypes(UnitsTypes units)
+		{
+			return UnitsTypesChars[Math.Min(UnitsTypesChars.Length - 1, Math.Max(0, 8 - (int)units))];
+		}
+
+		/// <summary>Days in one unit (a month is a twelfth of a year).</summary>
+		static double DaysPerUnit(UnitsTypes units)
+		{
+			switch (8 - (int)units)
+			{
+				case 0: return 365.25;
+				case 1: return 365.25 / 2;
+				case 2: return 365.25 / 4;
+				case 3: return 365.25 / 12;
+				case 4: return 365.25 / 36;
+				case 5: return 7;
+				case 6: return 1;
+				case 7: return 1.0 / 24;
+				default: return 1.0 / 1440;
+			}
+		}
+
+		/// <summary>Width in pixels of a bottom-tier column at a size of 100 percent.</summary>
+		const int BottomColumnWidth = 32;
+
+		/// <summary>Pixels a day takes on a timescale whose bottom tier shows count units per
+		/// column at size percent.</summary>
+		public static double PixelsPerDay(UnitsTypes units, int count, int size)
+		{
+			return BottomColumnWidth * size / 100.0 / (Math.Max(1, count) * DaysPerUnit(units));
+		}
+
+		public static void SetTime000(ref DateTime date)
+		{
+			date = date.Date;
+		}
+
+		public static void SetTime235959(ref DateTime date)
+		{
+			date = date.Date.AddDays(1).AddSeconds(-1);
+		}
+
+		#endregion
+
+		#region Errors and images
+
+		/// <summary>Writes an error to ~/Files/errors.txt and gives back its text for the page.</summary>
+		public static string ErrorHandler(string page, string method, Exception ex)
+		{
+			string message = page + "." + method + ": " + ex.Message;
+			try
+			{
+				HttpContext context = HttpContext.Current;
+				if (context != null)
+					File.AppendAllText(context.Server.MapPath("~/Files/errors.txt"), DateTime.Now.ToString("s") + " " + message + Environment.NewLine + ex + Environment.NewLine);
+			}
+			catch (IOException)
+			{
+			}
+			return message.Replace("\n", "<BR>") + "<BR>";
+		}
+
+		/// <summary>The codec of an image type ("image/jpeg"), or null.</summary>
+		public static ImageCodecInfo GetEncoderInfo(string mimeType)
+		{
+			foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageEncoders())
+				if (codec.MimeType == mimeType)
+					return codec;
+			return null;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,54 @@
+#!/usr/bin/env bash
+# Serves the web viewer (006) on 127.0.0.1 with Apache and mod_mono from Debian's packages
+# (apache2, libapache2-mod-mono, mono-apache-server4; .ci/setup-web.sh installs them).
+# xsp4 crashes at start with this Mono, so mod-mono-server4 is started here on a Unix socket for
+# the application folder, and an Apache of its own (own config and run folder, listening on
+# 127.0.0.1:PORT, MonoRunXSP False) hands every request to it.
+#   usage: start-web.sh [APPDIR] [PORT]     (APPDIR: the folder the build lays out, bin/web)
+#          start-web.sh --stop
+set -euo pipefail
+here=$(cd "$(dirname "$0")" && pwd)
+run=${WEB_RUN_DIR:-/tmp/velvario-web}
+stop() {
+  [ -f "$run/apache.conf" ] && apache2 -f "$run/apache.conf" -k stop >/dev/null 2>&1 || true
+  [ -f "$run/mono.pid" ] && kill "$(cat "$run/mono.pid")" 2>/dev/null || true
+  rm -f "$run/mono.pid" "$run/mod_mono.sock"
+}
+if [ "${1:-}" = "--stop" ]; then stop; exit 0; fi
+app=$(cd "${1:-$here/bin/web}" && pwd)
+port=${2:-8080}
+[ -f "$app/web.config" ] || { echo "start-web.sh: $app has no web.config (build 006 first)" >&2; exit 2; }
+stop
+mkdir -p "$run" "$app/Files/Mpp" "$app/Files/Cache"
+sock=$run/mod_mono.sock
+export MONO_IOMAP=all
+nohup mod-mono-server4 --filename "$sock" --applications "/:$app" --nonstop >"$run/mono.log" 2>&1 &
+echo $! >"$run/mono.pid"
+for _ in $(seq 100); do [ -S "$sock" ] && break; sleep 0.2; done
+[ -S "$sock" ] || { echo "start-web.sh: mod-mono-server4 did not start (see $run/mono.log)" >&2; exit 1; }
+chmod 666 "$sock"
+mods=/usr/lib/apache2/modules
+user=$(id -un); group=$(id -gn); [ "$(id -u)" = 0 ] && user=www-data && group=www-data
+cat >"$run/apache.conf" <<CONF
+ServerName 127.0.0.1
+Listen 127.0.0.1:$port
+PidFile $run/apache.pid
+ErrorLog $run/apache-error.log
+User $user
+Group $group
+LoadModule mpm_prefork_module $mods/mod_mpm_prefork.so
+LoadModule authz_core_module $mods/mod_authz_core.so
+LoadModule mime_module $mods/mod_mime.so
+LoadModule mono_module $mods/mod_mono.so
+TypesConfig /etc/mime.types
+DocumentRoot "$app"
+MonoUnixSocket default $sock
+MonoRunXSP default False
+<Location />
+  SetHandler mono
+  Require all granted
+</Location>
+CONF
+apache2 -f "$run/apache.conf" -k start
+for _ in $(seq 50); do curl -s -o /dev/null "http://127.0.0.1:$port/" && break; sleep 0.2; done
+echo "web viewer: http://127.0.0.1:$port/ (application folder $app)"

@@ -1,0 +1,1 @@
+<%@ Application Inherits="ASP.global_asax" ClassName="ASP.global_asax_runtime" %>

@@ -1,0 +1,149 @@
+// Scripts of the main page (Views.aspx) and the pages it opens, in their plainest form: the
+// view index, pagination and timescales the server writes, the page methods that open a file
+// and switch views, the view frames, windows and the context menu.
+
+var ViewIndex = new Array(), nViewIndex = 0;
+var Pagination = new Array(), PaginationTasksLimit = 150, PaginationResourcesLimit = 150;
+var Timescales = new Array(), UnitsTypesChars = new Array();
+var mppf = '', pass = '', LastMpp = '', LastView = '', LastViewName = '', LastPage = '';
+var LastLowerView = '', LastLowerViewName = '', LastLowerPage = '', DefaultLowerView = '', DefaultLowerViewName = '';
+var isWindowSplit = false, HPPMode = false, TasksCount = 0, ResourcesCount = 0;
+
+function new_window(url, name, width, height)
+{
+	var w = window.open(url, (name || '').replace(/\W/g, ''), 'width=' + width + ',height=' + height + ',resizable=yes,scrollbars=yes');
+	if (w) w.focus();
+	return w;
+}
+
+function SetViewsArray(list, index, name, shown, page)
+{
+	list[index] = { Name: name, Shown: shown, Page: page };
+}
+
+function CreatePagination(tasksLimit, resourcesLimit)
+{
+	Pagination = new Array();
+	PaginationTasksLimit = tasksLimit;
+	PaginationResourcesLimit = resourcesLimit;
+}
+
+function newPagination(viewName, pageIndex, perPage, pages, tasks)
+{
+	this.ViewName = viewName;
+	this.PageIndex = pageIndex;
+	this.PerPage = perPage;
+	this.Pages = pages;
+	this.Tasks = tasks;
+}
+
+function ClearTimescales()
+{
+	Timescales = new Array();
+}
+
+function AddTimescale(viewName, size, topUnits, topCount, middleUnits, middleCount, bottomUnits, bottomCount, show)
+{
+	Timescales[Timescales.length] = { ViewName: viewName, Size: size, TopUnits: topUnits, TopCount: topCount,
+		MiddleUnits: middleUnits, MiddleCount: middleCount, BottomUnits: bottomUnits, BottomCount: bottomCount, Show: show };
+}
+
+// the page methods of Views.aspx answer {"d": packet}; JSToInvoke is run, an error is shown
+function CallPageMethod(method, args, done)
+{
+	var request = new XMLHttpRequest();
+	request.open('POST', 'Views.aspx/' + method, true);
+	request.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
+	request.onreadystatechange = function ()
+	{
+		if (request.readyState != 4) return;
+		var packet = (request.status == 200) ? JSON.parse(request.responseText).d : { Accept: false, ErrorMessage: request.statusText };
+		if (done) done(packet);
+		else RunPacket(packet);
+	};
+	request.send(JSON.stringify(args));
+}
+
+function RunPacket(packet)
+{
+	if (packet.Accept) { if (packet.JSToInvoke) eval(packet.JSToInvoke); }
+	else if (packet.ErrorMessage) { if (packet.ErrorMessage.indexOf('alert(') == 0) eval(packet.ErrorMessage); else alert(packet.ErrorMessage); }
+}
+
+// called by Open.aspx (hidden frame frmOpen) once a file is uploaded
+function OpenFile(mppfile, password)
+{
+	if (password) CallPageMethod('OpenFileWithPassword', { mppfile: mppfile, pass: password });
+	else CallPageMethod('OpenFile', { mppfile: mppfile });
+}
+
+function SwitchView(page, mppfile, viewName)
+{
+	LastView = page; LastPage = page; LastViewName = viewName;
+	CallPageMethod('PrepareView', { ViewName: viewName });
+}
+
+function RefreshView()
+{
+	_OpenView(decodeURIComponent(LastViewName.replace(/\+/g, ' ')));
+}
+
+function ViewFrame(id)
+{
+	var frame = document.getElementById(id);
+	if (!frame)
+	{
+		frame = document.createElement('iframe');
+		frame.id = frame.name = id;
+		frame.style.width = '100%';
+		frame.style.height = (id == 'frmViews' ? '70%' : '30%');
+		frame.style.border = '0';
+		document.body.appendChild(frame);
+	}
+	return frame;
+}
+
+function _OpenView(viewName)
+{
+	ViewFrame('frmViews').src = 'Views/' + LastPage + '.aspx?mppfile=' + mppf + (pass ? '&pass=' + pass : '') + '&ViewName=' + encodeURIComponent(viewName);
+}
+
+function _OpenLowerView(viewName)
+{
+	ViewFrame('frmLowerViews').src = 'Views/' + LastLowerPage + '.aspx?mppfile=' + mppf + '&ViewType=lower&ViewName=' + encodeURIComponent(viewName);
+}
+
+function _OpenLastView() { RefreshView(); }
+function _OpenLastLowerView() { _OpenLowerView(decodeURIComponent(LastLowerViewName.replace(/\+/g, ' '))); }
+
+function MoreViews() { new_window('MoreViews.aspx?mppfile=' + mppf, 'MoreViews', 400, 300); }
+function OpenZoom() { new_window('Views/Zoom.aspx?mppfile=' + mppf, 'Zoom', 400, 300); }
+function FilterValues() { new_window('FilterValues.aspx?mppfile=' + mppf, 'FilterValues', 400, 300); }
+function ExternalLinks() { new_window('ExternalLinks.aspx?mppfile=' + mppf, 'ExternalLinks', 600, 400); }
+function OpenResourcePool() { new_window('OpenResourcePool.aspx?mppfile=' + mppf, 'OpenResourcePool', 400, 200); }
+function OpenMPPPassword() { location.href = 'Default.aspx?uploadedaskpassword=true'; }
+
+// the page's start: the default view opens in the upper frame
+function init()
+{
+	if (LastViewName != '' && mppf != '') SwitchView(LastPage, mppf, LastViewName);
+}
+
+function load_cursor() { document.body.style.cursor = 'default'; }
+function Resize() { }
+function SetH() { }
+function ReSetHTimescale() { }
+function handleSession() { }
+
+// the context menu of the views
+function CreateContextMenu() { return { items: new Array() }; }
+function showMenu(id, top, left, hidden)
+{
+	var menu = document.getElementById(id);
+	if (menu) { menu.style.top = top + 'px'; menu.style.left = left + 'px'; menu.style.visibility = hidden ? 'hidden' : 'visible'; }
+}
+function DisplayTrial()
+{
+	var div = document.getElementById('divTrial');
+	if (div && typeof TrialMessage != 'undefined') div.innerHTML = TrialMessage;
+}
