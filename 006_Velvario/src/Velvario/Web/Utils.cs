@@ -294,19 +294,32 @@ namespace Velvario.Web
 			return name;
 		}
 
-		/// <summary>Drops the views whose screen no page shows.</summary>
+		/// <summary>Drops the views whose screen no page shows (the screens of
+		/// Views.NameOfScreenType_get are shown).</summary>
 		public static void RemoveUnknownViews(Dictionary<string, ViewData> views)
 		{
 			List<string> unknown = new List<string>();
 			foreach (KeyValuePair<string, ViewData> view in views)
 			{
-				try
+				switch (view.Value.ScreenType)
 				{
-					Views.NameOfScreenType_get(view.Value.ScreenType);
-				}
-				catch (Exception)
-				{
-					unknown.Add(view.Key);
+					case ScreenTypes.Calendar:
+					case ScreenTypes.Gantt:
+					case ScreenTypes.NetworkDiagram:
+					case ScreenTypes.ResourceGraph:
+					case ScreenTypes.ResourceSheet:
+					case ScreenTypes.ResourceUsage:
+					case ScreenTypes.Tasks:
+					case ScreenTypes.TaskUsage:
+					case ScreenTypes.TaskNameForm:
+					case ScreenTypes.TaskForm:
+					case ScreenTypes.TaskDetailsForm:
+					case ScreenTypes.ResourceNameForm:
+					case ScreenTypes.ResourceForm:
+						break;
+					default:
+						unknown.Add(view.Key);
+						break;
 				}
 			}
 			foreach (string name in unknown)
