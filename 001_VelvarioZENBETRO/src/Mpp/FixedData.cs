@@ -7,7 +7,7 @@ namespace Velvario.ZENBETRO.Mpp
 	/// gives (each item running to the next item's offset, the last to the end), or into items of
 	/// one fixed size.
 	/// </summary>
-	internal sealed class FixedData : MPPComponent
+	internal sealed partial class FixedData : MPPComponent
 	{
 		private byte[][] m_array;
 		private int[] m_offset;
@@ -39,11 +39,6 @@ namespace Velvario.ZENBETRO.Mpp
 			}
 		}
 
-		/// <summary>As FixedData(meta, stream), the stream first decrypted with the file's password (2010 and later).</summary>
-		internal FixedData(FixedMeta meta, Stream mInputStream, MPPFile file) : this(meta, Decrypt(file, mInputStream))
-		{
-		}
-
 		internal FixedData(int itemSize, Stream mInputStream)
 		{
 			byte[] buffer = readByteArray(mInputStream, (int) (mInputStream.Length - mInputStream.Position));
@@ -55,15 +50,6 @@ namespace Velvario.ZENBETRO.Mpp
 				m_offset[loop] = loop * itemSize;
 				m_array[loop] = MPPUtility.cloneSubArray(buffer, loop * itemSize, itemSize);
 			}
-		}
-
-		internal FixedData(int itemSize, Stream mInputStream, MPPFile file) : this(itemSize, Decrypt(file, mInputStream))
-		{
-		}
-
-		private static Stream Decrypt(MPPFile file, Stream mInputStream)
-		{
-			return file.Pass != null ? file.Pass.Decrypt(mInputStream, MPPPassProtection.TYPE_FIXEDDATA) : mInputStream;
 		}
 
 		internal int ItemCount
@@ -81,18 +67,6 @@ namespace Velvario.ZENBETRO.Mpp
 		internal int getIndexFromOffset(int offset)
 		{
 			return System.Array.IndexOf(m_offset, offset);
-		}
-
-		/// <summary>Undoes the XOR coding of a protected file's items, in place.</summary>
-		internal void Decode(MPPFile file)
-		{
-			foreach (byte[] item in m_array)
-			{
-				if (item != null)
-				{
-					MPPUtility.Decrypt(file, item, false);
-				}
-			}
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Velvario.ZENBETRO.Mpp
 	/// many bytes of data. m_map holds the items by offset; the getters find an item by unique ID
 	/// and type through the VarMeta and return 0, null or DateTime.MinValue where it is missing.
 	/// </summary>
-	internal sealed class Var2Data : MPPComponent
+	internal sealed partial class Var2Data : MPPComponent
 	{
 		private readonly VarMeta m_meta;
 		internal SortedList m_map = new SortedList();
@@ -29,23 +29,6 @@ namespace Velvario.ZENBETRO.Mpp
 				{
 					m_map.Add(offset, MPPUtility.cloneSubArray(buffer, offset + 4, size));
 				}
-			}
-		}
-
-		/// <summary>As Var2Data(meta, stream), the stream first decrypted with the file's password (2010 and later).</summary>
-		internal Var2Data(VarMeta meta, Stream mInputStream, MPPFile file)
-			: this(meta, file.Pass != null ? file.Pass.Decrypt(mInputStream, MPPPassProtection.TYPE_VAR2DATA) : mInputStream)
-		{
-		}
-
-		/// <summary>Decrypts a whole Var2Data stream's bytes in place for the file's password (2010 and later).</summary>
-		internal static void GetDecArray(byte[] data, MPPFile file)
-		{
-			if (file.Pass != null)
-			{
-				Stream plain = file.Pass.Decrypt(new MemoryStream(data), MPPPassProtection.TYPE_VAR2DATA);
-				plain.Position = 0;
-				util.IOUtils.readFully(plain, data);
 			}
 		}
 

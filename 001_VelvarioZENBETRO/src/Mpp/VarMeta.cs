@@ -6,7 +6,7 @@ namespace Velvario.ZENBETRO.Mpp
 {
 	#region Class VarMeta
 	/// <summary> </summary>
-	class VarMeta : MPPComponent
+	partial class VarMeta : MPPComponent
 	{
 		/// <summary>
 		/// Expected first value of the offset table; any other value rejects the stream.
@@ -77,11 +77,6 @@ namespace Velvario.ZENBETRO.Mpp
 		}
 		
 		internal VarMeta(System.IO.Stream mInputStream, int m_itemSize)
-		{
-			Init(mInputStream, m_itemSize);
-		}
-		
-		internal VarMeta(System.IO.Stream mInputStream, int m_itemSize, MPPFile file)
 		{
 			Init(mInputStream, m_itemSize);
 		}
