@@ -84,7 +84,8 @@ namespace Velvario.Tests.Web
         {
             var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
-            return answer.Content.ReadAsStringAsync().Result;
+            // the JSON escapes quotes and line ends (\u0027, \n)
+            return Regex.Unescape(answer.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]

@@ -123,7 +123,7 @@ namespace Velvario.Web
             mpp_path = mpme_path + "\\" + FileName;
             if (tblProject.Visible) txtMPPFile.PostedFile.SaveAs(mpp_path);
 
-            Session["txtMPPFileuf"] = null;
+            Session["txtMPPFileuf"] = FileName;
 
             string mppfile = null;
             Utils.OpenMppFile(this, ref mError, true, false, out mppfile);

@@ -114,7 +114,7 @@ namespace Velvario.Web
                     thefilename = Session.SessionID;
                 }
 
-                Session["txtMPPFileuf"] = null;
+                Session["txtMPPFileuf"] = thefilename;
 
                 string newFilename;
 

@@ -189,10 +189,19 @@ namespace Velvario.Web
 				if (mppfile == null) mppfile = (string)page.Session["mppfile"];
 				return (MPPFile)page.Session["MPP"];
 			}
+			string password = null;
+			if (mppfile == null && page.Session["txtMPPFileuf"] != null)
+			{
+				// the file Default.aspx or Open.aspx has just uploaded, with the password typed there
+				mppfile = (string)page.Session["txtMPPFileuf"];
+				password = page.Request.Form["TextBox_Password"];
+			}
+			else if (page.Request["pass"] != null && page.Request["pass"] != "")
+				password = DecodePassword(page.Request["pass"]);
 			string error = "";
 			try
 			{
-				return OpenMppFile(HttpContext.Current, ref mppfile, page.Request["pass"], ref error);
+				return Open(HttpContext.Current, ref mppfile, password, ref error);
 			}
 			finally
 			{
@@ -206,6 +215,17 @@ namespace Velvario.Web
 		/// back the project already there under that name.
 		/// </summary>
 		public static MPPFile OpenMppFile(HttpContext context, ref string mppfile, string pass, ref string mError)
+		{
+			return Open(context, ref mppfile, (pass == null || pass == "") ? null : DecodePassword(pass), ref mError);
+		}
+
+		/// <summary>A password as the pages pass it in a URL: hex of its AES form.</summary>
+		static string DecodePassword(string pass)
+		{
+			return LicenseManagement.GetUnencodedKeyP(LicenseManagement.StringToByteArray(pass)).Trim('\0');
+		}
+
+		static MPPFile Open(HttpContext context, ref string mppfile, string password, ref string mError)
 		{
 			HttpSessionState session = context.Session;
 			if (mppfile == null) mppfile = "";
@@ -231,8 +251,8 @@ namespace Velvario.Web
 				}
 				MPPFile mpp = new MPPFile(path, 0, lang);
 				mpp.OptionsViewDate = new OptionsViewDate(lang);
-				if (pass != null && pass != "")
-					mpp.PasswordProtection = LicenseManagement.GetUnencodedKeyP(LicenseManagement.StringToByteArray(pass)).Trim('\0');
+				if (password != null && password != "")
+					mpp.PasswordProtection = password;
 				mpp.Reprocess();
 				RemoveUnknownViews(mpp.Views);
 				session["MPP"] = mpp;
