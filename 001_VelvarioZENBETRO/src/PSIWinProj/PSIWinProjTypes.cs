@@ -1,5 +1,6 @@
 // Types of the Project Server 2007 PSI WinProj web service that its proxy (WinProj*.cs) names:
-// the enums of its parameters and the DataSets that only pass through the proxy.
+// the enums of its parameters (no caller passes one; the SOAP serializer needs a member in each)
+// and the DataSets that only pass through the proxy.
 namespace Velvario.ZENBETRO.PSIWinProj {
     using System;
     using System.Data;
@@ -16,16 +17,21 @@ namespace Velvario.ZENBETRO.PSIWinProj {
     [Serializable]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum QueueID {
+        ProjectQueue,
+        TimesheetQueue,
     }
 
     [Serializable]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum QueueMsgType {
+        ProjectPublish,
     }
 
     [Serializable]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/office/project/server/webservices/WinProj/")]
     public enum ReportingDBSynchronizationPhase {
+        Start,
+        End,
     }
 
     [Serializable]

@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Velvario.ZENBETRO.Mpp;
+using Xunit;
+using static Velvario.Tests.Sources.SourcesData;
+
+namespace Velvario.Tests.Sources
+{
+    // Project Server 2003 through its stand-in (stubs/ProjectServer) on 127.0.0.1, whose projects
+    // are the MSP_* tables of an SQLite database.
+    public class ProjectServerTests : IDisposable
+    {
+        private readonly string db = CreateSmallProject();
+        private readonly Velvario.Stubs.ProjectServer.ProjectServer server;
+
+        public ProjectServerTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, "alice", "secret");
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            File.Delete(db);
+        }
+
+        [Fact]
+        public void LogsOnListsTheProjectsAndLoadsOne()
+        {
+            MPPCentral central = new MPPCentral();
+            Assert.Equal(MPPCentral.PS_VALID, central.TestConnection(server.Url, true));
+            Assert.Equal(ServerVersion.Project2003, central.Version);
+            string error;
+            Assert.True(central.LogonToProjectServer(server.Url, false, "alice", "secret", out error));
+            SortedList projects = central.GetProjects();
+            Assert.Equal("Small", central.GetProjectName(1));
+            Assert.Single(projects);
+
+            MPPFile file = NewFile();
+            file.LoadMSPCentral(central, 1);
+            Task build = TaskNamed(file, "Build");
+            Assert.Equal(new DateTime(2024, 1, 10, 8, 0, 0), build.Start.Date);
+            Assert.Equal(new[] { "Design" }, PredecessorNames(build));
+            Assert.Equal(new[] { "Ann" }, AssignedNames(build));
+        }
+
+        [Fact]
+        public void LogonWithAWrongPasswordIsRefused()
+        {
+            MPPCentral central = new MPPCentral();
+            string error;
+            Assert.False(central.LogonToProjectServer(server.Url, false, "alice", "wrong", out error));
+            Assert.False(central.Authenticated);
+            Assert.NotEqual("", error);
+        }
+    }
+}
