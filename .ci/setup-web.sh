@@ -10,5 +10,3 @@ if [ ${#missing[@]} -gt 0 ]; then
   apt-get update -qq
   apt-get install -y -qq "${missing[@]}" >/dev/null
 fi
-# the packages start the system's Apache; the tests start an Apache of their own
-if command -v apache2ctl >/dev/null && pgrep -x apache2 >/dev/null; then apache2ctl stop >/dev/null 2>&1 || true; fi
