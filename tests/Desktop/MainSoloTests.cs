@@ -55,7 +55,7 @@ namespace Velvario.Tests.Desktop
 
 				MenuStrip menu = main.MainMenuStrip;
 				Assert.NotNull(menu);
-				Assert.Equal("&File", menu.Items[0].Text);
+				Assert.Equal(lang.ValueForKey("kFile"), menu.Items[0].Text);
 				Assert.True(((ToolStripMenuItem)menu.Items[0]).DropDownItems.Count > 5);
 				Assert.NotNull(main.activeView);
 			}
