@@ -1,10 +1,14 @@
-// Stand-in for Project Server 2003, a server that is not rebuilt here. It listens on 127.0.0.1 and
-// answers the calls that MPPCentral makes: the pjdbcomm.dll probe, the forms logon page
-// (LgnPsAu.asp), and the PDS SOAP requests (GetLoginInformation, ProjectsStatus, ProjectsAccess,
-// ProjectsAccessCompleted). Its projects are the MSP_* tables of an SQLite database reached through
-// ODBC; GetLoginInformation hands that database to the client, whose ODBC driver named "SQL Server"
-// is the SQLite driver (.ci/setup-odbc.sh). Windows logon (LgnIntAu.asp) is always refused.
-// Start: mono ProjectServer.exe PORT DATABASE USER PASSWORD
+// Stand-in for Project Server, a server that is not rebuilt here. It listens on 127.0.0.1 and
+// answers the calls that MPPCentral makes, as a 2003 server or as a 2007 (PSI) server. Its projects
+// are the MSP_* tables of an SQLite database reached through ODBC.
+// 2003: the pjdbcomm.dll probe, the forms logon page (LgnPsAu.asp), and the PDS SOAP requests
+// (GetLoginInformation, ProjectsStatus, ProjectsAccess, ProjectsAccessCompleted); GetLoginInformation
+// hands the database to the client, whose ODBC driver named "SQL Server" is the SQLite driver
+// (.ci/setup-odbc.sh).
+// 2007: the PSI LoginForms.Login (a session cookie) and Project.ReadProjectStatus / ReadProject,
+// which answer a ProjectDataSet built from the same tables.
+// Windows logon (LgnIntAu.asp, LoginWindows.asmx) is always refused.
+// Start: mono ProjectServer.exe PORT DATABASE USER PASSWORD [2007]
 namespace Velvario.Stubs.ProjectServer
 {
     using System;
@@ -18,19 +22,28 @@ namespace Velvario.Stubs.ProjectServer
     using System.Threading;
     using System.Xml;
 
-    public class ProjectServer : IDisposable
+    public partial class ProjectServer : IDisposable
     {
         private const string PdsNamespace = "http://microsoft.com/ProjectServer/PDS/";
         private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
+        private const string PsiNamespace = "http://schemas.microsoft.com/office/project/server/webservices/";
         private readonly HttpListener listener = new HttpListener();
         private readonly string database;
         private readonly string user;
         private readonly string password;
         private readonly HashSet<string> cookies = new HashSet<string>();
+        private readonly bool psi;
         private Thread thread;
 
         public ProjectServer(int port, string database, string user, string password)
+            : this(port, database, user, password, false)
         {
+        }
+
+        /// <summary>psi: answer as a Project Server 2007 (PSI web services) instead of 2003.</summary>
+        public ProjectServer(int port, string database, string user, string password, bool psi)
+        {
+            this.psi = psi;
             this.database = Path.GetFullPath(database);
             this.user = user;
             this.password = password;
@@ -98,7 +111,11 @@ namespace Velvario.Stubs.ProjectServer
         private void Answer(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
-            if (path.EndsWith("/isapi/pjdbcomm.dll") && context.Request.HttpMethod == "POST")
+            if (psi)
+            {
+                AnswerPsi(context, path);
+            }
+            else if (path.EndsWith("/isapi/pjdbcomm.dll") && context.Request.HttpMethod == "POST")
             {
                 // The probe's 4-byte header is answered with HRESULT code and info, 10 hex digits each.
                 byte[] header = new byte[4];
@@ -217,12 +234,12 @@ namespace Velvario.Stubs.ProjectServer
 
         public static void Main(string[] args)
         {
-            if (args.Length != 4)
+            if (args.Length != 4 && !(args.Length == 5 && args[4] == "2007"))
             {
-                Console.Error.WriteLine("usage: ProjectServer.exe PORT DATABASE USER PASSWORD");
+                Console.Error.WriteLine("usage: ProjectServer.exe PORT DATABASE USER PASSWORD [2007]");
                 Environment.Exit(2);
             }
-            using (ProjectServer server = new ProjectServer(int.Parse(args[0]), args[1], args[2], args[3]))
+            using (ProjectServer server = new ProjectServer(int.Parse(args[0]), args[1], args[2], args[3], args.Length == 5))
             {
                 server.Start();
                 Console.WriteLine("Project Server stand-in on " + server.Url + " (Ctrl+C stops it)");

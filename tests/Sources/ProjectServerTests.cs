@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -9,41 +8,34 @@ using static Velvario.Tests.Sources.SourcesData;
 
 namespace Velvario.Tests.Sources
 {
-    // Project Server 2003 through its stand-in (stubs/ProjectServer) on 127.0.0.1, whose projects
-    // are the MSP_* tables of an SQLite database.
+    // Project Server 2003 and 2007 (PSI) through the stand-in (stubs/ProjectServer) on 127.0.0.1,
+    // whose projects are the MSP_* tables of an SQLite database.
     public class ProjectServerTests : IDisposable
     {
         private readonly string db = CreateSmallProject();
-        private readonly Velvario.Stubs.ProjectServer.ProjectServer server;
+        private Velvario.Stubs.ProjectServer.ProjectServer server;
 
-        public ProjectServerTests()
+        private void StartServer(bool psi)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, "alice", "secret");
+            server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, "alice", "secret", psi);
             server.Start();
         }
 
         public void Dispose()
         {
-            server.Dispose();
+            if (server != null)
+                server.Dispose();
             File.Delete(db);
         }
 
-        [Fact]
-        public void LogsOnListsTheProjectsAndLoadsOne()
+        private static void AssertSmallProject(MPPCentral central)
         {
-            MPPCentral central = new MPPCentral();
-            Assert.Equal(MPPCentral.PS_VALID, central.TestConnection(server.Url, true));
-            Assert.Equal(ServerVersion.Project2003, central.Version);
-            string error;
-            Assert.True(central.LogonToProjectServer(server.Url, false, "alice", "secret", out error));
-            SortedList projects = central.GetProjects();
+            Assert.Single(central.GetProjects());
             Assert.Equal("Small", central.GetProjectName(1));
-            Assert.Single(projects);
-
             MPPFile file = NewFile();
             file.LoadMSPCentral(central, 1);
             Task build = TaskNamed(file, "Build");
@@ -53,8 +45,33 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void LogsOnToA2003ServerListsItsProjectsAndLoadsOne()
+        {
+            StartServer(false);
+            MPPCentral central = new MPPCentral();
+            Assert.Equal(MPPCentral.PS_VALID, central.TestConnection(server.Url, true));
+            Assert.Equal(ServerVersion.Project2003, central.Version);
+            string error;
+            Assert.True(central.LogonToProjectServer(server.Url, false, "alice", "secret", out error));
+            AssertSmallProject(central);
+        }
+
+        [Fact]
+        public void LogsOnToAPsiServerListsItsProjectsAndLoadsOne()
+        {
+            StartServer(true);
+            MPPCentral central = new MPPCentral();
+            Assert.Equal(MPPCentral.PS_VALID, central.TestConnection(server.Url, true));
+            Assert.Equal(ServerVersion.Project2007, central.Version);
+            string error;
+            Assert.True(central.LogonToPS(server.Url, false, "alice", "secret", out error));
+            AssertSmallProject(central);
+        }
+
+        [Fact]
         public void LogonWithAWrongPasswordIsRefused()
         {
+            StartServer(false);
             MPPCentral central = new MPPCentral();
             string error;
             Assert.False(central.LogonToProjectServer(server.Url, false, "alice", "wrong", out error));

@@ -44,7 +44,10 @@ namespace Velvario.ZENBETRO.PSIProject {
 
         public partial class ProjectDataTable : TypedTable {
             public ProjectDataTable() : base("Project", new string[] { "PROJ_UID", "PROJ_NAME", "PROJ_TYPE", "PROJ_CHECKOUTBY", "CAL_NAME", "CREATED_DATE", "PROJ_INFO_STATUS_DATE", "PROJ_LAST_SAVED", "PROJ_OPT_CURRENCY_DIGITS", "PROJ_OPT_CURRENCY_POSITION", "PROJ_OPT_CURRENCY_SYMBOL", "PROJ_OPT_DEF_FINISH_TIME", "PROJ_OPT_DEF_OVT_RATE", "PROJ_OPT_DEF_START_TIME", "PROJ_OPT_DEF_STD_RATE", "PROJ_OPT_DUR_ENTRY_FMT", "PROJ_OPT_FY_START_MONTH", "PROJ_OPT_MINUTES_PER_DAY", "PROJ_OPT_MINUTES_PER_WEEK", "PROJ_OPT_SPLIT_IN_PROGRESS", "PROJ_OPT_TASK_UPDATES_RES", "PROJ_OPT_WEEK_START_DAY", "PROJ_OPT_WORK_ENTRY_FMT", "PROJ_PROP_TITLE" },
-                new Type[] { typeof(Guid), typeof(string), typeof(int), typeof(Guid), typeof(string), typeof(DateTime), typeof(DateTime), typeof(DateTime), typeof(int), typeof(int), typeof(string), typeof(DateTime), typeof(double), typeof(DateTime), typeof(double), typeof(int), typeof(int), typeof(int), typeof(int), typeof(bool), typeof(bool), typeof(int), typeof(int), typeof(string) }) { }
+                new Type[] { typeof(Guid), typeof(string), typeof(int), typeof(Guid), typeof(string), typeof(DateTime), typeof(DateTime), typeof(DateTime), typeof(int), typeof(int), typeof(string), typeof(DateTime), typeof(double), typeof(DateTime), typeof(double), typeof(int), typeof(int), typeof(int), typeof(int), typeof(bool), typeof(bool), typeof(int), typeof(int), typeof(string) }) {
+                // Project lists of several calls merge into one row per project.
+                PrimaryKey = new DataColumn[] { Columns["PROJ_UID"] };
+            }
             public ProjectRow this[int index] { get { return (ProjectRow)Rows[index]; } }
             protected override Type GetRowType() { return typeof(ProjectRow); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ProjectRow(builder); }
