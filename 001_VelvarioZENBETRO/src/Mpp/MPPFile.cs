@@ -10,12 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
 
-using Project = Velvario.ZENBETRO.Microsoft.Project;
-using MPP12_OleDB = Velvario.ZENBETRO.MS_Access;
 using Velvario.ZENBETRO.poifs.filesystem;
 
-using Microsoft.SharePoint.Client;
-using Microsoft.ProjectServer.Client;
 
 namespace Velvario.ZENBETRO.Mpp
 {
@@ -1224,12 +1220,12 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                         return b.OutlineLevel.CompareTo(a.OutlineLevel);
                 });
-                foreach (Task t in toReCalc)
+                foreach (Task summary in toReCalc)
                 {
-                    CalculateNewStartFinishForSummary(t);
-                    CalculateNewPercentCompleteForSummary(t);
-                    CalculateWorkForSummary(t);
-                    CalculateCostForSummary(t);
+                    CalculateNewStartFinishForSummary(summary);
+                    CalculateNewPercentCompleteForSummary(summary);
+                    CalculateWorkForSummary(summary);
+                    CalculateCostForSummary(summary);
                 }
             }
         }
