@@ -230,6 +230,10 @@ namespace Velvario.HPV_Solo.Screens
 		/// </summary>
 		public bool HasTimescale;
 		/// <summary>
+		/// Whether the Gantt chart draws its bars in 3-D.
+		/// </summary>
+		public bool is3D;
+		/// <summary>
 		/// used to specify what is allowed to do in our child windows
 		/// </summary>
 		public bool HasZoom;

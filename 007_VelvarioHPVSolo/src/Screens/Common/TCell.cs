@@ -314,16 +314,16 @@ namespace Velvario.HPV_Solo.Screens.Common {
                                 // the "no earlier than" constraints share another. Any other
                                 // constraint type adds no icon.
                                 switch (t.ConstraintType.Type) {
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Must_Start_On:
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Must_Finish_On:
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Finish_No_Later_Than:
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Start_No_Later_Than:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.MUST_START_ON:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.MUST_FINISH_ON:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.FINISH_NO_LATER_THAN:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.START_NO_LATER_THAN:
                                         al.Add(Indicators.constraint.Images[1]);
                                         tooltip.Append(PRow.mppFile.Lang.ValueForKey("kTooltip_Indicators_Constraint").Replace("%1", t.ConstraintType.ToString(Global.lang)).Replace("%2", t.ConstraintDate.ToShortDateString()));
                                         tooltip.Append("\n\n");
                                         break;
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Finish_No_Earlier_Than:
-                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.Start_No_Earlier_Than:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.FINISH_NO_EARLIER_THAN:
+                                    case Velvario.ZENBETRO.Mpp.ConstraintTypeEnum.START_NO_EARLIER_THAN:
                                         al.Add(Indicators.constraint.Images[0]);
                                         tooltip.Append(PRow.mppFile.Lang.ValueForKey("kTooltip_Indicators_Constraint").Replace("%1", t.ConstraintType.ToString(Global.lang)).Replace("%2", t.ConstraintDate.ToShortDateString()));
                                         tooltip.Append("\n\n");

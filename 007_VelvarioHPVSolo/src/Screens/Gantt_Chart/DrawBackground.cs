@@ -172,13 +172,13 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			// stays a dotted silver line.
 			if (Global.app.activeView.View != null)
 			{
-				penUnitLine = ScreenGantt.GetPen(mView.GGridlines.BottomTierColumn.Color, mView.GGridlines.BottomTierColumn.Type);
-				penYear		= ScreenGantt.GetPen(mView.GGridlines.MiddleTierColumn.Color, mView.GGridlines.MiddleTierColumn.Type);
-				penCurrentDate = ScreenGantt.GetPen(mView.GGridlines.CurrentDate.Color, mView.GGridlines.CurrentDate.Type);
-				penProjectStart	= ScreenGantt.GetPen(mView.GGridlines.ProjectStart.Color, mView.GGridlines.ProjectStart.Type);
-				penProjectFinish = ScreenGantt.GetPen(mView.GGridlines.ProjectFinish.Color, mView.GGridlines.ProjectFinish.Type);
-				penStatusDate = ScreenGantt.GetPen(mView.GGridlines.StatusDate.Color, mView.GGridlines.StatusDate.Type);
-				penUnitColumn = ScreenGantt.GetPen(mView.GGridlines.TopTierColumn.Color, mView.GGridlines.TopTierColumn.Type);
+				penUnitLine = ScreenGantt.GetPen(mView.GGridlines.BottomTierColumn.Color, mView.GGridlines.BottomTierColumn.Type, mView.GGridlines.ColorRGB);
+				penYear		= ScreenGantt.GetPen(mView.GGridlines.MiddleTierColumn.Color, mView.GGridlines.MiddleTierColumn.Type, mView.GGridlines.ColorRGB);
+				penCurrentDate = ScreenGantt.GetPen(mView.GGridlines.CurrentDate.Color, mView.GGridlines.CurrentDate.Type, mView.GGridlines.ColorRGB);
+				penProjectStart	= ScreenGantt.GetPen(mView.GGridlines.ProjectStart.Color, mView.GGridlines.ProjectStart.Type, mView.GGridlines.ColorRGB);
+				penProjectFinish = ScreenGantt.GetPen(mView.GGridlines.ProjectFinish.Color, mView.GGridlines.ProjectFinish.Type, mView.GGridlines.ColorRGB);
+				penStatusDate = ScreenGantt.GetPen(mView.GGridlines.StatusDate.Color, mView.GGridlines.StatusDate.Type, mView.GGridlines.ColorRGB);
+				penUnitColumn = ScreenGantt.GetPen(mView.GGridlines.TopTierColumn.Color, mView.GGridlines.TopTierColumn.Type, mView.GGridlines.ColorRGB);
 			}
 
 			for (int x=0; x<NumUnits; x++) 

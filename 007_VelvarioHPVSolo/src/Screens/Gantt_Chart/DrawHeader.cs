@@ -6,6 +6,7 @@ using Velvario.ZENBETRO.Mpp;
 using static Velvario.ZENBETRO.Mpp.DrawShape;
 using Velvario.HPV_Solo.Screens.Common;
 using Velvario.HPV_Solo;
+using Velvario.HPV_Solo.Utils;
 
 
 namespace Velvario.HPV_Solo.Screens.Gantt_Chart
@@ -189,13 +190,13 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			Pen penTitleVerticalGridline = new Pen(Color.Gray);
 			if (mView!=null)
 			{
-				penTitleVerticalGridline = ScreenGantt.GetPen(mView.GGridlines.TitleVertical.Color, mView.GGridlines.TitleVertical.Type);
+				penTitleVerticalGridline = ScreenGantt.GetPen(mView.GGridlines.TitleVertical.Color, mView.GGridlines.TitleVertical.Type, mView.GGridlines.ColorRGB);
 			}
 
 			Pen penUnitSeparator = new Pen(Color.Gray);
 			if (mView!=null)
 			{
-				penUnitSeparator = ScreenGantt.GetPen(mView.GGridlines.TitleHorizontal.Color, mView.GGridlines.TitleHorizontal.Type);
+				penUnitSeparator = ScreenGantt.GetPen(mView.GGridlines.TitleHorizontal.Color, mView.GGridlines.TitleHorizontal.Type, mView.GGridlines.ColorRGB);
 			}
 
 			// loop through and draw each timescale bottom tier unit in area visible

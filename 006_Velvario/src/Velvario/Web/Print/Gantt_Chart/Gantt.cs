@@ -1,12 +1,14 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Velvario.Code;
+using Velvario.HPV_Solo.Screens.Common;
+using Velvario.HPV_Solo.Screens.Common.TGridEvents;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Mpp.DrawShape;
+using static Velvario.ZENBETRO.Mpp.DrawShape;
 
 
-namespace Velvario.Web.Print.Gantt_Chart
+namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 { 
     public class Gantt : IDisposable
     {
@@ -45,6 +47,12 @@ namespace Velvario.Web.Print.Gantt_Chart
         private ViewData mView;
         public ScreenControl screenControl;
         public Collaps[] mCollapsed;
+        /// <summary>
+        /// The tasks of the chart, one per row: the view's tasks, or in the lower pane of a split
+        /// window those that go with the selection above (the view is shared by both panes).
+        /// </summary>
+        public ArrayList AllTasks;
+        public GridControl linkedGrid;
 
 
 		//**********************************************************************************
@@ -55,9 +63,10 @@ namespace Velvario.Web.Print.Gantt_Chart
 		}
 
 		//**********************************************************************************
-		public Gantt( ScreenControl screenControl, MPPFile File, ViewData View, PanelDB panelTasks)
+		public Gantt(MPPFile File, ViewData View, PanelDB panelTasks, ArrayList AllTasks, ScreenControl screenControl)
 		{
             int dOffset = 0;
+            this.AllTasks = AllTasks;
             this.mView = View;
             this.mFile = File;
             this.screenControl = screenControl;
@@ -66,20 +75,20 @@ namespace Velvario.Web.Print.Gantt_Chart
 			mDate = mFile.ProjectHeader.StartDate;
 			mStart=mFile.ProjectHeader.StartDate;
 
-		    mVisibleCount = mView.AllTasks.Count;
+		    mVisibleCount = AllTasks.Count;
             mCollapsed = new Collaps[mVisibleCount];
 
             // When the first task has UniqueID 0 and the project summary task is hidden, that row
             // is left out of the chart. Every Index moves down by one, and mDStart = 1 makes
             // Expand and Collapse skip the slot.
-            if (View.AllTasks.Count > 0 && ((Task)mView.AllTasks[0]).UniqueID == 0
+            if (AllTasks.Count > 0 && ((Task)AllTasks[0]).UniqueID == 0
                 && !mFile.ProjectHeader.ShowProjectSummaryTask)
             {
                 dOffset = -1;
                 mDStart = 1;
             }
 
-            // Each slot is one row of mView.AllTasks, matched by position. Level 0 means the row
+            // Each slot is one row of AllTasks, matched by position. Level 0 means the row
             // is shown and any higher value means it is hidden under that many collapsed
             // ancestors. Index is the row's position among shown rows only, and -1 marks a hidden
             // summary row.
@@ -101,14 +110,14 @@ namespace Velvario.Web.Print.Gantt_Chart
                 mCollapsed[0].Level += dOffset;
             }
 
-            mTimescale = mView.Timescale;
-			mDrawBack = new DrawBackground(mView,mTimescale,mDate,mFile.ProjectHeader.StartDate,panelTasks,-1);
+            mTimescale = screenControl.IsLower && mView.LowerTimescale != null ? mView.LowerTimescale : mView.Timescale;
+			mDrawBack = new DrawBackground(mView,mTimescale,mDate,mFile.ProjectHeader.StartDate,mFile.ProjectHeader.FinishDate,mFile.DatePattern,panelTasks,-1);
 
 			mStartTask=0;
-			mFinishTask=View.AllTasks.Count;
+			mFinishTask=AllTasks.Count;
 
 			mPrintStartTask=0;
-			mPrintFinishTask=View.AllTasks.Count;
+			mPrintFinishTask=AllTasks.Count;
             ViewName = mView.Name;
 		}
 
@@ -166,7 +175,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                 // task. It returns whether nothing was drawn in the area, taken from the out value
                 // of DrawTasks.
                 mDrawBack.mClear = false;
-                mPrintHead = new DrawHeader(mView, mTimescale, start, mFile.ProjectHeader.StartDate, null, HeaderHeight100Percent * Zoom.Y / 100);
+                mPrintHead = new DrawHeader(mView, mTimescale, start, mFile.ProjectHeader.StartDate, mFile.ProjectHeader.FinishDate, mFile.DatePattern, null, HeaderHeight100Percent * Zoom.Y / 100);
                 // The tier height passed here is the header height divided by the tier count m. If
                 // all three tiers are hidden, m is 0 and this divides by zero.
                 mPrintHead.Print(g, startPoint, start, Zoom.X, HeaderHeight100Percent * Zoom.Y / 100 / m);
@@ -263,8 +272,8 @@ namespace Velvario.Web.Print.Gantt_Chart
 
                         mPrintDate = mPrintStart;
                     }
-                    mPrintHead = new DrawHeader(mView, mTimescale, mPrintStart, mFile.ProjectHeader.StartDate, null, HeaderPrintH);
-                    mPrintBack = new DrawBackground(mView, mTimescale, mPrintStart, mFile.ProjectHeader.StartDate, null, GanttPrintH);
+                    mPrintHead = new DrawHeader(mView, mTimescale, mPrintStart, mFile.ProjectHeader.StartDate, mFile.ProjectHeader.FinishDate, mFile.DatePattern, null, HeaderPrintH);
+                    mPrintBack = new DrawBackground(mView, mTimescale, mPrintStart, mFile.ProjectHeader.StartDate, mFile.ProjectHeader.FinishDate, mFile.DatePattern, null, GanttPrintH);
                 }
                 // Each page starts on a bottom-tier unit boundary, so page columns match the
                 // header tiers.
@@ -377,7 +386,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     100, false, -1);
 
             
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 // Hidden rows are left out, so the print range covers only tasks that are
@@ -437,7 +446,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             }
 
             index = -1;
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 // When roll-ups are always on and hidden, collapsed rows are walked too. Their
@@ -604,7 +613,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             }
             
             index = -1;
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 if (!(mView.GLayout.AllwaysRollup && mView.GLayout.HideRollup))
@@ -752,7 +761,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             
             // The draw positions of all tasks are reset first. Tasks that scroll out of view are
             // then left with zeros, which DrawDrawings reads as "not drawn".
-            foreach (Task qTask in mView.AllTasks)
+            foreach (Task qTask in AllTasks)
             {
                 qTask.DrawStart = 0;
                 qTask.DrawFinish = 0;
@@ -767,7 +776,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             }
             
             index = -1;
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 if (!(mView.GLayout.AllwaysRollup && mView.GLayout.HideRollup))
@@ -933,7 +942,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                 rowIndex++;
                 if (index< mStartTask) continue;
             
-                Task mTask = (Task)mView.AllTasks[index];
+                Task mTask = (Task)AllTasks[index];
                 int mRowsCount = 0;
                 if (mTask.Styles.Contains(mView.Name))
                     mRowsCount = ((Format)mTask.Styles[mView.Name]).Rows;
@@ -961,9 +970,9 @@ namespace Velvario.Web.Print.Gantt_Chart
             int mZoomX = Zoom.X;
             // The link layout reads mCollapsed by task position. If the task list has changed size
             // without being rebuilt, an error message is drawn in place of the arrows.
-            if (mView.AllTasks.Count != mCollapsed.Length)
+            if (AllTasks.Count != mCollapsed.Length)
             {
-                g.DrawString("DrawLinks2: mView.AllTasks.Count != mCollapsed.Length",
+                g.DrawString("DrawLinks2: AllTasks.Count != mCollapsed.Length",
                     new Font("Arial", 10, FontStyle.Bold), Brushes.Red, mPoint);
                 return;
             }
@@ -986,7 +995,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             LinksStructure[] ls = new LinksStructure[mCollapsed.Length];
             index = -1;
             int i1 = -1;
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 Collaps mCollaps = mCollapsed[index];
@@ -1063,7 +1072,7 @@ namespace Velvario.Web.Print.Gantt_Chart
             float mUnitStep = GanttUnit.GetStep(mTimescale.BottomTier.Units, mTimescale.Size, mTimescale.BottomTier.Count, mTimescale.Same, mZoomX);
 
             index = -1;
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 Collaps colaps = mCollapsed[index];
@@ -1082,7 +1091,7 @@ namespace Velvario.Web.Print.Gantt_Chart
 
                     if (!reltask.LinkColor.Contains(mView.Name)) continue;
 
-                    int reltask_index = mView.AllTasks.IndexOf(reltask);
+                    int reltask_index = AllTasks.IndexOf(reltask);
                     if (reltask_index < 0) continue;
                     if (mCollapsed[reltask_index].Level != 0) continue;
 
@@ -1171,7 +1180,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     switch (mType)
                     {
                             //************ Finish to Finish
-                        case RelationEnum.FinishFinish:
+                        case RelationEnum.FINISH_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (reltaskFinishX > finishX ? reltaskFinishX : finishX) + mw2;
                             // The leg at the predecessor is drawn only if that task is on screen.
@@ -1196,7 +1205,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*********** Finish to Start
-                        case RelationEnum.FinishStart:
+                        case RelationEnum.FINISH_START:
                             if (mView.GLayout.LinkType == LinkTypeEnum.SShaped)
                             {
                                 // An S-shaped link is used when the gap between the bars is more
@@ -1321,7 +1330,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             }
 
                             //************ Start to Finish
-                        case RelationEnum.StartFinish:
+                        case RelationEnum.START_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = startX - mw2;
                             if (indexInScreen >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1359,7 +1368,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
                             
                         //*************** Start to Start
-                        case RelationEnum.StartStart:
+                        case RelationEnum.START_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (startX < reltaskX ? startX : reltaskX) - mw2;
                             if (indexInScreen >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1454,7 +1463,7 @@ namespace Velvario.Web.Print.Gantt_Chart
 
             float mUnitStep = GanttUnit.GetStep(mTimescale.BottomTier.Units, mTimescale.Size, mTimescale.BottomTier.Count, mTimescale.BottomTier.Units == mTimescale.MiddleTier.Units && mTimescale.BottomTier.Count == mTimescale.MiddleTier.Count, xZoom);
 
-            foreach (Task mTask in mView.AllTasks)
+            foreach (Task mTask in AllTasks)
             {
                 index++;
                 if (index < mRStart || index > mRFinish) continue;
@@ -1472,7 +1481,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     reltask = mFile.getTaskByUniqueID(relation.RelTask.UniqueID);
 
                     if (!reltask.LinkColor.Contains(mView.Name)) continue;
-                    int reltask_index = mView.AllTasks.IndexOf(reltask);
+                    int reltask_index = AllTasks.IndexOf(reltask);
 
                     if (reltask_index < mRStart || reltask_index > mRFinish) continue;
                     if (mCollapsed[reltask_index].Level != 0) continue;
@@ -1495,7 +1504,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     int rowInd = -1;
                     int currY = mPoint.Y;
 
-                    foreach (Task curTask in mView.AllTasks)
+                    foreach (Task curTask in AllTasks)
                     {
                         rowInd++;
                         if (mCollapsed[rowInd].Level != 0) continue;
@@ -1579,7 +1588,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     switch (r)
                     {
                         //************ Finish to Finish
-                        case RelationEnum.FinishFinish:
+                        case RelationEnum.FINISH_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             int mX = (reltaskFinishX > finishX ? reltaskFinishX : finishX) + mw2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1600,7 +1609,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*********** Finish to Start
-                        case RelationEnum.FinishStart:
+                        case RelationEnum.FINISH_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (reltaskX > finishX ? reltaskX : finishX) + mw2 / 2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1648,7 +1657,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             continue;
 
                         //************ Start to Finish
-                        case RelationEnum.StartFinish:
+                        case RelationEnum.START_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = startX - mw2;
                             Point[] mPoints = new Point[2];
@@ -1689,7 +1698,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*************** Start to Start
-                        case RelationEnum.StartStart:
+                        case RelationEnum.START_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (startX < reltaskX ? startX : reltaskX) - mw2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1743,7 +1752,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     // Timescale-attached drawings keep a y position for the whole chart. The
                     // zoomed heights of the shown rows above the first visible task are taken off,
                     // so the drawing scrolls with the chart.
-                    foreach (Task mTask2 in mView.AllTasks)
+                    foreach (Task mTask2 in AllTasks)
                     {
                         index2++;
                         if (index2 == startTask) break;
@@ -1826,18 +1835,18 @@ namespace Velvario.Web.Print.Gantt_Chart
         //************************************************************
         public void NumberOfRowsForRowChanged(int RowRealIndex, int NewNumberOfRows)
         {
-            if (mView.AllTasks.Count != mCollapsed.Length)
+            if (AllTasks.Count != mCollapsed.Length)
             {
-                throw new Exception("Gantt.NumberOfRowsForRowChanged: mView.AllTasks.Count - mCollapsed.Length = " + (mView.AllTasks.Count - mCollapsed.Length));
+                throw new Exception("Gantt.NumberOfRowsForRowChanged: AllTasks.Count - mCollapsed.Length = " + (AllTasks.Count - mCollapsed.Length));
             }
             if (0 <= RowRealIndex && RowRealIndex < mCollapsed.Length)
             {
                 Collaps mColapsed = mCollapsed[RowRealIndex];
                 int index = RowRealIndex;
-                if (0 <= index && index < mView.AllTasks.Count)
+                if (0 <= index && index < AllTasks.Count)
                 {
 
-                    Task mTask = (Task)mView.AllTasks[index];
+                    Task mTask = (Task)AllTasks[index];
                     // The test uses the name stored when this Gantt was built, but the read uses
                     // the view's current name. The two agree only while the view keeps its name.
                     if (mTask.Styles.Contains(ViewName))
