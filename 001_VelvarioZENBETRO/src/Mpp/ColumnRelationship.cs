@@ -45,6 +45,13 @@ namespace Velvario.ZENBETRO.Mpp
             }
         }
 
+        /// <summary>
+        /// Files to read the task and resource relationships from instead of the copies built into
+        /// this assembly; used when set and the file exists.
+        /// </summary>
+        public string TaskPath;
+        public string ResourcePath;
+
         System.Collections.ArrayList TaskColumnList = new System.Collections.ArrayList();
         System.Collections.ArrayList ResourceColumnList = new System.Collections.ArrayList();
 
@@ -59,7 +66,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // The loaded flag is set only after the titles and field IDs have also been
                 // resolved. On any exception it stays false, so the next request tries the whole
                 // load again.
-                this.TaskColumnList = LoadRelationshipFile(mWhatToRead, "Task.xml");
+                this.TaskColumnList = LoadRelationshipFile(mWhatToRead, "Task.xml", TaskPath);
                 this.ProcessTaskRelationship();
                 TaskFileLoaded = true;
             }
@@ -73,7 +80,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             try
             {
-                this.ResourceColumnList = LoadRelationshipFile(mWhatToRead, "Resource.xml");
+                this.ResourceColumnList = LoadRelationshipFile(mWhatToRead, "Resource.xml", ResourcePath);
                 this.ProcessResourceRelationship();
                 ResourceFileLoaded = true;
             }
@@ -84,14 +91,17 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
 
-        private System.Collections.ArrayList LoadRelationshipFile(WhatToRead m_WhatToRead, String name)
+        private System.Collections.ArrayList LoadRelationshipFile(WhatToRead m_WhatToRead, String name, String path)
         {
             System.Collections.ArrayList aTaskColumnList = new System.Collections.ArrayList();
             XmlDocument xmlDoc = new XmlDocument();
             var asm = this.GetType().Assembly;
-            // Reads the embedded resource named "Velvario.ZENBETRO.xml." followed by the file name, for
-            // example "Velvario.ZENBETRO.xml.Task.xml".
-            xmlDoc.Load(asm.GetManifestResourceStream("Velvario.ZENBETRO.xml." + name));
+            // Reads the given file, else the embedded resource named "Velvario.ZENBETRO.xml."
+            // followed by the file name, for example "Velvario.ZENBETRO.xml.Task.xml".
+            if (!String.IsNullOrEmpty(path) && System.IO.File.Exists(path))
+                xmlDoc.Load(path);
+            else
+                xmlDoc.Load(asm.GetManifestResourceStream("Velvario.ZENBETRO.xml." + name));
 
             // Only Row elements with children become entries. Unknown child elements are ignored,
             // and a missing element leaves its field null.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 
-using Velvario.ZENBETRO.query;
-
 
 namespace Velvario.ZENBETRO.Mpp
 {
@@ -33,6 +31,14 @@ namespace Velvario.ZENBETRO.Mpp
 		/// <summary>
 		/// The custom lookup must be keyed by column ID, because Init calls custom.Contains(ID).
 		/// </summary>
+		/// <summary>
+		/// A title that holds only a display text, so NamesComparer can compare any two texts the
+		/// way column titles are compared.
+		/// </summary>
+		internal ColumnTitle(string displayName)
+		{
+			DisplayName = displayName;
+		}
 		internal ColumnTitle(ColumnTitles ct, int id, bool isResource, bool showNameFirst, SortedList custom)
 		{
 			Init(ct, id, isResource, showNameFirst, custom, null);

@@ -34,6 +34,7 @@ namespace Velvario.ZENBETRO.Mpp
 		public enum TestTypes
 		{
 			NONE = 0,
+			UNKNOWN = NONE,
 			IS_WITHIN = 1000,
 			IS_GREATER_THAN = 1001,
 			IS_LESS_THAN = 1002,
@@ -1081,9 +1082,15 @@ namespace Velvario.ZENBETRO.Mpp
 	{
 		/// <summary>
 		/// The numeric values are kept as they stand and should not be renumbered.
+		/// READ asks the user for the value when the filter is applied; Prompt, FilterValue and
+		/// AnyValue are the viewers' names for it.
 		/// </summary>
-		public enum ValueTypes { READ = 0, VALUE = 1, FIELD = 7 };
-		public enum DataTypes { TEXT = 0, STRING = 21, BOOL = 17, PERCENT = 5, COST = 9, DURATION = 6, WORK = 8, DATE = 27, ENUMERATION = 3, INT = 37, TIME = 4, ENUM_TYPE = 29, SHORT = 20 };
+		public enum ValueTypes { READ = 0, VALUE = 1, FIELD = 7, Prompt = READ, FilterValue = READ, AnyValue = READ };
+		/// <summary>
+		/// The second set of names is the one the web viewer's value dialog uses.
+		/// </summary>
+		public enum DataTypes { TEXT = 0, STRING = 21, BOOL = 17, PERCENT = 5, COST = 9, DURATION = 6, WORK = 8, DATE = 27, ENUMERATION = 3, INT = 37, TIME = 4, ENUM_TYPE = 29, SHORT = 20,
+			Boolean = BOOL, Constant = ENUMERATION, TaskTypes = ENUM_TYPE, Currency = COST, DateTime = DATE, Duration = DURATION, LookupTable = STRING, Number = INT, Percent = PERCENT, Share = WORK };
 		
 		public string Text;
 		public object Value;

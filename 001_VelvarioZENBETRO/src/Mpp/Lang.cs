@@ -34,9 +34,13 @@ namespace Velvario.ZENBETRO.Mpp
 
 		#region enums 
 
+		/// <summary>
+		/// TEXT and XML read the whole file, taking each key's text or its markup. LANGUAGE and
+		/// LongShort read only the Info part (the language's long and short names and culture).
+		/// </summary>
 		public enum WhatToRead
 		{
-			TEXT, XML
+			TEXT, XML, LANGUAGE, LongShort = LANGUAGE
 		}
 
 		#endregion
@@ -86,6 +90,10 @@ namespace Velvario.ZENBETRO.Mpp
 				ApplicationCulture = new CultureInfo(CultureName, true);
 				CurrentCulture = CultureInfo.CurrentCulture;
 				FileCulture = this.ApplicationCulture;
+				if (_whattoread == Lang.WhatToRead.LANGUAGE)
+				{
+					return;
+				}
        
 				XmlNodeList _NodeList = this.mXMLFile.SelectNodes("//Root/Dictionary/Key");
 				for (int i = 0; i < _NodeList.Count; i++)
@@ -151,6 +159,14 @@ namespace Velvario.ZENBETRO.Mpp
 				// Turns literal backslash-n sequences from the file into real line breaks.
 				return _tmp.Replace("\\n", "\n");
 			}
+		}
+
+		/// <summary>
+		/// The text of a key for use inside a JavaScript string in page markup.
+		/// </summary>
+		public string GetStr(string key)
+		{
+			return this.ValueForKeyJS(key);
 		}
 
 		public string ValueForKeyJS(string key)

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using Microsoft.SharePoint.Client;
-using SP = Microsoft.SharePoint.Client;
 using File = System.IO.File;
 
 namespace Velvario.ZENBETRO.Mpp

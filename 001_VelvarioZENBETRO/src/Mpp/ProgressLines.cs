@@ -231,8 +231,8 @@ namespace Velvario.ZENBETRO.Mpp
                                     MPPDate mFinish = mTask.ProgressLineStart.Finish(mView.ProgressLines.ProgressLinesRelationTo.Value);
                                     // The line stays straight through a task when the line date is
                                     // before the task's start, when the task is 100% complete and
-                                    // finished on or before that date, or, for actual dates, when
-                                    // the task has no baseline. Otherwise the line bends out to
+                                    // finished on or before that date, or, in relation to the
+                                    // baseline plan, when the task has no baseline. Otherwise the line bends out to
                                     // the task's progress point.
                                     bool dateStatus = (DateTime.Compare(mItem.Data, mStart.Date.Date) < 0);
                                     bool mComp = (mTask.PercentComplete != null ? (mTask.PercentComplete.Percent == 100) : false);
@@ -243,7 +243,7 @@ namespace Velvario.ZENBETRO.Mpp
                                     // LEFT_TOP: the vertical stays at the line date, and each bent
                                     // task is drawn as a point between the task's top and bottom
                                     // edges.
-                                    if (mTask.ProgressLineStart.Middle.IsEmpty || (!mComm) || (mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLineDataItem.ProgressLineRelationType.ACTUAL_DATA && !mTask.HasBaseline)) {
+                                    if (mTask.ProgressLineStart.Middle.IsEmpty || (!mComm) || (mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLinesRelationTo.ValueEnum.BASELINE_PLAN && !mTask.HasBaseline)) {
                                         g.DrawLine(mPen, mItem.Left, mTask.ProgressLineStart.Top, mItem.Left, mTask.ProgressLineStart.Bottom);
                                         mPreviousY = mTask.ProgressLineStart.Bottom;
                                     }
@@ -290,7 +290,7 @@ namespace Velvario.ZENBETRO.Mpp
                                     // RIGHT_TOP uses the inverse of the LEFT_TOP condition. Only
                                     // bent tasks add points, and straight tasks are skipped rather
                                     // than drawn.
-                                    if (!mTask.ProgressLineStart.Middle.IsEmpty && (mComm) && (!(mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLineDataItem.ProgressLineRelationType.ACTUAL_DATA && !mTask.HasBaseline))) {
+                                    if (!mTask.ProgressLineStart.Middle.IsEmpty && (mComm) && (!(mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLinesRelationTo.ValueEnum.BASELINE_PLAN && !mTask.HasBaseline))) {
                                         Point mLeftCenter = mTask.GetProgressLineStart(mFile, mItem.Data, mView, mWidth, mUnitSize);
                                         if (mPreviousTask == null)
                                         {
@@ -357,7 +357,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                                     bool mComm = ((!dateStatus) && (!mDate));
 
-                                    if (mTask.ProgressLineStart.Middle.IsEmpty || (!mComm) || (mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLineDataItem.ProgressLineRelationType.ACTUAL_DATA && !mTask.HasBaseline)) {
+                                    if (mTask.ProgressLineStart.Middle.IsEmpty || (!mComm) || (mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLinesRelationTo.ValueEnum.BASELINE_PLAN && !mTask.HasBaseline)) {
                                         g.DrawLine(mPen, mItem.Left, mTask.ProgressLineStart.Top, mItem.Left, mTask.ProgressLineStart.Bottom);
                                         mPreviousY = mTask.ProgressLineStart.Bottom;
                                     }
@@ -405,7 +405,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                                     bool mComm = ((!dateStatus) && (!mDate));
 
-                                    if (!mTask.ProgressLineStart.Middle.IsEmpty && (mComm) && (!(mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLineDataItem.ProgressLineRelationType.ACTUAL_DATA && !mTask.HasBaseline))) {
+                                    if (!mTask.ProgressLineStart.Middle.IsEmpty && (mComm) && (!(mView.ProgressLines.ProgressLinesRelationTo.Value == ProgressLinesRelationTo.ValueEnum.BASELINE_PLAN && !mTask.HasBaseline))) {
                                         Point mLeftCenter = mTask.GetProgressLineStart(mFile, mItem.Data, mView, mWidth, mUnitSize);
 
                                         if (mPreviousTask == null)

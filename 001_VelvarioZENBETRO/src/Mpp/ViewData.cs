@@ -11,8 +11,23 @@ namespace Velvario.ZENBETRO.Mpp {
 		public static int[] BarHeightListTeamPlanner = new int[]{24, 42, 60, 78, 96, 114, 132, 150, 168, 186}; 
 		public static int[] BarHeightListUnscheduled = new int[]{18, 36, 54, 72, 90, 108, 126, 144, 162, 180}; 
 
-		public enum LayoutType{SingleView = 0, CombinationView = 1}
+		public enum LayoutType{SingleView = 0, CombinationView = 1, SINGLE = SingleView, COMBINED = CombinationView, Full = SingleView}
 		public enum ItemsTypes{TASK = 0, RESOURCE = 1, ASSIGNMENT = 2}
+
+		/// <summary>
+		/// Indexes into TextStyles of the styles for the text beside, above, below and inside the
+		/// bars.
+		/// </summary>
+		public enum FieldsTextStyle{FIELDTEXT_LEFT = 8, FIELDTEXT_RIGHT = 9, FIELDTEXT_TOP = 10, FIELDTEXT_BOTTOM = 11, FIELDTEXT_INSIDE = 12}
+
+		/// <summary>
+		/// The kinds of items a view's table holds, as ItemsType values.
+		/// </summary>
+		public static class TableContents
+		{
+			public const ClassType MSP_TC_TASK = ClassType.TASK;
+			public const ClassType MSP_TC_RESOURCE = ClassType.RESOURCE;
+		}
 
 		
 
@@ -413,6 +428,17 @@ namespace Velvario.ZENBETRO.Mpp {
 		}
 		
 		public bool HasNoGroup { get { return this.Group == null || this.Group.IsNoGroup; } }
+
+		/// <summary>
+		/// The style of the text in the bars of a calendar view: the view's first text style.
+		/// </summary>
+		public TextStyle BarText { get { return (this.TextStyles != null && this.TextStyles.Length > 0 && this.TextStyles[0] != null) ? this.TextStyles[0] : new TextStyle(); } }
+
+		/// <summary>
+		/// A view whose table is built by the program rather than chosen by name (the team
+		/// planner), so it never refers to a deleted table.
+		/// </summary>
+		public bool IsFixedView { get { return this.ScreenType == ScreenTypes.TEAM_PLANNER; } }
 
 		public class ItemObject {
 			public ItemsTypes Type;
