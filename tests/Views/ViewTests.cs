@@ -20,6 +20,7 @@ namespace Velvario.Tests.Views
         {
             string path = Path.Combine(LanguageFileTests.RepoRoot, "tests", "data", "task-links-project2003-mpp9.mpp");
             MPPFile file = new MPPFile(path, 0, lang);
+            file.OptionsViewDate = new OptionsViewDate(lang);
             file.Reprocess();
             return file;
         }

@@ -27,6 +27,44 @@ namespace Velvario.ZENBETRO.Mpp
 		}
 
 		/// <summary>
+		/// Gives a read file its column titles: Column_Titles, and in ColumnsTask and
+		/// ColumnsResource one ColumnTitle for each field that has a title, with the custom name
+		/// the file gives it (custom name first, as MS Project lists them). ColumnsTaskTitle and
+		/// ColumnsResourceTitle hold the same titles in sorted order.
+		/// </summary>
+		public static void SetFileColumns(MPPFile file)
+		{
+			ColumnTitles titles = new ColumnTitles(file.Lang);
+			file.Column_Titles = titles;
+			file.ColumnsTask = Columns(titles, TASK_COLUMNS_KEYS.Length, false, file.Task_Custom_Fields);
+			file.ColumnsResource = Columns(titles, RESOURCE_COLUMNS_KEYS.Length, true, file.Resource_Custom_Fields);
+			file.ColumnsTaskTitle = Sorted(file.ColumnsTask);
+			file.ColumnsResourceTitle = Sorted(file.ColumnsResource);
+		}
+
+		private static SortedList<int, ColumnTitle> Columns(ColumnTitles titles, int count, bool isResource, System.Collections.SortedList custom)
+		{
+			SortedList<int, ColumnTitle> columns = new SortedList<int, ColumnTitle>();
+			for (int id = 0; id < count; id++)
+			{
+				ColumnTitle title = new ColumnTitle(titles, id, isResource, false, custom ?? new System.Collections.SortedList());
+				if (!title.IsNull)
+				{
+					columns.Add(id, title);
+				}
+			}
+			return columns;
+		}
+
+		private static ColumnTitle[] Sorted(SortedList<int, ColumnTitle> columns)
+		{
+			ColumnTitle[] sorted = new ColumnTitle[columns.Count];
+			columns.Values.CopyTo(sorted, 0);
+			Array.Sort(sorted);
+			return sorted;
+		}
+
+		/// <summary>
 		/// The field ID whose title is the given text (ignoring case), or -1.
 		/// </summary>
 		public int GetFieldIDByTitle(ClassType type, string title)
