@@ -61,7 +61,7 @@ namespace Velvario.Stubs.ProjectServer
         /// <summary>Adds the server's tables and read views to the database, then starts listening.</summary>
         public void Start()
         {
-            string sql = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ProjectServer).Assembly.Location), "ProjectServer.sql"));
+            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectServer.sql"));
             using (OdbcConnection conn = new OdbcConnection(ConnectionString))
             {
                 conn.Open();

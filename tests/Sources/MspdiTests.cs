@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Velvario.ZENBETRO.Mpp;
@@ -11,16 +12,39 @@ namespace Velvario.Tests.Sources
     // them must find what the .mpp readers find.
     public class MspdiTests
     {
+        // A file opened the way the viewers open one: constructed with its path, then read.
+        private static MPPFile Open(string name)
+        {
+            MPPFile file = new MPPFile(Data(name), 0, new Lang());
+            file.Reprocess();
+            return file;
+        }
+
+        private static Task TaskWithID(MPPFile file, int id)
+        {
+            return file.AllTasks.Cast<Task>().Single(t => !t.IsNull && t.ID == id);
+        }
+
+        private static List<int> PredecessorIDs(Task task)
+        {
+            List<int> ids = new List<int>();
+            if (task.Predecessors != null)
+                foreach (MPPRelation r in task.Predecessors)
+                    ids.Add(r.RelTask.ID);
+            return ids;
+        }
+
         private static void AssertSameTasks(MPPFile mpp, MPPFile xml)
         {
             var expected = mpp.AllTasks.Cast<Task>().Where(t => !t.IsNull && t.ID > 0).ToList();
             Assert.NotEmpty(expected);
             foreach (Task t in expected)
             {
-                Task x = TaskNamed(xml, t.Name);
+                Task x = TaskWithID(xml, t.ID);
+                Assert.Equal(t.Name, x.Name);
                 Assert.Equal(t.Start.Date, x.Start.Date);
                 Assert.Equal(t.Finish.Date, x.Finish.Date);
-                Assert.Equal(PredecessorNames(t), PredecessorNames(x));
+                Assert.Equal(PredecessorIDs(t), PredecessorIDs(x));
                 Assert.Equal(AssignedNames(t), AssignedNames(x));
             }
         }
@@ -28,11 +52,12 @@ namespace Velvario.Tests.Sources
         [Fact]
         public void OpeningTheXmlFileFindsTheTasksDatesAndLinksOfTheMppFile()
         {
-            MPPFile xml = new MPPFile(Data("task-links-project2013-mspdi.xml"), 0, new Lang());
-            Task task2 = TaskNamed(xml, "Task 2");
+            MPPFile xml = Open("task-links-project2013-mspdi.xml");
+            Task task2 = TaskWithID(xml, 2);
+            Assert.Equal("Task 2", task2.Name);
             Assert.Equal(new DateTime(2014, 10, 20, 8, 0, 0), task2.Start.Date);
-            Assert.Equal(new[] { "Task 1" }, PredecessorNames(task2));
-            AssertSameTasks(new MPPFile(Data("task-links-project2013-mpp14.mpp"), 0, new Lang()), xml);
+            Assert.Equal(new[] { 1 }, PredecessorIDs(task2));
+            AssertSameTasks(Open("task-links-project2013-mpp14.mpp"), xml);
         }
 
         [Fact]
@@ -42,19 +67,18 @@ namespace Velvario.Tests.Sources
             Assert.True(new XMLConvertor(xml).Import(Data("assignment-assignments-project2013-mspdi.xml")));
             Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" },
                 xml.AllResources.Cast<Resource>().Where(r => !r.IsNull && r.ID > 0).Select(r => r.Name).OrderBy(n => n));
-            AssertSameTasks(new MPPFile(Data("assignment-assignments-project2013-mpp14.mpp"), 0, new Lang()), xml);
+            AssertSameTasks(Open("assignment-assignments-project2013-mpp14.mpp"), xml);
         }
 
         [Fact]
-        public void ExportedXmlReadsBackToTheSameProject()
+        public void SavedXmlReadsBackToTheSameProject()
         {
-            MPPFile first = NewFile();
-            new XMLConvertor(first).Import(Data("assignment-assignments-project2013-mspdi.xml"));
+            MPPFile mpp = Open("assignment-assignments-project2003-mpp9.mpp");
             MemoryStream stream = new MemoryStream();
-            new XMLConvertor(first).ExportToStream(stream);
-            MPPFile second = NewFile();
-            Assert.True(new XMLConvertor(second).Import(new MemoryStream(stream.ToArray())));
-            AssertSameTasks(first, second);
+            mpp.SaveXMLToStream(stream);
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            AssertSameTasks(mpp, xml);
         }
 
         [Fact]

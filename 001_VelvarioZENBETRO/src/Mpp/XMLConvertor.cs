@@ -3374,8 +3374,8 @@ namespace Velvario.ZENBETRO.Mpp
             // readProjectHeader divides by 60 again.
             CreateElement("MinutesPerDay", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInDay * 60f), root, mDoc);
             CreateElement("MinutesPerWeek", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInWeek * 60f), root, mDoc);
-            CreateElement("DefaultStandardRate", mFile.DefaultSettings.setDefaultStandardRate.Amount.ToString(), root, mDoc);
-            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.setDefaultOvertimeRate.Amount.ToString(), root, mDoc);
+            CreateElement("DefaultStandardRate", mFile.DefaultSettings.DefaultStandardRate.Amount.ToString(), root, mDoc);
+            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.DefaultOvertimeRate.Amount.ToString(), root, mDoc);
             int setter;
             // Maps the model's duration unit to the file's DurationFormat code. Unlisted units
             // fall back to 7, the code used for days.
