@@ -154,7 +154,8 @@ namespace Velvario.ZENBETRO.Mpp
                 }
             }
 
-            // The total is in milliseconds, and an empty collection gives zero, not overallocated.
+            // The total is in hours of working time (MPXDurUOM.Milliseconds is the hours code), and an
+            // empty collection gives zero, not overallocated.
             return (new MPXDuration(total_time, MPXDurUOM.Milliseconds) { Overallocated = overallocated });
         }
 

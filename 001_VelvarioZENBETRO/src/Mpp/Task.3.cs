@@ -1,7 +1,5 @@
 using System;
 using System.Drawing.Design;
-using Velvario.HPV.Common;
-using Reflector = Velvario.HPV.Common.Reflector;
 
 namespace Velvario.ZENBETRO.Mpp
 {

@@ -434,7 +434,7 @@ namespace Velvario.ZENBETRO.Mpp
 			this.ProjectStart = this.ParentFile.ProjectHeader.StartDate.Date;
 			// On an hour or finer bottom tier, times are snapped to day edges using the file's
 			// default working times.
-			if( mView.Timescale.BottomTier.Units >= PjTimescaleUnit.pjTimescaleHours)
+			if( mView.Timescale.BottomTier.Units <= UnitsTypes.Hours)
 			{	
 				// A start before the default start hour, or exactly at the default start time,
 				// snaps back to midnight of that day.
@@ -794,7 +794,7 @@ namespace Velvario.ZENBETRO.Mpp
 			if ((mType & 17592186044416L) == 17592186044416L)
 			{
 				// A missing TaskMode fails this test in the same way a manual mode does.
-				if (mTask.TaskMode == null || mTask.TaskMode.TaskMode == PjTaskMode.pjManual)
+				if (mTask.TaskMode == null || mTask.TaskMode.TaskMode == MPPTaskModeEnum.MANUALLY_SCHEDULED)
 				{
 					mResult = false;
 				}	

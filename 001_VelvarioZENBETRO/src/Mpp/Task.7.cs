@@ -99,7 +99,7 @@ namespace Velvario.ZENBETRO.Mpp
 												mFinish += (int)Metrics.Finish == Metrics.Finish ? 
 													       0 : 
 														   (((1 - Metrics.Finish + (int)Metrics.Finish) * 
-														   mUnitSize / 100) * PercentComplete.Percent);
+														   mUnitSize / 100) * (double)PercentComplete.Percent);
 											// Style_To 35 rounds the finish down to the unit edge
 											// instead of up.
 											if (mLoop.Style_To == 35)

@@ -1,11 +1,5 @@
 using System;
 using System.Web;
-using System.Data.SqlClient; 
-using Microsoft.ProjectServer.Client;
-using Microsoft.SharePoint.Client; 
-using Microsoft.SharePoint.Client.Utilities; 
-using SharepointServices;
-using MPP;
 
 
 namespace Velvario.ZENBETRO.Mpp
@@ -1033,7 +1027,7 @@ namespace Velvario.ZENBETRO.Mpp
                     default:
                         // Any field id without a case goes through the generic property lookup. A
                         // null result leaves the text empty, and an exception is caught below.
-                        objFieldInfo = MPP.MPPFields.GetTaskPropertyValue(fieldid, this);
+                        objFieldInfo = MPPFields.GetTaskPropertyValue(fieldid, this);
                         if (objFieldInfo != null)
                         {
                             ft = objFieldInfo.ToString();

@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Microsoft.ProjectServer.Client;
-using Microsoft.SharePoint.Client;
 using System.Xml.Serialization;
-using HPV.Custom;
 
 namespace Velvario.ZENBETRO.Mpp {
     // <SUMMARY>

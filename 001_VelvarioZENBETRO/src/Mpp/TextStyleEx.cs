@@ -130,4 +130,31 @@ namespace Velvario.ZENBETRO.Mpp
 		}
 
 	}
+
+	/// <summary>
+	/// The text style of a view (ViewData.TextStyles). It is the same record as TextStyleEx, the
+	/// per-task override kept in a Format, and adds only its constructors; the copy constructor
+	/// TextStyleEx(TextStyle) turns a view style into an override.
+	/// </summary>
+	[Serializable()]
+	public class TextStyle : TextStyleEx
+	{
+		/// <summary>
+		/// Arial 8 pt, with the stock colour, background and pattern.
+		/// </summary>
+		public TextStyle()
+		{
+		}
+
+		/// <summary>
+		/// A style with every field given except Strike and colorRGB, which stay false.
+		/// </summary>
+		public TextStyle(String mFontName, Single mFontSize, int mColor, int mBackColor, int mBackPattern,
+			Boolean mBold, Boolean mItalic, Boolean mUnderline)
+			: base(mFontName, mFontSize, mColor, mBold, mItalic, mUnderline)
+		{
+			this.backColor = mBackColor;
+			this.backPattern = mBackPattern;
+		}
+	}
 }
