@@ -65,16 +65,6 @@ namespace Velvario.ZENBETRO.Mpp
     }
 
     /// <summary>
-    /// Which kind of rows a view lists.
-    /// </summary>
-    [Serializable]
-    public enum ItemsTypes
-    {
-        TASK,
-        RESOURCE
-    }
-
-    /// <summary>
     /// The units of a timescale tier, read as a byte from the view data: from minutes (0) up to
     /// years (8), so a larger value is a coarser unit.
     /// </summary>
@@ -135,7 +125,8 @@ namespace Velvario.ZENBETRO.Mpp
 
     /// <summary>
     /// Link type of a dependency (PjTaskLinkType), cast from the link records: 0 finish-to-finish,
-    /// 1 finish-to-start, 2 start-to-finish, 3 start-to-start.
+    /// 1 finish-to-start, 2 start-to-finish, 3 start-to-start. FF, FS, SF and SS are the same
+    /// values under their short names.
     /// </summary>
     [Serializable]
     public enum RelationEnum
@@ -143,7 +134,11 @@ namespace Velvario.ZENBETRO.Mpp
         FINISH_FINISH = 0,
         FINISH_START = 1,
         START_FINISH = 2,
-        START_START = 3
+        START_START = 3,
+        FF = FINISH_FINISH,
+        FS = FINISH_START,
+        SF = START_FINISH,
+        SS = START_START
     }
 
     /// <summary>

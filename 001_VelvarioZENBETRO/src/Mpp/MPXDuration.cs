@@ -52,21 +52,29 @@ namespace Velvario.ZENBETRO.Mpp
         {
             MPPDuration parsed = new MPPDuration(file, duration);
             m_duration = (double)parsed.Duration;
-            switch (parsed.Type)
+            m_type = UnitCode(parsed.Type);
+        }
+
+        /// <summary>
+        /// The MPX unit code of one of the file's time units (days for an unknown one).
+        /// </summary>
+        internal static int UnitCode(TimeUnitsEnum unit)
+        {
+            switch (unit)
             {
-                case TimeUnitsEnum.MINUTES: m_type = MINUTES; break;
-                case TimeUnitsEnum.ELAPSED_MINUTES: m_type = ELAPSED_MINUTES; break;
-                case TimeUnitsEnum.HOURS: m_type = HOURS; break;
-                case TimeUnitsEnum.ELAPSED_HOURS: m_type = ELAPSED_HOURS; break;
-                case TimeUnitsEnum.ELAPSED_DAYS: m_type = ELAPSED_DAYS; break;
-                case TimeUnitsEnum.WEEKS: m_type = WEEKS; break;
-                case TimeUnitsEnum.ELAPSED_WEEKS: m_type = ELAPSED_WEEKS; break;
-                case TimeUnitsEnum.MONTHS: m_type = MONTHS; break;
-                case TimeUnitsEnum.ELAPSED_MONTHS: m_type = ELAPSED_MONTHS; break;
-                case TimeUnitsEnum.YEARS: m_type = YEARS; break;
-                case TimeUnitsEnum.ELAPSED_YEARS: m_type = ELAPSED_YEARS; break;
-                case TimeUnitsEnum.PERCENT: m_type = PERCENT; break;
-                default: m_type = DAYS; break;
+                case TimeUnitsEnum.MINUTES: return MINUTES;
+                case TimeUnitsEnum.ELAPSED_MINUTES: return ELAPSED_MINUTES;
+                case TimeUnitsEnum.HOURS: return HOURS;
+                case TimeUnitsEnum.ELAPSED_HOURS: return ELAPSED_HOURS;
+                case TimeUnitsEnum.ELAPSED_DAYS: return ELAPSED_DAYS;
+                case TimeUnitsEnum.WEEKS: return WEEKS;
+                case TimeUnitsEnum.ELAPSED_WEEKS: return ELAPSED_WEEKS;
+                case TimeUnitsEnum.MONTHS: return MONTHS;
+                case TimeUnitsEnum.ELAPSED_MONTHS: return ELAPSED_MONTHS;
+                case TimeUnitsEnum.YEARS: return YEARS;
+                case TimeUnitsEnum.ELAPSED_YEARS: return ELAPSED_YEARS;
+                case TimeUnitsEnum.PERCENT: return PERCENT;
+                default: return DAYS;
             }
         }
 

@@ -68,6 +68,14 @@ namespace Velvario.ZENBETRO.Mpp
 		}
 
 		// 
+		//  Constructor for a rate per one of the file's time units, kept as the MPX unit code.
+		// 
+		internal MPXRate(double amount, TimeUnitsEnum time)
+			: this(amount, MPXDuration.UnitCode(time))
+		{
+		}
+
+		// 
 		//  Method used to store the rate in a string format.
 		//  
 		//  <param name="format"></param>

@@ -80,7 +80,7 @@ namespace Velvario.ZENBETRO.Mpp
     /// <summary>
     /// The scheduling defaults of a project: working hours per day and week, days per month,
     /// default units, rates and task type. The readers write through the setXxx properties,
-    /// which set the same values the getters return.
+    /// which stand for the same values as the properties without the prefix.
     /// </summary>
     [Serializable]
     public class DefaultSettings : MPXRecord
@@ -121,23 +121,23 @@ namespace Velvario.ZENBETRO.Mpp
 
         public bool UpdatingTaskStatusUpdatesResourceStatus { get; set; }
 
-        public float setDefaultHoursInDay { set { DefaultHoursInDay = value; } }
+        public float setDefaultHoursInDay { get { return DefaultHoursInDay; } set { DefaultHoursInDay = value; } }
 
-        public float setDefaultHoursInWeek { set { DefaultHoursInWeek = value; } }
+        public float setDefaultHoursInWeek { get { return DefaultHoursInWeek; } set { DefaultHoursInWeek = value; } }
 
-        public float setDefaultDaysPerMonth { set { DefaultDaysPerMonth = value; } }
+        public float setDefaultDaysPerMonth { get { return DefaultDaysPerMonth; } set { DefaultDaysPerMonth = value; } }
 
-        public TimeUnitsEnum setDefaultDurationUnits { set { DefaultDurationUnits = value; } }
+        public TimeUnitsEnum setDefaultDurationUnits { get { return DefaultDurationUnits; } set { DefaultDurationUnits = value; } }
 
-        public int setDefaultWorkUnits { set { DefaultWorkUnits = value; } }
+        public int setDefaultWorkUnits { get { return DefaultWorkUnits; } set { DefaultWorkUnits = value; } }
 
-        internal MPXRate setDefaultStandardRate { set { DefaultStandardRate = value; } }
+        internal MPXRate setDefaultStandardRate { get { return DefaultStandardRate; } set { DefaultStandardRate = value; } }
 
-        internal MPXRate setDefaultOvertimeRate { set { DefaultOvertimeRate = value; } }
+        internal MPXRate setDefaultOvertimeRate { get { return DefaultOvertimeRate; } set { DefaultOvertimeRate = value; } }
 
-        public bool setSplitInProgressTasks { set { SplitInProgressTasks = value; } }
+        public bool setSplitInProgressTasks { get { return SplitInProgressTasks; } set { SplitInProgressTasks = value; } }
 
-        public bool setUpdatingTaskStatusUpdatesResourceStatus { set { UpdatingTaskStatusUpdatesResourceStatus = value; } }
+        public bool setUpdatingTaskStatusUpdatesResourceStatus { get { return UpdatingTaskStatusUpdatesResourceStatus; } set { UpdatingTaskStatusUpdatesResourceStatus = value; } }
 
         /// <summary>
         /// Takes the values of an MPX default settings record: duration units, duration type,
@@ -204,9 +204,9 @@ namespace Velvario.ZENBETRO.Mpp
 
         public DateTime DefaultEndTimeAsDate { get; set; }
 
-        public DateTime setDefaultStartTime { set { DefaultStartTimeAsDate = value; } }
+        public DateTime setDefaultStartTime { get { return DefaultStartTimeAsDate; } set { DefaultStartTimeAsDate = value; } }
 
-        public DateTime setDefaultEndTime { set { DefaultEndTimeAsDate = value; } }
+        public DateTime setDefaultEndTime { get { return DefaultEndTimeAsDate; } set { DefaultEndTimeAsDate = value; } }
 
         /// <summary>
         /// Takes the default start time of an MPX date and time record (its third field, minutes

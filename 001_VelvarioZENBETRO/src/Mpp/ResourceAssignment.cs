@@ -226,7 +226,7 @@ namespace Velvario.ZENBETRO.Mpp
         public ArrayList Highlighted { get; private set; }
 
         /// <summary>The row each grouped view shows this assignment under, keyed by view name.</summary>
-        public Hashtable ParentItem { get; private set; }
+        public Hashtable ParentItem { get; set; }
 
         /// <summary>The workgroup fields of an MPX file (record 76).</summary>
         public MPXRecord WorkgroupFields { get; private set; }
