@@ -5,6 +5,7 @@ namespace Velvario.ZENBETRO.Mpp
 	/// <summary>
 	/// A difference between a linked task and the external task
 	/// </summary>
+	[Serializable]
 	public class Difference
 	{
 		/// <summary>

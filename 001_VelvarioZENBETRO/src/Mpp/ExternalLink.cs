@@ -9,6 +9,7 @@ namespace Velvario.ZENBETRO.Mpp
 	/// A link to an external source
 	/// may contains recorded differences
 	/// </summary>
+	[Serializable]
 	public class ExternalLink 
 	{
 		/// <summary>

@@ -6,6 +6,7 @@ namespace Velvario.ZENBETRO.Mpp
 
     #endregion Usings
 
+    [Serializable]
     public struct MPXTaskSplit
     {
         public int TaskId;
