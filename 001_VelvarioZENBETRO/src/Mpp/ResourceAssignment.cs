@@ -196,6 +196,29 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>The highest units the assignment works at, in percent.</summary>
         public decimal AssignmentPeakUnits { get; set; }
 
+        /// <summary>
+        /// The resource's cost per use as this assignment incurs it: once for a material
+        /// resource, once per started full-time unit for a work resource (200 % units pay it
+        /// twice, 50 % once).
+        /// </summary>
+        public decimal CostPerUseCalculated
+        {
+            get
+            {
+                Resource resource = Resource;
+                if (resource == null || resource.CostPerUse == null)
+                {
+                    return 0;
+                }
+                decimal uses = 1;
+                if (resource.IsWork() && Units != null)
+                {
+                    uses = Math.Max(1, Math.Ceiling(Units.Percent / 100));
+                }
+                return resource.CostPerUse.Cost * uses;
+            }
+        }
+
         /// <summary>How long after the task's start the assignment starts.</summary>
         public MPPDuration Delay { get; set; }
 
