@@ -38,7 +38,7 @@ namespace Velvario.ZENBETRO.Mpp
 					{
 						view.ShowInMenu = ((MPPUtility.getByte(metaData, 8) & 0x08) != 0);
 
-						if (view.Layout == ViewData.LayoutType.COMBINED)
+						if (view.Layout == ViewData.LayoutType.CombinationView)
 						{
 							view.ScreenType = (ScreenTypes)MPPUtility.getByte(data, 0x70);
 
@@ -254,7 +254,7 @@ namespace Velvario.ZENBETRO.Mpp
 								block3 = (byte[])list[0x222F300A];
 								string stringValue3 = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block3));
 
-								if (viewData.Layout == ViewData.LayoutType.COMBINED)
+								if (viewData.Layout == ViewData.LayoutType.CombinationView)
 								{
 									viewData.TableName = stringValue3;
 								}
@@ -663,7 +663,7 @@ namespace Velvario.ZENBETRO.Mpp
 								block3 = (byte[])list[0x222F300B];
 								string stringValue1 = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block3));
 
-								if (viewData.Layout == ViewData.LayoutType.COMBINED)
+								if (viewData.Layout == ViewData.LayoutType.CombinationView)
 								{
 									viewData.FilterName = stringValue1;
 								}

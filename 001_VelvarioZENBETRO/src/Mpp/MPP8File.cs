@@ -2322,7 +2322,7 @@ internal sealed class MPP8File
 				continue;
 			}
 			view.ShowInMenu = (MPPUtility.getByte(data, 110) & 1) != 0;
-			if (view.Layout == ViewData.LayoutType.SINGLE)
+			if (view.Layout == ViewData.LayoutType.SingleView)
 			{
 				view.ScreenType = (ScreenTypes)MPPUtility.getByte(data, 116);
 				switch (view.ScreenType)
@@ -2490,7 +2490,7 @@ internal sealed class MPP8File
 				{
 					block = (byte[])blocks[VIEW_BLOCK_TABLE];
 					String name = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block));
-					if (view.Layout == ViewData.LayoutType.SINGLE)
+					if (view.Layout == ViewData.LayoutType.SingleView)
 					{
 						view.TableName = name;
 					}
@@ -2582,7 +2582,7 @@ internal sealed class MPP8File
 				{
 					block = (byte[])blocks[VIEW_BLOCK_FILTER];
 					String name = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block));
-					if (view.Layout == ViewData.LayoutType.SINGLE)
+					if (view.Layout == ViewData.LayoutType.SingleView)
 					{
 						view.FilterName = name;
 					}

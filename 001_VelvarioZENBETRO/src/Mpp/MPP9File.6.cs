@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
+using System.Xml;
 using Velvario.ZENBETRO.poifs.filesystem;
 
 namespace Velvario.ZENBETRO.Mpp
@@ -1089,7 +1090,7 @@ namespace Velvario.ZENBETRO.Mpp
                         continue;
                     }
                     viewData.ShowInMenu = (((MPPUtility.getByte(metadata, 8) & 8)) != 0);
-                    if ((viewData.Layout == ViewData.LayoutType.SINGLE)) {
+                    if ((viewData.Layout == ViewData.LayoutType.SingleView)) {
                         // Here we set the for Task/Resource/Assignment.
                         viewData.ScreenType = ((ScreenTypes)(MPPUtility.getByte(m_data, 112)));
                         enum_screenID = viewData.ScreenType;
@@ -1228,7 +1229,7 @@ namespace Velvario.ZENBETRO.Mpp
                         if (metaDict.Contains(574619658)) {
                             m_data = ((byte[])(metaDict[574619658]));
                             metaField = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(m_data));
-                            if ((view.Layout == ViewData.LayoutType.SINGLE)) view.TableName = metaField;
+                            if ((view.Layout == ViewData.LayoutType.SingleView)) view.TableName = metaField;
                             else view.ViewTop = metaField;
                         }
                         if (metaDict.Contains(574619669)) {
@@ -1482,7 +1483,7 @@ namespace Velvario.ZENBETRO.Mpp
                         if (metaDict.Contains(574619659)) {
                             m_data = ((byte[])(metaDict[574619659]));
                             metaField = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(m_data));
-                            if ((view.Layout == ViewData.LayoutType.SINGLE)) view.FilterName = metaField;
+                            if ((view.Layout == ViewData.LayoutType.SingleView)) view.FilterName = metaField;
                             else view.ViewBottom = metaField;
                         }
                         if (metaDict.Contains(574619656)) {

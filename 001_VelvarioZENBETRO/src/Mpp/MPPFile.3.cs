@@ -274,12 +274,12 @@ namespace Velvario.ZENBETRO.Mpp
             serializer.Serialize(this.smpp, TheFile);
             if (string.IsNullOrEmpty(DefaultFilterName))
             {
-                DefaultFilterName = Views[DefaultViewName].ItemsType == ViewData.TableContents.MSP_TC_TASK ? this.Lang.ValueForKey("kFRMFilter_Filters_AllTasks") : this.Lang.ValueForKey("kFRMFilter_Filters_AllResources");
+                DefaultFilterName = Views[DefaultViewName].ItemsType == ClassType.TASK ? this.Lang.ValueForKey("kFRMFilter_Filters_AllTasks") : this.Lang.ValueForKey("kFRMFilter_Filters_AllResources");
             }
 
             if (Views[DefaultViewName].AllItems == null)
             {
-                Views[DefaultViewName].AllItems = Views[DefaultViewName].ItemsType == ViewData.TableContents.MSP_TC_TASK ? AllTasks : AllResources;
+                Views[DefaultViewName].AllItems = Views[DefaultViewName].ItemsType == ClassType.TASK ? AllTasks : AllResources;
             }
         }
 

@@ -227,7 +227,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             int i;
 
-            if (ActiveViewData.ItemsType == ItemsTypes.TASK)
+            if (ActiveViewData.ItemsType == ClassType.TASK)
             {
                 // Task views take the first filter with the default name. If no name matches, the
                 // filter field in CEdl FixedData is left as it was.
@@ -259,7 +259,7 @@ namespace Velvario.ZENBETRO.Mpp
             // reach their index <= 0 branch from here.
             int offCount = 0;
 
-            if (ActiveViewData.ItemsType == ItemsTypes.TASK)
+            if (ActiveViewData.ItemsType == ClassType.TASK)
             {
                 foreach (Task task in ActiveViewData.AllTasks)
                 {
