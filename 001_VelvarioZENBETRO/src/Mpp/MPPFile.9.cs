@@ -159,6 +159,18 @@ namespace Velvario.ZENBETRO.Mpp
             RecalculateStartAndFinishDates(task.ParentTask);
         }
 
+        /// <summary>
+        /// Moves the task to the given start, keeping its duration, then as early as its
+        /// predecessors allow; its successors and summaries follow.
+        /// </summary>
+        public void MoveTaskToNewStart(Task task, DateTime start)
+        {
+            SetDates(task, start, WorkingMinutes(task, task.Start.Date, task.Finish.Date));
+            ScheduleFromPredecessors(task, new Hashtable());
+            ScheduleSuccessors(task, new Hashtable());
+            RecalculateStartAndFinishDates(task.ParentTask);
+        }
+
         /// <summary>Sets the finish; the duration becomes the working time from the start.</summary>
         public void ChangeFinish(Task task, MPPDate newFinish)
         {
