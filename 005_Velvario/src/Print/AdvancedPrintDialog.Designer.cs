@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using VelvarioCommon;
 using VelvarioCustomControls;
 
 namespace Velvario.Print

@@ -13,6 +13,17 @@ namespace Velvario.Print
 		/// </summary>
 		EveryPage,
 		LegendPage,
-		None
+		None,
+		/// <summary>
+		/// On the first page only.
+		/// </summary>
+		OnFirstPageOnly,
+
+		// the same choices under the names the desktop and the web use
+		Inline = EveryPage,
+		Bottom = EveryPage,
+		Separate = LegendPage,
+		SinglePage = LegendPage,
+		OnOwnPage = LegendPage
 	}
 }

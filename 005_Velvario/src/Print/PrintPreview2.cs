@@ -6,19 +6,14 @@ namespace Velvario.Print
     using System.Drawing;
     using System.Windows.Forms;
 
-    using Velvario.MPPPCL.Mpp;
-    using Velvario.MPPPCL.src.support.Container;
-    using Velvario.MPPPCL.Enums;
+    using Velvario.ZENBETRO.Mpp;
     using Velvario.MPPPCL.src.support.Tracking;
     using Velvario.PrintEngine;
-    using Velvario.PrintEngine.Variables;
+    using PrintPreviewControl = Velvario.PrintEngine.PrintPreviewControl;
 
-    using UPSClient_PCL;
     using UPSClient_PCL.Funks;
-    using Velvario.MPPPCL.src.support.log;
     using VelvarioCustomControls;
     using Velvario.MPPPCL.src.support.Exceptions;
-    using VelvarioCommon;
 
     #endregion
 
@@ -51,7 +46,7 @@ namespace Velvario.Print
 
 		private VelvarioCustomControls.HSimpleUpAndDown soloNumericUpDown_Page;
 
-		private PrintEngine.PrintPreviewControl printPreviewControl1;
+		private PrintPreviewControl printPreviewControl1;
         private VelvarioCustomControls.HButton buttonClose;
         private VelvarioCustomControls.HButton buttonHelp;
         private System.ComponentModel.IContainer components;
@@ -175,7 +170,7 @@ namespace Velvario.Print
 
 			this.radioButtonZoom.Checked = printPreviewControl1.PreviewType == PrintPreviewControl.PreviewTypes.Zoom;
 			this.radioButtonOnePage.Checked = printPreviewControl1.PreviewType == PrintPreviewControl.PreviewTypes.OnePage;
-			this.radioButtonMultiple.Checked = printPreviewControl1.PreviewType == PrintPreviewControl.PreviewTypes.Multiple;
+			this.radioButtonMultiple.Checked = printPreviewControl1.PreviewType == PrintPreviewControl.PreviewTypes.MultiplePages;
 		}
 
 		/// <summary>
@@ -211,7 +206,7 @@ namespace Velvario.Print
             }
             catch (LocalizedException ex)
             {
-                ErrorHandler.ShowException(ex, this.lang, null);
+                HMessageBox.Show(ex.Message, this);
                 // After a failed preview, the control is disposed and the form closed with Cancel.
                 // Focus is still moved afterwards, because the code below the catch blocks always
                 // runs.
@@ -221,7 +216,7 @@ namespace Velvario.Print
             }
             catch (Exception ex)
             {
-                ErrorHandler.ShowMessage(ex.Message, MessageBoxIcon.Exclamation, MessageBoxButtons.OK, null);
+                HMessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, this);
                 printPreviewControl1.Dispose();
                 base.DialogResult = DialogResult.Cancel;
                 this.Close();
@@ -484,7 +479,7 @@ namespace Velvario.Print
             printPreviewControl1.PagesToPreload.Clear();
 			printPreviewControl1.CancelDrawing = true;
 
-			AdvancedPrintDialog   ap = new AdvancedPrintDialog(PrintEnums.SettingType.Common, 0, this.View, this.PrintableDocument,this._hppMode, null);
+			AdvancedPrintDialog   ap = new AdvancedPrintDialog(SettingType.Common, 0, this.View, this.PrintableDocument,this._hppMode, null);
 			ap.ShowDialog();
 
             if (DialogResult.OK == ap.DialogResult)
@@ -521,7 +516,7 @@ namespace Velvario.Print
 
 			// The page box is disabled in multi-page view, since no single current page applies
 			// there.
-			soloNumericUpDown_Page.Enabled = printPreviewControl1.PreviewType != PrintPreviewControl.PreviewTypes.Multiple;
+			soloNumericUpDown_Page.Enabled = printPreviewControl1.PreviewType != PrintPreviewControl.PreviewTypes.MultiplePages;
 
 			soloNumericUpDown_Page.MinimumAmount = 1;
 			soloNumericUpDown_Page.MaximumAmount = printPreviewControl1.PrintableDocument.NumberOfPages;
@@ -598,7 +593,7 @@ namespace Velvario.Print
 		private void radioButtonMultiple_Click(object sender, System.EventArgs e)
 		{
 			// Multi-page view starts from position (0, 0), not from the current page.
-			printPreviewControl1.SwitchToPreviewType(PrintPreviewControl.PreviewTypes.Multiple, new System.Drawing.Point(0, 0));
+			printPreviewControl1.SwitchToPreviewType(PrintPreviewControl.PreviewTypes.MultiplePages, new System.Drawing.Point(0, 0));
 		}
 
         //initial show

@@ -14,7 +14,17 @@ namespace Velvario.Print
     {
         EveryPage,
 
-        None
+        None,
+
+        /// <summary>
+        /// One frame around the whole printout: each page draws only its edges on the outside of
+        /// the grid of pages.
+        /// </summary>
+        btOnceForAllPages,
+
+        // the same choices under the names the reports use
+        All = EveryPage,
+        btBoxed = EveryPage
     }
 
     public enum Orientation
@@ -38,14 +48,31 @@ namespace Velvario.Print
         /// <summary>
         /// Default is last, so an unset ScalingType is Adjust, not Default.
         /// </summary>
-        Default
+        Default,
+
+        // the same choice under the names the reports use
+        AdjustTo = Adjust,
+        stAdjustTo = Adjust,
+        stCustom = Adjust
     }
 
     public enum SettingType
     {
         View,
 
-        Report
+        Report,
+
+        /// <summary>
+        /// Any printable shown in the print preview: page, margins, header and footer only.
+        /// </summary>
+        Common,
+
+        // the same kinds under the names the desktop and the reports use
+        SingleView = View,
+        NONE_Pages = View,
+        stGanttRow = Report,
+        stForDetail = Report,
+        TimescaledGrid = Report
     }
 
     public enum TRType

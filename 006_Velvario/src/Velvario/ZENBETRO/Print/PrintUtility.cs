@@ -7,13 +7,13 @@ using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO;
 using System.Runtime.InteropServices;
 
-namespace Velvario.ZENBETRO.Print 
+namespace Velvario.Print
 { 
     /// <summary>
     /// Drives printing and preview of the schedule. It also draws the per-view legends and pages
     /// the task and resource notes.
     /// </summary>
-    public class PrintUtility
+    public partial class PrintUtility
     {
         private bool Legend = false;
 
@@ -156,7 +156,11 @@ namespace Velvario.ZENBETRO.Print
         public enum PrintDirection
         {
             Horizontal,
-            Vertical
+            Vertical,
+
+            // the same directions under the names the desktop views use
+            Right = Horizontal,
+            Downright = Vertical
         }
 
         private int mScrollBarHeight;
