@@ -2,7 +2,7 @@
 # Print tests: Mono's PageSettings throws without a printer, and the print test checks the pages of
 # a real print job. Installs CUPS with the cups-pdf driver and poppler-utils (pdfinfo, pdftoppm),
 # starts cupsd and makes a queue "PDF" the default; cups-pdf writes each job to
-# /var/spool/cups-pdf/out. Idempotent; run as root on Debian.
+# /var/spool/cups-pdf/out/job_<id>-<title>.pdf. Idempotent; run as root on Debian.
 set -euo pipefail
 
 need=(cups cups-client printer-driver-cups-pdf poppler-utils)
@@ -14,14 +14,16 @@ if [ ${#missing[@]} -gt 0 ]; then
   apt-get install -y -qq "${missing[@]}" >/dev/null
 fi
 
-# every job lands in one folder, whoever prints
+# every job lands in one folder, whoever prints, in a file named after its job id
 conf=/etc/cups/cups-pdf.conf
 mkdir -p /var/spool/cups-pdf/out
 chmod 1777 /var/spool/cups-pdf/out
-if ! grep -q '^Out /var/spool/cups-pdf/out$' "$conf"; then
-  sed -i '/^Out /d' "$conf"
-  echo 'Out /var/spool/cups-pdf/out' >> "$conf"
-fi
+for setting in 'Out /var/spool/cups-pdf/out' 'Label 2'; do
+  if ! grep -qx "$setting" "$conf"; then
+    sed -i "/^${setting%% *} /d" "$conf"
+    echo "$setting" >> "$conf"
+  fi
+done
 
 # cupsd without systemd: start it when it does not answer
 if ! lpstat -r 2>/dev/null | grep -q 'is running'; then

@@ -1,0 +1,93 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Velvario.Print;
+using Velvario.ZENBETRO.Mpp;
+using Xunit;
+
+namespace Velvario.Tests.Print
+{
+    // Prints through the CUPS queue "PDF" that .ci/setup-print.sh sets up as the default printer;
+    // cups-pdf writes each job to /var/spool/cups-pdf/out.
+    [Collection("WinForms")]
+    public class PrintUtilityTests
+    {
+        private const string PdfFolder = "/var/spool/cups-pdf/out";
+
+        private static AdvancedPrintSettings ReportSettings()
+        {
+            ViewData view = new ViewData();
+            view.Footer_RTF_Center = "Page &[Page] of &[Pages]";
+            return new AdvancedPrintSettings(SettingType.Report, default(ScreenTypes), view);
+        }
+
+        private static string PrintAndWaitForPdf(PrintTestDocument doc, AdvancedPrintSettings settings)
+        {
+            string[] before = Directory.GetFiles(PdfFolder, "*.pdf");
+            Ui.Run(() =>
+            {
+                using (System.Windows.Forms.Timer accept = new System.Windows.Forms.Timer { Interval = 300 })
+                {
+                    accept.Tick += PrintTestDocument.AcceptDialogs;
+                    accept.Start();
+                    PrintUtility.CallPrint2(null, doc, settings, "No printer installed");
+                }
+            });
+            for (int wait = 0; wait < 600; wait++)
+            {
+                string pdf = Directory.GetFiles(PdfFolder, "*.pdf").Except(before).FirstOrDefault();
+                if (pdf != null && Run("pdfinfo", pdf).Contains("Pages:")) return pdf;
+                Thread.Sleep(100);
+            }
+            throw new Exception("no PDF came out of the queue");
+        }
+
+        private static string Run(string tool, string args)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(tool, args) { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+            using (Process p = Process.Start(start))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        private static int Pages(string pdf)
+        {
+            string line = Run("pdfinfo", pdf).Split('\n').First(l => l.StartsWith("Pages:"));
+            return int.Parse(line.Substring(6).Trim());
+        }
+
+        private static string PageText(string pdf, int page)
+        {
+            return Run("pdftotext", "-f " + page + " -l " + page + " " + pdf + " -");
+        }
+
+        [Fact]
+        public void CallPrint2PrintsEveryPageWithItsFooter()
+        {
+            AdvancedPrintSettings settings = ReportSettings();
+            string pdf = PrintAndWaitForPdf(new PrintTestDocument(settings, 3, 3), settings);
+
+            Assert.Equal(3, Pages(pdf));
+            Assert.Contains("page 2 of the test", PageText(pdf, 2));
+            Assert.Contains("Page 2 of 3", PageText(pdf, 2));
+            Assert.Contains("Page 3 of 3", PageText(pdf, 3));
+        }
+
+        [Fact]
+        public void BlankPagesAreLeftOutUnlessTheyArePrinted()
+        {
+            AdvancedPrintSettings settings = ReportSettings();
+            settings.PrintBlankPages = false;
+            PrintTestDocument doc = new PrintTestDocument(settings, 3, 3) { BlankPage = 1 };
+            string pdf = PrintAndWaitForPdf(doc, settings);
+
+            Assert.Equal(2, Pages(pdf));
+            Assert.Contains("page 3 of the test", PageText(pdf, 2));
+        }
+    }
+}
