@@ -116,11 +116,11 @@ namespace Velvario.ZENBETRO.Mpp
 
     /// <summary>
     /// Default time unit of the rates in the project settings, as the MPX unit code that MPXRate
-    /// keeps (TimeUnit.Hours). The other readers pass the same 1 for hours.
+    /// keeps: 1, hours (TimeUnit.Hours, MPXDuration.HOURS). The other readers pass the same 1.
     /// </summary>
     public static class TimeUnitDefaultsType
     {
-        public const int HOURS = TimeUnit.Hours;
+        public const int HOURS = 1;
     }
 
     /// <summary>
