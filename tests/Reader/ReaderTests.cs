@@ -20,9 +20,21 @@ namespace Velvario.Tests.Reader
             return Path.Combine(dir, "data", name);
         }
 
+        /// <summary>The English language file, loaded as the viewers load theirs before opening a file.</summary>
+        private static Lang English()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "001_VelvarioZENBETRO")))
+                dir = Path.GetDirectoryName(dir);
+            Lang lang = new Lang();
+            lang.PathToLangFile = Path.Combine(dir, "001_VelvarioZENBETRO", "Languages", "English.xml");
+            lang.LoadLangFile();
+            return lang;
+        }
+
         private static MPPFile Open(string name, string password = "")
         {
-            MPPFile file = new MPPFile(DataFile(name), 0, new Lang());
+            MPPFile file = new MPPFile(DataFile(name), 0, English());
             file.PasswordProtection = password;
             file.Reprocess();
             return file;

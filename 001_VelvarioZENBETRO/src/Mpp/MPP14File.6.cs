@@ -222,7 +222,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 								viewData.LegendWidth = db1;
 
-								viewData.LegendType = (ViewTypes.LegendType)(MPPUtility.getByte(block3, 24) & 0x03);
+								viewData.LegendType = (LegendType)(MPPUtility.getByte(block3, 24) & 0x03);
 								viewData.LegendBarLabelsColor = DrawShape.ScreenGantt.GetColor(MPPUtility.getByte(block3, 0x02CE));
 								int shi1 = MPPUtility.getByte(block3, 716);
 								int shi2 = MPPUtility.getByte(block3, 719);
@@ -1217,7 +1217,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											tempTimescale.Draw = MPPUtility.getByte(block3, 2222);
 											tempTimescale.Color = MPPUtility.getInt(block3, 2223);
@@ -1242,7 +1242,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											tempTimescale.Draw = MPPUtility.getByte(block3, 2225);
 
@@ -1271,7 +1271,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											tempTimescale.Draw = MPPUtility.getByte(block3, 2225);
 
@@ -1295,7 +1295,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											tempTimescale.Color = 16249583;
 											tempTimescale.Pattern = 1;
@@ -1324,7 +1324,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											block3 = (byte[])list[0x222F3008];
 
@@ -1371,7 +1371,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											block3 = (byte[])list[0x222F3008];
 
@@ -1418,7 +1418,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											block3 = (byte[])list[0x222F3008];
 
@@ -1463,7 +1463,7 @@ namespace Velvario.ZENBETRO.Mpp
 												viewData.Timescale = new Timescale();
 											}
 
-											ViewTypes.Timescale tempTimescale = viewData.Timescale;
+											Timescale tempTimescale = viewData.Timescale;
 
 											block3 = (byte[])list[0x222F3008];
 
@@ -1626,7 +1626,7 @@ namespace Velvario.ZENBETRO.Mpp
 											showDrawings = 1;
 										}
 
-										viewData.GLayout.LinkType = (LayoutTypes.LinkTypeEnum)(byte)linkStyle;
+										viewData.GLayout.LinkType = (LinkTypeEnum)(byte)linkStyle;
 										viewData.GLayout.DateFormatType = dateFormat;
 										viewData.GLayout.BarHeight = barHeight;
 										viewData.GLayout.AllwaysRollup = (alwaysRollup == 1);

@@ -300,10 +300,22 @@ namespace Velvario.ZENBETRO.Mpp
             for (int loop = 0; loop < rscFixedData.ItemCount; loop++)
             {
                 byte[] data = rscFixedData.getByteArrayValue(loop);
-                // Header rows are shorter; a resource row holds at least the cost fields.
-                if (data == null || data.Length < 188)
+                // Header rows are shorter; a resource row holds at least the cost fields, or, as
+                // Project 2013 writes it, 172 bytes without them.
+                if (data == null || data.Length < 172)
                     continue;
                 MPPUtility.Decrypt(file, data, true);
+                if (data.Length < 188)
+                {
+                    // The 2013 row, checked on the 2013 sample: its units, accrual and availability
+                    // go to their places in the older row; work, costs and rates are not in it.
+                    byte[] row = new byte[188];
+                    Array.Copy(data, 0, row, 0, 8);
+                    Array.Copy(data, 80, row, 12, 2);
+                    Array.Copy(data, 158, row, 20, 8);
+                    Array.Copy(data, 8, row, 44, 8);
+                    data = row;
+                }
                 int id = MPPUtility.getInt(data, 0);
                 // Unique ID 0 is the hidden default resource; only resources with var data exist.
                 if (id <= 0 || seen.ContainsKey(id) || !rscVarMeta.m_table.ContainsKey(id))

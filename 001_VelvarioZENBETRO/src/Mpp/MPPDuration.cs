@@ -89,8 +89,8 @@ namespace Velvario.ZENBETRO.Mpp
 		public MPPDuration(MPPFile _file, byte[] _data)
 		{
 			// The stored value is read from the first four bytes, and the unit code from the short
-			// at offset 4.
-			Init(_file, MPPUtility.getInt2(_data, 0), MPPUtility.getShort(_data, 4), false);
+			// at offset 4. A missing item (null) gives 0 in units -1, the readers' default.
+			Init(_file, MPPUtility.getInt2(_data, 0), _data == null ? -1 : MPPUtility.getShort(_data, 4), false);
 		}
 
 		public MPPDuration(MPPFile _file, decimal _mppduration, TimeUnitsEnum _type)

@@ -7,15 +7,6 @@ using Velvario.ZENBETRO.poifs.filesystem;
 namespace Velvario.ZENBETRO.Mpp
 {
     /// <summary>
-    /// The project storage a save step patches: Normal is "   212", which holds the views, tables
-    /// and filters (project 2 in GetEntry and SetEntry).
-    /// </summary>
-    public enum TypeSavePeice
-    {
-        Normal = 2
-    }
-
-    /// <summary>
     /// The members the save path (MPPFile.3 to .6, MPPFile2007) calls on the file it writes: a
     /// 2007 file read from the template starten.dat. They patch the stream images held by the
     /// poifs layer, with the blocks of start.dat and Save.xml held in entriesData.
@@ -58,9 +49,10 @@ namespace Velvario.ZENBETRO.Mpp
             return data;
         }
 
+        /// <summary>Normal pieces (the views) are streams of "   212".</summary>
         internal byte[] GetEntry(TypeSavePeice piece, string directory, string document)
         {
-            return GetEntry((int)piece, directory, document);
+            return GetEntry(2, directory, document);
         }
 
         /// <summary>Replaces a stream's bytes.</summary>
@@ -72,7 +64,7 @@ namespace Velvario.ZENBETRO.Mpp
 
         internal void SetEntry(TypeSavePeice piece, string directory, string document, byte[] data)
         {
-            SetEntry((int)piece, directory, document, data);
+            SetEntry(2, directory, document, data);
         }
 
         private static byte[] Join(byte[] first, byte[] second)

@@ -43,8 +43,6 @@ namespace Velvario.ZENBETRO.Mpp
 
         public int ManualPositioning = 0;
 
-        public static GlobalXml Global98;
-        public static GlobalXml Global;
 
         public ViewTypes ActiveView;
         public ViewData ActiveViewData;

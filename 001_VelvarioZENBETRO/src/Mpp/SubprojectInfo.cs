@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Collections;
-using Velvario.ZENBETRO.Common;
 
 namespace Velvario.ZENBETRO.Mpp
 {
