@@ -392,6 +392,8 @@ namespace Velvario.Print.DatePicker
         {
             if (ToolStrip.Visible)
             {
+                // Mono's ToolStripControlHost leaves the hosted panel hidden, as it was made.
+                panel.Visible = true;
                 m_DatePickerPopUp.Focus();
                 DateTime newDate;
                 if (ParseDate(textBox.Text, out newDate))
@@ -520,6 +522,12 @@ namespace Velvario.Print.DatePicker
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The pop-up is no child of this control; left to its finalizer, Mono's disposal of
+            // its drawing buffer fails once the display is gone.
+            if (disposing)
+            {
+                ToolStrip.Dispose();
             }
             base.Dispose(disposing);
         }
