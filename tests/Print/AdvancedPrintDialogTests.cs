@@ -1,5 +1,6 @@
-using System.Drawing.Printing;
+using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Velvario.Print;
 using Velvario.ZENBETRO.Mpp;
@@ -49,6 +50,12 @@ namespace Velvario.Tests.Print
                         Find<HSimpleUpAndDown>(dialog, "numericUpDownFitWide").Amount = 2;
                         Find<HSimpleUpAndDown>(dialog, "numericUpDownPageNumber").Amount = 3;
                         Find<RadioButton>(dialog, "radioButtonBNone").Checked = true;
+                        TabControl tabs = Find<TabControl>(dialog, "tabControl");
+                        tabs.SelectedIndex = tabs.TabPages.IndexOfKey("tabView");
+                        Find<RadioButton>(dialog, "radioButtonNTimescaleDates").Checked = true;
+                        HDatePicker[] dates = tabs.SelectedTab.Controls.OfType<HDatePicker>().OrderBy(d => d.Top).ToArray();
+                        dates[0].Text = new DateTime(2024, 3, 1).ToString(dates[0].Format);
+                        dates[1].Text = new DateTime(2024, 5, 31).ToString(dates[1].Format);
                         Find<TabControl>(dialog, "tabControl").SelectedIndex = 2;
                         Find<RichTextBox>(dialog, "txtHeadAlignment").Text = "Left header";
                         Find<Button>(dialog, "cmdHeadOK").PerformClick();
@@ -65,6 +72,9 @@ namespace Velvario.Tests.Print
                 Assert.Equal(3, settings.FirstPageNumber);
                 Assert.Equal(BordersType.None, settings.Borders);
                 Assert.Contains("Left header", view.Header_RTF_Left);
+                Assert.Equal(TimescaleType.Dates, settings.Timescale);
+                Assert.Equal(new DateTime(2024, 3, 1), settings.TimescaleStart);
+                Assert.Equal(new DateTime(2024, 5, 31), settings.TimescaleFinish);
                 Assert.Same(settings, view.AdvancedPrintSettings);
             });
         }

@@ -725,22 +725,33 @@ namespace Velvario.Print
             radioButtonTimescaleAll_CheckedChanged(sender, e);
         }
 
+        /// <summary>
+        /// A date typed or picked in the sheet view's or the calendar view's box is shown in the
+        /// other one too; text that is no date leaves the date as it was.
+        /// </summary>
         private void dateTimePickerFrom_TextChanged(object sender, EventArgs e)
         {
-            if (inDateChange) return;
-            inDateChange = true;
-            DateFrom = tabControl.SelectedTab == tabViewCalendar ? dateTimePickerCFrom.DateTime : dateTimePickerNFrom.DateTime;
-            dateTimePickerNFrom.DateTime = dateTimePickerCFrom.DateTime = DateFrom;
-            inDateChange = false;
+            DateFrom = SyncDates(tabControl.SelectedTab == tabViewCalendar ? dateTimePickerCFrom : dateTimePickerNFrom,
+                                 tabControl.SelectedTab == tabViewCalendar ? dateTimePickerNFrom : dateTimePickerCFrom, DateFrom);
         }
 
         private void dateTimePickerTo_TextChanged(object sender, EventArgs e)
         {
-            if (inDateChange) return;
+            DateTo = SyncDates(tabControl.SelectedTab == tabViewCalendar ? dateTimePickerCTo : dateTimePickerNTo,
+                               tabControl.SelectedTab == tabViewCalendar ? dateTimePickerNTo : dateTimePickerCTo, DateTo);
+        }
+
+        private DateTime SyncDates(HDatePicker edited, HDatePicker other, DateTime date)
+        {
+            if (inDateChange) return date;
+            DateTime typed;
+            if (!DateTime.TryParseExact(edited.Text, edited.Format, CultureInfo.CurrentCulture, DateTimeStyles.None, out typed) &&
+                !DateTime.TryParse(edited.Text, out typed))
+                return date;
             inDateChange = true;
-            DateTo = tabControl.SelectedTab == tabViewCalendar ? dateTimePickerCTo.DateTime : dateTimePickerNTo.DateTime;
-            dateTimePickerNTo.DateTime = dateTimePickerCTo.DateTime = DateTo;
+            other.DateTime = typed;
             inDateChange = false;
+            return typed;
         }
         #endregion
 
