@@ -43,7 +43,6 @@ namespace Velvario.ZENBETRO.Mpp
                 Velvario.ZENBETRO.poifs.filesystem.DirectoryEntry dirNode = fs.Root;
                 Velvario.ZENBETRO.poifs.filesystem.DocumentInputStream compobjIn = new Velvario.ZENBETRO.poifs.filesystem.DocumentInputStream((Velvario.ZENBETRO.poifs.filesystem.DocumentEntry)dirNode.getEntry("\u0001CompObj"));
                 CompObj compObj = new CompObj(compobjIn);
-                int fileFormat = compObj.FileFormat;
                 FileProps propsManager = new FileProps(dirNode, compObj.FileFormat);
                 MPPPassProtection98 passProt98 = new MPPPassProtection98(propsManager.PasswordFlag, propsManager.PassProtectedData, propsManager.WriteReservationData);
                 if (passProt98.IsPasswordProtected)
@@ -275,12 +274,12 @@ namespace Velvario.ZENBETRO.Mpp
             serializer.Serialize(this.smpp, TheFile);
             if (string.IsNullOrEmpty(DefaultFilterName))
             {
-                DefaultFilterName = Views[DefaultViewName].ItemsType == ViewData.TableContents.MSP_TC_TASK ? this.Lang.ValueForKey("kFRMFilter_Filters_AllTasks") : this.Lang.ValueForKey("kFRMFilter_Filters_AllResources");
+                DefaultFilterName = Views[DefaultViewName].ItemsType == ClassType.TASK ? this.Lang.ValueForKey("kFRMFilter_Filters_AllTasks") : this.Lang.ValueForKey("kFRMFilter_Filters_AllResources");
             }
 
             if (Views[DefaultViewName].AllItems == null)
             {
-                Views[DefaultViewName].AllItems = Views[DefaultViewName].ItemsType == ViewData.TableContents.MSP_TC_TASK ? AllTasks : AllResources;
+                Views[DefaultViewName].AllItems = Views[DefaultViewName].ItemsType == ClassType.TASK ? AllTasks : AllResources;
             }
         }
 

@@ -6,8 +6,6 @@ namespace Velvario.ZENBETRO.Mpp
     using System.Xml;
     using System.IO;
     using System.Globalization;
-    using Velvario.ZENBETRO.Calendar;
-    using Velvario.ZENBETRO.Class;
 
     public class XMLConvertor
             {
@@ -186,6 +184,7 @@ namespace Velvario.ZENBETRO.Mpp
             mMPP.AutoFilterActive = false;
             mMPP.ProjectHeader.ShowExternalSuccessors = false;
             mMPP.ProjectHeader.ShowExternalPredecessors = false;
+            bReturn = true;
             return bReturn;
         }
 
@@ -1242,7 +1241,7 @@ namespace Velvario.ZENBETRO.Mpp
                 case GetFieldType.MPPType.MPPNumber:
                     if (anode == null)
                     {
-                        return new MPPNumber(mFile, 0);
+                        return new MPPNumber(mFile, 0m);
                     }
                     else
                     {
@@ -3375,8 +3374,8 @@ namespace Velvario.ZENBETRO.Mpp
             // readProjectHeader divides by 60 again.
             CreateElement("MinutesPerDay", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInDay * 60f), root, mDoc);
             CreateElement("MinutesPerWeek", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInWeek * 60f), root, mDoc);
-            CreateElement("DefaultStandardRate", mFile.DefaultSettings.setDefaultStandardRate.Amount.ToString(), root, mDoc);
-            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.setDefaultOvertimeRate.Amount.ToString(), root, mDoc);
+            CreateElement("DefaultStandardRate", mFile.DefaultSettings.DefaultStandardRate.Amount.ToString(), root, mDoc);
+            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.DefaultOvertimeRate.Amount.ToString(), root, mDoc);
             int setter;
             // Maps the model's duration unit to the file's DurationFormat code. Unlisted units
             // fall back to 7, the code used for days.
