@@ -429,7 +429,7 @@ namespace Velvario.Print
             tcHeadAlignment_SelectedIndexChanged(tcHeadAlignment, EventArgs.Empty);
             tcFootAlignment_SelectedIndexChanged(tcFootAlignment, EventArgs.Empty);
             tcLegendAlignment_SelectedIndexChanged(tcLegendAlignment, EventArgs.Empty);
-            radioButtonLEvery.Checked = APS.PrintLegend == LegendType.EveryPage || APS.PrintLegend == LegendType.OnFirstPageOnly;
+            radioButtonLEvery.Checked = APS.PrintLegend == LegendType.EveryPage;
             radioButtonLLegend.Checked = APS.PrintLegend == LegendType.LegendPage;
             radioButtonLNone.Checked = APS.PrintLegend == LegendType.None;
 

@@ -104,7 +104,7 @@ namespace Velvario.Print
             {
                 mFile = View.mFile;
                 ViewName = View.Name ?? "";
-                PrintLegend = (LegendType)(int)View.LegendType;
+                PrintLegend = View.LegendType;
             }
             bool view = SType == SettingType.View;
             HasTimescale = view;

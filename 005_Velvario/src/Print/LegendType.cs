@@ -13,17 +13,6 @@ namespace Velvario.Print
 		/// </summary>
 		EveryPage,
 		LegendPage,
-		None,
-		/// <summary>
-		/// On the first page only.
-		/// </summary>
-		OnFirstPageOnly,
-
-		// the same choices under the names the desktop and the web use
-		Inline = EveryPage,
-		Bottom = EveryPage,
-		Separate = LegendPage,
-		SinglePage = LegendPage,
-		OnOwnPage = LegendPage
+		None
 	}
 }
