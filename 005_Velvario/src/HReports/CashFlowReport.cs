@@ -4,17 +4,11 @@ using System.Drawing;
 using VelvarioCustomControls;
 using Velvario.Print;
 
-using Velvario.MPPPCL.Support;
-using Velvario.MPPPCL.Support.Graphics;
-using Velvario.MPPPCL.Support.Collections;
-using Velvario.MPPPCL.Enums;
-using Velvario.MPPPCL.Mpp;
-using Velvario.HDrawing;
-using Velvario.MPPPCL.Common.Options;
+using System.Collections;
+using Velvario.ZENBETRO.Mpp;
 using System.Drawing.Printing;
 using Velvario.HReports;
 using Velvario.PrintEngine;
-using DevComponents.DotNetBar;
 
 namespace Velvario.HReports
 {
@@ -83,7 +77,7 @@ namespace Velvario.HReports
             this.ParentFile = _file;
             ViewData vData = new ViewData();
             vData.mFile = _APS.mFile;
-            this.PageSettings = new AdvancedPrintSettings(SettingType.stForDetail, ScreenTypes.cashflowreport, vData);
+            this.PageSettings = new AdvancedPrintSettings(SettingType.stForDetail, ScreenTypes.NONE, vData);
             this.PageSettings.ReportName = this.Name;
             this.PageSettings.ViewName = this.Name;
             this.PageSettings.HasBorder = true;
@@ -147,13 +141,13 @@ namespace Velvario.HReports
             {
                 if (ra != null && ra.Task == task && ra.Resource != null)
                 {
-                    MPXDuration dur = ra.TPDList.GetDurationForInterval(start, next, false);
+                    MPXDuration dur = ra.TPDList.GetDurationForInterval_(start, next);
 
                     // Hours for the interval are scaled by peak units, then priced at the
                     // resource's standard rate.
                     dur.Duration *= (double)ra.AssignmentPeakUnits;
                     cost += (decimal)dur.Duration * ra.Resource.StandardRate.Cost;
-                    if (ra.Resource.Type.ResourceType == ResourceType.rtCost && task.Duration.Duration > 0)
+                    if (ra.Resource.Type.ResourceType == MPPResourceTypeEnum.COST && task.Duration.Duration > 0)
                     {
                         if (task.Finish <= next && firstUse)
                         {
@@ -170,7 +164,7 @@ namespace Velvario.HReports
                     if (firstUse)
                     {
                         cost += ra.CostPerUseCalculated;
-                        if (ra.Resource.Type.ResourceType == ResourceType.rtCost && task.Duration.Duration == 0)
+                        if (ra.Resource.Type.ResourceType == MPPResourceTypeEnum.COST && task.Duration.Duration == 0)
                         {
                             cost += ra.Cost.Cost;
                         }
@@ -185,7 +179,7 @@ namespace Velvario.HReports
             sTCompany = this.mReportFile.ProjectHeader.Company;
             // Weeks run Sunday to Sunday. The finish date is pushed a week on so that the week
             // holding the project finish gets its own column.
-            dtStartDate = GetSunday(this.mReportFile.EarliestStart);
+            dtStartDate = GetSunday(this.mReportFile.ProjectHeader.StartDate);
             this.dtFinishDate = GetSunday(this.mReportFile.ProjectHeader.FinishDate.AddDays(7));
 
             // Build Rows of Column Titles
@@ -552,7 +546,7 @@ namespace Velvario.HReports
             }
             g.DrawString(val, fReportFont, System.Drawing.Brushes.Black, pOffset.X, pOffset.Y + 1);
             pOffset.X += TasksWidth;
-            MPPCost mppCost = new MPPCost(mReportFile);
+            MPPCost mppCost = new MPPCost(mReportFile, 0m);
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Far;
             if (!((CFItem)Item).hidden)

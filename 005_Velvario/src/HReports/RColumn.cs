@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 
-using Velvario.MPPPCL.Mpp;
-using Velvario.MPPPCL.Support;
-using Velvario.MPPPCL.Support.Collections;
-using VelvarioCommon;
+using Velvario.ZENBETRO.Mpp;
+using System.Collections;
 
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -167,8 +165,8 @@ namespace Velvario.HReports
 
             InitializeComponent();
 
-            this.mFont = ConvertMPP.Font(myTextStyle.CellFont);
-            this.mColor = ConvertMPP.Color(myTextStyle.CellColor);
+            this.mFont = myTextStyle.CellFont;
+            this.mColor = myTextStyle.CellColor;
 
             _FieldType = _Column.FieldType;
             _AlignData = 1;

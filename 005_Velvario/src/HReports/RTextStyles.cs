@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Velvario.MPPPCL.Mpp;
+using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.HReports
 {
@@ -48,14 +48,14 @@ namespace Velvario.HReports
                     {
                         // A Tag that is not a Task is cast straight to Resource, so any other type
                         // throws an InvalidCastException here.
-                        if (oCell.PRow.Tag is MPPPCL.Mpp.Task)
-                            mTask = (MPPPCL.Mpp.Task)oCell.PRow.Tag;
+                        if (oCell.PRow.Tag is ZENBETRO.Mpp.Task)
+                            mTask = (ZENBETRO.Mpp.Task)oCell.PRow.Tag;
                         else
                             mResource = (Resource)oCell.PRow.Tag;
                     }
                 }
-               else if( mItem is MPPPCL.Mpp.Task )
-                    mTask = (MPPPCL.Mpp.Task)mItem;
+               else if( mItem is ZENBETRO.Mpp.Task )
+                    mTask = (ZENBETRO.Mpp.Task)mItem;
                else
                     mResource = (Resource)mItem;
             }
@@ -68,7 +68,7 @@ namespace Velvario.HReports
             if (mStyles != null)
             switch (mView.ScreenType)
             {
-                case ScreenTypes.GANTT:
+                case ScreenTypes.GANTT_CHART:
 
                     if (isColumn)
                         mStyle = mStyles[1];
@@ -118,7 +118,7 @@ namespace Velvario.HReports
                                 mTextStyle.Bold, mTextStyle.Italic, mTextStyle.Underline);
                     }
                     break;
-                case ScreenTypes.REPORT_TASKUSAGE:
+                case ScreenTypes.TASK_USAGE:
                     if (isColumn)
                         mStyle = mStyles[1];
                     else if (mTask != null)
@@ -170,7 +170,7 @@ namespace Velvario.HReports
                     }
                     break;
 
-                case ScreenTypes.REPORT_RESOURCEUSAGE:
+                case ScreenTypes.RESOURCE_USAGE:
                     if (isColumn)
                         mStyle = mStyles[1];
                     else
@@ -190,7 +190,7 @@ namespace Velvario.HReports
                     }
                     break;
                     
-                case ScreenTypes.NETWORK:
+                case ScreenTypes.NETWORK_DIAGRAM:
                     if (isColumn)
                         mStyle = mStyles[1];
                     else

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Velvario.MPPPCL.Mpp;
+using Velvario.ZENBETRO.Mpp;
 using System.Drawing;
 using Velvario.Print;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using System.Printing;
 using PdfSharp.Pdf;
 
 namespace Velvario.HReports
@@ -461,7 +460,11 @@ namespace Velvario.HReports
         private void DrawImage(PdfSharp.Drawing.XGraphics gfx, System.Drawing.Image imag)
         {
 
-            PdfSharp.Drawing.XImage image = PdfSharp.Drawing.XImage.FromGdiPlusImage(imag);
+            // The page image goes into the PDF as PNG data, which PDFsharp reads on every platform.
+            MemoryStream png = new MemoryStream();
+            imag.Save(png, ImageFormat.Png);
+            png.Position = 0;
+            PdfSharp.Drawing.XImage image = PdfSharp.Drawing.XImage.FromStream(png);
 
             // Stretches the page image to fill the page, leaving a 10-point margin at the top and
             // left and a 50-point margin at the bottom and right.

@@ -1,12 +1,14 @@
 namespace Velvario.HReports
 {
     /// <summary>
-    /// Values start at 1, so a zero or default value of this enum matches no report. Members are
+    /// The reports start at 1; Unknown, 0, is the default value and names no report. Members are
     /// numbered explicitly; renumbering would change any value already stored or passed as an
     /// integer.
     /// </summary>
     public enum ReportsStandardEnum
     {
+        Unknown = 0,
+
         BaseCalendar = 1,
 
         BudgetReport = 2,

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Velvario.MPPPCL.Mpp;
-using Velvario.MPPPCL.Support;
-using Velvario.MPPPCL.Support.Collections;
+using Velvario.ZENBETRO.Mpp;
+using System.Collections;
 
 namespace Velvario.HReports
 {
@@ -214,7 +213,7 @@ namespace Velvario.HReports
           Task _Task = (Task)Tag;
           mppFile = _Task.ParentFile;
           //Outline  Level
-          if (ParentGrid.ScreenType == ScreenTypes.TaskAssignment_Work)
+          if (ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
           {
             // For the task assignment work screen, the level comes from the row nesting, not from
             // the task's outline level.
@@ -233,7 +232,7 @@ namespace Velvario.HReports
         {
           mppFile = ((Resource)Tag).ParentFile;
           Type = RowType.RESOURCE;
-          if (ParentGrid.ScreenType == ScreenTypes.TaskAssignment_Work)
+          if (ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
           {
             Level = 1;
           }
@@ -293,12 +292,12 @@ namespace Velvario.HReports
           if (!_Task.IsNull)
           {
             //Resource Usage
-            if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskAssignment_Work)
+            if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
             {
               if (Tag2 != null && Tag2 is ResourceAssignment)
               {
                 ResourceAssignment _ResourceAssignment = (ResourceAssignment)Tag2;
-                _Text = _ResourceAssignment.GetAssignmentFieldText(mFieldType, _ResourceAssignment, ClassType.Resource, ParentGrid.DatePattern, ParentGrid.Lang);
+                _Text = _ResourceAssignment.GetAssignmetFieldText(mFieldType, _ResourceAssignment, ClassType.Resource, ParentGrid.DatePattern, ParentGrid.Lang);
               }
             }
             else
@@ -319,12 +318,12 @@ namespace Velvario.HReports
           if (!_Resource.IsNull)
           {
             //Task Usage
-            if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceAssignment)
+            if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
             {
               if (Tag2 != null && Tag2 is ResourceAssignment)
               {
                 ResourceAssignment _ResourceAssignment = (ResourceAssignment)Tag2;
-                _Text = _ResourceAssignment.GetAssignmentFieldText(mFieldType, _ResourceAssignment, ClassType.Task, ParentGrid.DatePattern, ParentGrid.Lang);
+                _Text = _ResourceAssignment.GetAssignmetFieldText(mFieldType, _ResourceAssignment, ClassType.Task, ParentGrid.DatePattern, ParentGrid.Lang);
               }
             }
             else if (!_Resource.IsNull || (mFieldType == 0)) // Should not show emtpy row for every column
@@ -350,7 +349,7 @@ namespace Velvario.HReports
       if (mFieldType != 65535)
       {
         //Specific Resource Usage
-        if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskAssignment_Work)
+        if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
         {
           switch (mFieldType)
           {
@@ -361,7 +360,7 @@ namespace Velvario.HReports
           }
         }
         //Specific Task Usage
-        if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceAssignment)
+        if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
         {
           switch (mFieldType)
           {
@@ -730,7 +729,7 @@ namespace Velvario.HReports
     /// </summary>
     public RRowsCollection(RGridControl grid, ArrayList _Rows, RColumnsCollection _Columns, bool _ShowProjectSummary)
     {
-      ShareConstructor( grid, _Rows, _Columns, _ShowProjectSummary, ScreenTypes.Undefined);
+      ShareConstructor( grid, _Rows, _Columns, _ShowProjectSummary, ScreenTypes.NONE);
     }
 
     public RRowsCollection(RGridControl grid, ArrayList _Rows, RColumnsCollection _Columns, bool _ShowProjectSummary, ScreenTypes ScreenType)
@@ -782,9 +781,9 @@ namespace Velvario.HReports
         }
       }
       //Generate tree from bottom up
-      if (ScreenType != ScreenTypes.TaskAssignment_Work)
+      if (ScreenType != ScreenTypes.RESOURCE_USAGE)
       {
-        Velvario.MPPPCL.Support.Collections.Hashtable _Tasks = new Velvario.MPPPCL.Support.Collections.Hashtable();
+        System.Collections.Hashtable _Tasks = new System.Collections.Hashtable();
         foreach (RRow _Row in this)
         {
           if (_Row.Tag is Task)

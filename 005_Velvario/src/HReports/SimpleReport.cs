@@ -2,16 +2,13 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using System.Security.Policy;
 using System.Text;
 using System.Windows.Forms;
 
-using Velvario.MPPPCL.Enums;
-using Velvario.MPPPCL.Mpp;
-using Velvario.MPPPCL.Support.Collections;
+using Velvario.ZENBETRO.Mpp;
+using System.Collections;
 using Velvario.Print;
 using Velvario.PrintEngine;
-using Velvario.Exports;
 using System.Xml;
 using VelvarioCustomControls;
 
@@ -39,7 +36,7 @@ namespace Velvario.HReports
 
             // The report uses Gantt-row page settings, but with the timescale turned off, because
             // it is purely tabular.
-            PageSettings = new AdvancedPrintSettings(SettingType.stGanttRow, ScreenTypes.stGantt, myData);
+            PageSettings = new AdvancedPrintSettings(SettingType.stGanttRow, ScreenTypes.GANTT_CHART, myData);
             PageSettings.ReportName = Name;
             PageSettings.ViewName = Name;
             PageSettings.HasBorder = true;
@@ -88,9 +85,9 @@ namespace Velvario.HReports
             // applied.
             AvailablePageSize = PrintEngine.PrintEngine.GetUsefulAreaOfThePage(pp).Size;
             mGrid = new RGridControl();
-            // The second argument selects between task and resource tables according to whether
-            // this is a task report.
-            mTable = GetTableByName(Definition.Table, _ClassType == ClassType.clBaseTasks);
+            // The second argument is the table's resource flag: a resource report takes a resource
+            // table, a task report a task table.
+            mTable = GetTableByName(Definition.Table, _ClassType == ClassType.Resource);
             mGrid.Init(ParentFile, this);
 
             // The report is customizable except when its table is the one named "Risk Report
@@ -282,9 +279,9 @@ namespace Velvario.HReports
             {
                 if (ritm.Tag != null)
                 {
-                    if (ritm.Tag is Velvario.MPPPCL.Mpp.Task)
+                    if (ritm.Tag is Velvario.ZENBETRO.Mpp.Task)
                     {
-                        Velvario.MPPPCL.Mpp.Task it = (Velvario.MPPPCL.Mpp.Task)ritm.Tag;
+                        Velvario.ZENBETRO.Mpp.Task it = (Velvario.ZENBETRO.Mpp.Task)ritm.Tag;
                                                
                        // These counts only gate the loops below: each is zero when its flag is off
                        // or the task has no links, and positive otherwise.
@@ -348,9 +345,9 @@ namespace Velvario.HReports
                             ritm._Notes = it.NotesText;
                         }
                     }
-                    else if (ritm.Tag is Velvario.MPPPCL.Mpp.Resource)
+                    else if (ritm.Tag is Velvario.ZENBETRO.Mpp.Resource)
                     {
-                        Velvario.MPPPCL.Mpp.Resource it = (Velvario.MPPPCL.Mpp.Resource)ritm.Tag;
+                        Velvario.ZENBETRO.Mpp.Resource it = (Velvario.ZENBETRO.Mpp.Resource)ritm.Tag;
 
                         if (Details.AssignmentsSchedule && it.ResourceAssignments != null && it.ResourceAssignments.Count > 0)
                         {
@@ -363,7 +360,7 @@ namespace Velvario.HReports
                             {
                                 ResourceAssignment ra = (ResourceAssignment)it.ResourceAssignments[i];
 
-                                Velvario.MPPPCL.Mpp.Task t = ra.Task;
+                                Velvario.ZENBETRO.Mpp.Task t = ra.Task;
 
                                 // For resource rows, the first column holds the task's visible ID
                                 // rather than the resource ID.
@@ -468,7 +465,7 @@ namespace Velvario.HReports
 
                 if (it.Tag != null)
                 {
-                    if (it.Tag is Velvario.MPPPCL.Mpp.Task)
+                    if (it.Tag is Velvario.ZENBETRO.Mpp.Task)
                     {
                         if (it._RepPredecessors != null && it._RepPredecessors.Count > 0)
                         {
@@ -514,7 +511,7 @@ namespace Velvario.HReports
                             strw.WriteLine(strl);
                         }
                     }
-                    else if (it.Tag is Velvario.MPPPCL.Mpp.Resource)
+                    else if (it.Tag is Velvario.ZENBETRO.Mpp.Resource)
                     {
                         if (it._RepSchedules != null && it._RepSchedules.Count > 0)
                         {
@@ -570,8 +567,8 @@ namespace Velvario.HReports
             int j;
             int CV;
 
-            Velvario.MPPPCL.Support.Collections.ArrayList cn = new Velvario.MPPPCL.Support.Collections.ArrayList();
-            Velvario.MPPPCL.Support.Collections.ArrayList cnr = new Velvario.MPPPCL.Support.Collections.ArrayList();
+            System.Collections.ArrayList cn = new System.Collections.ArrayList();
+            System.Collections.ArrayList cnr = new System.Collections.ArrayList();
 
             XmlNode inodedad, inode, inodehijo, inodehijo1, inodehijo2;
 
@@ -663,7 +660,7 @@ namespace Velvario.HReports
 
                 if (it.Tag != null)
                 {
-                    if (it.Tag is Velvario.MPPPCL.Mpp.Task)
+                    if (it.Tag is Velvario.ZENBETRO.Mpp.Task)
                     {
                         if (it._RepPredecessors != null && it._RepPredecessors.Count > 0)
                         {
@@ -794,7 +791,7 @@ namespace Velvario.HReports
                             inodehijo2.AppendChild(inodehijo1);
                         }
                     }
-                    else if (it.Tag is Velvario.MPPPCL.Mpp.Resource)
+                    else if (it.Tag is Velvario.ZENBETRO.Mpp.Resource)
                     {
 
                         if (it._RepSchedules != null && it._RepSchedules.Count > 0)
@@ -893,7 +890,7 @@ namespace Velvario.HReports
 
             Font ATitle, ASubTitle, ATextF, ASubTextF, AExtraTextF, AExtraTextF1;
 
-            Velvario.MPPPCL.Support.Collections.ArrayList rWidth = new Velvario.MPPPCL.Support.Collections.ArrayList();
+            System.Collections.ArrayList rWidth = new System.Collections.ArrayList();
             int rwidth = 0;
             ATitle = new Font("Arial", 10, FontStyle.Regular);
             ASubTitle = new Font("Arial", 9, FontStyle.Bold);
@@ -945,7 +942,7 @@ namespace Velvario.HReports
 
                 if (it.Tag != null)
                 {
-                    if (it.Tag is Velvario.MPPPCL.Mpp.Task)
+                    if (it.Tag is Velvario.ZENBETRO.Mpp.Task)
                     {
                         if (it._RepPredecessors != null && it._RepPredecessors.Count > 0)
                         {
@@ -988,7 +985,7 @@ namespace Velvario.HReports
                             WriteRTF(rtfOutput, str, AExtraTextF1);
                         }
                     }
-                    else if (it.Tag is Velvario.MPPPCL.Mpp.Resource)
+                    else if (it.Tag is Velvario.ZENBETRO.Mpp.Resource)
                     {
                         if (it._RepSchedules != null && it._RepSchedules.Count > 0)
                         {

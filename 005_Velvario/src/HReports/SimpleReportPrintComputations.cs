@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 
 
-using Velvario.MPPPCL;
-using Velvario.MPPPCL.Mpp;
-using Velvario.MPPPCL.Support;
-using Velvario.MPPPCL.Support.Collections;
+using Velvario.ZENBETRO.Mpp;
+using System.Collections;
 using System.Drawing;
 using Velvario.Print;
 
@@ -119,7 +117,7 @@ namespace Velvario.HReports
                 CurrentRow._RepPredecessors = new RepRelationsList(CurrentRow,true);
                 for (int j=0;j<CurrentTask.Predecessors.Count;j++)
                 {
-                  CurrentRow._RepPredecessors.Add(new RepRelation(CurrentRow,(Relation)CurrentTask.Predecessors[j]));
+                  CurrentRow._RepPredecessors.Add(new RepRelation(CurrentRow,(MPPRelation)CurrentTask.Predecessors[j]));
                 }
               }
 
@@ -129,7 +127,7 @@ namespace Velvario.HReports
                 CurrentRow._RepSuccessors = new RepRelationsList(CurrentRow,false);
                 for (int j=0;j<CurrentTask.Successors.Count;j++)
                 {
-                  CurrentRow._RepSuccessors.Add(new RepRelation(CurrentRow,(Relation)CurrentTask.Successors[j]));
+                  CurrentRow._RepSuccessors.Add(new RepRelation(CurrentRow,(MPPRelation)CurrentTask.Successors[j]));
                 }
               }
               

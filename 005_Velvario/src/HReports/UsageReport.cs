@@ -6,23 +6,19 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Velvario.VelvarioCustomControls;
-using Velvario.MPPPCL;
-using Velvario.MPPPCL.Enums.PrintEnums;
+using VelvarioCustomControls;
 using Velvario.MPPPCL.src.support.Exceptions;
-using Velvario.MPPPCL.Support.Collections;
+using System.Collections;
 using Velvario.PrintEngine;
 using Velvario.Print;
-using Velvario.MPPPCL.Mpp;
-using System.Printing;
-using Velvario.Drawing;
+using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.HReports
 {
     public class UsageReport : ReportBase, Velvario.Print.IExportable, IPrintable
     {
         public rpDefinition Definition;
-        private MPPPCL.Mpp.MPPFile mReportFile;
+        private ZENBETRO.Mpp.MPPFile mReportFile;
         private string sTReportName, sTCompany;
         private DateTime dtStartDate, dtFinishDate;		// Start and end of the report period
         public ArrayList Items = new ArrayList();
@@ -71,7 +67,7 @@ namespace Velvario.HReports
                 }
             }
         }
-        public UsageReport(MPPFile _file, Velvario.Print.AdvancedPrintSettings _APS, rpDefinition _Definition, MPPPCL.Mpp.ClassType _ClassType)
+        public UsageReport(MPPFile _file, Velvario.Print.AdvancedPrintSettings _APS, rpDefinition _Definition, ZENBETRO.Mpp.ClassType _ClassType)
             : base(_file)
         {
             mReportFile = _file;
@@ -85,7 +81,7 @@ namespace Velvario.HReports
             this.ParentFile = _file;
             ViewData vd = new ViewData();
             vd.mFile = _APS.mFile;
-            PageSettings = new Velvario.Print.AdvancedPrintSettings(Velvario.MPPPCL.Enums.PrintEnums.SettingType.TimescaledGrid, Velvario.MPPPCL.Mpp.ScreenTypes.None, vd);
+            PageSettings = new Velvario.Print.AdvancedPrintSettings(SettingType.TimescaledGrid, Velvario.ZENBETRO.Mpp.ScreenTypes.NONE, vd);
             PageSettings.ReportName = this.Name;
             PageSettings.ViewName = this.Name;
             PageSettings.HasBorder = true;
@@ -94,7 +90,7 @@ namespace Velvario.HReports
             PageSettings.HasPrintPreviewButton = true;
             PageSettings.HasScaling = true;
             PageSettings.HasScalingFitInto = false;
-            PageSettings.Borders = Velvario.MPPPCL.Enums.PrintEnums.BordersType.All;
+            PageSettings.Borders = BordersType.All;
 
             vd.AdvancedPrintSettings = PageSettings;
 
@@ -120,7 +116,7 @@ namespace Velvario.HReports
             // were built up to that point.
             try
             {
-                tasksReport = (ReportClassType == MPPPCL.Mpp.ClassType.Task);
+                tasksReport = (ReportClassType == ZENBETRO.Mpp.ClassType.Task);
                 ProcessFile(tasksReport);
             }
             catch (Exception)
@@ -130,7 +126,7 @@ namespace Velvario.HReports
 
         public class CFItem
         {
-            public MPPPCL.Mpp.Task task;
+            public ZENBETRO.Mpp.Task task;
             public string name;
             public decimal[] values;
             public bool hidden;
@@ -162,7 +158,7 @@ namespace Velvario.HReports
 			sTCompany = mReportFile.ProjectHeader.Company;
 			// Weeks start on Sunday, since DayOfWeek counts Sunday as 0. A Wednesday (DayOfWeek 3)
 			// moves back 3 days to the Sunday before it, with the time of day dropped.
-			dtStartDate = GetSunday(mReportFile.EarliestStart);
+			dtStartDate = GetSunday(mReportFile.ProjectHeader.StartDate);
 			// The extra 7 days followed by the move back to Sunday make the week holding the
 			// finish date the last column. The loop below stops before dtFinishDate, so the column
 			// starting on that Sunday is included.
@@ -249,7 +245,7 @@ namespace Velvario.HReports
                 mReportFile.reprocessResourceData();
                 // Resources are listed in ID order. Each one is followed by its assignments, named
                 // by task.
-                foreach (Resource resource in mReportFile.GetAllResources().OrderBy(r => ((Resource)r).ID)) {
+                foreach (Resource resource in mReportFile.AllResources.Cast<object>().OrderBy(r => ((Resource)r).ID)) {
                     if (!resource.IsNull) {
                         cfItem = new CFItem();
                         cfItem.resource = resource;
@@ -339,7 +335,7 @@ namespace Velvario.HReports
                                 DateTime endDate = item2.date.AddDays(7);
                                 // Work in the week is the assignment's duration over [Sunday, next
                                 // Sunday) scaled by peak units.
-                                decimal value = (decimal)item1.assignment.TPDList.GetDurationForInterval(item2.date, endDate, false).Duration;
+                                decimal value = (decimal)item1.assignment.TPDList.GetDurationForInterval_(item2.date, endDate).Duration;
                                 value *= item1.assignment.AssignmentPeakUnits;
                                 item1.values[index] = value;
                             }
@@ -386,7 +382,7 @@ namespace Velvario.HReports
                             // Summary tasks are hidden, so their work is not counted on top of
                             // their subtasks, and the total row's own values are still null at
                             // this point, so it adds nothing to itself.
-                            item1.values[index] = Items.Sum(i => ((CFItem)i).isAssignment || ((CFItem)i).hidden || ((CFItem)i).values == null
+                            item1.values[index] = Items.Cast<object>().Sum(i => ((CFItem)i).isAssignment || ((CFItem)i).hidden || ((CFItem)i).values == null
                                 ? 0 : ((CFItem)i).values[index]);
                         }
                         index++;
@@ -398,7 +394,7 @@ namespace Velvario.HReports
         public override void Export(string FileName)
         {
             base.Export(FileName);
-            ProcessFile(ReportClassType == MPPPCL.Mpp.ClassType.Task);
+            ProcessFile(ReportClassType == ZENBETRO.Mpp.ClassType.Task);
             HMessageBox.Show(KeyMessageSucces, KeyMessageSuccesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -433,7 +429,7 @@ namespace Velvario.HReports
                         decimal value = ((CFItem)item).values[i];
 
                         if (value > 0) {
-                            var work = new MPPPCL.Mpp.MPPWork(ParentFile, value);
+                            var work = new ZENBETRO.Mpp.MPPWork(ParentFile, value);
                             // In a task report, assignment cells are written as a whole number and
                             // other rows as formatted work. The same rule is used when printing.
                             if (ReportClassType.ToString() == "TASK") {
@@ -679,7 +675,7 @@ namespace Velvario.HReports
 
                     if (value > 0)
                     {
-                        var work = new MPPPCL.Mpp.MPPWork(this.mReportFile, value);
+                        var work = new ZENBETRO.Mpp.MPPWork(this.mReportFile, value);
                         if (this.ReportClassType.ToString() == "TASK") {
                             if (!((CFItem)Item).isAssignment) {
                                 g.DrawString(work.ToString(), this.fReportFont, Brushes.Black,

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using Velvario.Print;
-using Velvario.MPPPCL.Mpp;
+using Velvario.ZENBETRO.Mpp;
 using System.Drawing.Printing;
-using Velvario.MPPPCL.Support.Collections;
+using System.Collections;
 
 namespace Velvario.HReports
 {

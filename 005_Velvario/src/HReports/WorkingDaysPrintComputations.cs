@@ -1,10 +1,8 @@
 using System;
 using System.Drawing.Printing;
 
-using Velvario.MPPPCL.Mpp;
-using Velvario.MPPPCL.Support;
-using Velvario.MPPPCL.Support.Collections;
-using Velvario.Support;
+using Velvario.ZENBETRO.Mpp;
+using System.Collections;
 
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -44,7 +42,7 @@ namespace Velvario.HReports
         /// <summary>
         /// Liste des Grid contenu dans chaque page
         /// </summary>
-        public MPPPCL.Support.Collections.ArrayList PagesInfo = new MPPPCL.Support.Collections.ArrayList();
+        public System.Collections.ArrayList PagesInfo = new System.Collections.ArrayList();
 
         /// <summary>
         /// Constructeur de la classe permettant d'initialiser les champs indispensable au calcul
