@@ -79,6 +79,34 @@ namespace Velvario.Tests.Print
         }
 
         [Fact]
+        public void CallPrintPreviewShowsThePagesAndItsArrowsTurnThem()
+        {
+            AdvancedPrintSettings settings = ReportSettings();
+            float pageShown = 0, pageAfterRight = 0;
+            Ui.Run(() =>
+            {
+                System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 1000 };
+                look.Tick += (s, e) =>
+                {
+                    look.Stop();
+                    PrintPreview2 preview = PrintPreview2.OpenedInstance;
+                    VelvarioCustomControls.HSimpleUpAndDown page = (VelvarioCustomControls.HSimpleUpAndDown)preview.Controls.Find("soloNumericUpDown_Page", true)[0];
+                    pageShown = page.Amount;
+                    ((System.Windows.Forms.Button)preview.Controls.Find("buttonRight", true)[0]).PerformClick();
+                    pageAfterRight = page.Amount;
+                    preview.Close();
+                };
+                look.Start();
+                PrintUtility.CallPrintPreview(null, new PrintTestDocument(settings, 3, 3), settings, "No printer installed");
+                look.Dispose();
+            });
+
+            Assert.Equal(1, pageShown);
+            Assert.Equal(2, pageAfterRight);
+            Assert.Null(PrintPreview2.OpenedInstance);
+        }
+
+        [Fact]
         public void BlankPagesAreLeftOutUnlessTheyArePrinted()
         {
             AdvancedPrintSettings settings = ReportSettings();

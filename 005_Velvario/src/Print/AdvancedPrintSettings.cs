@@ -18,7 +18,6 @@ namespace Velvario.Print
     public class AdvancedPrintSettings : IDisposable
     {
         #region What is printed
-        public SettingType SettingType;
         public ScreenTypes ScreenType;
         public ViewData ViewData;
         public MPPFile mFile;
@@ -97,7 +96,6 @@ namespace Velvario.Print
         /// </summary>
         public void Init(SettingType SType, ScreenTypes mSType, ViewData View)
         {
-            SettingType = SType;
             ScreenType = mSType;
             ViewData = View;
             if (View != null)
