@@ -84,6 +84,32 @@ namespace Velvario.Tests.Print
             Assert.Equal(Draw(Settings("", "Plan")), Draw(Settings("", rtf)));
         }
 
+        [Fact]
+        public void APictureInTheHeaderPrintsAtItsSize()
+        {
+            byte[] png;
+            using (Bitmap black = new Bitmap(30, 30))
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(black)) g.Clear(Color.Black);
+                black.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            // 720 twips: half an inch, 50 hundredths
+            string rtf = "{\\rtf1{\\pict\\pngblip\\picw30\\pich30\\picwgoal720\\pichgoal720 " + System.BitConverter.ToString(png).Replace("-", "") + "}}";
+            AdvancedPrintSettings settings = Settings(rtf, "");
+            using (Bitmap bmp = new Bitmap(300, 60))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                int h = 0;
+                settings.MeasureHF(g, null, rtf, "", "", 300, ref h);
+                Assert.Equal(56, h);
+                settings.DrawHF(g, null, rtf, "", "", 300, 60, true);
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(40, 40).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(60, 40).ToArgb());
+            }
+        }
+
         private static string Draw(AdvancedPrintSettings settings)
         {
             using (Bitmap bmp = new Bitmap(300, 40))

@@ -321,6 +321,13 @@ namespace Velvario.Print
                 float lineWidth = 0, lineHeight = 0;
                 foreach (HeaderFooterText.Run run in line)
                 {
+                    if (run.Picture != null)
+                    {
+                        fonts.Add(null); texts.Add(null); widths.Add(run.PictureSize.Width);
+                        lineWidth += run.PictureSize.Width;
+                        lineHeight = Math.Max(lineHeight, run.PictureSize.Height);
+                        continue;
+                    }
                     Font f = new Font(run.FontName, run.Size, run.Style);
                     string s = ExpandFields(run.Text, file);
                     float w = g.MeasureString(s, f, PointF.Empty, sf).Width;
@@ -334,12 +341,15 @@ namespace Velvario.Print
                     float x = align == StringAlignment.Near ? 2 : align == StringAlignment.Center ? (width - lineWidth) / 2 : width - lineWidth - 2;
                     for (int i = 0; i < texts.Count; i++)
                     {
-                        using (Brush b = new SolidBrush(line[i].Color))
-                            g.DrawString(texts[i], fonts[i], b, x, y, sf);
+                        if (line[i].Picture != null)
+                            g.DrawImage(line[i].Picture, x, y, line[i].PictureSize.Width, line[i].PictureSize.Height);
+                        else
+                            using (Brush b = new SolidBrush(line[i].Color))
+                                g.DrawString(texts[i], fonts[i], b, x, y, sf);
                         x += widths[i];
                     }
                 }
-                foreach (Font f in fonts) f.Dispose();
+                foreach (Font f in fonts) if (f != null) f.Dispose();
                 y += lineHeight;
             }
             return y;

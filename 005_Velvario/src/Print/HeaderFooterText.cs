@@ -9,7 +9,8 @@ namespace Velvario.Print
     /// <summary>
     /// Reads the text of a header, footer or legend box as it is kept in the view: RTF from the
     /// page-setup dialog's rich text boxes, or plain text. Keeps the runs of text with their font
-    /// and colour, line by line; pictures and the other RTF destinations are skipped.
+    /// and colour, line by line, and the pictures (PNG or JPEG) at their size; the other RTF
+    /// destinations are skipped.
     /// </summary>
     internal class HeaderFooterText
     {
@@ -20,6 +21,8 @@ namespace Velvario.Print
             public float Size;          // points
             public FontStyle Style;
             public Color Color;
+            public Image Picture;       // a picture instead of text, Size wide by Height high
+            public SizeF PictureSize;   // hundredths of an inch
         }
 
         public readonly List<List<Run>> Lines = new List<List<Run>>();
@@ -30,7 +33,7 @@ namespace Velvario.Print
             {
                 foreach (List<Run> line in Lines)
                     foreach (Run r in line)
-                        if (r.Text.Trim().Length > 0) return false;
+                        if (r.Picture != null || r.Text.Trim().Length > 0) return false;
                 return true;
             }
         }
@@ -42,6 +45,7 @@ namespace Velvario.Print
             public FontStyle Style = FontStyle.Regular;
             public int Color;
             public bool Skip;
+            public StringBuilder Picture;
             public State Copy() { return (State)MemberwiseClone(); }
         }
 
@@ -77,6 +81,19 @@ namespace Velvario.Print
                 line.Add(new Run { Text = text, FontName = font, Size = size, Style = style, Color = color });
         }
 
+        private void AddPicture(string hex, float wide, float high)
+        {
+            hex = hex.Replace(" ", "");
+            byte[] data = new byte[hex.Length / 2];
+            for (int k = 0; k < data.Length; k++)
+                data[k] = byte.Parse(hex.Substring(2 * k, 2), NumberStyles.HexNumber);
+            Image picture;
+            try { picture = Image.FromStream(new System.IO.MemoryStream(data)); }
+            catch (ArgumentException) { return; }   // a kind of picture GDI+ does not read
+            if (wide <= 0 || high <= 0) { wide = picture.Width * 100 / picture.HorizontalResolution; high = picture.Height * 100 / picture.VerticalResolution; }
+            Lines[Lines.Count - 1].Add(new Run { Text = "", Picture = picture, PictureSize = new SizeF(wide, high) });
+        }
+
         private void ParseRtf(string rtf)
         {
             Stack<State> stack = new Stack<State>();
@@ -89,6 +106,7 @@ namespace Velvario.Print
             StringBuilder tableText = new StringBuilder();
             int tableFont = 0;
             int r = 0, g = 0, b = 0;
+            float pictureWide = 0, pictureHigh = 0;
 
             Action flush = () =>
             {
@@ -119,6 +137,8 @@ namespace Velvario.Print
                         tableText.Length = 0;
                     }
                     if (table != null && stack.Count == tableDepth) table = null;
+                    if (st.Picture != null && (stack.Count == 0 || stack.Peek().Picture == null))
+                        AddPicture(st.Picture.ToString(), pictureWide, pictureHigh);
                     st = stack.Count > 0 ? stack.Pop() : st;
                     i++;
                 }
@@ -170,9 +190,14 @@ namespace Velvario.Print
                             table = word;
                             tableDepth = stack.Count;
                             break;
+                        case "pict":
+                            st.Picture = new StringBuilder();
+                            pictureWide = pictureHigh = 0;
+                            break;
+                        case "picwgoal": pictureWide = num / 14.4f; break;
+                        case "pichgoal": pictureHigh = num / 14.4f; break;
                         case "stylesheet":
                         case "info":
-                        case "pict":
                         case "object":
                         case "header":
                         case "footer":
@@ -217,6 +242,7 @@ namespace Velvario.Print
                     {
                         if (c == ';') { colors.Add(System.Drawing.Color.FromArgb(r, g, b)); r = g = b = 0; }
                     }
+                    else if (st.Picture != null) { if (!st.Skip) st.Picture.Append(c); }
                     else if (!st.Skip) pending.Append(c);
                     i++;
                 }
