@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
@@ -25,6 +26,9 @@ namespace Velvario.Tests.Model
         private static Lang Labels()
         {
             Lang lang = new Lang();
+            // As a language file sets them (English).
+            lang.ApplicationCulture = lang.FileCulture = new CultureInfo("en-US");
+            lang.HPVDictionary["kDate_NotAvailable"] = "NA";
             foreach (string style in new[] { "0", "1", "2" })
             {
                 foreach (string[] unit in new[] { new[] { "Min", "min" }, new[] { "Hr", "hr" }, new[] { "Day", "day" },
@@ -41,7 +45,9 @@ namespace Velvario.Tests.Model
 
         private static MPPFile Open(string name)
         {
-            MPPFile file = new MPPFile(DataFile(name), 0, Labels());
+            Lang lang = Labels();
+            MPPFile file = new MPPFile(DataFile(name), 0, lang);
+            file.OptionsViewDate = new OptionsViewDate(lang);
             file.Reprocess();
             return file;
         }
@@ -57,7 +63,7 @@ namespace Velvario.Tests.Model
         [Fact]
         public void EntryTableColumnsAreFieldIDsThatShowTheTaskValues()
         {
-            MPPFile file = Open("task-links-project2003-mpp9.mpp");
+            MPPFile file = Open("task-links-project98-mpp8.mpp");
             Table entry = null;
             foreach (Table table in file.Tables)
                 if (table.Name == "Entry")
