@@ -4,6 +4,11 @@ using System.IO;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
 
+// The test classes run one after another: under Mono the test host has crashed (in the runtime's
+// class loading, mono_conc_hashtable_insert) when classes that read the sample files through the
+// whole reader ran in parallel with the others.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Velvario.Tests.Model
 {
     /// <summary>
