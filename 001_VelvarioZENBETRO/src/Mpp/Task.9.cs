@@ -79,6 +79,15 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
+        /// The calendar the task is scheduled on: its own calendar, or the project calendar when
+        /// it has none.
+        /// </summary>
+        public MPXCalendar GetCalendar()
+        {
+            return TaskCalendar ?? ParentFile.GetProjectCalendar();
+        }
+
+        /// <summary>
         /// Adds the recurring task.
         /// </summary>
         internal RecurringTask addRecurringTask()
