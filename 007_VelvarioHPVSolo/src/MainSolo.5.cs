@@ -312,9 +312,9 @@ namespace Velvario.HPV_Solo
 						this.Cursor = System.Windows.Forms.Cursors.Default;
 						this.UpdateStatus(0);
 
-						// The branch is chosen by exact English message text. Any other wording,
-						// including a localized one, falls through to the generic error.
-						if (ex.Message == "Velvario Project Viewer cannot open file.\n\nProject files that are Password Protected can't be opened.") 
+						// The branch is chosen by the message key MPPFile throws. Any other message
+						// falls through to the generic error.
+						if (ex.Message == "kException_InvalidPass") 
 						{
 							Password f = new Password(this, ex.File, this.mFile.ResourcePool.RPFile);
 							f.ShowDialog();
@@ -328,7 +328,7 @@ namespace Velvario.HPV_Solo
 									ProcessRP(false); // bypass user input
 							}
 						} 
-						else if (ex.Message == "The password is incorrect.\n\nRetype the password, and try again.") 
+						else if (ex.Message == "kException_IncorectPass") 
 						{
 							// m_PasswordIncorrect
 							ex = new Velvario.ZENBETRO.Mpp.MPPPasswordException(m_PasswordIncorrect, ex.File);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
 
@@ -135,6 +136,48 @@ namespace Velvario.Tests.Reader
             Assert.NotEmpty(file.AllTasks);
             if (firstTask != null)
                 Assert.NotNull(FindTask(file, firstTask, 1));
+        }
+
+        [Fact]
+        public void ASubProjectsTasksAndResourcesComeInUnderItsTask()
+        {
+            MPPFile file = Open("task-links-project2007-mpp12.mpp");
+            Task host = FindTask(file, "Task 1", 1);
+            int tasks = file.AllTasks.Count;
+
+            SubprojectInfo info = new SubprojectInfo();
+            info.TaskUniqueId = host.UniqueID;
+            file.LoadSubproject(host.UniqueID, host.UniqueID, DataFile("assignment-assignments-project2007-mpp12.mpp"), info, file.Lang);
+
+            // The three tasks of the sub-project follow the host task, one level below it, with
+            // unique IDs of their own; its three resources join the project's.
+            Assert.Equal(tasks + 3, file.AllTasks.Count);
+            for (int i = 1; i <= 3; i++)
+            {
+                Task task = (Task)file.AllTasks[file.AllTasks.IndexOf(host) + i];
+                Assert.Equal("Task " + i, task.Name);
+                Assert.Equal(host.OutlineLevel + 1, task.OutlineLevel);
+                Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
+                Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), task.Finish.Date);
+            }
+            Assert.True(host.Summary.Bool);
+            Assert.Equal(3, file.AllResources.Cast<Resource>().Count(r => r.Name.StartsWith("Resource ")));
+        }
+
+        [Fact]
+        public void AResourcePoolIsReadAndWidensTheProjectDates()
+        {
+            // The pool link as the readers record it for a file that shares a pool's resources.
+            MPPFile file = Open("task-links-project2007-mpp12.mpp");
+            string pool = DataFile("assignment-assignments-project2013-mpp14.mpp");
+            file.HasResourcePool = true;
+            file.ResourcePool = new ResourcePoolInfo(pool, pool, pool, pool, true, 1);
+            file.LoadResourcePool(file.ResourcePool.ResourcePoolLocalPath);
+
+            Assert.True(file.ResourcePool.RPFile.IsResourcePool);
+            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, file.ResourcePool.RPFile.AllResources.Cast<Resource>().Select(r => r.Name).ToArray());
+            // The project ran in 2014; the pool's work runs to 2016-01-15.
+            Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), file.ProjectHeader.FinishDate);
         }
 
         [Fact]
