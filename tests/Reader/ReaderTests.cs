@@ -187,9 +187,13 @@ namespace Velvario.Tests.Reader
             Task task1 = FindTask(file, "Task 1", 1);
             Task task2 = FindTask(file, "Task 2", 2);
 
+            // As the web viewer's link page does it.
             file.LinkTasks(task1, task2);
+            file.MoveTaskToNewStart(task2, file.ProjectHeader.StartDate);
+            file.RecalculateStartAndFinishDates(task2);
 
             Assert.True(task2.Start.Date >= task1.Finish.Date);
+            Assert.True(task2.Start.Date < task1.Finish.Date.AddDays(4));
             Assert.NotNull(task2.Predecessors.RelationForTask(task1));
             file.UnlinkTasks(task1, task2);
             Assert.Null(task2.Predecessors.RelationForTask(task1));
