@@ -15,7 +15,7 @@ namespace Velvario.Tests.Sources
         // A file opened the way the viewers open one: constructed with its path, then read.
         private static MPPFile Open(string name)
         {
-            MPPFile file = new MPPFile(Data(name), 0, new Lang());
+            MPPFile file = new MPPFile(Data(name), 0, English());
             file.Reprocess();
             return file;
         }

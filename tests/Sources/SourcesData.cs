@@ -28,16 +28,18 @@ namespace Velvario.Tests.Sources
             return Path.Combine(Repo, "tests", "data", name);
         }
 
-        internal static MPPFile NewFile()
+        // The English language file, loaded as the viewers load theirs before opening a file.
+        internal static Lang English()
         {
             Lang lang = new Lang();
-            string english = Path.Combine(Repo, "001_VelvarioZENBETRO", "Languages", "English.xml");
-            if (File.Exists(english))
-            {
-                lang.PathToLangFile = english;
-                lang.LoadLangFile();
-            }
-            return new MPPFile("", 0, lang);
+            lang.PathToLangFile = Path.Combine(Repo, "001_VelvarioZENBETRO", "Languages", "English.xml");
+            lang.LoadLangFile();
+            return lang;
+        }
+
+        internal static MPPFile NewFile()
+        {
+            return new MPPFile("", 0, English());
         }
 
         internal static Task TaskNamed(MPPFile file, string name)
@@ -56,7 +58,9 @@ namespace Velvario.Tests.Sources
 
         internal static List<string> AssignedNames(Task task)
         {
-            return task.ResourceAssignments.Cast<ResourceAssignment>().Select(a => a.Resource.Name).OrderBy(n => n).ToList();
+            // A task without resources keeps an assignment with no resource, in the files as in the model.
+            return task.ResourceAssignments.Cast<ResourceAssignment>().Where(a => a.Resource != null)
+                .Select(a => a.Resource.Name).OrderBy(n => n).ToList();
         }
 
         internal static string ConnectionString(string database)

@@ -70,9 +70,11 @@ namespace Velvario.ZENBETRO.Mpp
         {
             // Every key gets its own new CustomField instance. Reusing one instance would make
             // edits to one slot show up in every slot that shares it. The keys are not contiguous
-            // and are grouped in short runs, so each key must be kept exactly as written. Adding a
-            // key twice, or calling this method twice on the same file, depends on how the
-            // collection treats duplicate keys. This list registers 130 task slots.
+            // and are grouped in short runs, so each key must be kept exactly as written. Calling
+            // this method again (the XML import does, on a file that has its slots) starts the
+            // slots anew. This list registers 130 task slots.
+            file.Task_Custom_Fields.Clear();
+            file.Resource_Custom_Fields.Clear();
             file.Task_Custom_Fields.Add(51, new CustomField());
             file.Task_Custom_Fields.Add(54, new CustomField());
             file.Task_Custom_Fields.Add(57, new CustomField());

@@ -192,6 +192,7 @@ namespace Velvario.ZENBETRO.Mpp
                 ActiveViewData = m_views[DefaultViewName];
             }
             SetMetrics();
+            ColumnTitles.SetFileColumns(this);
             RaiseLoadProgressChanged(100);
         }
 
@@ -283,6 +284,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             updateStructure();
             SetMetrics();
+            ColumnTitles.SetFileColumns(this);
         }
 
         /// <summary>Computes the drawing metrics of every task.</summary>

@@ -12,10 +12,14 @@ namespace Velvario.ZENBETRO.Mpp
     {
         #region Links
 
-        /// <summary>Links two tasks finish-to-start without lag.</summary>
+        /// <summary>
+        /// Links two tasks finish-to-start without lag (the editing command), then moves the
+        /// successor to the first date its predecessors allow.
+        /// </summary>
         public void LinkTasks(Task predecessor, Task successor)
         {
-            LinkTasks(predecessor, successor, RelationEnum.FS, 0m, "d");
+            if (AddLink(predecessor, successor, RelationEnum.FS, 0m, "d"))
+                ScheduleFromPredecessors(successor, new Hashtable());
         }
 
         /// <summary>Links each task of the list to the one after it.</summary>
@@ -26,13 +30,18 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
-        /// Links two tasks with the given type and lag ("d", "h", "w", ... as the lag's unit),
-        /// then moves the successor to the first date its predecessors allow.
+        /// Links two tasks with the given type and lag ("d", "h", "w", ... as the lag's unit). The
+        /// dates stay as they are: a file being read (XML import) keeps its stored dates.
         /// </summary>
         public void LinkTasks(Task predecessor, Task successor, RelationEnum type, decimal lag, string units)
         {
+            AddLink(predecessor, successor, type, lag, units);
+        }
+
+        private bool AddLink(Task predecessor, Task successor, RelationEnum type, decimal lag, string units)
+        {
             if (predecessor == null || successor == null || predecessor == successor || ParentTask(predecessor, successor))
-                return;
+                return false;
             MPPDuration lagDuration = new MPPDuration(this, lag, LagUnits(units));
             MPPRelation pr = successor.addPredecessor(predecessor, this);
             pr.Type = type;
@@ -41,7 +50,7 @@ namespace Velvario.ZENBETRO.Mpp
             sr.Type = type;
             sr.Duration = lagDuration;
             Edited = true;
-            ScheduleFromPredecessors(successor, new Hashtable());
+            return true;
         }
 
         private static TimeUnitsEnum LagUnits(string units)

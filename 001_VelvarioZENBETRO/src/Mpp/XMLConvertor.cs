@@ -174,7 +174,7 @@ namespace Velvario.ZENBETRO.Mpp
             // opens in the Gantt chart.
             if (!dashboardProject)
             {
-                mMPP.DefaultViewName = new Lang().ValueForKey("kView_Gantt_Chart");
+                mMPP.DefaultViewName = mMPP.Lang.ValueForKey("kView_Gantt_Chart");
             }
             // The bottom pane always mirrors the top view after import.
             mMPP.DefaultViewBottomName = mMPP.DefaultViewName;
