@@ -65,24 +65,30 @@ namespace Velvario.Tests.Model
             return null;
         }
 
-        [Fact]
-        public void EntryTableColumnsAreFieldIDsThatShowTheTaskValues()
+        [Theory]
+        [InlineData("task-links-project98-mpp8.mpp")]
+        [InlineData("task-links-project2003-mpp9.mpp")]
+        [InlineData("task-links-project2007-mpp12.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void EntryTableColumnsAreFieldIDsThatShowTheTaskValues(string name)
         {
-            MPPFile file = Open("task-links-project98-mpp8.mpp");
+            MPPFile file = Open(name);
             Table entry = null;
             foreach (Table table in file.Tables)
                 if (table.Name == "Entry")
                     entry = table;
             Assert.NotNull(entry);
 
-            // The file names its columns by MS Project's field IDs.
-            int[] expected =
+            // The file names its columns by MS Project's field IDs; 2010 and later add Task Mode.
+            var expected = new System.Collections.Generic.List<int>
             {
                 TaskFieldConstants.ID, TaskFieldConstants.Indicators, TaskFieldConstants.Name, TaskFieldConstants.Duration,
                 TaskFieldConstants.Start, TaskFieldConstants.Finish, TaskFieldConstants.Predecessors, TaskFieldConstants.ResourceNames
             };
-            Assert.Equal(expected.Length, entry.Columns.Count);
-            for (int i = 0; i < expected.Length; i++)
+            if (name.EndsWith("mpp14.mpp"))
+                expected.Insert(2, TaskFieldConstants.TaskMode);
+            Assert.Equal(expected.Count, entry.Columns.Count);
+            for (int i = 0; i < expected.Count; i++)
                 Assert.Equal(expected[i], ((Column)entry.Columns[i]).FieldType);
 
             Task task = TaskByID(file, 4);

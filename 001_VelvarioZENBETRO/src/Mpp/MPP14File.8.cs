@@ -2521,45 +2521,26 @@ namespace Velvario.ZENBETRO.Mpp
                 return;
             }
 
-            // The stored count is one less than the number of columns, so a stored 4 gives 5
-            // columns.
+            // The stored count is one less than the number of columns. The records start at byte
+            // 12 and are 115 bytes long (as the 2010 and 2013 samples store them): the field at 0
+            // (the scheduled Start, Finish and Duration in their 2010 numbering), the width at 4,
+            // the alignment at 7 (0 left, 1 centre, 2 right; the samples store one, used for the
+            // title and the data), the wrapping flags at 9 (value 2: the text wraps) and the
+            // column's own title from byte 13.
             int numcolumns = MPPUtility.getShort(data, 4) + 1;
-            int offset = 8;
-
-            for (int loop = 0; loop < numcolumns; loop++)
+            for (int offset = 12, loop = 0; loop < numcolumns && offset + 115 <= data.Length; loop++, offset += 115)
             {
                 Column column = new Column(table);
-                column.FieldType = MPPUtility.getShort(data, offset);
+                column.FieldType = SwitchScheduled(MPPUtility.getShort(data, offset));
                 column.Width = MPPUtility.getByte(data, offset + 4);
-                int titleptr = MPPUtility.getShort(data, offset + 6);
-
-                // A title pointer of zero means no title; otherwise it is an offset into the same
-                // data array.
-                if (titleptr != 0)
+                string title = MPPUtility.getUnicodeString(data, offset + 13);
+                if (title != null && title.Length > 0)
                 {
-                    column.Title = MPPUtility.getUnicodeString(data, titleptr);
+                    column.Title = title;
                 }
-
-                int v = MPPUtility.getByte(data, offset + 8);
-                // Only the low two bits are used: 0 maps to 1, 1 maps to 2, and 2 or 3 map to 3.
-                v = v & 3;
-                if (v == 0) { column.AlignTitle = 1; }
-                else if (v == 1) { column.AlignTitle = 2; }
-                else { column.AlignTitle = 3; }
-
-                v = MPPUtility.getByte(data, offset + 10);
-                v = v & 3;
-                if (v == 0) { column.AlignData = 1; }
-                else if (v == 1) { column.AlignData = 2; }
-                else { column.AlignData = 3; }
-
-                // Wrapping is bit 16 of the same byte that holds the title alignment.
-                column.TextWrapping = (MPPUtility.getByte(data, offset + 8) & 16) != 0;
-
+                column.AlignTitle = column.AlignData = Math.Min(MPPUtility.getByte(data, offset + 7) & 3, 2) + 1;
+                column.TextWrapping = (MPPUtility.getByte(data, offset + 9) & 2) != 0;
                 table.addColumn(column);
-
-                // Each column record is ASSIGNMENT_START bytes long.
-                offset += ASSIGNMENT_START;
             }
         }
     }

@@ -44,7 +44,8 @@ namespace Velvario.ZENBETRO.Mpp
         private const int CALENDAR_NAME = 1;
         private const int CALENDAR_DATA = 8;
 
-        private const int TABLE_COLUMN_DATA = 6;
+        // The MPP9 samples hold each table's columns under var-data type 1 (MPP12/14 use 6).
+        private const int TABLE_COLUMN_DATA = 1;
         private const int TABLE_COLUMN_DATA_EX = 8;
 
         private const int RESOURCE_NAME = 1;
