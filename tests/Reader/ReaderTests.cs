@@ -77,6 +77,8 @@ namespace Velvario.Tests.Reader
             Assert.NotNull(link);
             Assert.Equal(RelationEnum.FS, link.Type);
             Assert.True(task1.Successors.Contains(task2));
+            // Read last from the project's properties: the whole header was read.
+            Assert.Equal("\u00A3", file.CurrencySettings.CurrencySymbol);
         }
 
         [Theory]

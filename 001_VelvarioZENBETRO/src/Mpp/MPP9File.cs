@@ -1558,8 +1558,8 @@ namespace Velvario.ZENBETRO.Mpp
 					}
 				}
 				
-				// Process outline code definitions
-				if (props.m_map.ContainsKey(Props.OUTLINE_MASK))
+				// Process outline code definitions (a file without them holds 4 bytes: no count)
+				if (props.m_map.ContainsKey(Props.OUTLINE_MASK) && ((byte[]) props.m_map[Props.OUTLINE_MASK]).Length >= 8)
 				{
 					OutlineCode.MaskCode maskcode = null;
 					

@@ -15,8 +15,11 @@ namespace Velvario.ZENBETRO.Mpp
         // the shape of their data alone, as no sample holds such data.
         internal const int TASK_CUSTOM_FIELDS_NAMES = 0x00100001;
         internal const int RESOURCE_CUSTOM_FIELDS_NAMES = 0x00100002;
-        internal const int ENTERPRISE_TASK_CUSTOM_FIELDS_NAMES = 0x00200001;
-        internal const int ENTERPRISE_RESOURCE_CUSTOM_FIELDS_NAMES = 0x00200002;
+        // Not known: no sample holds enterprise field names. (0x00200001 and 0x00200002 hold the
+        // alias lists again in the MPP9 samples, not the id-and-name records these keys are read
+        // as; read as such they stopped every MPP9 header.) -1 is no block's key.
+        internal const int ENTERPRISE_TASK_CUSTOM_FIELDS_NAMES = -1;
+        internal const int ENTERPRISE_RESOURCE_CUSTOM_FIELDS_NAMES = -1;
         internal const int START = 0x02400002;
         internal const int FINISH = 0x02400003;
         internal const int DATE_CREATED = 0x02400006;
