@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Velvario.HPV_Solo.Forms;
+using Velvario.HReports;
+using Velvario.Print;
+using Velvario.PrintEngine;
+using Velvario.ZENBETRO.Mpp;
+using Xunit;
+
+namespace Velvario.Tests.Reports
+{
+    /// <summary>
+    /// The reports of the desktop catalogue built on a sample project (3 tasks, 3 resources, 3
+    /// assignments), their rows and totals, their exports read back, and the Reports dialog.
+    /// </summary>
+    public class ReportTests
+    {
+        private static string Find(string relative)
+        {
+            for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                foreach (string candidate in new[] { Path.Combine(dir.FullName, relative), Path.Combine(dir.FullName, "data", relative) })
+                    if (File.Exists(candidate))
+                        return candidate;
+            }
+            throw new FileNotFoundException(relative);
+        }
+
+        private static Velvario.HReports.HReports Catalogue()
+        {
+            Lang lang = new Lang();
+            lang.PathToLangFile = Find(Path.Combine("001_VelvarioZENBETRO", "Languages", "English.xml"));
+            lang.LoadLangFile();
+            MPPFile file = new MPPFile(Find("assignment-assignments-project2003-mpp9.mpp"), 0, lang);
+            file.Reprocess();
+            ViewData view = new ViewData();
+            view.mFile = file;
+            AdvancedPrintSettings settings = new AdvancedPrintSettings(SettingType.Report, ScreenTypes.NONE, view);
+            view.AdvancedPrintSettings = settings;
+            return new Velvario.HReports.HReports(file, settings, lang);
+        }
+
+        private static string[] Names(SimpleReport report)
+        {
+            report.mGrid.RefreshGrid();
+            int name = report.mGrid.TColumns.FindIndex(c => c.Title == "Name" || c.Title == "Resource Name" || c.Title == "Task Name");
+            return report.mGrid.TRows.Select(r => ((RCell)r.Cells[name]).Text).ToArray();
+        }
+
+        [Fact]
+        public void TaskAndResourceReportsListTheProjectsRows()
+        {
+            Velvario.HReports.HReports reports = Catalogue();
+            SimpleReport tasks = (SimpleReport)reports.GetReport(ReportsStandardEnum.Task);
+            Assert.Equal(new[] { "Task 1", "Task 2", "Task 3" }, Names(tasks));
+            SimpleReport resources = (SimpleReport)reports.GetReport(ReportsStandardEnum.Resource);
+            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, Names(resources));
+            // Who Does What lists each resource's assignments below it.
+            SimpleReport whoDoesWhat = (SimpleReport)reports.GetReport(ReportsStandardEnum.WhoDoesWhat);
+            ((IPrintable)whoDoesWhat).PrintStart(new RectangleF(0, 0, 1000, 700));
+            Assert.True(((IPrintable)whoDoesWhat).NumberOfPages >= 1);
+            Assert.Equal(3, whoDoesWhat.mGrid.TRows.Sum(r => r._RepSchedules.Count));
+        }
+
+        [Fact]
+        public void MilestoneReportKeepsOnlyMilestones()
+        {
+            SimpleReport milestones = (SimpleReport)Catalogue().GetReport(ReportsStandardEnum.Milestones);
+            Assert.Empty(Names(milestones));
+            Assert.False(((IPrintable)milestones).HasDataToPrint);
+        }
+
+        [Fact]
+        public void UsageReportTotalsAddUpTheWeeks()
+        {
+            UsageReport usage = (UsageReport)Catalogue().GetReport(ReportsStandardEnum.ResourceUsage);
+            UsageReport.CFItem total = usage.Items.Cast<UsageReport.CFItem>().Last();
+            Assert.Null(total.resource);
+            int last = total.values.Length - 1;
+            decimal assignments = usage.Items.Cast<UsageReport.CFItem>().Where(i => i.isAssignment).Sum(i => i.values[last]);
+            Assert.True(total.values[last] > 0);
+            Assert.Equal(assignments, total.values[last]);
+            Assert.Equal(total.values.Take(last).Sum(), total.values[last]);
+        }
+
+        [Fact]
+        public void OwnLayoutReportsHaveTheirLines()
+        {
+            Velvario.HReports.HReports reports = Catalogue();
+            WorkingDays days = (WorkingDays)reports.GetReport(ReportsStandardEnum.WorkingDays);
+            ArrayList bold;
+            ArrayList lines = days.Lines(out bold);
+            Assert.Contains("Base Calendar: Standard", lines.Cast<string>());
+            Assert.Contains(lines.Cast<string>(), l => l.EndsWith("08:00 - 12:00, 13:00 - 17:00"));
+            Assert.True(((IPrintable)days).NumberOfPages >= 1);
+
+            WhoDoesWhatWhenReport when = (WhoDoesWhatWhenReport)reports.GetReport(ReportsStandardEnum.WhoDoesWhatWhen);
+            Assert.Equal(6, when.Items.Count);
+            Assert.Equal(new DateTime(2016, 1, 4), when.StartDate);
+            Assert.True(when.HoursOn(when.Items[0], new DateTime(2016, 1, 4)) > 0);
+
+            SummaryReport summary = (SummaryReport)reports.GetReport(ReportsStandardEnum.ProjectSummary);
+            object[] start = summary.Items.Cast<object[]>().First(l => (string)l[0] == "Start");
+            Assert.Contains("16", (string)start[1]);
+        }
+
+        [Fact]
+        public void SimpleReportExportsReadBack()
+        {
+            SimpleReport tasks = (SimpleReport)Catalogue().GetReport(ReportsStandardEnum.Task);
+            string dir = Path.Combine(Path.GetTempPath(), "velvario-reports");
+            Directory.CreateDirectory(dir);
+
+            tasks.ExportCSV(Path.Combine(dir, "tasks.csv"));
+            string[] csv = File.ReadAllLines(Path.Combine(dir, "tasks.csv"));
+            Assert.Contains(csv, l => l.Contains("\"Task 2\""));
+            Assert.Equal(3 + 4, csv.Length);
+
+            tasks.ExportXML(Path.Combine(dir, "tasks.xml"));
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Path.Combine(dir, "tasks.xml"));
+            Assert.Equal(3, xml.SelectNodes("//root/Content/*").Count);
+            Assert.Equal("Task 3", xml.SelectSingleNode("//root/Content/row2/Name").InnerText);
+
+            string pdf = Path.Combine(dir, "tasks.pdf");
+            File.Delete(pdf);
+            tasks.ExportPDF(pdf);
+            Assert.True(File.Exists(pdf));
+            Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string pages = text.StandardOutput.ReadToEnd();
+            text.WaitForExit();
+            Assert.Contains("Task 1", pages);
+        }
+
+        /// <summary>
+        /// The dialog is the desktop program's: it opens behind the licence, after the set-up the
+        /// licence form's constructor does (settings, language).
+        /// </summary>
+        [Fact]
+        public void ReportsDialogListsTheCategoriesReports()
+        {
+            string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            Velvario.HPV_Solo.Global.mAppPath = appPath;
+            MPPFile.AppPath = appPath;
+            Velvario.HPV_Solo.Global.Settings = new Velvario.HPV_Solo.Utils.Recent(Velvario.HPV_Solo.Global.GetAppPath());
+            Lang lang = new Lang();
+            lang.PathToLangFile = Velvario.HPV_Solo.Global.LanguagePath;
+            lang.LoadLangFile();
+            Velvario.HPV_Solo.Global.lang = lang;
+            Velvario.HReports.HReports reports = Catalogue();
+            using (frmReports dialog = new frmReports(reports))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                ListBox categories = dialog.Controls.OfType<ListBox>().First();
+                ListBox list = dialog.Controls.OfType<ListBox>().Last();
+                Assert.Equal(5, categories.Items.Count);
+                Assert.Equal("Project Summary", list.Items[0]);
+                categories.SelectedIndex = 2;
+                Assert.Equal("Budget Report", list.Items[1]);
+                string screens = Environment.GetEnvironmentVariable("VELVARIO_SCREENS") ?? "/work/screens";
+                if (Directory.Exists(screens))
+                    using (Bitmap shot = new Bitmap(dialog.Width, dialog.Height))
+                    {
+                        using (Graphics g = Graphics.FromImage(shot))
+                            g.CopyFromScreen(dialog.Location, Point.Empty, dialog.Size);
+                        shot.Save(Path.Combine(screens, "reports-dialog.png"));
+                    }
+            }
+        }
+    }
+}
