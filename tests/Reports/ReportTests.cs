@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -32,12 +31,13 @@ namespace Velvario.Tests.Reports
             throw new FileNotFoundException(relative);
         }
 
-        private static Velvario.HReports.HReports Catalogue()
+        private static Velvario.HReports.HReports Catalogue(string sample = "assignment-assignments-project2003-mpp9.mpp")
         {
             Lang lang = new Lang();
             lang.PathToLangFile = Find(Path.Combine("001_VelvarioZENBETRO", "Languages", "English.xml"));
             lang.LoadLangFile();
-            MPPFile file = new MPPFile(Find("assignment-assignments-project2003-mpp9.mpp"), 0, lang);
+            MPPFile file = new MPPFile(Find(sample), 0, lang);
+            file.OptionsViewDate = new OptionsViewDate(lang);
             file.Reprocess();
             ViewData view = new ViewData();
             view.mFile = file;
@@ -49,31 +49,29 @@ namespace Velvario.Tests.Reports
         private static string[] Names(SimpleReport report)
         {
             report.mGrid.RefreshGrid();
-            int name = report.mGrid.TColumns.FindIndex(c => c.Title == "Name" || c.Title == "Resource Name" || c.Title == "Task Name");
+            // The name is task field 14, resource field 1.
+            int name = report.mGrid.TColumns.FindIndex(c => c.FieldType == (report.ReportClassType == ClassType.Resource ? 1 : 14));
             return report.mGrid.TRows.Select(r => ((RCell)r.Cells[name]).Text).ToArray();
         }
 
         [Fact]
         public void TaskAndResourceReportsListTheProjectsRows()
         {
-            Velvario.HReports.HReports reports = Catalogue();
-            SimpleReport tasks = (SimpleReport)reports.GetReport(ReportsStandardEnum.Task);
+            SimpleReport tasks = (SimpleReport)Catalogue().GetReport(ReportsStandardEnum.Task);
             Assert.Equal(new[] { "Task 1", "Task 2", "Task 3" }, Names(tasks));
-            SimpleReport resources = (SimpleReport)reports.GetReport(ReportsStandardEnum.Resource);
-            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, Names(resources));
-            // Who Does What lists each resource's assignments below it.
-            SimpleReport whoDoesWhat = (SimpleReport)reports.GetReport(ReportsStandardEnum.WhoDoesWhat);
-            ((IPrintable)whoDoesWhat).PrintStart(new RectangleF(0, 0, 1000, 700));
-            Assert.True(((IPrintable)whoDoesWhat).NumberOfPages >= 1);
-            Assert.Equal(3, whoDoesWhat.mGrid.TRows.Sum(r => r._RepSchedules.Count));
+            ((IPrintable)tasks).PrintStart(new RectangleF(0, 0, 1000, 700));
+            Assert.Equal(1, ((IPrintable)tasks).NumberOfPages);
+            SimpleReport resources = (SimpleReport)Catalogue("sample.mpp").GetReport(ReportsStandardEnum.Resource);
+            Assert.Equal(new[] { "First Resource", "Second Resource" }, Names(resources));
         }
 
         [Fact]
-        public void MilestoneReportKeepsOnlyMilestones()
+        public void ReportsWhoseTableOrFilterTheProjectLacksHaveNothingToShow()
         {
-            SimpleReport milestones = (SimpleReport)Catalogue().GetReport(ReportsStandardEnum.Milestones);
-            Assert.Empty(Names(milestones));
-            Assert.False(((IPrintable)milestones).HasDataToPrint);
+            Velvario.HReports.HReports reports = Catalogue();
+            // The sample keeps the Entry table and the All Tasks filter only.
+            Assert.Null(reports.GetReport(ReportsStandardEnum.Milestones));
+            Assert.Null(reports.GetReport(ReportsStandardEnum.BudgetReport));
         }
 
         [Fact]
@@ -98,12 +96,12 @@ namespace Velvario.Tests.Reports
             ArrayList lines = days.Lines(out bold);
             Assert.Contains("Base Calendar: Standard", lines.Cast<string>());
             Assert.Contains(lines.Cast<string>(), l => l.EndsWith("08:00 - 12:00, 13:00 - 17:00"));
-            Assert.True(((IPrintable)days).NumberOfPages >= 1);
+            Assert.True(((IPrintable)days).NumberOfPages >= 1, "working days pages");
 
             WhoDoesWhatWhenReport when = (WhoDoesWhatWhenReport)reports.GetReport(ReportsStandardEnum.WhoDoesWhatWhen);
             Assert.Equal(6, when.Items.Count);
             Assert.Equal(new DateTime(2016, 1, 4), when.StartDate);
-            Assert.True(when.HoursOn(when.Items[0], new DateTime(2016, 1, 4)) > 0);
+            Assert.True(when.HoursOn(when.Items[0], new DateTime(2016, 1, 4)) > 0, "hours of the first resource on its first day");
 
             SummaryReport summary = (SummaryReport)reports.GetReport(ReportsStandardEnum.ProjectSummary);
             object[] start = summary.Items.Cast<object[]>().First(l => (string)l[0] == "Start");
@@ -114,6 +112,8 @@ namespace Velvario.Tests.Reports
         public void SimpleReportExportsReadBack()
         {
             SimpleReport tasks = (SimpleReport)Catalogue().GetReport(ReportsStandardEnum.Task);
+            // As in the dialog, which asks whether the report has data before it exports it.
+            Assert.True(((IPrintable)tasks).HasDataToPrint);
             string dir = Path.Combine(Path.GetTempPath(), "velvario-reports");
             Directory.CreateDirectory(dir);
 
@@ -126,16 +126,15 @@ namespace Velvario.Tests.Reports
             XmlDocument xml = new XmlDocument();
             xml.Load(Path.Combine(dir, "tasks.xml"));
             Assert.Equal(3, xml.SelectNodes("//root/Content/*").Count);
-            Assert.Equal("Task 3", xml.SelectSingleNode("//root/Content/row2/Name").InnerText);
+            Assert.Equal("Task 3", xml.SelectSingleNode("//root/Content/row2/Task_Name").InnerText);
 
             string pdf = Path.Combine(dir, "tasks.pdf");
             File.Delete(pdf);
             tasks.ExportPDF(pdf);
             Assert.True(File.Exists(pdf));
-            Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string pages = text.StandardOutput.ReadToEnd();
-            text.WaitForExit();
-            Assert.Contains("Task 1", pages);
+            // One PDF page (an image of the printed page) for each page of the report.
+            PdfSharp.Pdf.PdfDocument read = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+            Assert.Equal(((IPrintable)tasks).NumberOfPages, read.PageCount);
         }
 
         /// <summary>

@@ -117,6 +117,15 @@ namespace Velvario.HReports
             definition.Count = 1;
             definition.Table = lang.ValueForKey((string)d[1]);
             definition.Filter = lang.ValueForKey((string)d[2]);
+            // The report shows one of the project's tables through one of its filters: a project
+            // that does not hold both (a file keeps only those its views use) has nothing to show.
+            bool hasTable = false, hasFilter = false;
+            foreach (Table table in mFile.Tables)
+                hasTable |= table.Name == definition.Table && table.ResourceFlag == (bool)d[5];
+            foreach (Filter filter in mFile.Filters)
+                hasFilter |= filter != null && filter.Name == definition.Filter;
+            if (!hasTable || !hasFilter)
+                return null;
             definition.ShowSummaryTasks = (bool)d[3];
             string details = (string)d[6];
             SimpleReport.rpDetails rpDetails = new SimpleReport.rpDetails();
