@@ -163,6 +163,8 @@ namespace Velvario.Tests.Reports
                 Assert.Equal("Project Summary", list.Items[0]);
                 categories.SelectedIndex = 2;
                 Assert.Equal("Budget Report", list.Items[1]);
+                dialog.Refresh();
+                Application.DoEvents();
                 string screens = Environment.GetEnvironmentVariable("VELVARIO_SCREENS") ?? "/work/screens";
                 if (Directory.Exists(screens))
                     using (Bitmap shot = new Bitmap(dialog.Width, dialog.Height))
