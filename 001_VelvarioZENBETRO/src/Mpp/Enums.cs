@@ -264,13 +264,15 @@ namespace Velvario.ZENBETRO.Mpp
     }
 
     /// <summary>
-    /// Resource type as the readers pass it: 1 work, 2 material.
+    /// Resource type as the readers pass it: 1 work, 2 material; 3 cost (Project 2007 and later,
+    /// counted apart by the cash-flow report; no reader sets it yet).
     /// </summary>
     [Serializable]
     public enum MPPResourceTypeEnum
     {
         WORK = 1,
-        MATERIAL = 2
+        MATERIAL = 2,
+        COST = 3
     }
 
     /// <summary>

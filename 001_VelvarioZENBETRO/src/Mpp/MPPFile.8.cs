@@ -44,6 +44,15 @@ namespace Velvario.ZENBETRO.Mpp
         [NonSerialized]
         private RichTextBox m_rtf;
 
+        /// <summary>The risk report's settings: the task field its third column shows.</summary>
+        [Serializable]
+        public class RiskSettings
+        {
+            public int RiskFieldId = TaskFieldConstants.Text1;
+        }
+
+        public RiskSettings RiskManagement = new RiskSettings();
+
         /// <summary>Number formats used by the MPX reader.</summary>
         internal static class Number
         {
