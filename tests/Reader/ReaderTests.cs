@@ -189,8 +189,10 @@ namespace Velvario.Tests.Reader
             Task task1 = FindTask(file, "Task 1", 1);
             Task task2 = FindTask(file, "Task 2", 2);
 
-            // As the web viewer's link page does it.
+            // As the web viewer's link page does it. Linking alone moves the successor (the
+            // page's list form does no more); reading a file does not (see the XML tests).
             file.LinkTasks(task1, task2);
+            Assert.True(task2.Start.Date >= task1.Finish.Date);
             file.MoveTaskToNewStart(task2, file.ProjectHeader.StartDate);
             file.RecalculateStartAndFinishDates(task2);
 
