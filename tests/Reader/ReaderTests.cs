@@ -191,13 +191,15 @@ namespace Velvario.Tests.Reader
 
             // As the web viewer's link page does it. Linking alone moves the successor (the
             // page's list form does no more); reading a file does not (see the XML tests).
+            // Task 1 ends on Friday 2016-01-15 at 17:00: task 2 starts at the next working time.
+            DateTime monday = new DateTime(2016, 1, 18, 8, 0, 0);
             file.LinkTasks(task1, task2);
-            Assert.True(task2.Start.Date >= task1.Finish.Date);
+            Assert.Equal(monday, task2.Start.Date);
             file.MoveTaskToNewStart(task2, file.ProjectHeader.StartDate);
             file.RecalculateStartAndFinishDates(task2);
 
-            Assert.True(task2.Start.Date >= task1.Finish.Date);
-            Assert.True(task2.Start.Date < task1.Finish.Date.AddDays(4));
+            Assert.Equal(monday, task2.Start.Date);
+            Assert.Equal(new DateTime(2016, 1, 29, 17, 0, 0), task2.Finish.Date);
             Assert.NotNull(task2.Predecessors.RelationForTask(task1));
             file.UnlinkTasks(task1, task2);
             Assert.Null(task2.Predecessors.RelationForTask(task1));

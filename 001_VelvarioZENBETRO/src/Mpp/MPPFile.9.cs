@@ -140,17 +140,26 @@ namespace Velvario.ZENBETRO.Mpp
             for (int guard = 0; left > 0 && guard < 96 * 3660; guard++)
             {
                 DateTime next = date.AddMinutes(15 * step);
-                DateTime from = step > 0 ? date : next;
-                if (calendar.isWorkingDate(from) && calendar.isWorkingHour(from))
+                if (IsWorkingQuarter(calendar, step > 0 ? date : next))
                     left -= 15;
                 date = next;
             }
             return date;
         }
 
+        /// <summary>
+        /// True when the quarter hour from the given instant is working time. Its middle is asked:
+        /// the calendar counts the end of a working interval (17:00) as inside it.
+        /// </summary>
+        private static bool IsWorkingQuarter(MPXCalendar calendar, DateTime from)
+        {
+            DateTime middle = from.AddMinutes(7.5);
+            return calendar.isWorkingDate(middle) && calendar.isWorkingHour(middle);
+        }
+
         private void SetDates(Task task, DateTime start, double durationMinutes)
         {
-            if (durationMinutes > 0 && !(CalendarOf(task).isWorkingDate(start) && CalendarOf(task).isWorkingHour(start)))
+            if (durationMinutes > 0 && !IsWorkingQuarter(CalendarOf(task), start))
                 start = AddWorkingMinutes(task, start, 15).AddMinutes(-15);
             task.Start = new MPPDate(this, start);
             task.Finish = new MPPDate(this, durationMinutes > 0 ? AddWorkingMinutes(task, start, durationMinutes) : start);
