@@ -803,7 +803,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 				}
 
 
-				mFile.ActiveView = ViewTypes.Network;
+				mFile.ActiveView = ViewTypes.NetworkDiagram;
 
 				// Indexed by outline level. It holds the most recent task seen at each level, so a
 				// task at level n takes the entry at level n-1 as its parent.

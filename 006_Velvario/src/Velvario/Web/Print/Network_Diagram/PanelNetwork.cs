@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Velvario.Web.Print.Network_Diagram
+namespace Velvario.HPV_Solo.Screens.Network_Diagram
 {
 	/// <summary>
 	/// Panel that paints the network diagram at the current zoom, in percent, with double
@@ -39,6 +39,8 @@ namespace Velvario.Web.Print.Network_Diagram
 		{
             pevent.Graphics.Clear(Color.White);
 			networkDiagram.Draw(pevent.Graphics, Zoom);
+            // The screen draws its selection over the diagram in its Paint handler.
+            base.OnPaint(pevent);
         }
 
         /// <summary>
