@@ -44,7 +44,6 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 			Controls.Add(vScrollBar);
 			Controls.Add(hScrollBar);
 
-			HasZoom = true;
 			HasSort = true;
 			CanFilter = true;
 			CanPrint = false;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print.Calendar
+namespace Velvario.HPV_Solo.Screens.Calendar
 {
     /// <summary>
     /// Summary description for CalendarHeader.

@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Velvario.Web.Print;
-using Velvario.Web.Print.ColumnPrinter;
-using Velvario.Web.Print.ControlPrinterOptions;
-using Velvario.Web.Print.Network_Diagram;
 using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
 using Velvario.ZENBETRO.Mpp;
 using System.Resources;
 using Velvario.ZENBETRO;
-using Velvario.ZENBETRO.Mpp.DrawShape;
+using Velvario.HPV_Solo.Forms;
+using static Velvario.ZENBETRO.Mpp.DrawShape;
 
-namespace Velvario.Web.Print.Calendar
+namespace Velvario.HPV_Solo.Screens.Calendar
 {
     public class OverflowTask
     {
@@ -43,6 +40,11 @@ namespace Velvario.Web.Print.Calendar
         private Font font;
 
         /// <summary>
+        /// Height in pixels of one bar line in a day cell; the cell's first line shows the day.
+        /// </summary>
+        public const int TaskHeight = 16;
+
+        /// <summary>
         /// Widens StartDate/FinishDate to cover every task in the view, snapping each new bound to
         /// midnight; bounds already wider than all tasks are left unchanged.
         /// </summary>
@@ -56,6 +58,20 @@ namespace Velvario.Web.Print.Calendar
                 if (FinishDate < t.Finish)
                     FinishDate = t.Finish.Date;
             }
+        }
+
+        /// <summary>
+        /// The view's tasks (sorted, filtered and grouped) that fall between start and finish.
+        /// </summary>
+        private ArrayList TasksInRange(DateTime start, DateTime finish)
+        {
+            ArrayList tasks = new ArrayList();
+            foreach (Task t in View.AllTasks)
+            {
+                if (t != null && !t.IsNull && t.Start <= finish && t.Finish >= start)
+                    tasks.Add(t);
+            }
+            return tasks;
         }
 
         public CalendarMPP(MPPFile mFile, ViewData View)
@@ -77,7 +93,7 @@ namespace Velvario.Web.Print.Calendar
             ArrayList Tasks = new ArrayList();
             // Tasks are gathered with the unsnapped bounds, before the range is widened to whole
             // weeks.
-            Tasks.AddRange(Utils.GetTasksForThisPage(null, this.View, StartDate, FinishDate));
+            Tasks.AddRange(TasksInRange(StartDate, FinishDate));
             // Moves StartDate back to the Sunday of its week (DayOfWeek is 0 for Sunday), so week
             // 0 always begins on a Sunday; e.g. a Wednesday start moves back 3 days.
             StartDate = StartDate.AddDays(-1 * (int)StartDate.DayOfWeek);
@@ -376,8 +392,8 @@ namespace Velvario.Web.Print.Calendar
             bool ok = false;
             for (int i = 0; null != mFile.TaskSplits && i < mFile.TaskSplits.Count; i++)
             {
+                // MPXTaskSplit is a struct, never null.
                 MPXTaskSplit split = mFile.TaskSplits[i];
-                if (split != null)
                 {
                     if (split.TaskId == cTask.MPPTask.UniqueID)
                     {
@@ -459,10 +475,32 @@ namespace Velvario.Web.Print.Calendar
 
         public void ShowTaskInfo()
         {
+            ShowInformation(false);
         }
 
         public void ShowNotes()
         {
+            ShowInformation(true);
+        }
+
+        /// <summary>
+        /// The information dialog of the selected task, on its notes tab when asked.
+        /// </summary>
+        private void ShowInformation(bool notes)
+        {
+            if (!HasInfo())
+                return;
+            TaskInfo dialog = new TaskInfo(SelectedTask, notes);
+            dialog.ShowDialog();
+            dialog.Dispose();
+        }
+
+        /// <summary>
+        /// The selected task, once it has been drawn, or null.
+        /// </summary>
+        public Task Selected
+        {
+            get { return HasInfo() ? SelectedTask : null; }
         }
 
         public bool HasInfo()
@@ -514,7 +552,7 @@ namespace Velvario.Web.Print.Calendar
             int Week = GetWeek(date);
             // Number of bar rows below the header band; e.g. RowHeight 60 and TaskHeight 15 give
             // (60 - 15) / 15 = 3.
-            int Rows = (RowHeight - Utils.TaskHeight) / Utils.TaskHeight;
+            int Rows = (RowHeight - TaskHeight) / TaskHeight;
 
             bool [] overflow = new bool [7];
 
@@ -528,7 +566,7 @@ namespace Velvario.Web.Print.Calendar
                     // overflow, so row Rows is both drawn and flagged.
                     if (cTask.SubRow <= Rows)
                     {
-                        Rectangle rectangle = new Rectangle(start.X + (int)(ColumnWidth * cTask.Start), start.Y + Utils.TaskHeight + cTask.SubRow * Utils.TaskHeight, (int)(ColumnWidth * cTask.Duration) - 2, Utils.TaskHeight - 2);
+                        Rectangle rectangle = new Rectangle(start.X + (int)(ColumnWidth * cTask.Start), start.Y + TaskHeight + cTask.SubRow * TaskHeight, (int)(ColumnWidth * cTask.Duration) - 2, TaskHeight - 2);
 
                         string name = cTask.MPPTask.Name;
                         switch (cTask.Type)
@@ -682,7 +720,7 @@ namespace Velvario.Web.Print.Calendar
         public void AddOverflowForWeek(DateTime currentDate, SortedList overflows, int RowHeight)
         {
             int fWeek = GetWeek(currentDate);
-            int fRowsCount = (RowHeight - Utils.TaskHeight) / Utils.TaskHeight;
+            int fRowsCount = (RowHeight - TaskHeight) / TaskHeight;
 
             if (fWeek < 0 || fWeek >= WeekTasks.Length)
                 return;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print.Calendar
+namespace Velvario.HPV_Solo.Screens.Calendar
 {
     /// <summary>
     /// Shows RowsPerPage rows of one week each, starting at CurrentDate. SetDates moves the start
