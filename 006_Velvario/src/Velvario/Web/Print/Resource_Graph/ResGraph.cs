@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using Velvario.ZENBETRO.Mpp;
 using System.Drawing;
-using Velvario.ZENBETRO.Xml;
 using Velvario.HPV_Solo;
 using Screen = Velvario.HPV_Solo.Screens.Common;
 
-namespace Velvario.Web.Print.Resource_Graph
+namespace Velvario.HPV_Solo.Screens.Resource_Graph
 {
     /// <summary>
     /// Draws a resource's peak-allocation histogram for the active resource. It keeps separate
@@ -52,9 +51,7 @@ namespace Velvario.Web.Print.Resource_Graph
         {
             get
             {
-                DateTime now = mFile.ProjectHeader.StartDate;
-                Utils.SetTime000(ref now);
-                return now;
+                return mFile.ProjectHeader.StartDate.Date;
             }
         }
 
@@ -574,7 +571,7 @@ namespace Velvario.Web.Print.Resource_Graph
                 double peakValue = 100.0f;
                 if (res != null)
                 {
-                    peakValue = res.MaxUnits.Percent;
+                    peakValue = (double)res.MaxUnits.Percent;
                 }
                 unit.DrawWhiteBackground(g);
                 unit.DrawHeader(g, hDate, hPoint, hWidth, hHeight, IsPrinting, peakUnits,mFile.OptionsViewDate);

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace Velvario.Web.Print.Resource_Graph
+namespace Velvario.HPV_Solo.Screens.Resource_Graph
 {
 	/// <summary>
 	/// Summary description for ResourceGraphControlRight.
