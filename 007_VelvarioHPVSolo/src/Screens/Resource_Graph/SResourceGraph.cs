@@ -27,6 +27,10 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 		/// window those that go with the selection above.
 		/// </summary>
 		private ArrayList resources = new ArrayList();
+		/// <summary>
+		/// Whether the left pane has had its width, which needs the screen to have its size.
+		/// </summary>
+		private bool leftWidthSet;
 
 		public SResourceGraph()
 		{
@@ -48,7 +52,6 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 			splitContainer.Panel1.Controls.Add(hScrollBarResources);
 			splitContainer.Panel2.Controls.Add(controlRight);
 			splitContainer.Panel2.Controls.Add(hScrollBarTime);
-			splitContainer.SplitterDistance = 220;
 			splitContainer.FixedPanel = FixedPanel.Panel1;
 			splitContainer.Resize += new EventHandler(Graph_Resize);
 			splitContainer.SplitterMoved += new SplitterEventHandler(splitContainer_SplitterMoved);
@@ -210,6 +213,13 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 
 		private void Graph_Resize(object sender, EventArgs e)
 		{
+			// The left pane is wide enough for the legend box, which ResGraph draws from 210
+			// pixels on.
+			if (!leftWidthSet && splitContainer.Width > 440)
+			{
+				leftWidthSet = true;
+				splitContainer.SplitterDistance = 220;
+			}
 			UpdateTimeRange();
 			Generate(false);
 		}
