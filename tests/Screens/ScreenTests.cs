@@ -1,0 +1,343 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Velvario.HPV_Solo;
+using Velvario.HPV_Solo.Screens;
+using Velvario.HPV_Solo.Screens.Calendar;
+using Velvario.HPV_Solo.Screens.Network_Diagram;
+using Velvario.HPV_Solo.Screens.Resource_Graph;
+using Velvario.HPV_Solo.Utils;
+using Velvario.ZENBETRO.Mpp;
+using Xunit;
+
+namespace Velvario.Tests.Screens
+{
+	// The desktop's Network Diagram, Calendar and Resource Graph on sample projects opened in the
+	// main window behind the licence (the set-up the licence form does, then MainSolo with the file
+	// named on the command line). The sample files hold only some of these views, so a test adds
+	// the view it needs as a copy of one the file has, as the file would hold it, and switches to
+	// it. Each view is also saved as a screenshot in /work/screens.
+	[Collection("WinForms")]
+	public class ScreenTests
+	{
+		internal static string FindTestData(string name)
+		{
+			for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+			{
+				string path = Path.Combine(Path.Combine(dir.FullName, "data"), name);
+				if (File.Exists(path))
+					return path;
+			}
+			throw new FileNotFoundException(name);
+		}
+
+		internal static MainSolo Open(string sample)
+		{
+			string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+			Global.mAppPath = appPath;
+			MPPFile.AppPath = appPath;
+			ErrorHandler.appPath = appPath;
+			Global.Settings = new Recent(Global.GetAppPath());
+			Lang lang = new Lang();
+			lang.PathToLangFile = Global.LanguagePath;
+			lang.LoadLangFile();
+			Global.lang = lang;
+			ColumnRelationship rel = ColumnRelationship.Instance;
+			rel.TaskPath = Global.TaskRelationshipPath;
+			rel.ResourcePath = Global.ResourceRelationshipPath;
+			rel.SetLang(lang);
+
+			MainSolo.cmdFile = FindTestData(sample);
+			try
+			{
+				MainSolo main = new MainSolo();
+				main.Size = new Size(1100, 700);
+				main.Show();
+				return main;
+			}
+			finally
+			{
+				MainSolo.cmdFile = null;
+			}
+		}
+
+		/// <summary>
+		/// The file's view of the given name, or one added as a copy of a single view the file
+		/// has (of the same items when it can), showing the given screen; then the main window
+		/// switches to it.
+		/// </summary>
+		internal static ScreenControl Show(MainSolo main, string name, ScreenTypes type, ClassType items)
+		{
+			MPPFile file = main.mFile;
+			if (!file.Views.ContainsKey(name))
+			{
+				ViewData model = null;
+				foreach (ViewData v in file.Views.Values)
+					if (v.Layout == ViewData.LayoutType.SingleView && (model == null || (v.ItemsType == items && model.ItemsType != items)))
+						model = v;
+				ViewData view = (ViewData)model.Clone();
+				view.Name = name;
+				view.ScreenType = type;
+				view.ItemsType = items;
+				if (items != model.ItemsType || type == ScreenTypes.NETWORK_DIAGRAM || type == ScreenTypes.RESOURCE_GRAPH || type == ScreenTypes.CALENDAR)
+				{
+					view.TableName = "";
+					view.Table = null;
+				}
+				view.BarStyles = null;
+				view.Filter = null;
+				view.Group = null;
+				view.mFile = file;
+				view.SetRel(file);
+				if (view.Filter == null)
+				{
+					view.Filter = new Filter();
+					view.Filter.Type = items;
+					view.Filter.Name = "All";
+				}
+				file.Views[name] = view;
+				main.ConstructViews();
+			}
+			main.SwitchToView(name);
+			Application.DoEvents();
+			return main.activeView;
+		}
+
+		internal static void Screenshot(Form form, string name)
+		{
+			form.Refresh();
+			Application.DoEvents();
+			try
+			{
+				Directory.CreateDirectory("/work/screens");
+				using (Bitmap bitmap = new Bitmap(form.Width, form.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bitmap))
+						g.CopyFromScreen(form.Location, Point.Empty, form.Size);
+					bitmap.Save(Path.Combine("/work/screens", name + ".png"));
+				}
+			}
+			catch (Exception)
+			{
+				// The screenshot is for people to look at; the assertions do not need it.
+			}
+		}
+
+		/// <summary>
+		/// The screen painted into a bitmap of its size, as it shows it.
+		/// </summary>
+		internal static Bitmap Paint(Control control)
+		{
+			Bitmap bitmap = new Bitmap(control.Width, control.Height);
+			using (Graphics g = Graphics.FromImage(bitmap))
+				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, control.Size);
+			return bitmap;
+		}
+
+		[Fact]
+		public void NetworkDiagramShowsABoxPerTaskAndALinkPerPredecessor()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				SNetworkDiagram screen = Assert.IsType<SNetworkDiagram>(Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK));
+				Screenshot(main, "network-diagram");
+				NetworkDiagram diagram = screen.networkDiagram;
+
+				// 16 tasks in pairs: each "Task 2" follows its "Task 1" one column to the right, on
+				// the same row, and each link joins the two.
+				Assert.Equal(16, diagram.Tasks.Count);
+				Hashtable byID = new Hashtable();
+				foreach (NetworkDiagram.NetworkTask box in diagram.Tasks)
+					byID[box.MppTask.ID] = box;
+				for (int id = 1; id < 16; id += 2)
+				{
+					NetworkDiagram.NetworkTask first = (NetworkDiagram.NetworkTask)byID[id];
+					NetworkDiagram.NetworkTask second = (NetworkDiagram.NetworkTask)byID[id + 1];
+					Assert.Equal(first.Position.X + 1, second.Position.X);
+					Assert.Equal(first.Position.Y, second.Position.Y);
+				}
+				foreach (NetworkDiagram.Line line in diagram.Lines)
+				{
+					Assert.Equal(line.first.MppTask.ID + 1, line.last.MppTask.ID);
+					bool predecessor = false;
+					foreach (MPPRelation relation in line.last.MppTask.Predecessors)
+						predecessor |= relation.RelTask == line.first.MppTask;
+					Assert.True(predecessor);
+				}
+
+				// A box is 250 by 72 pixels at 100 %, boxes 1.2 box sizes apart; a click on the
+				// box of task 4 selects it.
+				NetworkDiagram.NetworkTask task4 = (NetworkDiagram.NetworkTask)byID[4];
+				Point where = task4.PositionPixels(new Point(-diagram.Offset.X, -diagram.Offset.Y), 100);
+				Assert.Equal(new Size(250, 72), task4.SizePixels(100));
+				Assert.Equal(300 * task4.Position.X - diagram.Offset.X, where.X);
+				Assert.Same(task4, screen.TaskAt(new Point(where.X + 10, where.Y + 10)));
+				Assert.Null(screen.TaskAt(new Point(where.X + 260, where.Y + 10)));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void NetworkDiagramZoomsInSteps()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				SNetworkDiagram screen = (SNetworkDiagram)Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK);
+				Size full = screen.networkDiagram.SizePixels;
+				screen.ZoomOut();
+				screen.ZoomOut();
+				Assert.Equal(50, screen.panel.Zoom);
+				Size half = screen.networkDiagram.SizePixels;
+				Assert.InRange(half.Width, full.Width / 2 - 2, full.Width / 2 + 2);
+				screen.ZoomOut();
+				Assert.False(screen.CanZoomOut);
+				screen.ZoomOut();
+				Assert.Equal(25, screen.panel.Zoom);
+				for (int i = 0; i < 10; i++)
+					screen.ZoomIn();
+				Assert.Equal(200, screen.panel.Zoom);
+				Assert.False(screen.CanZoomIn);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void CalendarPutsEachTaskOnTheWeeksItSpans()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				SCalendar screen = Assert.IsType<SCalendar>(Show(main, "Calendar", ScreenTypes.CALENDAR, ClassType.TASK));
+				Screenshot(main, "calendar");
+				CalendarMPP calendar = screen.calendarMPP;
+				DateTime start = main.mFile.ProjectHeader.StartDate.Date;
+				DateTime week = start.AddDays(-(int)start.DayOfWeek);
+
+				// With room for no bar line, every bar of a week is listed as hidden: the view's tasks
+				// that are not summaries and cross that week.
+				for (int w = 0; w < 3; w++, week = week.AddDays(7))
+				{
+					SortedList hidden = new SortedList();
+					calendar.AddOverflowForWeek(week, hidden, CalendarMPP.TaskHeight);
+					ArrayList names = new ArrayList();
+					foreach (OverflowTask task in hidden.Values)
+						names.Add(task.Name);
+					ArrayList expected = new ArrayList();
+					foreach (Task t in screen.View.AllTasks)
+						if (!t.IsNull && !t.Summary.Bool && (DateTime)t.Start < week.AddDays(7) && (DateTime)t.Finish > week)
+							expected.Add(t.Name);
+					names.Sort();
+					expected.Sort();
+					Assert.Equal(expected.ToArray(), names.ToArray());
+				}
+
+				// A milestone fills its day: a click on the day's first bar line that holds it
+				// selects it once the week is drawn.
+				Task milestone = null;
+				foreach (Task t in main.mFile.AllTasks)
+					if (!t.IsNull && t.Milestone.Bool && !t.Summary.Bool)
+						milestone = t;
+				Assert.NotNull(milestone);
+				DateTime day = milestone.Start.Date;
+				DateTime sunday = day.AddDays(-(int)day.DayOfWeek);
+				bool found = false;
+				using (Bitmap bitmap = new Bitmap(700, 400))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					for (int line = 0; line < 20 && !found; line++)
+					{
+						if (calendar.SelectTask(day, line, 0.5))
+						{
+							calendar.DrawWeekTasks(g, sunday, 400, 100, new Point(0, 0), false);
+							found = calendar.Selected == milestone;
+						}
+					}
+				}
+				Assert.True(found);
+				Assert.False(calendar.SelectTask(day, 25, 0.5));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ResourceGraphDrawsTheResourcePeakUnitsPerDay()
+		{
+			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");
+			try
+			{
+				SResourceGraph screen = Assert.IsType<SResourceGraph>(Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE));
+				Screenshot(main, "resource-graph");
+				Assert.Equal("Resource 1", screen.CurrentResource.Name);
+
+				// Resource 1 works full time on Task 1 from Monday 4 to Friday 15 January 2016:
+				// the graph starts on the 4th with one day a column, a bar up to the 100 % line on
+				// each working day and none on the weekend.
+				PanelResGraph panel = screen.controlRight.panel;
+				int unit = screen.resGraph.unit.width;
+				Assert.Equal(Velvario.HPV_Solo.Screens.Common.Unit.Days, screen.resGraph.unit.bottomUnitsIndex);
+				using (Bitmap bitmap = Paint(panel))
+				{
+					int y = 2 * Velvario.HPV_Solo.Screens.Common.Unit.TierHeight + 6;
+					for (int day = 0; day < 12; day++)
+					{
+						Color c = bitmap.GetPixel(day * unit + unit / 2, y);
+						bool weekend = day == 5 || day == 6;
+						Assert.Equal(weekend ? Color.White.ToArgb() : Color.CornflowerBlue.ToArgb(), c.ToArgb());
+					}
+				}
+
+				// The scroll bar under the left pane steps to the next resource.
+				screen.ShowResource(1);
+				Assert.Equal("Resource 2", screen.CurrentResource.Name);
+				Assert.Equal("Resource 2", ((Resource)screen.GetSelectedItems()[0]).Name);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ResourceGraphZoomsThroughTheUnits()
+		{
+			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");
+			try
+			{
+				SResourceGraph screen = (SResourceGraph)Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE);
+				Velvario.HPV_Solo.Screens.Common.Unit unit = screen.resGraph.unit;
+				// Weeks over days to start with; out goes to months over weeks, then years over
+				// months; in goes back, then to days alone, wider and wider.
+				Assert.Equal(2, unit.topUnitsIndex);
+				screen.ZoomOut();
+				Assert.Equal(new[] { 1, 2 }, new[] { unit.topUnitsIndex, unit.bottomUnitsIndex });
+				screen.ZoomOut();
+				Assert.Equal(new[] { 0, 1 }, new[] { unit.topUnitsIndex, unit.bottomUnitsIndex });
+				screen.ZoomIn();
+				screen.ZoomIn();
+				screen.ZoomIn();
+				Assert.Equal(new[] { 3, 3, 2 }, new[] { unit.topUnitsIndex, unit.bottomUnitsIndex, unit.sizeIndex });
+				screen.ZoomIn();
+				Assert.Equal(4, unit.sizeIndex);
+				Assert.False(screen.CanZoomIn);
+				Assert.True(screen.CanZoomOut);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+	}
+}
