@@ -1,19 +1,11 @@
 #region Using
 using System;
-using System.Web;
-using System.Web.Security;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
 using System.Collections;
-using PrintEngine;
-using TPort.ADO;
-using Velvario.Web.Print.Task_Usage;
+using Velvario.HPV_Solo.Screens.Task_Usage;
 using Velvario.ZENBETRO.Mpp;
 #endregion
 
-namespace Velvario.Web.Print.Resource_Usage
+namespace Velvario.HPV_Solo.Screens.Resource_Usage
 {
     public class RUCachedColumns : TUCachedColumns, IDisposable
     {
@@ -36,14 +28,14 @@ namespace Velvario.Web.Print.Resource_Usage
                 {
                     MPXDuration household = new MPXDuration(0, 0);
                     household.Overallocated = false;
-                    if (r.Type.ResourceType == MPPResourceTypeEnum.Material) // added to omit material resource units
+                    if (r.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) // added to omit material resource units
                     {
                         household.ResourceMaterialLabel = " ";
                     }
                     foreach (ResourceAssignment ar in r.ResourceAssignments)
                     {
                         MPXDuration oneday = ar.TPDList.GetDurationForInterval(start, finish);
-                        if (ar.Resource.Type.ResourceType == MPPResourceTypeEnum.Material) // added to omit material resource units
+                        if (ar.Resource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) // added to omit material resource units
                         {
                             oneday.ResourceMaterialLabel = " ";
                         }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
 
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print.Task_Usage
+namespace Velvario.HPV_Solo.Screens.Task_Usage
 {
     /// <summary>
     /// Cache all hashtables with columns.
@@ -78,7 +79,7 @@ namespace Velvario.Web.Print.Task_Usage
                             MPXDuration _duration = _assign.TPDList.GetDurationForInterval(start, finish);
 
                             // Material assignments get a single-space label on their duration.
-                            if (_assign.Resource.Type.ResourceType == MPPResourceTypeEnum.Material)
+                            if (_assign.Resource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL)
                                 _duration.ResourceMaterialLabel = " ";
 
                             result.Add(_assign, _duration);

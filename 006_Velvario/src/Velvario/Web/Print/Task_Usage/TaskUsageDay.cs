@@ -1,6 +1,6 @@
 using System;
 
-namespace Velvario.Web.Print.Task_Usage
+namespace Velvario.HPV_Solo.Screens.Task_Usage
 {
     /// <summary>
     /// One interval cell of a usage row, holding work and its display text, and mirroring itself

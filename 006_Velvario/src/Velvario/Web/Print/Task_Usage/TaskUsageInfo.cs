@@ -3,7 +3,7 @@ using System.Drawing;
 
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print.Task_Usage
+namespace Velvario.HPV_Solo.Screens.Task_Usage
 {
 	/// <summary>
 	/// Summary description for TaskUsageInfo.
