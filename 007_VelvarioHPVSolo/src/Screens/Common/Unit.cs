@@ -331,13 +331,14 @@ namespace Velvario.HPV_Solo.Screens.Common
 
 	/// <summary>
 	/// The timescale unit of the usage screens, which the Zoom dialog sets like the resource
-	/// graph's.
+	/// graph's. Its days start wider, so that a cell holds its hours.
 	/// </summary>
 	public class UnitUsage : Unit
 	{
 		public UnitUsage(MPPFile mFile, DateTime start)
 			: base(mFile, start, false)
 		{
+			sizeIndex = 4;
 		}
 	}
 }

@@ -260,7 +260,7 @@ namespace Velvario.HPV_Solo.Screens.Task_Usage
 			int width = panelUsage.ClientSize.Width;
 			int height = panelUsage.ClientSize.Height;
 			int y = gridControl.HeaderHeight;
-			StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+			StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
 			format.Alignment = StringAlignment.Far;
 			format.LineAlignment = StringAlignment.Center;
 			ArrayList rows = gridControl.ShownRows;
