@@ -1,8 +1,12 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Velvario.HPV_Solo.Forms;
+using Velvario.HPV_Solo.Screens.Print;
+using Velvario.PrintEngine;
+using Velvario.Reports.NewVisualReports;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.HPV_Solo.Screens.Network_Diagram
@@ -10,9 +14,11 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 	/// <summary>
 	/// The Network Diagram: one box per task of the view, laid out by outline and predecessors,
 	/// with the links between them (NetworkDiagram), painted by a PanelNetwork and scrolled by two
-	/// scroll bars. A click selects a box, a double click opens the task's information.
+	/// scroll bars. A click selects a box, a double click opens the task's information. It
+	/// prints as the pages NetworkPrintComputations cuts the diagram into, at the screen's zoom,
+	/// with the legend and the notes pages the page setup asks for.
 	/// </summary>
-	public class SNetworkDiagram : ScreenControl
+	public class SNetworkDiagram : ScreenControl, IPrintable
 	{
 		public NetworkDiagram networkDiagram;
 		public PanelNetwork panel;
@@ -22,6 +28,10 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 		/// The selected box, or null.
 		/// </summary>
 		private NetworkDiagram.NetworkTask selected;
+		/// <summary>
+		/// The pages of the printout being made, from PrintStart to PrintEnd.
+		/// </summary>
+		public NetworkPrintComputations printComputations;
 
 		public SNetworkDiagram()
 		{
@@ -46,7 +56,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 
 			HasSort = true;
 			CanFilter = true;
-			CanPrint = false;
+			CanPrint = true;
 			CanShowTimescaleDialog = false;
 			CanViewTaskInformation = true;
 			CanViewTaskNotes = true;
@@ -229,8 +239,92 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 			return panel.ZoomOutState();
 		}
 
+		#region printing
+		public override bool HasPrintData()
+		{
+			return HasDataToPrint;
+		}
+
+		public bool HasDataToPrint
+		{
+			get { return networkDiagram != null && networkDiagram.Tasks.Count > 0; }
+		}
+
+		/// <summary>
+		/// Cuts the diagram, at the screen's zoom, into pages of the useful size less the page
+		/// setup's header and footer.
+		/// </summary>
+		public void PrintStart(RectangleF UsefullPageSize)
+		{
+			SizeF size = UsefullPageSize.Size;
+			PageSettings.PrintStart(ref size);
+			PrintEnd();
+			printComputations = new NetworkPrintComputations(networkDiagram, PageSettings, panel.Zoom, Size.Truncate(size));
+			printComputations.Compute();
+		}
+
+		public void PrintEnd()
+		{
+			if (printComputations != null)
+				printComputations.Dispose();
+			printComputations = null;
+		}
+
+		public void ResetPagesCounters()
+		{
+		}
+
+		public int NumberOfPages
+		{
+			get { return printComputations != null ? printComputations.PagesInfo.Count : 0; }
+		}
+
+		public int NumberOfRows
+		{
+			get { return printComputations != null ? printComputations.NumberOfRows : 0; }
+		}
+
+		public int NumberOfColumns
+		{
+			get { return printComputations != null ? printComputations.NumberOfColumns : 0; }
+		}
+
+		public bool IsPageBlank(int index)
+		{
+			return ((PageInfoBase)printComputations.PagesInfo[index]).IsBlank;
+		}
+
+		public void SetPageIsBlank(int index)
+		{
+			((PageInfoBase)printComputations.PagesInfo[index]).IsBlank = true;
+		}
+
+		/// <summary>
+		/// The page's header, footer and border, then its part of the diagram, or its notes.
+		/// </summary>
+		public void PrintPage(PrintPageEventArgs e, int index, bool isActualPrinting = false)
+		{
+			PageSettings.PrintPage(ref e, this, index, isActualPrinting);
+			object page = printComputations.PagesInfo[index];
+			Region clip = e.Graphics.Clip;
+			e.Graphics.SetClip(e.MarginBounds);
+			if (page is PageInfoNetwork)
+				printComputations.PrintPage(e, (PageInfoNetwork)page);
+			else if (page is PageInfoNotes)
+				((PageInfoNotes)page).Print(e.Graphics, e.MarginBounds);
+			e.Graphics.Clip = clip;
+		}
+
+		System.Drawing.Printing.PageSettings IPrintable.PageSettings
+		{
+			get { return PageSettings.GetPrinterSettings().DefaultPageSettings; }
+		}
+		#endregion
+
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				PrintEnd();
 			if (disposing && networkDiagram != null)
 			{
 				networkDiagram.Dispose();

@@ -2,6 +2,7 @@ using System;
 using System.Collections    ;
 using System.Drawing        ;
 using System.Windows.Forms  ;
+using Velvario.Reports.NewVisualReports;
 
 namespace Velvario.HPV_Solo.Screens.Print
 {
@@ -94,7 +95,7 @@ namespace Velvario.HPV_Solo.Screens.Print
 
 			switch (AdvancedPrintSettings.PrintLegend)
 			{
-				case Velvario.Print.LegendType.Inline:
+				case Velvario.ZENBETRO.Mpp.LegendType.Inline:
 					{
 						// The inline legend takes a 130 pixel band at the bottom of each page, so
 						// the diagram is tiled into the smaller height. Line 178 gives it back for
@@ -103,12 +104,12 @@ namespace Velvario.HPV_Solo.Screens.Print
 						break;
 					}
 
-				case Velvario.Print.LegendType.Separate:
+				case Velvario.ZENBETRO.Mpp.LegendType.Separate:
 					{
 						break;
 					}
 
-				case Velvario.Print.LegendType.None:
+				case Velvario.ZENBETRO.Mpp.LegendType.None:
 					{
 						break;
 					}
@@ -169,7 +170,7 @@ namespace Velvario.HPV_Solo.Screens.Print
 
 					PageInfoNetwork.LegendType = AdvancedPrintSettings.PrintLegend;
 
-					if (AdvancedPrintSettings.PrintLegend == Velvario.Print.LegendType.Inline) PageInfoNetwork.IncludesLegend = true;
+					if (AdvancedPrintSettings.PrintLegend == Velvario.ZENBETRO.Mpp.LegendType.Inline) PageInfoNetwork.IncludesLegend = true;
 
 					// --- SAVE INFO ---
 
@@ -188,14 +189,14 @@ namespace Velvario.HPV_Solo.Screens.Print
             {
                 switch (AdvancedPrintSettings.PrintLegend)
                 {
-                    case Velvario.Print.LegendType.Inline:
+                    case Velvario.ZENBETRO.Mpp.LegendType.Inline:
                         {
                             // Restores the full height, so the notes pages use the whole page.
                             UsefulPageSize.Height += 130;
                             break;
                         }
 
-                    case Velvario.Print.LegendType.Separate:
+                    case Velvario.ZENBETRO.Mpp.LegendType.Separate:
                         {
                             // --- ADD OWN PAGE ---
 
@@ -215,7 +216,7 @@ namespace Velvario.HPV_Solo.Screens.Print
                             break;
                         }
 
-                    case Velvario.Print.LegendType.None:
+                    case Velvario.ZENBETRO.Mpp.LegendType.None:
                         {
                             break;
                         }
@@ -273,7 +274,7 @@ namespace Velvario.HPV_Solo.Screens.Print
 
 			// --- DRAW LINES ---
 
-			if (pin.LegendType != Velvario.Print.LegendType.Separate ||
+			if (pin.LegendType != Velvario.ZENBETRO.Mpp.LegendType.Separate ||
 				pin.IncludesLegend != true)
 			{
 				// Every line is drawn on every page and the page edges clip what falls outside.
@@ -336,7 +337,7 @@ namespace Velvario.HPV_Solo.Screens.Print
 			get
 			{
 				// The separate legend page has no tasks but still has to print.
-				if (LegendType == Velvario.Print.LegendType.Separate && IncludesLegend == true) return false;
+				if (LegendType == Velvario.ZENBETRO.Mpp.LegendType.Separate && IncludesLegend == true) return false;
 				return Tasks.Count == 0;
 			}
 		}
@@ -350,6 +351,6 @@ namespace Velvario.HPV_Solo.Screens.Print
 		/// The default is Separate, so the notes pages, which are not PageInfoNetwork, are not
 		/// affected by it.
 		/// </summary>
-		public Velvario.Print.LegendType LegendType = Velvario.Print.LegendType.Separate;
+		public Velvario.ZENBETRO.Mpp.LegendType LegendType = Velvario.ZENBETRO.Mpp.LegendType.Separate;
 	}
 }
