@@ -212,6 +212,48 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void NetworkDiagramPrintsInPagesOfThePageSize()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				SNetworkDiagram screen = (SNetworkDiagram)Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK);
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				screen.PageSettings.PrintLegend = LegendType.None;
+				screen.PageSettings.PrintNotes = false;
+				Size diagram = screen.networkDiagram.SizePixels;
+
+				// Pages of 300 by 200 pixels (less the page setup's header and footer) cover the
+				// diagram in columns and rows; every box is on a page, a box across a page edge on
+				// each page it touches.
+				screen.PrintStart(new RectangleF(0, 0, 300, 200));
+				Size page = screen.printComputations.UsefulPageSize;
+				Assert.Equal(300, page.Width);
+				int columns = (diagram.Width + page.Width - 1) / page.Width, rows = (diagram.Height + page.Height - 1) / page.Height;
+				Assert.Equal(columns, screen.NumberOfColumns);
+				Assert.Equal(rows, screen.NumberOfRows);
+				Assert.Equal(columns * rows, screen.NumberOfPages);
+				ArrayList printed = new ArrayList();
+				foreach (Velvario.HPV_Solo.Screens.Print.PageInfoNetwork info in screen.printComputations.PagesInfo)
+					foreach (NetworkDiagram.NetworkTask box in info.Tasks)
+						if (!printed.Contains(box))
+							printed.Add(box);
+				Assert.Equal(screen.networkDiagram.Tasks.Count, printed.Count);
+
+				// The legend on a page of its own adds one page.
+				screen.PageSettings.PrintLegend = LegendType.Separate;
+				screen.PrintStart(new RectangleF(0, 0, 300, 200));
+				Assert.Equal(columns * rows + 1, screen.NumberOfPages);
+				Assert.False(screen.IsPageBlank(screen.NumberOfPages - 1));
+				screen.PrintEnd();
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void CalendarPutsEachTaskOnTheWeeksItSpans()
 		{
 			MainSolo main = Open("sample.mpp");
