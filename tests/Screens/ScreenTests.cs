@@ -353,6 +353,28 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void ResourceGraphPrintsThePeakUnitsOverTheProjectsDays()
+		{
+			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");
+			try
+			{
+				SResourceGraph screen = (SResourceGraph)Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE);
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				// The 12 days of the project fit on a wide page; a page 100 pixels wider than the
+				// scale takes a few days each.
+				screen.PrintStart(new RectangleF(0, 0, 900, 500));
+				Assert.Equal(1, screen.NumberOfPages);
+				screen.PrintStart(new RectangleF(0, 0, 100 + 4 * screen.resGraph.unit.width, 500));
+				Assert.InRange(screen.NumberOfPages, 3, 4);
+				screen.PrintEnd();
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ResourceGraphZoomsThroughTheUnits()
 		{
 			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");

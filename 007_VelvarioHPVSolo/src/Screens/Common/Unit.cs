@@ -193,40 +193,40 @@ namespace Velvario.HPV_Solo.Screens.Common
 				pDateBottom = AddUnits(pDateBottom, bottomUnitsIndex, 1);
 		}
 
+		/// <summary>
+		/// The page starts at its first bottom unit: its header is drawn from there.
+		/// </summary>
 		public void SetPDateTop()
 		{
 			pDateTop = StartOfUnit(pDateBottom, topUnitsIndex);
+			pDate = pDateBottom;
 		}
 
 		/// <summary>
-		/// Moves the page's first date on by the bottom units that fit in width pixels at the
-		/// print zoom.
+		/// Moves the first bottom unit on by the units that fit in width pixels at the print zoom.
 		/// </summary>
 		public void AddPDateBottom(int width)
 		{
 			int unitWidth = Math.Max(1, this.width * pZoom / 100);
 			pDateBottom = AddUnits(pDateBottom, bottomUnitsIndex, width / unitWidth);
-			pDate = pDateBottom;
 		}
 
 		/// <summary>
-		/// Whether the page's first date has passed date.
+		/// Whether the page's first date has reached date, so that nothing is left to print.
 		/// </summary>
 		public bool IsOver(DateTime date)
 		{
-			return pDateBottom > date;
+			return pDateBottom >= date;
 		}
 
 		/// <summary>
-		/// The end of the last whole page of unitsPerPage bottom units that reaches finish,
-		/// counted from start.
+		/// The end of the bottom unit that holds finish: the printout covers whole units. (The
+		/// last page is stretched to the page's width by ResGraph, so unitsPerPage, the units a
+		/// full page holds, does not move the end.)
 		/// </summary>
 		public DateTime NormalizeEndDate(DateTime start, DateTime finish, int unitsPerPage)
 		{
-			unitsPerPage = Math.Max(1, unitsPerPage);
-			int units = GetDistanceInUnits(start, finish) + 1;
-			int pages = (units + unitsPerPage - 1) / unitsPerPage;
-			return AddUnits(StartOfUnit(start, bottomUnitsIndex), bottomUnitsIndex, pages * unitsPerPage);
+			return AddUnits(StartOfUnit(finish, bottomUnitsIndex), bottomUnitsIndex, 1);
 		}
 		#endregion
 

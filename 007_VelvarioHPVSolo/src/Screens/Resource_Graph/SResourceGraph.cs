@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Velvario.HPV_Solo.Screens.Common;
+using Velvario.PrintEngine;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.HPV_Solo.Screens.Resource_Graph
@@ -11,9 +13,10 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 	/// The Resource Graph: the peak units of one resource at a time (ResGraph), its scale,
 	/// name and legend on the left, the timescale and bars on the right. The scroll bar under the
 	/// left pane steps through the view's resources, the one under the right pane through the
-	/// timescale; Zoom In, Zoom Out and the Zoom dialog change the timescale's units (Unit).
+	/// timescale; Zoom In, Zoom Out and the Zoom dialog change the timescale's units (Unit). The
+	/// resource shown prints over the project's dates, in as many pages as ResGraph.Print takes.
 	/// </summary>
-	public class SResourceGraph : ScreenControl
+	public class SResourceGraph : ScreenControl, IPrintable
 	{
 		public ResGraph resGraph;
 		public PanelResGraph panelLeft;
@@ -60,6 +63,7 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 			HasSort = true;
 			HasZoom = true;
 			CanFilter = true;
+			CanPrint = true;
 			CanShowTimescaleDialog = false;
 		}
 
@@ -301,6 +305,106 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 		protected override bool ZoomOutState()
 		{
 			return resGraph != null && CurrentZoom().IsLastOut();
+		}
+		#endregion
+
+		#region printing
+		/// <summary>
+		/// The size of the page's content and the number of pages, from PrintStart.
+		/// </summary>
+		private Size printSize;
+		private int printPages;
+
+		public override bool HasPrintData()
+		{
+			return HasDataToPrint;
+		}
+
+		public bool HasDataToPrint
+		{
+			get { return resGraph != null && resGraph.res != null; }
+		}
+
+		/// <summary>
+		/// ResGraph prints a page at a time, from the project's start, and tells whether more
+		/// follow: the pages are counted by printing them once on a scratch bitmap.
+		/// </summary>
+		public void PrintStart(RectangleF UsefullPageSize)
+		{
+			SizeF size = UsefullPageSize.Size;
+			PageSettings.PrintStart(ref size);
+			printSize = Size.Truncate(size);
+			printPages = HasDataToPrint ? PrintPages(null, -1) : 0;
+		}
+
+		/// <summary>
+		/// Prints pages 0 to last on a scratch bitmap, then page last (when not -1) on g at
+		/// where; gives the number of pages printed, or of all pages when last is -1.
+		/// </summary>
+		private int PrintPages(PrintPageEventArgs e, int last)
+		{
+			MPPFile mFile = View.mFile;
+			DateTime start = resGraph.ProjectHeaderStartDate, finish = mFile.ProjectHeader.FinishDate;
+			bool blank, more = true;
+			int page = 0;
+			resGraph.prevLine = -1;
+			using (Bitmap scratch = new Bitmap(Math.Max(1, printSize.Width), Math.Max(1, printSize.Height)))
+			using (Graphics g = Graphics.FromImage(scratch))
+			{
+				for (; more && page < 1000 && (last == -1 || page < last); page++)
+					more = resGraph.Print(g, start, finish, Point.Empty, printSize.Width, printSize.Height, 100, out blank);
+			}
+			if (last != -1 && more)
+			{
+				resGraph.Print(e.Graphics, start, finish, e.MarginBounds.Location, printSize.Width, printSize.Height, 100, out blank);
+				page++;
+			}
+			return page;
+		}
+
+		public void PrintEnd()
+		{
+			if (resGraph != null)
+				resGraph.prevLine = -1;
+		}
+
+		public void ResetPagesCounters()
+		{
+		}
+
+		public int NumberOfPages
+		{
+			get { return printPages; }
+		}
+
+		public int NumberOfRows
+		{
+			get { return 1; }
+		}
+
+		public int NumberOfColumns
+		{
+			get { return printPages; }
+		}
+
+		public bool IsPageBlank(int index)
+		{
+			return false;
+		}
+
+		public void SetPageIsBlank(int index)
+		{
+		}
+
+		public void PrintPage(PrintPageEventArgs e, int index, bool isActualPrinting = false)
+		{
+			PageSettings.PrintPage(ref e, this, index, isActualPrinting);
+			PrintPages(e, index);
+		}
+
+		System.Drawing.Printing.PageSettings IPrintable.PageSettings
+		{
+			get { return PageSettings.GetPrinterSettings().DefaultPageSettings; }
 		}
 		#endregion
 
