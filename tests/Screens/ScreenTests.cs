@@ -315,6 +315,29 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void CalendarPrintsTheProjectsMonths()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				SCalendar screen = (SCalendar)Show(main, "Calendar", ScreenTypes.CALENDAR, ClassType.TASK);
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				// The project runs from January to March 2003: a page a month, or two months a
+				// page.
+				screen.PageSettings.PrintMonthsPerPage = 1;
+				screen.PrintStart(new RectangleF(0, 0, 700, 900));
+				Assert.Equal(3, screen.NumberOfPages);
+				screen.PageSettings.PrintMonthsPerPage = 2;
+				screen.PrintStart(new RectangleF(0, 0, 700, 900));
+				Assert.Equal(2, screen.NumberOfPages);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ResourceGraphDrawsTheResourcePeakUnitsPerDay()
 		{
 			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");

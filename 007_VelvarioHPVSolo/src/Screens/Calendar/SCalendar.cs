@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
+using Velvario.PrintEngine;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.HPV_Solo.Screens.Calendar
@@ -10,9 +12,11 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 	/// The Calendar view: the month caption, the week-day header and a table of weeks
 	/// (CalendarTable) whose days carry the view's task bars (CalendarMPP). The scroll bar and the
 	/// mouse wheel move by weeks; a click selects a bar, a double click opens the task's
-	/// information, or on a day the choice of the calendar that shades non-working days.
+	/// information, or on a day the choice of the calendar that shades non-working days. It
+	/// prints a month (or the page setup's number of months) a page, from the project's start to
+	/// its finish, each month as its weeks with the days' bars.
 	/// </summary>
-	public class SCalendar : ScreenControl
+	public class SCalendar : ScreenControl, IPrintable
 	{
 		public CalendarTable calendarTable;
 		public CalendarHeader calendarHeader;
@@ -55,6 +59,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 
 			HasSort = true;
 			CanFilter = true;
+			CanPrint = true;
 			CanShowTimescaleDialog = false;
 			CanViewTaskInformation = true;
 			CanViewTaskNotes = true;
@@ -142,5 +147,122 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 		{
 			calendarTable.ShowNotes();
 		}
+	
+		#region printing
+		/// <summary>
+		/// The first day of each month the printout covers, from PrintStart.
+		/// </summary>
+		private ArrayList printMonths = new ArrayList();
+		private static Font MonthFont = new Font("Arial", 12f, FontStyle.Bold);
+		private static Font DayNameFont = new Font("Arial", 8f);
+
+		public override bool HasPrintData()
+		{
+			return HasDataToPrint;
+		}
+
+		public bool HasDataToPrint
+		{
+			get { return calendarMPP != null; }
+		}
+
+		private int MonthsPerPage
+		{
+			get { return Math.Max(1, PageSettings.PrintMonthsPerPage); }
+		}
+
+		public void PrintStart(RectangleF UsefullPageSize)
+		{
+			SizeF size = UsefullPageSize.Size;
+			PageSettings.PrintStart(ref size);
+			printMonths = new ArrayList();
+			MPPFile mFile = View.mFile;
+			DateTime start = mFile.ProjectHeader.StartDate, finish = mFile.ProjectHeader.FinishDate;
+			if (start == DateTime.MinValue || finish == DateTime.MinValue)
+				start = finish = DateTime.Today;
+			for (DateTime month = new DateTime(start.Year, start.Month, 1); month <= finish; month = month.AddMonths(1))
+				printMonths.Add(month);
+		}
+
+		public void PrintEnd()
+		{
+		}
+
+		public void ResetPagesCounters()
+		{
+		}
+
+		public int NumberOfPages
+		{
+			get { return (printMonths.Count + MonthsPerPage - 1) / MonthsPerPage; }
+		}
+
+		public int NumberOfRows
+		{
+			get { return NumberOfPages; }
+		}
+
+		public int NumberOfColumns
+		{
+			get { return 1; }
+		}
+
+		public bool IsPageBlank(int index)
+		{
+			return false;
+		}
+
+		public void SetPageIsBlank(int index)
+		{
+		}
+
+		/// <summary>
+		/// The page's months one below the other, each with its title, the week-day names and its
+		/// weeks from Sunday to Saturday, the days of other months without their number.
+		/// </summary>
+		public void PrintPage(PrintPageEventArgs e, int index, bool isActualPrinting = false)
+		{
+			PageSettings.PrintPage(ref e, this, index, isActualPrinting);
+			Graphics g = e.Graphics;
+			Rectangle area = e.MarginBounds;
+			int perPage = MonthsPerPage;
+			int monthHeight = area.Height / perPage;
+			int columnWidth = area.Width / 7;
+			StringFormat center = new StringFormat();
+			center.Alignment = StringAlignment.Center;
+			for (int m = index * perPage; m < printMonths.Count && m < (index + 1) * perPage; m++)
+			{
+				DateTime month = (DateTime)printMonths[m];
+				int top = area.Top + (m - index * perPage) * monthHeight;
+				int titleHeight = (int)g.MeasureString("M", MonthFont).Height + 6;
+				g.DrawString(month.ToString("MMMM yyyy"), MonthFont, Brushes.Black, new RectangleF(area.Left, top, area.Width, titleHeight), center);
+				top += titleHeight;
+				for (int d = 0; d < 7; d++)
+					g.DrawString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DayNames[d], DayNameFont, Brushes.Black, new RectangleF(area.Left + d * columnWidth, top, columnWidth, 16), center);
+				top += 16;
+
+				DateTime first = month.AddDays(-(int)month.DayOfWeek);
+				DateTime end = month.AddMonths(1);
+				int weeks = ((end - first).Days + 6) / 7;
+				int rowHeight = (area.Top + (m - index * perPage + 1) * monthHeight - top) / Math.Max(1, weeks);
+				for (int w = 0; w < weeks; w++)
+				{
+					DateTime week = first.AddDays(7 * w);
+					Point at = new Point(area.Left, top + w * rowHeight);
+					for (int d = 0; d < 7; d++)
+					{
+						DateTime day = week.AddDays(d);
+						calendarTable.DrawCell(g, day, rowHeight, columnWidth, new Point(at.X + d * columnWidth, at.Y), true, day.Month == month.Month);
+					}
+					calendarTable.DrawTasks(g, week, rowHeight, columnWidth, at, true);
+				}
+			}
+		}
+
+		System.Drawing.Printing.PageSettings IPrintable.PageSettings
+		{
+			get { return PageSettings.GetPrinterSettings().DefaultPageSettings; }
+		}
+		#endregion
 	}
 }
