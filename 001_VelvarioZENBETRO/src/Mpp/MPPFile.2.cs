@@ -178,6 +178,16 @@ namespace Velvario.ZENBETRO.Mpp
 					}
                 }
 
+                lasttreated = "time-phased dates";
+                // The readers give each period in working minutes; its dates are computed once
+                // after a read, and again after a merge clears the flag.
+                if (!IsTPDFinishDateCalculated)
+                {
+                    foreach (ResourceAssignment ra in AllResourceAssignments)
+                        ra.TPDList.CalculateTPDFinishDates();
+                    IsTPDFinishDateCalculated = true;
+                }
+
                 lasttreated = "foreach ViewData";
                 foreach (ViewData mView in Views.Values)
                 {

@@ -139,6 +139,7 @@ namespace Velvario.ZENBETRO.Mpp
             m_options = null;
             ProjectSummaryRemoved = false;
             nSP_DelayCurrent = 0;
+            IsTPDFinishDateCalculated = false;
         }
 
         #endregion
