@@ -143,9 +143,9 @@ namespace Velvario.HReports
                 {
                     MPXDuration dur = ra.TPDList.GetDurationForInterval_(start, next);
 
-                    // Hours for the interval are scaled by peak units, then priced at the
-                    // resource's standard rate.
-                    dur.Duration *= (double)ra.AssignmentPeakUnits;
+                    // Hours for the interval are scaled by peak units (a percent, as the readers
+                    // keep it), then priced at the resource's standard rate.
+                    dur.Duration *= (double)ra.AssignmentPeakUnits / 100;
                     cost += (decimal)dur.Duration * ra.Resource.StandardRate.Cost;
                     if (ra.Resource.Type.ResourceType == MPPResourceTypeEnum.COST && task.Duration.Duration > 0)
                     {

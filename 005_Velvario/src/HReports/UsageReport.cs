@@ -334,9 +334,9 @@ namespace Velvario.HReports
                             {
                                 DateTime endDate = item2.date.AddDays(7);
                                 // Work in the week is the assignment's duration over [Sunday, next
-                                // Sunday) scaled by peak units.
+                                // Sunday) scaled by peak units (a percent, as the readers keep it).
                                 decimal value = (decimal)item1.assignment.TPDList.GetDurationForInterval_(item2.date, endDate).Duration;
-                                value *= item1.assignment.AssignmentPeakUnits;
+                                value *= item1.assignment.AssignmentPeakUnits / 100;
                                 item1.values[index] = value;
                             }
                             else
