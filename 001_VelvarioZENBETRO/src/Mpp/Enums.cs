@@ -30,7 +30,9 @@ namespace Velvario.ZENBETRO.Mpp
         RESOURCE_USAGE = 15,
         TIMELINE = 16,
         TEAM_PLANNER = 17,
-        COMBINATION_VIEW = 255
+        COMBINATION_VIEW = 255,
+        // Page settings that belong to no one screen (the desktop's report settings); never in a file.
+        All = 256
     }
 
     /// <summary>
