@@ -31,7 +31,7 @@ namespace Velvario.Tests.Reports
             throw new FileNotFoundException(relative);
         }
 
-        private static Velvario.HReports.HReports Catalogue(string sample = "assignment-assignments-project2003-mpp9.mpp")
+        internal static Velvario.HReports.HReports Catalogue(string sample = "assignment-assignments-project2003-mpp9.mpp")
         {
             Lang lang = new Lang();
             lang.PathToLangFile = Find(Path.Combine("001_VelvarioZENBETRO", "Languages", "English.xml"));
@@ -41,7 +41,7 @@ namespace Velvario.Tests.Reports
             file.Reprocess();
             ViewData view = new ViewData();
             view.mFile = file;
-            AdvancedPrintSettings settings = new AdvancedPrintSettings(SettingType.Report, ScreenTypes.NONE, view);
+            AdvancedPrintSettings settings = new AdvancedPrintSettings(SettingType.Report, ScreenTypes.All, view);
             view.AdvancedPrintSettings = settings;
             return new Velvario.HReports.HReports(file, settings, lang);
         }
@@ -75,16 +75,46 @@ namespace Velvario.Tests.Reports
         }
 
         [Fact]
-        public void UsageReportTotalsAddUpTheWeeks()
+        public void UsageReportsTotalTheWeeksWork()
         {
-            UsageReport usage = (UsageReport)Catalogue().GetReport(ReportsStandardEnum.ResourceUsage);
-            UsageReport.CFItem total = usage.Items.Cast<UsageReport.CFItem>().Last();
+            // sample.mpp: First Resource 240 h, Second Resource 340 h, one of them at 75 % units.
+            UsageReport usage = (UsageReport)Catalogue("sample.mpp").GetReport(ReportsStandardEnum.ResourceUsage);
+            UsageReport.CFItem[] items = usage.Items.Cast<UsageReport.CFItem>().ToArray();
+            UsageReport.CFItem total = items.Last();
             Assert.Null(total.resource);
             int last = total.values.Length - 1;
-            decimal assignments = usage.Items.Cast<UsageReport.CFItem>().Where(i => i.isAssignment).Sum(i => i.values[last]);
-            Assert.True(total.values[last] > 0);
-            Assert.Equal(assignments, total.values[last]);
+            Assert.Equal(new[] { 240m, 340m }, items.Where(i => !i.isAssignment && i.resource != null).Select(i => i.Total()));
+            Assert.Equal(580m, total.values[last]);
+            Assert.Equal(items.Where(i => i.isAssignment).Sum(i => i.values[last]), total.values[last]);
             Assert.Equal(total.values.Take(last).Sum(), total.values[last]);
+            UsageReport byTask = (UsageReport)Catalogue("sample.mpp").GetReport(ReportsStandardEnum.TaskUsage);
+            Assert.Equal(580m, byTask.Items.Cast<UsageReport.CFItem>().Last().Total());
+
+            string csv = Path.Combine(Path.GetTempPath(), "velvario-usage.csv");
+            usage.ExportCSV(csv);
+            Assert.EndsWith(",580 hrs,", File.ReadAllLines(csv).Single(l => l.StartsWith("\"Total\"")));
+        }
+
+        [Fact]
+        public void CashFlowReportCostsTheWeeksWork()
+        {
+            // sample.mpp: each assigned task costs its work at the resource's rate plus its cost per use.
+            CashFlowReport cash = (CashFlowReport)Catalogue("sample.mpp").GetReport(ReportsStandardEnum.CashFlow);
+            CashFlowReport.CFItem[] items = cash.Items.Cast<CashFlowReport.CFItem>().ToArray();
+            int last = cash.HItems.Count - 1;
+            foreach (string name in new[] { "Assigned Task 1", "Assigned Task 2" })
+            {
+                CashFlowReport.CFItem row = items.Single(i => i.task != null && i.task.Name == name);
+                Assert.Equal(row.task.Cost.Cost, row.values[last]);
+            }
+            CashFlowReport.CFItem total = items.Last();
+            Assert.Null(total.task);
+            Assert.Equal(items.Where(i => i.task != null && !i.hidden).Sum(i => i.values[last]), total.values[last]);
+            Assert.Equal(total.values.Take(last).Sum(), total.values[last]);
+
+            string csv = Path.Combine(Path.GetTempPath(), "velvario-cashflow.csv");
+            cash.ExportCSV(csv);
+            Assert.EndsWith("430.00\",", File.ReadAllLines(csv).Single(l => l.StartsWith("\"Assigned Task 1\"")));
         }
 
         [Fact]
@@ -101,7 +131,8 @@ namespace Velvario.Tests.Reports
             WhoDoesWhatWhenReport when = (WhoDoesWhatWhenReport)reports.GetReport(ReportsStandardEnum.WhoDoesWhatWhen);
             Assert.Equal(6, when.Items.Count);
             Assert.Equal(new DateTime(2016, 1, 4), when.StartDate);
-            Assert.True(when.HoursOn(when.Items[0], new DateTime(2016, 1, 4)) > 0, "hours of the first resource on its first day");
+            Assert.Equal(8, when.HoursOn(when.Items[0], new DateTime(2016, 1, 4)));
+            Assert.Equal(0, when.HoursOn(when.Items[0], new DateTime(2016, 1, 9)));
 
             SummaryReport summary = (SummaryReport)reports.GetReport(ReportsStandardEnum.ProjectSummary);
             object[] start = summary.Items.Cast<object[]>().First(l => (string)l[0] == "Start");
@@ -135,45 +166,6 @@ namespace Velvario.Tests.Reports
             // One PDF page (an image of the printed page) for each page of the report.
             PdfSharp.Pdf.PdfDocument read = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
             Assert.Equal(((IPrintable)tasks).NumberOfPages, read.PageCount);
-        }
-
-        /// <summary>
-        /// The dialog is the desktop program's: it opens behind the licence, after the set-up the
-        /// licence form's constructor does (settings, language).
-        /// </summary>
-        [Fact]
-        public void ReportsDialogListsTheCategoriesReports()
-        {
-            string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            Velvario.HPV_Solo.Global.mAppPath = appPath;
-            MPPFile.AppPath = appPath;
-            Velvario.HPV_Solo.Global.Settings = new Velvario.HPV_Solo.Utils.Recent(Velvario.HPV_Solo.Global.GetAppPath());
-            Lang lang = new Lang();
-            lang.PathToLangFile = Velvario.HPV_Solo.Global.LanguagePath;
-            lang.LoadLangFile();
-            Velvario.HPV_Solo.Global.lang = lang;
-            Velvario.HReports.HReports reports = Catalogue();
-            using (frmReports dialog = new frmReports(reports))
-            {
-                dialog.Show();
-                Application.DoEvents();
-                ListBox categories = dialog.Controls.OfType<ListBox>().First();
-                ListBox list = dialog.Controls.OfType<ListBox>().Last();
-                Assert.Equal(5, categories.Items.Count);
-                Assert.Equal("Project Summary", list.Items[0]);
-                categories.SelectedIndex = 2;
-                Assert.Equal("Budget Report", list.Items[1]);
-                dialog.Refresh();
-                Application.DoEvents();
-                string screens = Environment.GetEnvironmentVariable("VELVARIO_SCREENS") ?? "/work/screens";
-                if (Directory.Exists(screens))
-                    using (Bitmap shot = new Bitmap(dialog.Width, dialog.Height))
-                    {
-                        using (Graphics g = Graphics.FromImage(shot))
-                            g.CopyFromScreen(dialog.Location, Point.Empty, dialog.Size);
-                        shot.Save(Path.Combine(screens, "reports-dialog.png"));
-                    }
-            }
         }
     }
 }
