@@ -44,6 +44,15 @@ namespace Velvario.ZENBETRO.Mpp
         [NonSerialized]
         private RichTextBox m_rtf;
 
+        /// <summary>The risk report's settings: the task field its third column shows.</summary>
+        [Serializable]
+        public class RiskSettings
+        {
+            public int RiskFieldId = TaskFieldConstants.Text1;
+        }
+
+        public RiskSettings RiskManagement = new RiskSettings();
+
         /// <summary>Number formats used by the MPX reader.</summary>
         internal static class Number
         {
@@ -130,6 +139,7 @@ namespace Velvario.ZENBETRO.Mpp
             m_options = null;
             ProjectSummaryRemoved = false;
             nSP_DelayCurrent = 0;
+            IsTPDFinishDateCalculated = false;
         }
 
         #endregion
@@ -192,6 +202,7 @@ namespace Velvario.ZENBETRO.Mpp
                 ActiveViewData = m_views[DefaultViewName];
             }
             SetMetrics();
+            ColumnTitles.SetFileColumns(this);
             RaiseLoadProgressChanged(100);
         }
 
@@ -283,6 +294,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             updateStructure();
             SetMetrics();
+            ColumnTitles.SetFileColumns(this);
         }
 
         /// <summary>Computes the drawing metrics of every task.</summary>
