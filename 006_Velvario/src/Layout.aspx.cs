@@ -40,7 +40,7 @@ public class Layout : System.Web.UI.Page
 		mppfile = Request.QueryString["mppfile"];
 		this.mpp = Utils.OpenMppFile(this, ref mError, false, false, out mppfile);
 		this.lang = this.mpp.Lang;
-		if (mpp.ActiveViewData.ScreenType == ScreenTypes.Gantt)
+		if (mpp.ActiveViewData.ScreenType == ScreenTypes.GANTT_CHART)
 		{
 			this.view = mpp.ActiveViewData;
 		}

@@ -41,7 +41,7 @@ public partial class OpenLowerView : System.Web.UI.Page
         ViewData v = this.mFile.Views[this.viewname];
         this.CView = (ViewData)((ICloneable)v).Clone();
         this.CView.mFile = this.mFile;
-        bool IsTable = this.CView.ScreenType == ScreenTypes.Table || this.CView.ScreenType == ScreenTypes.Gantt || this.CView.ScreenType == ScreenTypes.PERT;
+        bool IsTable = this.CView.ScreenType == ScreenTypes.TASK_SHEET || this.CView.ScreenType == ScreenTypes.GANTT_CHART || this.CView.ScreenType == ScreenTypes.NETWORK_DIAGRAM;
         if (IsTable)
         {
             if (v.Table != null)

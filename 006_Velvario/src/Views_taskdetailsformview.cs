@@ -228,7 +228,7 @@ public class Views_taskdetailsformview : ScreenView
 
     public override ScreenTypes AssociatedScreenType
     {
-        get { return ScreenTypes.taskdetailsformview; }
+        get { return ScreenTypes.TASK_DETAILS_FORM; }
     }
 
     private void SetLanguage()

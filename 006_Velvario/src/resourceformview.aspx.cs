@@ -124,7 +124,7 @@ public partial class Views_resourceformview : Velvario.Web.ScreenView,System.Web
     {
         get
         {
-            return ScreenTypes.ResourceFormView;
+            return ScreenTypes.RESOURCE_FORM;
         }
     }
     private void SetLanguage()

@@ -154,7 +154,7 @@ public class Views_resourcenameformview : ScreenView
     {
         get
         {
-            return ScreenTypes.ResourceForm;
+            return ScreenTypes.RESOURCE_FORM;
         }
     }
 

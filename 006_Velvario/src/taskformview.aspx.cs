@@ -186,7 +186,7 @@ public class Views_taskformview : ScreenView
     {
         get
         {
-            return ScreenTypes.TaskForm;
+            return ScreenTypes.TASK_FORM;
         }
     }
 

@@ -112,7 +112,7 @@ namespace Velvario.Web
                     DateTime tstart = screenControl.PageSettings.TimescaleStart;
                     DateTime tfinish = screenControl.PageSettings.TimescaleFinish;
                     
-                    ZENBETRO.Print.TimescaleType timescale = screenControl.PageSettings.Timescale;
+                    Velvario.Print.TimescaleType timescale = screenControl.PageSettings.Timescale;
                     try
                     {
                         string init = Request["timescale"].Replace("%2c", ",");
@@ -123,7 +123,7 @@ namespace Velvario.Web
                             DateTime tfinishi = new DateTime(Print.PageSetup.intParse(newvalues[5], 2000), Print.PageSetup.intParse(newvalues[6], 1), Print.PageSetup.intParse(newvalues[7], 1));
                             if (tstarti < tfinishi)
                             {
-                                screenControl.PageSettings.Timescale = ZENBETRO.Print.TimescaleType.Dates;
+                                screenControl.PageSettings.Timescale = Velvario.Print.TimescaleType.Dates;
                                 screenControl.PageSettings.PrintLeftColumnOfPagesOnly = (newvalues[1]=="1"?true:false);
                                 screenControl.PageSettings.TimescaleStart = tstarti;
                                 screenControl.PageSettings.TimescaleFinish = tfinishi;
@@ -138,7 +138,7 @@ namespace Velvario.Web
                         }
                         else
                         {
-                            screenControl.PageSettings.Timescale = ZENBETRO.Print.TimescaleType.All;
+                            screenControl.PageSettings.Timescale = Velvario.Print.TimescaleType.All;
                             screenControl.PageSettings.PrintLeftColumnOfPagesOnly = (newvalues[1] == "1" ? true : false);
                             print.ResetPagesCounters();
                             result = print.NumberOfPages.ToString();

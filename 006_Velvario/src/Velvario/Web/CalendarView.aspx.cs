@@ -184,7 +184,7 @@ namespace Velvario.Web
 
 		public override Velvario.ZENBETRO.Mpp.ScreenTypes AssociatedScreenType
 		{
-			get {return Velvario.ZENBETRO.Mpp.ScreenTypes.scrCalendar;}
+			get {return Velvario.ZENBETRO.Mpp.ScreenTypes.CALENDAR;}
 		}
 
 		private void CreateData()

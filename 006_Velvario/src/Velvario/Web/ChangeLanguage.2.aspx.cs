@@ -64,10 +64,10 @@ namespace Velvario.Web
 			// controls keep their posted state.
 			if (!Page.IsPostBack)
 			{
-				listBoxFilters.DataSource = classType == ClassType.itemsTask ? TaskFiltersNames : ResourceFiltersNames;
+				listBoxFilters.DataSource = classType == ClassType.TASK ? TaskFiltersNames : ResourceFiltersNames;
 				listBoxFilters.DataBind();
-				radioButtonResource.Checked = classType == ClassType.itemsResource;
-				radioButtonTask.Checked = classType == ClassType.itemsTask;
+				radioButtonResource.Checked = classType == ClassType.RESOURCE;
+				radioButtonTask.Checked = classType == ClassType.TASK;
 				listBoxFilters.SelectedValue = CView.Filter.Name;
 
 				SetLanguage();
@@ -91,8 +91,8 @@ namespace Velvario.Web
 				// Apply and Highlight stay enabled only when the chosen list matches the active
 				// view's item type, because the click handlers match filters against classType,
 				// not the radio selection.
-				buttonApply.Enabled = (classType == ClassType.itemsTask);
-				buttonHighlight.Enabled = (classType == ClassType.itemsTask);
+				buttonApply.Enabled = (classType == ClassType.TASK);
+				buttonHighlight.Enabled = (classType == ClassType.TASK);
 				listBoxFilters.DataSource = TaskFiltersNames;
 				listBoxFilters.DataBind();
 				if (TaskFiltersNames.Count > 0)
@@ -108,8 +108,8 @@ namespace Velvario.Web
 		{
 			if (radioButtonResource.Checked)
 			{
-				buttonApply.Enabled = (classType == ClassType.itemsResource);
-				buttonHighlight.Enabled = (classType == ClassType.itemsResource);
+				buttonApply.Enabled = (classType == ClassType.RESOURCE);
+				buttonHighlight.Enabled = (classType == ClassType.RESOURCE);
 				listBoxFilters.DataSource = ResourceFiltersNames;
 				listBoxFilters.DataBind();
 				if (ResourceFiltersNames.Count > 0)
@@ -191,7 +191,7 @@ namespace Velvario.Web
 				// list and cannot be chosen as the all-items filter.
 				if (filter.Name != null && filter.Name != String.Empty)
 				{
-					if (filter.Type == ClassType.itemsResource)
+					if (filter.Type == ClassType.RESOURCE)
 					{
 						ResourceFiltersNames.Add(filter.Name);
 						if (filter.Rows.Count == 0)

@@ -183,14 +183,14 @@ namespace Velvario.Web
                             string currentTopText = "";
                             switch (mTopUnits)
                             {
-                                case UnitsTypes.Day:
+                                case UnitsTypes.Days:
                                     drawTopLine = (currentX.Hour == 0 && ((int)currentSpan.TotalDays) % mTopCount == 0);
                                     if (pattern.ToLower()[0] == 'd')
                                         currentTopText = currentX.ToString("ddd")+ "," + currentX.ToString("dd") + " " + currentX.ToString("MMM").Replace(".", "");
                                     else
                                         currentTopText = currentX.ToString("ddd")+ "," + currentX.ToString("MMM") + " " + currentX.ToString("").Replace(".", "");
                                         break;
-                                case UnitsTypes.Week:
+                                case UnitsTypes.Weeks:
                                     drawTopLine = (currentX.Hour == 0 && ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays / 7) % mTopCount == 0));
                                     string s1 = currentX.ToString("dd");
                                     string s2 = currentX.ToString("MMM").Replace(".", "");
@@ -202,7 +202,7 @@ namespace Velvario.Web
                                     else
                                         currentTopText = s3 + ", " + s1 + separator + s3;
                                     break;
-                                case UnitsTypes.Tier:
+                                case UnitsTypes.ThirdsOfMonths:
                                     drawTopLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
                                     string[] stringsFromGantt1 = { "B", "M", "E" }; 
 
@@ -214,7 +214,7 @@ namespace Velvario.Web
                                         mTopMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Month:
+                                case UnitsTypes.Months:
                                     drawTopLine = (currentX.Hour == 0 && currentX.Day == 1);
                                     currentTopText = currentX.ToString("MMM") + currentX.ToString("");
                                     if (drawTopLine)
@@ -224,7 +224,7 @@ namespace Velvario.Web
                                         mTopMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Quarter:
+                                case UnitsTypes.Quarters:
                                     drawTopLine = (currentX.Hour == 0 && currentX.Day == 1 && currentX.Month % 3 == 1);
                                     currentTopText = "Qtr " + (currentX.Month / 3 + 1) + " " + currentX.Year;
                                     if (drawTopLine)
@@ -234,7 +234,7 @@ namespace Velvario.Web
                                         mTopMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Half:
+                                case UnitsTypes.HalfYears:
                                     drawTopLine = currentX.Hour == 0 && currentX.DayOfYear % 183 == 1;
                                     currentTopText = "Half " + (1 + currentX.DayOfYear / 183) + " " + currentX.Year;
                                     if (drawTopLine)
@@ -244,7 +244,7 @@ namespace Velvario.Web
                                         mTopMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Year:
+                                case UnitsTypes.Years:
                                     drawTopLine = currentX.Hour == 0 && currentX.DayOfYear == 1;
                                     currentTopText = "" + currentX.Year;
                                     if (drawTopLine)
@@ -259,14 +259,14 @@ namespace Velvario.Web
                             string currentMiddleText = "";
                             switch (mMiddleUnits)
                             {
-                                case UnitsTypes.Day:
+                                case UnitsTypes.Days:
                                     drawMiddleLine = (currentX.Hour == 0 && ((int)currentSpan.TotalDays) % mMiddleCount == 0);
                                     if (pattern.ToLower()[0] == 'd')
                                         currentMiddleText = currentX.ToString("ddd") + "," + currentX.ToString("dd") + " " + currentX.ToString("MMM").Replace(".", "");
                                     else
                                         currentMiddleText = currentX.ToString("ddd") + "," + currentX.ToString("MMM") + " " + currentX.ToString("").Replace(".", "");
                                     break;
-                                case UnitsTypes.Week:
+                                case UnitsTypes.Weeks:
                                     drawMiddleLine = (currentX.Hour == 0 && ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays / 7) % mMiddleCount == 0));
                                     string s4 = currentX.ToString("dd");
                                     string s5 = currentX.ToString("MMM").Replace(".", "");
@@ -278,7 +278,7 @@ namespace Velvario.Web
                                     else
                                         currentMiddleText = s6 + ", " + s4 + separator + s6;
                                     break;
-                                case UnitsTypes.Tier:
+                                case UnitsTypes.ThirdsOfMonths:
                                     drawMiddleLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
                                     string[] stringsFromGantt2 = { "B", "M", "E" };
                                     currentMiddleText = stringsFromGantt2[Math.Min(2, (currentX.Day - 1) / 10)];
@@ -289,9 +289,9 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Month:
+                                case UnitsTypes.Months:
                                     drawMiddleLine = (currentX.Hour == 0 && currentX.Day == 1);
-                                    if ((mBottomUnits == UnitsTypes.Day && mBottomCount == 3))
+                                    if ((mBottomUnits == UnitsTypes.Days && mBottomCount == 3))
                                         currentMiddleText = currentX.ToString("MMMMM") + currentX.ToString("yyyy");
                                     else
                                         currentMiddleText = currentX.ToString("MMM") + currentX.ToString("");
@@ -302,7 +302,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Quarter:
+                                case UnitsTypes.Quarters:
                                     drawMiddleLine = (currentX.Hour == 0 && currentX.Day == 1 && currentX.Month % 3 == 1);
                                     currentMiddleText = "Qtr " + (currentX.Month / 3 + 1) + " " + currentX.Year;
                                     if (drawMiddleLine)
@@ -312,7 +312,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Half:
+                                case UnitsTypes.HalfYears:
                                     drawMiddleLine = currentX.Hour == 0 && currentX.DayOfYear % 183 == 1;
                                     currentMiddleText = "Half " + (1 + currentX.DayOfYear / 183) + " " + currentX.Year;
                                     if (drawMiddleLine)
@@ -322,7 +322,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Year:
+                                case UnitsTypes.Years:
                                     drawMiddleLine = currentX.Hour == 0 && currentX.DayOfYear == 1;
                                     currentMiddleText = "" + currentX.Year;
                                     if (drawMiddleLine)
@@ -337,18 +337,18 @@ namespace Velvario.Web
                             string currentBottomText = "";
                             switch (mBottomUnits)
                             {
-                                case UnitsTypes.Hour:
+                                case UnitsTypes.Hours:
                                     drawBottomLine = (((int)currentSpan.TotalHours % mBottomCount) == 0);
                                     currentBottomText = "" + currentX.Hour;
                                     break;
-                                case UnitsTypes.Day:
+                                case UnitsTypes.Days:
                                     drawBottomLine = (currentX.Hour == 0 && ((int)currentSpan.TotalDays) % mBottomCount == 0);
                                     if (mBottomCount == 1)
                                         currentBottomText = "" + currentX.ToString("ddddd").ToUpper()[0];
                                     else
                                         currentBottomText = "" + currentX.Day;
                                     break;
-                                case UnitsTypes.Week:
+                                case UnitsTypes.Weeks:
                                     drawBottomLine = (currentX.Hour == 0 && 
                                         ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays) / 7 % mBottomCount == 0));
                                     if (pattern.ToLower()[0] == 'd')
@@ -356,7 +356,7 @@ namespace Velvario.Web
                                     else
                                         currentBottomText = currentX.ToString("MM") + separator + currentX.ToString("dd");
                                     break;
-                                case UnitsTypes.Tier:
+                                case UnitsTypes.ThirdsOfMonths:
                                     drawBottomLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
                                     string[] stringsFromGantt1 = { "B", "M", "E" }; 
                                     currentBottomText = stringsFromGantt1[Math.Min(2, (currentX.Day - 1) / 10)];
@@ -367,9 +367,9 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Month:
+                                case UnitsTypes.Months:
                                     drawBottomLine = (currentX.Hour == 0 && currentX.Day == 1);
-                                    if (mMiddleUnits == UnitsTypes.Half)
+                                    if (mMiddleUnits == UnitsTypes.HalfYears)
                                         currentBottomText = "" + currentX.ToString("MMMMM").ToUpper()[0];
                                     else
                                         currentBottomText = currentX.ToString("MMM");
@@ -380,7 +380,7 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Quarter:
+                                case UnitsTypes.Quarters:
                                     drawBottomLine = (currentX.Hour == 0 && currentX.Day == 1 && currentX.Month % 3 == 1);
                                     currentBottomText = "Q" + (currentX.Month / 3 + 1);
                                     if (drawBottomLine)
@@ -390,7 +390,7 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Half:
+                                case UnitsTypes.HalfYears:
                                     drawBottomLine = currentX.Hour == 0 && currentX.DayOfYear % 183 == 1;
                                     currentBottomText = "H" + (1 + currentX.DayOfYear / 183);
                                     if (drawBottomLine)
@@ -512,8 +512,8 @@ namespace Velvario.Web
                             case "h": mBottomMinor = 1; break;
                         }
                         string holidaydates = null;
-                        if (NumTiers == 1 && ((mMiddleUnits == UnitsTypes.Day && mMiddleCount == 1) || mMiddleUnits == UnitsTypes.Hour)
-                            || (mBottomUnits == UnitsTypes.Day && mBottomCount == 1) || mBottomUnits == UnitsTypes.Hour)
+                        if (NumTiers == 1 && ((mMiddleUnits == UnitsTypes.Days && mMiddleCount == 1) || mMiddleUnits == UnitsTypes.Hours)
+                            || (mBottomUnits == UnitsTypes.Days && mBottomCount == 1) || mBottomUnits == UnitsTypes.Hours)
                         {
                             if (Request["mppfile"] != null)
                             {
@@ -545,13 +545,13 @@ namespace Velvario.Web
                             bool drawMiddleLine = false;
                             switch (mMiddleUnits)
                             {
-                                case UnitsTypes.Day:
+                                case UnitsTypes.Days:
                                     drawMiddleLine = (currentX.Hour == 0 && ((int)currentSpan.TotalDays) % mMiddleCount == 0);
                                     break;
-                                case UnitsTypes.Week:
+                                case UnitsTypes.Weeks:
                                     drawMiddleLine = (currentX.Hour == 0 && ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays) / 7 % mMiddleCount == 0));
                                     break;
-                                case UnitsTypes.Tier:
+                                case UnitsTypes.ThirdsOfMonths:
                                     drawMiddleLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
                                     if (drawMiddleLine)
                                     {
@@ -560,7 +560,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Month:
+                                case UnitsTypes.Months:
                                     drawMiddleLine = (currentX.Hour == 0 && currentX.Day == 1);
                                     if (drawMiddleLine)
                                     {
@@ -569,7 +569,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Quarter:
+                                case UnitsTypes.Quarters:
                                     drawMiddleLine = (currentX.Hour == 0 && currentX.Day == 1 && currentX.Month % 3 == 1);
                                     if (drawMiddleLine)
                                     {
@@ -578,7 +578,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Half:
+                                case UnitsTypes.HalfYears:
                                     drawMiddleLine = currentX.Hour == 0 && currentX.DayOfYear % 183 == 1;
                                     if (drawMiddleLine)
                                     {
@@ -587,7 +587,7 @@ namespace Velvario.Web
                                         mMiddleMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Year:
+                                case UnitsTypes.Years:
                                     drawMiddleLine = currentX.Hour == 0 && currentX.DayOfYear == 1;
                                     if (drawMiddleLine)
                                     {
@@ -600,17 +600,17 @@ namespace Velvario.Web
                             bool drawBottomLine = false;
                             switch (mBottomUnits)
                             {
-                                case UnitsTypes.Hour:
+                                case UnitsTypes.Hours:
                                     drawBottomLine = (((int)currentSpan.TotalHours % mBottomCount) == 0);
                                     break;
-                                case UnitsTypes.Day:
+                                case UnitsTypes.Days:
                                     drawBottomLine = (currentX.Hour == 0 && ((int)currentSpan.TotalDays) % mBottomCount == 0);
                                     break;
-                                case UnitsTypes.Week:
+                                case UnitsTypes.Weeks:
                                     drawBottomLine = (currentX.Hour == 0 && 
                                         ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays) / 7 % mBottomCount == 0));
                                     break;
-                                case UnitsTypes.Tier:
+                                case UnitsTypes.ThirdsOfMonths:
                                     drawBottomLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
                                     if (drawBottomLine)
                                     {
@@ -619,7 +619,7 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Month:
+                                case UnitsTypes.Months:
                                     drawBottomLine = (currentX.Hour == 0 && currentX.Day == 1);
                                     if (drawBottomLine)
                                     {
@@ -628,7 +628,7 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Quarter:
+                                case UnitsTypes.Quarters:
                                     drawBottomLine = (currentX.Hour == 0 && currentX.Day == 1 && currentX.Month % 3 == 1);
                                     if (drawBottomLine)
                                     {
@@ -637,7 +637,7 @@ namespace Velvario.Web
                                         mBottomMinorCount++;
                                     }
                                     break;
-                                case UnitsTypes.Half:
+                                case UnitsTypes.HalfYears:
                                     drawBottomLine = currentX.Hour == 0 && currentX.DayOfYear % 183 == 1;
                                     if (drawBottomLine)
                                     {

@@ -1448,16 +1448,16 @@ namespace Velvario.Web
                     break;
                 case 300: //resource types
                     System.Text.StringBuilder _RtypeStr = new System.Text.StringBuilder();
-                    _RtypeStr.Append(new HP.MPPResourceType(mFile, HP.MPPResourceTypeEnum.RT_Work_Resource) + "%,%");
-                    _RtypeStr.Append(new HP.MPPResourceType(mFile, HP.MPPResourceTypeEnum.RT_Resource_Material));
+                    _RtypeStr.Append(new HP.MPPResourceType(mFile, HP.MPPResourceTypeEnum.WORK) + "%,%");
+                    _RtypeStr.Append(new HP.MPPResourceType(mFile, HP.MPPResourceTypeEnum.MATERIAL));
                     ret.InnerHTML = _RtypeStr.ToString();
                     ret.Accept = true;
                     break;
                 case 19: //accrue at
                     System.Text.StringBuilder _strB = new System.Text.StringBuilder();
-                    _strB.Append(new HP.MPPAccrueAt (mFile, HP.MPPAccrueAtEnum.Prorated) + "%,%");
-                    _strB.Append(new HP.MPPAccrueAt(mFile, HP.MPPAccrueAtEnum.End) + "%,%");
-                    _strB.Append(new HP.MPPAccrueAt(mFile, HP.MPPAccrueAtEnum.Start));
+                    _strB.Append(new HP.MPPAccrueAt (mFile, HP.MPPAccrueAtEnum.PRORATED) + "%,%");
+                    _strB.Append(new HP.MPPAccrueAt(mFile, HP.MPPAccrueAtEnum.END) + "%,%");
+                    _strB.Append(new HP.MPPAccrueAt(mFile, HP.MPPAccrueAtEnum.START));
                     ret.InnerHTML = _strB.ToString();
                     ret.Accept = true;
                     break;

@@ -54,13 +54,13 @@ namespace Velvario.Web {
 			ConstructList(); // リストボックスの表示項目
 
 			if(!IsPostBack) {
-				listBoxTables.DataSource = (classType == ClassType.ttTask) ? TaskTablesNames : ResourceTablesNames;
+				listBoxTables.DataSource = (classType == ClassType.TASK) ? TaskTablesNames : ResourceTablesNames;
 				listBoxTables.DataBind();
 
 				// Only on the first load do the radio buttons and list follow the view's own type.
 				// After that, the posted-back state is kept.
-				radioButtonResource.Checked = classType == ClassType.ttResource;
-				radioButtonTask.Checked = classType == ClassType.ttTask;
+				radioButtonResource.Checked = classType == ClassType.RESOURCE;
+				radioButtonTask.Checked = classType == ClassType.TASK;
 
 				listBoxTables.SelectedValue = CView.Table.Name;
 
@@ -98,7 +98,7 @@ namespace Velvario.Web {
 			if(radioButtonTask.Checked) {
 				// Apply is enabled only while the chosen radio matches the view's type. A view of
 				// one type cannot take a table of the other type.
-				buttonApply.Enabled = classType == ClassType.ttTask;
+				buttonApply.Enabled = classType == ClassType.TASK;
 				listBoxTables.DataSource = TaskTablesNames;
 				listBoxTables.DataBind();
 				if(TaskTablesNames.Count > 0)
@@ -108,7 +108,7 @@ namespace Velvario.Web {
 
 		protected void radioButtonResource_CheckedChanged(object sender, System.EventArgs e) {
 			if(radioButtonResource.Checked) {
-				buttonApply.Enabled = classType == ClassType.ttResource;
+				buttonApply.Enabled = classType == ClassType.RESOURCE;
 				listBoxTables.DataSource = ResourceTablesNames;
 				listBoxTables.DataBind();
 				if(ResourceTablesNames.Count > 0)
@@ -120,7 +120,7 @@ namespace Velvario.Web {
 			// Takes the first table whose type matches the view and whose name equals the
 			// selection. If nothing matches, the view's table is left as it was.
 			foreach(Velvario.ZENBETRO.Mpp.Table tbl in mpp.Tables) {
-				if(tbl.ResourceFlag == (classType == ClassType.ttResource) && tbl.Name == listBoxTables.SelectedValue) {
+				if(tbl.ResourceFlag == (classType == ClassType.RESOURCE) && tbl.Name == listBoxTables.SelectedValue) {
 					CView.Table = tbl;
 					break;
 				}

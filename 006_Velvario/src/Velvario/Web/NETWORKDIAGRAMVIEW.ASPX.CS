@@ -312,7 +312,7 @@ namespace Velvario.Web
 
         public override ScreenTypes AssociatedScreenType
         {
-            get { return ScreenTypes.NetworkDiagram; }
+            get { return ScreenTypes.NETWORK_DIAGRAM; }
         }
 
         protected override void OnInit(EventArgs e)

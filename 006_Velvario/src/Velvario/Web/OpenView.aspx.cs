@@ -88,9 +88,9 @@ namespace Velvario.Web
             {
                 this.CView = this.mFile.ActiveViewData;
                 this.itemsType = (this.CView.ItemsType == ClassType.Task) ? "Task" : "Resource";
-                this.HasTable = (this.CView.ScreenType == ScreenTypes.Detail_Gantt) ||
-                                (this.CView.ScreenType == ScreenTypes.Gantt) ||
-                                (this.CView.ScreenType == ScreenTypes.Table);
+                this.HasTable = (this.CView.ScreenType == ScreenTypes.GANTT_CHART) ||
+                                (this.CView.ScreenType == ScreenTypes.GANTT_CHART) ||
+                                (this.CView.ScreenType == ScreenTypes.TASK_SHEET);
                 this.AllFilters = new System.Collections.ArrayList();
                 this.Filters = new System.Collections.ArrayList();
                 this.Tables = new System.Collections.ArrayList();

@@ -59,7 +59,7 @@ namespace Velvario.Web {
 
 			// Ranges are only computed for Gantt views. For other views Start, Finish and Radio
 			// stay 0.
-			if (mpp.ActiveViewData.ScreenType != ScreenTypes.ttGantt) return;
+			if (mpp.ActiveViewData.ScreenType != ScreenTypes.GANTT_CHART) return;
 			// Query values T, S, F and R are parsed with int.Parse, which throws if any of them is
 			// missing or not a number.
 			int Mode = int.Parse(Request["T"]);

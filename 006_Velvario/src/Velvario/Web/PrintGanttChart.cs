@@ -458,7 +458,7 @@ namespace Velvario.Web {
             string mildStr = null;
             // Weekend shading is only used at day-level or hour-level bottom tiers, and only when
             // a file is given in the request.
-            if ((bfrom == UnitsTypes.Day && BottomCount == 1) || bfrom == UnitsTypes.Hour) {
+            if ((bfrom == UnitsTypes.Days && BottomCount == 1) || bfrom == UnitsTypes.Hours) {
                 if (Request["mppfile"] != null) { // custom file
                     mildStr = Utils.AllDaysWorking(mpp, start, end);
                 }
@@ -481,13 +481,13 @@ namespace Velvario.Web {
                 TimeSpan ts = curdate - start;
                 drawMiddle = false;
                 switch (mfrom) {
-                    case UnitsTypes.Day:
+                    case UnitsTypes.Days:
                         drawMiddle = (curdate.Hour == 0 && (int)ts.TotalDays % MiddleCount == 0);
                         break;
-                    case UnitsTypes.Week:
+                    case UnitsTypes.Weeks:
                         drawMiddle = (curdate.Hour == 0 && (int)curdate.DayOfWeek == ProjectWeekStartDay && (int)ts.TotalDays / 7 % MiddleCount == 0);
                         break;
-                    case UnitsTypes.TenDays:
+                    case UnitsTypes.ThirdsOfMonths:
                         // Ten-day periods begin on days 1, 11 and 21. Days 30 and 31 never start
                         // one.
                         drawMiddle = (curdate.Hour == 0 && (curdate.Day % 10 == 1) && curdate.Day < 30);
@@ -496,21 +496,21 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Month:
+                    case UnitsTypes.Months:
                         drawMiddle = (curdate.Hour == 0 && curdate.Day == 1);
                         if (drawMiddle) {
                             if ((countMiddle % MiddleCount) != 0) drawMiddle = false;
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Quarter:
+                    case UnitsTypes.Quarters:
                         drawMiddle = (curdate.Hour == 0 && curdate.Day == 1 && curdate.Month % 3 == 1);
                         if (drawMiddle) {
                             if ((countMiddle % MiddleCount) != 0) drawMiddle = false;
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Half:
+                    case UnitsTypes.HalfYears:
                         // Half years are taken to start on day-of-year 1 and 184.
                         drawMiddle = (curdate.Hour == 0 && curdate.DayOfYear % 183 == 1);
                         if (drawMiddle) {
@@ -518,7 +518,7 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Year:
+                    case UnitsTypes.Years:
                         drawMiddle = (curdate.Hour == 0 && curdate.DayOfYear == 1);
                         if (drawMiddle) {
                             if ((countMiddle % MiddleCount) != 0) drawMiddle = false;
@@ -530,37 +530,37 @@ namespace Velvario.Web {
                 }
                 bool drawBottom = false;
                 switch (bfrom) {
-                    case UnitsTypes.Hour:
+                    case UnitsTypes.Hours:
                         drawBottom = ((int)ts.TotalHours % BottomCount == 0);
                         break;
-                    case UnitsTypes.Day:
+                    case UnitsTypes.Days:
                         drawBottom = (curdate.Hour == 0 && (int)ts.TotalDays % BottomCount == 0);
                         break;
-                    case UnitsTypes.Week:
+                    case UnitsTypes.Weeks:
                         drawBottom = (curdate.Hour == 0 && (int)curdate.DayOfWeek == ProjectWeekStartDay && (int)ts.TotalDays / 7 % BottomCount == 0);
                         break;
-                    case UnitsTypes.TenDays:
+                    case UnitsTypes.ThirdsOfMonths:
                         drawBottom = (curdate.Hour == 0 && (curdate.Day % 10 == 1) && curdate.Day < 30);
                         if (drawBottom) {
                             if ((countBottom % BottomCount) != 0) drawBottom = false;
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Month:
+                    case UnitsTypes.Months:
                         drawBottom = (curdate.Hour == 0 && curdate.Day == 1);
                         if (drawBottom) {
                             if ((countBottom % BottomCount) != 0) drawBottom = false;
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Quarter:
+                    case UnitsTypes.Quarters:
                         drawBottom = (curdate.Hour == 0 && curdate.Day == 1 && curdate.Month % 3 == 1);
                         if (drawBottom) {
                             if ((countBottom % BottomCount) != 0) drawBottom = false;
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Half:
+                    case UnitsTypes.HalfYears:
                         drawBottom = (curdate.Hour == 0 && curdate.DayOfYear % 183 == 1);
                         if (drawBottom) {
                             if ((countBottom % BottomCount) != 0) drawBottom = false;
@@ -692,14 +692,14 @@ namespace Velvario.Web {
                 drawMiddle = false;
                 textMiddle = "";
                 switch (mfrom) {
-                    case UnitsTypes.Day:
+                    case UnitsTypes.Days:
                         drawMiddle = (curdate.Hour == 0 && (int)ts.TotalDays % MiddleCount == 0);
                         if (df.ToLower()[0] == 'd')
                             textMiddle = curdate.ToString("ddd") + "," + curdate.ToString("dd") + " " + (curdate.ToString("MMM").Replace(".", ""));
                         else
                             textMiddle = curdate.ToString("ddd") + "," + (curdate.ToString("MMM")) + " " + curdate.ToString("dd").Replace(".", "");
                         break;
-                    case UnitsTypes.Week:
+                    case UnitsTypes.Weeks:
                         drawMiddle = (curdate.Hour == 0 && (int)curdate.DayOfWeek == ProjectWeekStartDay && (int)ts.TotalDays / 7 % MiddleCount == 0);
                         string curdate2 = curdate.ToString("dd");
                         string curdate3 = curdate.ToString("MMM").Replace(".", "");
@@ -711,7 +711,7 @@ namespace Velvario.Web {
                         else
                             textMiddle = curdate4 + ", " + curdate2 + ds + curdate4;
                         break;
-                    case UnitsTypes.TenDays:
+                    case UnitsTypes.ThirdsOfMonths:
                         drawMiddle = (curdate.Hour == 0 && (curdate.Day % 10 == 1) && curdate.Day < 30);
                         string[] q = new string[3] { "B", "M", "E" };
                         textMiddle = q[Math.Min(2, ((curdate.Day - 1) / 10))];
@@ -720,9 +720,9 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Month:
+                    case UnitsTypes.Months:
                         drawMiddle = (curdate.Hour == 0 && curdate.Day == 1);
-                        if (bfrom == UnitsTypes.Day && BottomCount == 3) {
+                        if (bfrom == UnitsTypes.Days && BottomCount == 3) {
                             textMiddle = (curdate.ToString("MMMMM")) + curdate.ToString("yyyy");
                         }
                         else
@@ -732,7 +732,7 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Quarter:
+                    case UnitsTypes.Quarters:
                         drawMiddle = (curdate.Hour == 0 && curdate.Day == 1 && curdate.Month % 3 == 1);
                         // Quarter numbering divides the month by 3: months 1, 4, 7 and 10 give
                         // quarters 1, 2, 3 and 4.
@@ -742,7 +742,7 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Half:
+                    case UnitsTypes.HalfYears:
                         drawMiddle = (curdate.Hour == 0 && curdate.DayOfYear % 183 == 1);
                         textMiddle = "Half " + (1 + curdate.DayOfYear / 183) + " " + curdate.Year;
                         if (drawMiddle) {
@@ -750,7 +750,7 @@ namespace Velvario.Web {
                             countMiddle++;
                         }
                         break;
-                    case UnitsTypes.Year:
+                    case UnitsTypes.Years:
                         drawMiddle = (curdate.Hour == 0 && curdate.DayOfYear == 1);
                         textMiddle = "" + curdate.Year;
                         if (drawMiddle) {
@@ -762,11 +762,11 @@ namespace Velvario.Web {
                 bool drawBottom = false;
                 string textBottom = "";
                 switch (bfrom) {
-                    case UnitsTypes.Hour:
+                    case UnitsTypes.Hours:
                         drawBottom = ((int)ts.TotalHours % BottomCount == 0);
                         textBottom = "" + curdate.Hour;
                         break;
-                    case UnitsTypes.Day:
+                    case UnitsTypes.Days:
                         drawBottom = (curdate.Hour == 0 && (int)ts.TotalDays % BottomCount == 0);
                         if (BottomCount == 1) {
                             char cc = Convert.ToChar(curdate.ToString("ddddd").ToUpper()[0]);
@@ -775,14 +775,14 @@ namespace Velvario.Web {
                         else
                             textBottom = "" + curdate.Day;
                         break;
-                    case UnitsTypes.Week:
+                    case UnitsTypes.Weeks:
                         drawBottom = (curdate.Hour == 0 && (int)curdate.DayOfWeek == ProjectWeekStartDay && (int)ts.TotalDays / 7 % BottomCount == 0);
                         if (df.ToLower()[0] == 'd')
                             textBottom = curdate.ToString("dd") + ds + curdate.ToString("MM");
                         else
                             textBottom = curdate.ToString("MM") + ds + curdate.ToString("dd");
                         break;
-                    case UnitsTypes.TenDays:
+                    case UnitsTypes.ThirdsOfMonths:
                         drawBottom = (curdate.Hour == 0 && (curdate.Day % 10 == 1) && curdate.Day < 30);
                         string[] q = new string[3] { "B", "M", "E" };
                         textBottom = q[Math.Min(2, ((curdate.Day - 1) / 10))];
@@ -791,9 +791,9 @@ namespace Velvario.Web {
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Month:
+                    case UnitsTypes.Months:
                         drawBottom = (curdate.Hour == 0 && curdate.Day == 1);
-                        if (mfrom == UnitsTypes.Half) {
+                        if (mfrom == UnitsTypes.HalfYears) {
                             char mc = Convert.ToChar(curdate.ToString("MMMMM").ToUpper()[0]);
                             textBottom = mc.ToString();
                         }
@@ -804,7 +804,7 @@ namespace Velvario.Web {
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Quarter:
+                    case UnitsTypes.Quarters:
                         drawBottom = (curdate.Hour == 0 && curdate.Day == 1 && curdate.Month % 3 == 1);
                         textBottom = "Q" + (curdate.Month / 3 + 1);
                         if (drawBottom) {
@@ -812,7 +812,7 @@ namespace Velvario.Web {
                             countBottom++;
                         }
                         break;
-                    case UnitsTypes.Half:
+                    case UnitsTypes.HalfYears:
                         drawBottom = (curdate.Hour == 0 && curdate.DayOfYear % 183 == 1);
                         textBottom = "H" + (1 + curdate.DayOfYear / 183);
                         if (drawBottom) {

@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.UI;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 using Velvario.PrintEngine;
 using Velvario.ZENBETRO.Utilities;
 
@@ -36,8 +37,8 @@ namespace Velvario.Web
         public string Table;
         public string FileName;
         public Velvario.PrintEngine.IPrintable PrintableDocument;
-        public Velvario.ZENBETRO.Print.SettingType Type;
-        public Velvario.ZENBETRO.Print.BordersType Borders;
+        public Velvario.Print.SettingType Type;
+        public Velvario.Print.BordersType Borders;
         #endregion
         #region " Binary "
         public bool HasPrintButton;
@@ -46,8 +47,8 @@ namespace Velvario.Web
         public bool HasViewCalendar;
         public bool PrintColumns;
         public bool PrintAllColumns;
-        public Velvario.ZENBETRO.Print.AdditionalType ShowAdditionalType;
-        public Velvario.ZENBETRO.Print.TimescaleType Timescale;
+        public Velvario.Print.AdditionalType ShowAdditionalType;
+        public Velvario.Print.TimescaleType Timescale;
         public DateTime TimescaleStart;
         public DateTime TimescaleFinish;
         public DateTime TimescaleAllStart;
@@ -385,9 +386,9 @@ namespace Velvario.Web
         /// </summary>
         public AdvancedPrintSettings GetAdvancedPrintSettingsFor(ViewData view)
         {
-            AdvancedPrintSettings Ret = new AdvancedPrintSettings_NoPrinter(Velvario.ZENBETRO.Print.SettingType.View, view.ScreenType, view);
+            AdvancedPrintSettings Ret = new AdvancedPrintSettings_NoPrinter(Velvario.Print.SettingType.View, view.ScreenType, view);
 
-            Ret.Borders = Velvario.ZENBETRO.Print.BordersType.EveryPage;
+            Ret.Borders = Velvario.Print.BordersType.EveryPage;
             Ret.AdjustTo = 100;
             Ret.FirstPageNumber = 1;
 

@@ -33,11 +33,11 @@ namespace Velvario.Web
 					AResourceAvailability.Overallocated = false;
 					// A single space as the material label marks the duration as belonging to a
 					// material resource.
-					if (AResource.Type.ResourceType == MPPResourceTypeEnum.Material) AResourceAvailability.ResourceMaterialLabel = " ";
+					if (AResource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) AResourceAvailability.ResourceMaterialLabel = " ";
 					foreach (ResourceAssignment AResourceAssignemnt in AResource.ResourceAssignments)
 					{
 						MPXDuration DurationForInterval = AResourceAssignemnt.TPDList.GetDurationForInterval(start, finish);
-						if (AResourceAssignemnt.Resource.Type.ResourceType == MPPResourceTypeEnum.Material) DurationForInterval.ResourceMaterialLabel = " ";
+						if (AResourceAssignemnt.Resource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) DurationForInterval.ResourceMaterialLabel = " ";
 						// The first duration seen for a key is kept; later duplicates are ignored.
 						if (!ResourcesAvailability.Contains(AResourceAssignemnt)) ResourcesAvailability.Add(AResourceAssignemnt, DurationForInterval);
 						AResourceAvailability.Duration += DurationForInterval.Duration;

@@ -57,7 +57,7 @@ namespace Velvario.Web
 		{
 			get
 			{
-				return Velvario.ZENBETRO.Mpp.ScreenTypes.ResourceGraphScreen;
+				return Velvario.ZENBETRO.Mpp.ScreenTypes.RESOURCE_GRAPH;
 			}
 		}
     #endregion

@@ -110,7 +110,7 @@ namespace Velvario.Web
 		{
 			get
 			{
-				return ScreenTypes.ResourceSheet;
+				return ScreenTypes.RESOURCE_SHEET;
 			}
 		}
 

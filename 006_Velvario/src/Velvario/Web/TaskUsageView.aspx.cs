@@ -91,7 +91,7 @@ namespace Velvario.Web
 
         public override ScreenTypes AssociatedScreenType
         {
-            get { return ScreenTypes.TaskUsageView; }
+            get { return ScreenTypes.TASK_USAGE; }
         }
         
         #region Web Form Designer generated code

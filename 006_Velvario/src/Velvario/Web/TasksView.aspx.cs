@@ -60,7 +60,7 @@ namespace Velvario.Web
             {
                 // Without a loaded project in session this falls back to the Gantt chart screen.
                 MPPFile mpp = Session["MPP"] as MPPFile;
-                if (mpp == null) return ScreenTypes.GanttChart;
+                if (mpp == null) return ScreenTypes.GANTT_CHART;
 
                 return mpp.ActiveViewData.ScreenType;
             }

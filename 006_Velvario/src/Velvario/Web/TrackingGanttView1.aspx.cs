@@ -71,7 +71,7 @@ namespace Velvario.Web
 				if (currentMPP == null)
 				{
 					// Return the default one.
-					return ScreenTypes.Gantt;
+					return ScreenTypes.GANTT_CHART;
 				}
 				return currentMPP.ActiveViewData.ScreenType;
 			}

@@ -323,19 +323,19 @@ namespace Velvario.Web
 			{
 				switch (view.Value.ScreenType)
 				{
-					case ScreenTypes.Calendar:
-					case ScreenTypes.Gantt:
-					case ScreenTypes.NetworkDiagram:
-					case ScreenTypes.ResourceGraph:
-					case ScreenTypes.ResourceSheet:
-					case ScreenTypes.ResourceUsage:
-					case ScreenTypes.Tasks:
-					case ScreenTypes.TaskUsage:
-					case ScreenTypes.TaskNameForm:
-					case ScreenTypes.TaskForm:
-					case ScreenTypes.TaskDetailsForm:
-					case ScreenTypes.ResourceNameForm:
-					case ScreenTypes.ResourceForm:
+					case ScreenTypes.CALENDAR:
+					case ScreenTypes.GANTT_CHART:
+					case ScreenTypes.NETWORK_DIAGRAM:
+					case ScreenTypes.RESOURCE_GRAPH:
+					case ScreenTypes.RESOURCE_SHEET:
+					case ScreenTypes.RESOURCE_USAGE:
+					case ScreenTypes.TASK_SHEET:
+					case ScreenTypes.TASK_USAGE:
+					case ScreenTypes.TASK_NAME_FORM:
+					case ScreenTypes.TASK_FORM:
+					case ScreenTypes.TASK_DETAILS_FORM:
+					case ScreenTypes.RESOURCE_NAME_FORM:
+					case ScreenTypes.RESOURCE_FORM:
 						break;
 					default:
 						unknown.Add(view.Key);

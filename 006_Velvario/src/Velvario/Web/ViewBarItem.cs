@@ -146,31 +146,31 @@ namespace Velvario.Web
 			ScreenTypes screenTypes = mScreenType;
 			switch (screenTypes)
 			{
-				case ScreenTypes.MoreViews:
+				case ScreenTypes.NONE:
 					sRet = @"ViewBar/MoreViews.gif";
 					break;
-				case ScreenTypes.Calendar:
+				case ScreenTypes.CALENDAR:
 					sRet = @"ViewBar/Calendar.gif";
 					break;
-				case ScreenTypes.Gantt:
+				case ScreenTypes.GANTT_CHART:
 					sRet = @"ViewBar/GanttChart.gif";
 					break;
-				case ScreenTypes.NetworkDiagram:
+				case ScreenTypes.NETWORK_DIAGRAM:
 					sRet = @"ViewBar/NetworkDiagram.gif";
 					break;
-				case ScreenTypes.TaskUsage:
+				case ScreenTypes.TASK_USAGE:
 					sRet = @"ViewBar/TaskUsage.gif";
 					break;
-				case ScreenTypes.TaskSheet:
+				case ScreenTypes.TASK_SHEET:
 					sRet = @"ViewBar/TaskSheet.gif";
 					break;
-				case ScreenTypes.ResourceSheet:
+				case ScreenTypes.RESOURCE_SHEET:
 					sRet = @"ViewBar/ResourceSheet.gif";
 					break;
-				case ScreenTypes.ResourceGraph:
+				case ScreenTypes.RESOURCE_GRAPH:
 					sRet = @"ViewBar/ResourceGraph.gif";
 					break;
-				case ScreenTypes.ResourceUsage:
+				case ScreenTypes.RESOURCE_USAGE:
 					sRet = @"ViewBar/ResourceUsage.gif";
 					break;
 				// Unlisted screen kinds get the Gantt chart icon, so the result is never empty.

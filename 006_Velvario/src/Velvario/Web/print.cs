@@ -411,7 +411,7 @@ namespace Velvario.Web
                         {
                             Velvario.ZENBETRO.Mpp.MPXDuration d = ra.TPDList.GetDurationForInterval(start, finish);
                             // Exception for material 
-                            if (ra.Resource.Type.ResourceType == Velvario.ZENBETRO.Mpp.MPPResourceTypeEnum.Material)
+                            if (ra.Resource.Type.ResourceType == Velvario.ZENBETRO.Mpp.MPPResourceTypeEnum.MATERIAL)
                             {
                                 // hardcode to cause the MaterialLable to display
                                 d.ResourceMaterialLabel = " ";

@@ -118,7 +118,7 @@ namespace Velvario.Web
                 string sFinish = tempTask.Finish.ToString();
                 // Predecessors are formatted with the project's own language object, not the
                 // page's lang.
-                string sPreds = tempTask.Predecessors.ToString(RelationTypeEnum.None, mpp.Lang);
+                string sPreds = tempTask.Predecessors.ToString(RelationTypeEnum.DEFAULT, mpp.Lang);
                 sAssnResources = tempTask.ResourceNames.ToString();
 
 

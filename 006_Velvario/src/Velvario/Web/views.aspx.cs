@@ -274,11 +274,11 @@ namespace Velvario.Web
 		                viewitemtimescale = new Velvario.ZENBETRO.Mpp.Timescale();
                         viewitemtimescale.Size = 100;
 
-				        viewitemtimescale.TopTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Month;
+				        viewitemtimescale.TopTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Months;
 				        viewitemtimescale.TopTier.Count = 1;
-				        viewitemtimescale.MiddleTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Week;
+				        viewitemtimescale.MiddleTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Weeks;
 				        viewitemtimescale.MiddleTier.Count = 1;
-				        viewitemtimescale.BottomTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Day;
+				        viewitemtimescale.BottomTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Days;
 				        viewitemtimescale.BottomTier.Count = 1;
 
                         jsTimescales.Append("/" );
@@ -288,21 +288,21 @@ namespace Velvario.Web
                         jsTimescales.Append("/ ");
                     }
 
-					if (viewitemtimescale.BottomTier.Units == UnitsTypes.None)
+					if (viewitemtimescale.BottomTier.Units == UnitsTypes.Minutes)
 					{
-						viewitemtimescale.BottomTier.Units = UnitsTypes.Hour;
+						viewitemtimescale.BottomTier.Units = UnitsTypes.Hours;
 						viewitemtimescale.BottomTier.Count = 1;
 					}
 
-					if (viewitemtimescale.MiddleTier.Units == UnitsTypes.None || viewitemtimescale.MiddleTier.Units == UnitsTypes.Hour)
+					if (viewitemtimescale.MiddleTier.Units == UnitsTypes.Minutes || viewitemtimescale.MiddleTier.Units == UnitsTypes.Hours)
 					{
-						viewitemtimescale.MiddleTier.Units = UnitsTypes.Day;
+						viewitemtimescale.MiddleTier.Units = UnitsTypes.Days;
 						viewitemtimescale.MiddleTier.Count = 1;
 					}
 
-					if (viewitemtimescale.TopTier.Units == UnitsTypes.None || viewitemtimescale.TopTier.Units == UnitsTypes.Hour || viewitemtimescale.TopTier.Units == UnitsTypes.Day)
+					if (viewitemtimescale.TopTier.Units == UnitsTypes.Minutes || viewitemtimescale.TopTier.Units == UnitsTypes.Hours || viewitemtimescale.TopTier.Units == UnitsTypes.Days)
 					{
-						viewitemtimescale.TopTier.Units = UnitsTypes.Week;
+						viewitemtimescale.TopTier.Units = UnitsTypes.Weeks;
 						viewitemtimescale.TopTier.Count = 1;
 					}
 
@@ -473,7 +473,7 @@ namespace Velvario.Web
 
             foreach (ViewData vi in mFile.Views.Values)
             {
-                if (JustGantt && vi.ScreenType == ScreenTypes.Gantt)
+                if (JustGantt && vi.ScreenType == ScreenTypes.GANTT_CHART)
                 {
                     AllViews.Add(vi.Name, "GanttChart");
                 }
@@ -514,7 +514,7 @@ namespace Velvario.Web
             taskViewNames.Clear();
             resourceViewNames.Clear();
 
-            viewbaritem = new ViewBarItem(ScreenTypes.Unused, Utils.LangValue(lang, "kView_MoreViews", 1, false) + "...", Utils.LangValue(lang, "kView_MoreViews", 1, false), "MoreViews", true, 400, 300, "");
+            viewbaritem = new ViewBarItem(ScreenTypes.NONE, Utils.LangValue(lang, "kView_MoreViews", 1, false) + "...", Utils.LangValue(lang, "kView_MoreViews", 1, false), "MoreViews", true, 400, 300, "");
             lstViewBar.Items.Add(viewbaritem);
         }
 
@@ -522,31 +522,31 @@ namespace Velvario.Web
         {
             switch (st)
             {
-                case ScreenTypes.Calendar:
+                case ScreenTypes.CALENDAR:
                     return "CalendarView";
-                case ScreenTypes.Gantt:
+                case ScreenTypes.GANTT_CHART:
                     return "TrackingGantt";
-                case ScreenTypes.NetworkDiagram:
+                case ScreenTypes.NETWORK_DIAGRAM:
                     return "NetworkDiagramView";
-                case ScreenTypes.ResourceGraph:
+                case ScreenTypes.RESOURCE_GRAPH:
                     return "ResourceGraphView";
-                case ScreenTypes.ResourceSheet:
+                case ScreenTypes.RESOURCE_SHEET:
                     return "ResourceSheetView";
-                case ScreenTypes.ResourceUsage:
+                case ScreenTypes.RESOURCE_USAGE:
                     return "ResourceUsageView";
-                case ScreenTypes.Tasks:
+                case ScreenTypes.TASK_SHEET:
                     return "TasksView";
-                case ScreenTypes.TaskUsage:
+                case ScreenTypes.TASK_USAGE:
                     return "TaskUsageView";
-                case ScreenTypes.TaskNameForm:
+                case ScreenTypes.TASK_NAME_FORM:
                     return "TaskNameFormView";
-                case ScreenTypes.TaskForm:
+                case ScreenTypes.TASK_FORM:
                     return "TaskFormView";
-                case ScreenTypes.TaskDetailsForm:
+                case ScreenTypes.TASK_DETAILS_FORM:
                     return "TaskDetailsFormView";
-                case ScreenTypes.ResourceNameForm:
+                case ScreenTypes.RESOURCE_NAME_FORM:
                     return "ResourceNameFormView";
-                case ScreenTypes.ResourceForm:
+                case ScreenTypes.RESOURCE_FORM:
                     return "ResourceFormView";
                 default:
                     throw new Exception("Not handled type: " + st.ToString());
@@ -837,7 +837,7 @@ namespace Velvario.Web
                 	alVIs.Clear();
                 	alMVI.Clear();
                 	
-                    viewbaritem = new ViewBarItem(ScreenTypes.Unused, Utils.LangValue(lang, "kView_MoreViews", 1, false) + "...", Utils.LangValue(lang, "kView_MoreViews", 1, false), "MoreViews", true, 400, 300, "");
+                    viewbaritem = new ViewBarItem(ScreenTypes.NONE, Utils.LangValue(lang, "kView_MoreViews", 1, false) + "...", Utils.LangValue(lang, "kView_MoreViews", 1, false), "MoreViews", true, 400, 300, "");
                     items.Add(viewbaritem);
                     
                     jsViewBarItemColl.Append("lstViewBarItemColl = new Array();");
@@ -913,11 +913,11 @@ namespace Velvario.Web
 							viewitemtimescale = new Velvario.ZENBETRO.Mpp.Timescale();
 	                        viewitemtimescale.Size = 100;
 
-					        viewitemtimescale.TopTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Month;
+					        viewitemtimescale.TopTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Months;
 					        viewitemtimescale.TopTier.Count = 1;
-					        viewitemtimescale.MiddleTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Week;
+					        viewitemtimescale.MiddleTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Weeks;
 					        viewitemtimescale.MiddleTier.Count = 1;
-					        viewitemtimescale.BottomTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Day;
+					        viewitemtimescale.BottomTier.Units = Velvario.ZENBETRO.Mpp.UnitsTypes.Days;
 					        viewitemtimescale.BottomTier.Count = 1;
 
 	                        jsTimescales.Append("/" );
@@ -927,21 +927,21 @@ namespace Velvario.Web
 	                        jsTimescales.Append("/ ");
                     	}
 
-						if (viewitemtimescale.BottomTier.Units == UnitsTypes.None)
+						if (viewitemtimescale.BottomTier.Units == UnitsTypes.Minutes)
 						{
-							viewitemtimescale.BottomTier.Units = UnitsTypes.Hour;
+							viewitemtimescale.BottomTier.Units = UnitsTypes.Hours;
 							viewitemtimescale.BottomTier.Count = 1;
 						}
 
-						if (viewitemtimescale.MiddleTier.Units == UnitsTypes.None || viewitemtimescale.MiddleTier.Units == UnitsTypes.Hour)
+						if (viewitemtimescale.MiddleTier.Units == UnitsTypes.Minutes || viewitemtimescale.MiddleTier.Units == UnitsTypes.Hours)
 						{
-							viewitemtimescale.MiddleTier.Units = UnitsTypes.Day;
+							viewitemtimescale.MiddleTier.Units = UnitsTypes.Days;
 							viewitemtimescale.MiddleTier.Count = 1;
 						}
 
-						if (viewitemtimescale.TopTier.Units == UnitsTypes.None || viewitemtimescale.TopTier.Units == UnitsTypes.Hour || viewitemtimescale.TopTier.Units == UnitsTypes.Day)
+						if (viewitemtimescale.TopTier.Units == UnitsTypes.Minutes || viewitemtimescale.TopTier.Units == UnitsTypes.Hours || viewitemtimescale.TopTier.Units == UnitsTypes.Days)
 						{
-							viewitemtimescale.TopTier.Units = UnitsTypes.Week;
+							viewitemtimescale.TopTier.Units = UnitsTypes.Weeks;
 							viewitemtimescale.TopTier.Count = 1;
 						}
 
@@ -1107,13 +1107,13 @@ namespace Velvario.Web
 						ScreenTypes st = HViews[strViewName].ScreenType;
 						switch (st)
 						{
-							case ScreenTypes.Gantt:
-							case ScreenTypes.Tasks:
-							case ScreenTypes.TaskUsage:
+							case ScreenTypes.GANTT_CHART:
+							case ScreenTypes.TASK_SHEET:
+							case ScreenTypes.TASK_USAGE:
 								sb.AppendLine("Pagination[ Pagination.length ] = new newPagination( '" + Utils.EscapeSQL(strViewName) + "', 0, PaginationTasksLimit, 0, true );");
 								break;
-							case ScreenTypes.ResourceSheet:
-							case ScreenTypes.ResourceUsage:
+							case ScreenTypes.RESOURCE_SHEET:
+							case ScreenTypes.RESOURCE_USAGE:
 								sb.AppendLine("Pagination[ Pagination.length ] = new newPagination( '" + Utils.EscapeSQL(strViewName) + "', 0, PaginationResourcesLimit, 0, false );");
 								break;
 						}
@@ -1470,7 +1470,7 @@ namespace Velvario.Web
 					}
 				}
 				{
-					bool usePaging = (viewData.ScreenType == ScreenTypes.Gantt || viewData.ScreenType== ScreenTypes.Tasks || viewData.ScreenType== ScreenTypes.ResourceSheet);
+					bool usePaging = (viewData.ScreenType == ScreenTypes.GANTT_CHART || viewData.ScreenType== ScreenTypes.TASK_SHEET || viewData.ScreenType== ScreenTypes.RESOURCE_SHEET);
 					if (usePaging && viewData.Table == null)
 					{
 						string stTmp = mFile.Lang.ValueForKeyJS("kTable_Deleted");
@@ -1517,7 +1517,7 @@ namespace Velvario.Web
 				ViewData vewDt = (ViewData)viewData.Clone();
 				vewDt.mFile = mFile;
 
-				bool usePaging = (vewDt.ScreenType == ScreenTypes.Gantt || vewDt.ScreenType== ScreenTypes.Tasks || vewDt.ScreenType== ScreenTypes.ResourceSheet);
+				bool usePaging = (vewDt.ScreenType == ScreenTypes.GANTT_CHART || vewDt.ScreenType== ScreenTypes.TASK_SHEET || vewDt.ScreenType== ScreenTypes.RESOURCE_SHEET);
 
 				if (usePaging)
 				{
@@ -1939,7 +1939,7 @@ namespace Velvario.Web
 					retVal.TableNames = namesString.ToString();
 					retVal.TableCount = namesTables.Count;
 
-					retVal.HasTable = (viewData.ScreenType == ScreenTypes.Gantt || viewData.ScreenType== ScreenTypes.Tasks || viewData.ScreenType== ScreenTypes.ResourceSheet);
+					retVal.HasTable = (viewData.ScreenType == ScreenTypes.GANTT_CHART || viewData.ScreenType== ScreenTypes.TASK_SHEET || viewData.ScreenType== ScreenTypes.RESOURCE_SHEET);
 
 					retVal.SelectedTable = Utils.EscapeSQL(viewData.Table.Name);
 

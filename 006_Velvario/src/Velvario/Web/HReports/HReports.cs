@@ -451,7 +451,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -503,7 +503,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpleReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -555,7 +555,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -604,7 +604,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -655,14 +655,14 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
 
 
         /// <summary>
-        /// This builder works on resources (ClassType.Resources) even though the enum member's name
+        /// This builder works on resources (ClassType.RESOURCE) even though the enum member's name
         /// is singular.
         /// </summary>
         public static ReportBase OverallocatedResources_Report(Page page, MPPFile file)
@@ -709,7 +709,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -763,7 +763,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -813,7 +813,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -849,7 +849,7 @@ namespace Velvario.Web.HReports
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
             
             //SummaryReport
-            SummaryReport report = new SummaryReport(file, PSWeb, rpD, ClassType.Tasks);
+            SummaryReport report = new SummaryReport(file, PSWeb, rpD, ClassType.TASK);
 
             return report;       
         }
@@ -867,7 +867,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WorkingDays report = new WorkingDays(file, PSWeb, rpD, ClassType.Tasks);
+            WorkingDays report = new WorkingDays(file, PSWeb, rpD, ClassType.TASK);
 
             return report;
         }
@@ -918,7 +918,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpleReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -971,7 +971,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -1022,7 +1022,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -1091,7 +1091,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1144,7 +1144,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1196,7 +1196,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1248,7 +1248,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1315,7 +1315,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1375,7 +1375,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1427,7 +1427,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1478,7 +1478,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1531,7 +1531,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
             // The same Sort instance already went to the constructor. This line sets it again on
             // the created report.
             report.Sort = sort;
@@ -1552,7 +1552,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, PSWeb, rpD, ClassType.Resources);
+            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, PSWeb, rpD, ClassType.RESOURCE);
 
             return report;
         }

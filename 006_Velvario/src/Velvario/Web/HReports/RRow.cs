@@ -74,7 +74,7 @@ namespace Velvario.Web.HReports
 					Task _task = (Task)Tag;
 					mppFile = ((Task)Tag).ParentFile;
 
-					if (ParentGrid.ScreenType == ScreenTypes.ResourceUsage)
+					if (ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 					{
 						Level = Parent != null ? Parent.Level + 1 : 1;
 					}
@@ -90,7 +90,7 @@ namespace Velvario.Web.HReports
 				{
 					mppFile = ((Resource)Tag).ParentFile;
 					Type = RowType.RESOURCE;
-					if (ParentGrid.ScreenType == ScreenTypes.ResourceUsage)
+					if (ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 					{
 						Level = 1;
 					}
@@ -329,12 +329,12 @@ namespace Velvario.Web.HReports
 					// Null task rows show only field 23.
 					if (!_Task.IsNull || mFieldType == 23 /*% Work Complete*/)
 					{
-						if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceUsage) 
+						if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE) 
 						{
 							if ((Tag2 != null) && ( Tag2 is ResourceAssignment))
 							{
 								ResourceAssignment _ResAssig = (ResourceAssignment) Tag2;
-								mText = _ResAssig.GetAssignmetFieldText(mFieldType,_ResAssig, ClassType.TaskResource, ParentGrid.DatePattern, ParentGrid.Lang);
+								mText = _ResAssig.GetAssignmetFieldText(mFieldType,_ResAssig, ClassType.TASK, ParentGrid.DatePattern, ParentGrid.Lang);
 							}
 						}
 						else
@@ -348,12 +348,12 @@ namespace Velvario.Web.HReports
 				if ((Tag != null) && (Tag is Resource)) 
 				{
 					Resource _Res = (Resource) Tag;
-					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskUsage) 
+					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE) 
 					{
 						if ((Tag2 != null) && ( Tag2 is ResourceAssignment))
 						{
 							ResourceAssignment _ResAssig = (ResourceAssignment) Tag2;
-							mText = _ResAssig.GetAssignmetFieldText(mFieldType, _ResAssig, ClassType.ResourceTask, ParentGrid.DatePattern, ParentGrid.Lang);
+							mText = _ResAssig.GetAssignmetFieldText(mFieldType, _ResAssig, ClassType.RESOURCE, ParentGrid.DatePattern, ParentGrid.Lang);
 						}
 					}
 					else if (!_Res.IsNull || mFieldType == 0 /*ID*/)
@@ -373,7 +373,7 @@ namespace Velvario.Web.HReports
 			if (mFieldType != 0xFFFF)	// If not project column
 			{
 				#region Task
-				if ((Tag != null) && (Tag is Task) && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceUsage) 
+				if ((Tag != null) && (Tag is Task) && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE) 
 				{
 					// In the resource usage view, task rows remap field ids before lookup, e.g. 0
 					// becomes 23.
@@ -395,7 +395,7 @@ namespace Velvario.Web.HReports
 				}		
 				#endregion
 				#region Resource
-				if ((Tag != null) && (Tag is Resource) && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskUsage) 
+				if ((Tag != null) && (Tag is Resource) && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE) 
 				{
 					switch (mFieldType)
 					{

@@ -94,7 +94,7 @@ namespace Velvario.Web.HReports
                 // IndexOutOfRangeException is thrown.
                 switch (mView.ScreenType)
                 {
-                    case ScreenTypes.ScreenTAG_GANTTSCREEN://GANTT
+                    case ScreenTypes.GANTT_CHART://GANTT
                         if (fixed_column == true)
                         {
                             RTS = view_text_styles[1];
@@ -170,7 +170,7 @@ namespace Velvario.Web.HReports
                             }
                         }
                         break;
-                    case ScreenTypes.ScreenTAG_USAGESCREEN://RESOURCE USAGE
+                    case ScreenTypes.RESOURCE_USAGE://RESOURCE USAGE
                         if (fixed_column == true)
                         {
                             RTS = view_text_styles[1];
@@ -191,7 +191,7 @@ namespace Velvario.Web.HReports
                             }
                         }
                         break;
-                    case ScreenTypes.ScreenTAG_USAGESCREENR://TASK USAGE
+                    case ScreenTypes.TASK_USAGE://TASK USAGE
                         if (fixed_column == true)
                         {
                             RTS = view_text_styles[1];
@@ -279,7 +279,7 @@ namespace Velvario.Web.HReports
                             }
                         }
                         break;
-                    case ScreenTypes.ScreenTAG_TEAMASSIGNMENT://TEAM ASSIGNMENT
+                    case ScreenTypes.TEAM_PLANNER://TEAM ASSIGNMENT
                         if (fixed_column == true)
                         {
                             RTS = view_text_styles[1];

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 using PrintEngine;
 
 namespace Velvario.Web.HReports

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 
 namespace Velvario.Web.HReports
 {

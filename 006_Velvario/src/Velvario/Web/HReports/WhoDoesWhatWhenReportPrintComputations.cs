@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 
 namespace Velvario.Web.HReports
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 using Velvario.Web.Print.Network_Diagram;
 using Velvario.PrintEngine;
 

@@ -14,7 +14,7 @@ using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Mpp.Views;
 using Velvario.ZENBETRO.Mpp.Views.Forms;
 using Velvario.ZENBETRO.Print;
-using Velvario.ZENBETRO.PrintASP;
+using Velvario.Print;
 using Velvario.ZENBETRO.Utils;
 using Velvario.ZENBETRO.XmlSettings;
 using PrintEngine;

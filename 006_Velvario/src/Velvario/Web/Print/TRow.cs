@@ -220,7 +220,7 @@ namespace Velvario.Web.Print
 					Task task = (Task) Tag;
 					this.mppFile = task.ParentFile;
 
-					if(this.ParentGrid.ScreenType == ScreenTypes.TaskUsage)
+					if(this.ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
 					{
 						// In the task usage screen the level follows the row tree, starting at 1
 						// for top rows, rather than the task's outline level.
@@ -239,7 +239,7 @@ namespace Velvario.Web.Print
 				{
 					this.mppFile = ((Resource) this.Tag).ParentFile;
 					this.Type = RowType.RESOURCE;
-					if(this.ParentGrid.ScreenType == ScreenTypes.TaskUsage || this.ParentGrid.UseLevel)
+					if(this.ParentGrid.ScreenType == ScreenTypes.TASK_USAGE || this.ParentGrid.UseLevel)
 					{
 						this.Level = this.Parent != null ? this.Parent.Level + 1 : 1;
 					}
@@ -277,7 +277,7 @@ namespace Velvario.Web.Print
 		{
 			if(this.ParentGrid.mView != null)
 			{
-				if (this.ParentGrid.mView.ScreenType == ScreenTypes.Calendar || this.ParentGrid.mView.ScreenType == ScreenTypes.Gantt || this.ParentGrid.mView.ScreenType == ScreenTypes.DefaultGantt)
+				if (this.ParentGrid.mView.ScreenType == ScreenTypes.CALENDAR || this.ParentGrid.mView.ScreenType == ScreenTypes.GANTT_CHART || this.ParentGrid.mView.ScreenType == ScreenTypes.GANTT_CHART)
 				{
 					int CustomBarRows = 0;
 					if (Tag is Task)
@@ -323,7 +323,7 @@ namespace Velvario.Web.Print
 
 					// Usage screens show assignment rows: the text comes from the assignment in
 					// Tag2 and stays empty if Tag2 is not an assignment.
-					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskUsage)
+					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
 					{
 						if (Tag2 != null && Tag2 is ResourceAssignment)
 						{
@@ -343,7 +343,7 @@ namespace Velvario.Web.Print
 			{
 				Resource resource = (Resource)Tag;
 
-				if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceUsage)
+				if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 				{
 					if (Tag2 != null && Tag2 is ResourceAssignment)
 					{
@@ -371,7 +371,7 @@ namespace Velvario.Web.Print
 				return id;
 			}
 			
-			if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TaskUsage)
+			if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
 			{
 				switch (mFieldType)
 				{
@@ -393,7 +393,7 @@ namespace Velvario.Web.Print
 				
 			}
 			
-			if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.ResourceUsage)
+			if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 			{
 				switch (mFieldType)
 				{

@@ -68,7 +68,7 @@ namespace Velvario.Web.Print
 
 			// Unassigned tasks are gathered only when assignments are not grouped, and only if a
 			// blank resource built from the file passes the view filter.
-			if(ScreenType == ScreenTypes.ResourceUsageView && grid.mView != null && !grid.mView.Group.GroupAssignments) {
+			if(ScreenType == ScreenTypes.RESOURCE_USAGE && grid.mView != null && !grid.mView.Group.GroupAssignments) {
 				bool bShowUnassigned = true;
 				Resource r = new Resource(ParentGrid.mFile, true);
 				bShowUnassigned = ParentGrid.mView.Filter.Passes(r);
@@ -120,7 +120,7 @@ namespace Velvario.Web.Print
 			foreach (object o in _Rows) {
 				// The resource view lists only real tasks, each followed by its assignment rows
 				// that have a resource.
-				if(ScreenType != ScreenTypes.ResourceView || (o is Task && !((Task)o).IsNull)) {
+				if(ScreenType != ScreenTypes.RESOURCE_SHEET || (o is Task && !((Task)o).IsNull)) {
 					TRow trNew;
 					if(o is ResourceAssignment) {
 						// Assignment rows look up their parent row by the grouping key, so the
@@ -135,7 +135,7 @@ namespace Velvario.Web.Print
 					// only once.
 					hRows.Add(o, trNew );
 					List.Add(trNew);
-					if(ScreenType == ScreenTypes.ResourceView && o is Task) {
+					if(ScreenType == ScreenTypes.RESOURCE_SHEET && o is Task) {
 						Task t = (Task)o;
 						if(t.ResourceAssignments != null && t.ResourceAssignments.Count > 0) {
 							foreach(ResourceAssignment ra in t.ResourceAssignmentsSorted()) {
@@ -146,7 +146,7 @@ namespace Velvario.Web.Print
 							}
 						}
 					}
-					if(ScreenType == ScreenTypes.ResourceUsageView && o is Resource) {
+					if(ScreenType == ScreenTypes.RESOURCE_USAGE && o is Resource) {
 						trNew.Level = 1;
 						if(grid.mView != null && !grid.mView.Group.GroupAssignments) {
 							Resource r = (Resource)o;

@@ -12,6 +12,7 @@ using System.Web.UI.WebControls;
 using ABCpdf;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 using Velvario.PrintEngine;
 
 namespace Velvario.Web.Print

@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
+using Velvario.Print;
 using Velvario.PrintEngine;
 using Velvario.PrintEngine.Print;
 

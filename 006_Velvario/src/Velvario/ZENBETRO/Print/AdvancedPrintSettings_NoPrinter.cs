@@ -1,9 +1,6 @@
 using System.Drawing.Printing;
 using System.Drawing;
-using GP.Printing;
-using GP.Objects;
-using GP;
-using VelvarioDB;
+using Velvario.Print;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.ZENBETRO.Print
@@ -12,7 +9,7 @@ namespace Velvario.ZENBETRO.Print
     public class AdvancedPrintSettings_NoPrinter : AdvancedPrintSettings
     {
         public AdvancedPrintSettings_NoPrinter(
-            AdvancedPrintSettings.SettingType SType, 
+            SettingType SType, 
             ScreenTypes mSType, 
             ViewData View)
         {

@@ -1171,7 +1171,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     switch (mType)
                     {
                             //************ Finish to Finish
-                        case RelationEnum.FinishFinish:
+                        case RelationEnum.FINISH_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (reltaskFinishX > finishX ? reltaskFinishX : finishX) + mw2;
                             // The leg at the predecessor is drawn only if that task is on screen.
@@ -1196,7 +1196,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*********** Finish to Start
-                        case RelationEnum.FinishStart:
+                        case RelationEnum.FINISH_START:
                             if (mView.GLayout.LinkType == LinkTypeEnum.SShaped)
                             {
                                 // An S-shaped link is used when the gap between the bars is more
@@ -1321,7 +1321,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             }
 
                             //************ Start to Finish
-                        case RelationEnum.StartFinish:
+                        case RelationEnum.START_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = startX - mw2;
                             if (indexInScreen >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1359,7 +1359,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
                             
                         //*************** Start to Start
-                        case RelationEnum.StartStart:
+                        case RelationEnum.START_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (startX < reltaskX ? startX : reltaskX) - mw2;
                             if (indexInScreen >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1579,7 +1579,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                     switch (r)
                     {
                         //************ Finish to Finish
-                        case RelationEnum.FinishFinish:
+                        case RelationEnum.FINISH_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             int mX = (reltaskFinishX > finishX ? reltaskFinishX : finishX) + mw2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1600,7 +1600,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*********** Finish to Start
-                        case RelationEnum.FinishStart:
+                        case RelationEnum.FINISH_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (reltaskX > finishX ? reltaskX : finishX) + mw2 / 2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)
@@ -1648,7 +1648,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             continue;
 
                         //************ Start to Finish
-                        case RelationEnum.StartFinish:
+                        case RelationEnum.START_FINISH:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = startX - mw2;
                             Point[] mPoints = new Point[2];
@@ -1689,7 +1689,7 @@ namespace Velvario.Web.Print.Gantt_Chart
                             break;
 
                         //*************** Start to Start
-                        case RelationEnum.StartStart:
+                        case RelationEnum.START_START:
                             yPos1 = yPos1 + mRowHeight / 2;
                             mX = (startX < reltaskX ? startX : reltaskX) - mw2;
                             if (Srcrealindex >= 0 && yPos1 <= totalClipHeight + mPoint.Y)

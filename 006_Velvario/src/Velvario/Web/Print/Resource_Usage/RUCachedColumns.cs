@@ -36,14 +36,14 @@ namespace Velvario.Web.Print.Resource_Usage
                 {
                     MPXDuration household = new MPXDuration(0, 0);
                     household.Overallocated = false;
-                    if (r.Type.ResourceType == MPPResourceTypeEnum.Material) // added to omit material resource units
+                    if (r.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) // added to omit material resource units
                     {
                         household.ResourceMaterialLabel = " ";
                     }
                     foreach (ResourceAssignment ar in r.ResourceAssignments)
                     {
                         MPXDuration oneday = ar.TPDList.GetDurationForInterval(start, finish);
-                        if (ar.Resource.Type.ResourceType == MPPResourceTypeEnum.Material) // added to omit material resource units
+                        if (ar.Resource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL) // added to omit material resource units
                         {
                             oneday.ResourceMaterialLabel = " ";
                         }

@@ -78,7 +78,7 @@ namespace Velvario.Web.Print.Task_Usage
                             MPXDuration _duration = _assign.TPDList.GetDurationForInterval(start, finish);
 
                             // Material assignments get a single-space label on their duration.
-                            if (_assign.Resource.Type.ResourceType == MPPResourceTypeEnum.Material)
+                            if (_assign.Resource.Type.ResourceType == MPPResourceTypeEnum.MATERIAL)
                                 _duration.ResourceMaterialLabel = " ";
 
                             result.Add(_assign, _duration);
