@@ -67,4 +67,63 @@ namespace Velvario.Web.AJAXPackets
 		public string TableMore;
 		public string TableMoreState;
 	}
+
+	/// <summary>
+	/// A request and answer of the grid and chart page methods (RefreshRow, RefreshView,
+	/// SubmitChanges, ...): the cell (row, column, item, field) the browser names, the values
+	/// it sends, and the HTML or error the server gives back.
+	/// </summary>
+	public class GridControlPacket
+	{
+		public bool Accept;
+		public bool Error;
+		public string ErrorMessage;
+		public bool Refresh;
+		public int RowIndex;
+		public int ColIndex;
+		public string RowType;
+		public int ItemUniqueID;
+		public int FieldType;
+		public string NewValue;
+		public string OldValue;
+		public string InnerHTML;
+	}
+
+	/// <summary>Answer of QueryNumericControl, NumericControlUp/Down: whether the field takes
+	/// the up-down control, and the value stepped.</summary>
+	public class NumericControlPacket
+	{
+		public bool Accept;
+		public string NewValue;
+	}
+
+	/// <summary>Answer of QueryComboBox: the choices of the field, joined by "%,%".</summary>
+	public class ComboControlPacket
+	{
+		public bool Accept;
+		public string InnerHTML;
+	}
+
+	/// <summary>Answer of QueryCalendar: whether the field takes the date picker, and its date.</summary>
+	public class CalendarControlPacket
+	{
+		public bool Accept;
+		public string NewValue;
+	}
+
+	/// <summary>A date typed in the grid (ParseDate): the text sent and the date as the file writes it.</summary>
+	public class DatePacket
+	{
+		public bool Accept;
+		public string NewValue;
+		public string OldValue;
+	}
+
+	/// <summary>Answer of Link and Unlink.</summary>
+	public class LinkTasksPacket
+	{
+		public bool Accept;
+		public bool Error;
+		public string ErrorMessage;
+	}
 }

@@ -13,5 +13,18 @@ namespace Velvario.Web
 			string setting = ConfigurationManager.AppSettings[key];
 			return (setting.ToLower() == "false") ? "0" : "null";
 		}
+
+		/// <summary>The view as the session's print pages print it (Session["ScreenControl"]),
+		/// made on first use.</summary>
+		public static Print.ScreenControl ScreenControl(Page page)
+		{
+			Print.ScreenControl sc = page.Session["ScreenControl"] as Print.ScreenControl;
+			if (sc == null)
+			{
+				sc = new Print.ScreenControl();
+				page.Session["ScreenControl"] = sc;
+			}
+			return sc;
+		}
 	}
 }

@@ -11,7 +11,7 @@ using System.IO;
 using Velvario.ZENBETRO;
 using System.Runtime;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Mpp.DrawShape;
+using static Velvario.ZENBETRO.Mpp.DrawShape;
 
 namespace Velvario.Web
 {

@@ -43,6 +43,83 @@ namespace Velvario.Web
 			bmp.Dispose();
 			return clrPal;
 		}
+
+		/// <summary>
+		/// Writes the image to the stream as a GIF of nColors colours (2, 16 or 256): the colours
+		/// of the image as they come, each further one drawn with the nearest of them; with
+		/// fTransparent, transparentColor (the background the page cleared the image with) is
+		/// the GIF's transparent colour.
+		/// </summary>
+		public static void SaveGIFWithNewColorTable(Image image, System.IO.Stream stream, uint nColors, bool fTransparent, Color transparentColor)
+		{
+			using (Bitmap source = new Bitmap(image))
+			{
+				ColorPalette palette = GetColorPalette(nColors);
+				int size = palette.Entries.Length;
+				System.Collections.Generic.List<Color> colors = new System.Collections.Generic.List<Color>();
+				System.Collections.Generic.Dictionary<int, byte> indexOf = new System.Collections.Generic.Dictionary<int, byte>();
+				if (fTransparent)
+				{
+					colors.Add(Color.FromArgb(0, transparentColor));
+					indexOf[transparentColor.ToArgb()] = 0;
+				}
+				int width = source.Width, height = source.Height;
+				byte[] pixels = new byte[width * height];
+				for (int y = 0; y < height; y++)
+					for (int x = 0; x < width; x++)
+					{
+						Color c = source.GetPixel(x, y);
+						int argb = Color.FromArgb(255, c).ToArgb();
+						byte index;
+						if (!indexOf.TryGetValue(argb, out index))
+						{
+							if (colors.Count < size)
+							{
+								index = (byte)colors.Count;
+								colors.Add(Color.FromArgb(255, c));
+							}
+							else
+								index = Nearest(colors, c, fTransparent ? 1 : 0);
+							indexOf[argb] = index;
+						}
+						pixels[y * width + x] = index;
+					}
+				PixelFormat format = size == 2 ? PixelFormat.Format1bppIndexed : size == 16 ? PixelFormat.Format4bppIndexed : PixelFormat.Format8bppIndexed;
+				using (Bitmap gif = new Bitmap(width, height, format))
+				{
+					for (int i = 0; i < size; i++)
+						palette.Entries[i] = i < colors.Count ? colors[i] : Color.Black;
+					gif.Palette = palette;
+					BitmapData data = gif.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, format);
+					int bits = size == 2 ? 1 : size == 16 ? 4 : 8;
+					byte[] row = new byte[data.Stride];
+					for (int y = 0; y < height; y++)
+					{
+						System.Array.Clear(row, 0, row.Length);
+						for (int x = 0; x < width; x++)
+						{
+							int bit = x * bits;
+							row[bit / 8] |= (byte)(pixels[y * width + x] << (8 - bits - bit % 8));
+						}
+						System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
+					}
+					gif.UnlockBits(data);
+					gif.Save(stream, ImageFormat.Gif);
+				}
+			}
+		}
+
+		static byte Nearest(System.Collections.Generic.List<Color> colors, Color c, int first)
+		{
+			int best = first, distance = int.MaxValue;
+			for (int i = first; i < colors.Count; i++)
+			{
+				int dr = colors[i].R - c.R, dg = colors[i].G - c.G, db = colors[i].B - c.B;
+				int d = dr * dr + dg * dg + db * db;
+				if (d < distance) { distance = d; best = i; }
+			}
+			return (byte)best;
+		}
 	#endregion
 	}
 }

@@ -11,7 +11,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Velvario.ZENBETRO.Mpp;
-using AJAXPackets;
+using Velvario.Web.AJAXPackets;
 using System.Web.Services;
 
 namespace Velvario.Web

@@ -9,7 +9,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using AJAXPackets;
+using Velvario.Web.AJAXPackets;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web

@@ -451,9 +451,9 @@ namespace Velvario.Web
 		/// <summary>
 		/// Letters of the timescale units in the pages' query strings and scripts, the largest unit
 		/// first: the letter of a unit stands at 8 - its value (years, half years, quarters,
-		/// months, thirds of months, weeks, days, hours, minutes).
+		/// months, thirds of months, weeks, days, hours, minutes), as GenerateImage reads them.
 		/// </summary>
-		public static char[] UnitsTypesChars = new char[] { 'y', 's', 'q', 'm', 't', 'w', 'd', 'h', 'n' };
+		public static char[] UnitsTypesChars = new char[] { 'y', 'j', 'q', 'm', 't', 'w', 'd', 'h', 'n' };
 
 		public static UnitsTypes UnitsTypesFromChar(char c)
 		{
@@ -491,6 +491,204 @@ namespace Velvario.Web
 		public static double PixelsPerDay(UnitsTypes units, int count, int size)
 		{
 			return BottomColumnWidth * size / 100.0 / (Math.Max(1, count) * DaysPerUnit(units));
+		}
+
+		/// <summary>The bottom tier of the view's timescale, or the one the request names
+		/// (BottomUnits, BottomCount, TsSize, as the image URLs carry them).</summary>
+		static void BottomTier(HttpRequest request, ViewData view, out UnitsTypes units, out int count, out int size)
+		{
+			Timescale ts = view.Timescale;
+			units = (request != null && !string.IsNullOrEmpty(request["BottomUnits"])) ? UnitsTypesFromChar(request["BottomUnits"][0]) : ts.BottomTier.Units;
+			count = (request != null && !string.IsNullOrEmpty(request["BottomCount"])) ? int.Parse(request["BottomCount"]) : ts.BottomTier.Count;
+			size = (request != null && !string.IsNullOrEmpty(request["TsSize"])) ? int.Parse(request["TsSize"]) : ts.Size;
+		}
+
+		/// <summary>Width in pixels of one unit of the bottom tier (a column of count units is
+		/// count times as wide).</summary>
+		public static int PixelsPerBottomColumn(HttpRequest request, ViewData view)
+		{
+			UnitsTypes units; int count, size;
+			BottomTier(request, view, out units, out count, out size);
+			return Math.Max(1, BottomColumnWidth * size / 100 / Math.Max(1, count));
+		}
+
+		/// <summary>Width in pixels of one unit of the middle tier, on the scale of the bottom tier.</summary>
+		public static int PixelsPerMiddleColumn(HttpRequest request, ViewData view)
+		{
+			return Math.Max(1, (int)Math.Round(PixelsPerDay(request, view) * DaysPerUnit(view.Timescale.MiddleTier.Units)));
+		}
+
+		/// <summary>Pixels a day takes in the chart of the view.</summary>
+		public static float PixelsPerDay(HttpRequest request, ViewData view)
+		{
+			UnitsTypes units; int count, size;
+			BottomTier(request, view, out units, out count, out size);
+			return (float)(PixelsPerBottomColumn(request, view) / DaysPerUnit(units));
+		}
+
+		/// <summary>Pixels from one date to another at pixelsPerDay (negative when to is earlier).</summary>
+		public static int GetPixels2(DateTime from, float pixelsPerDay, DateTime to)
+		{
+			return (int)Math.Round((to - from).TotalDays * pixelsPerDay);
+		}
+
+		/// <summary>Pixels a day takes at a zoom level; the level chooses the labels of the old
+		/// one-tier images (GCHeader, GCBack), the width is the one given.</summary>
+		public static float GetIncrementor(int zoom, float pixelsPerDay)
+		{
+			return pixelsPerDay;
+		}
+
+		/// <summary>Width of the chart from start to finish; on screen with 50 pixels to spare
+		/// at the right.</summary>
+		public static int GetWidthByRange(DateTime start, DateTime finish, float pixelsPerDay, int zoom, bool print)
+		{
+			return Math.Max(0, (int)Math.Ceiling((finish - start).TotalDays * pixelsPerDay)) + (print ? 0 : 50);
+		}
+
+		/// <summary>One letter a day from start to finish: 1 for a working day of the project
+		/// calendar, 0 for a day off.</summary>
+		public static string AllDaysWorking(MPPFile mpp, DateTime start, DateTime finish)
+		{
+			MPXCalendar calendar = mpp.GetProjectCalendar();
+			StringBuilder days = new StringBuilder();
+			for (DateTime day = start.Date; day <= finish.Date; day = day.AddDays(1))
+				days.Append(calendar == null || calendar.isWorkingDate(day) ? '1' : '0');
+			return days.ToString();
+		}
+
+		/// <summary>
+		/// The dates the chart of the view shows: from the earliest start to the latest finish
+		/// of its tasks (the project's dates when it has none), with room at the right for the
+		/// texts beside the bars on screen.
+		/// </summary>
+		public static void GetStartAndFinishDatesForTasksInView(out DateTime start, out DateTime finish, ViewData view, Timescale timescale, float pixelsPerDay, bool print)
+		{
+			start = DateTime.MaxValue;
+			finish = DateTime.MinValue;
+			IList tasks = view.AllTasks != null && view.AllTasks.Count > 0 ? view.AllTasks : view.mFile.AllTasks;
+			foreach (Task task in tasks)
+			{
+				if (task.IsNull || task.Start == null || task.Finish == null) continue;
+				if ((DateTime)task.Start < start) start = task.Start;
+				if ((DateTime)task.Finish > finish) finish = task.Finish;
+			}
+			if (start > finish)
+			{
+				start = view.mFile.ProjectHeader.StartDate;
+				finish = view.mFile.ProjectHeader.FinishDate;
+			}
+			if (!print)
+				finish = finish.AddDays(200 / Math.Max(0.01f, pixelsPerDay));
+		}
+
+		/// <summary>Widens the dates to whole units of the top tier: weeks begin on the
+		/// project's first day of the week (0 Sunday), larger units on the first of the month.</summary>
+		public static void CorrectStartAndFinishDates(ref DateTime start, ref DateTime finish, Timescale timescale, int weekStartDay)
+		{
+			start = start.Date;
+			finish = finish.Date;
+			if (timescale.TopTier.Units >= UnitsTypes.ThirdsOfMonths)
+			{
+				start = new DateTime(start.Year, start.Month, 1);
+				finish = new DateTime(finish.Year, finish.Month, 1).AddMonths(1);
+			}
+			else
+			{
+				start = start.AddDays(-(((int)start.DayOfWeek - weekStartDay + 7) % 7));
+				finish = finish.AddDays(7 - (((int)finish.DayOfWeek - weekStartDay + 7) % 7));
+			}
+		}
+
+		/// <summary>Height in pixels of a grid row at one row of bars.</summary>
+		public const int TaskHeight = 21;
+
+		/// <summary>Rows of bars the view draws for a task.</summary>
+		public static int NumberOfRowsForTaskForView(Task task, ViewData view)
+		{
+			return Math.Max(1, view.BarRows);
+		}
+
+		/// <summary>Height in pixels of the row of a task in the view.</summary>
+		public static int HeightPixelsForTask(Task task, ViewData view)
+		{
+			return TaskHeight * (task.IsNull ? 1 : NumberOfRowsForTaskForView(task, view));
+		}
+
+		/// <summary>
+		/// The tasks of one page of the view (GridControlMethods.getVisibleTasksForView): the shown
+		/// tasks (not under a collapsed summary) in visibleTasks, those of page pageIndex in the
+		/// answer, paged as the session's pagination settings say unless showAllTasks.
+		/// </summary>
+		public static Task[] GetTasksForThisPage(Page page, ViewData view, ref int pageIndex, ref int pageSize, out int numberOfPages, out ArrayList visibleTasks, bool showAllTasks)
+		{
+			return GridControlMethods.getVisibleTasksForView(page != null ? page.Session : HttpContext.Current.Session, view, ref pageIndex, ref pageSize, out numberOfPages, out visibleTasks, showAllTasks);
+		}
+
+		public static Task[] GetTasksForThisPage(Page page, ViewData view, ref int pageIndex, ref int pageSize, out int numberOfPages, out ArrayList visibleTasks)
+		{
+			return GetTasksForThisPage(page, view, ref pageIndex, ref pageSize, out numberOfPages, out visibleTasks, false);
+		}
+
+		/// <summary>Where the bar of a task stands in the chart of a page: from X1 to X2, in the
+		/// row that begins Y pixels below the first row of the page.</summary>
+		public class GanttLocation
+		{
+			public int X1, X2, Y, Height;
+			public Task Task;
+
+			public GanttLocation(int x1, int x2, GanttLocation previous, ViewData view, Task task)
+			{
+				X1 = x1;
+				X2 = x2;
+				Task = task;
+				Y = previous == null ? 0 : previous.Y + previous.Height;
+				Height = HeightPixelsForTask(task, view);
+			}
+		}
+
+		/// <summary>
+		/// Draws the links between the bars of the page (the tasks from startLocation, count of
+		/// them, with their locations) as lines of the chart: from the end (finish) or the start
+		/// of the predecessor's bar to the start or the end of the successor's, as the type of
+		/// the link says, with a mark at the successor.
+		/// </summary>
+		public static void HtmlForGanttLinks(MPPFile mpp, ArrayList tasks, DateTime start, DateTime finish, GanttLocation[] locations, float pixelsPerDay, int startLocation, int count, StringBuilder html, int left, ViewData view, int zoom)
+		{
+			int end = Math.Min(locations.Length, startLocation + count);
+			if (startLocation >= end) return;
+			GanttLocation last = locations[end - 1];
+			int pageHeight = last == null ? 0 : last.Y + last.Height;
+			html.Append("<tr style='height:0'><td colspan='2' style='position:relative;height:0'>");
+			for (int i = startLocation; i < end; i++)
+			{
+				GanttLocation successor = locations[i];
+				if (successor == null || successor.Task.IsNull || successor.Task.Predecessors == null) continue;
+				foreach (MPPRelation relation in successor.Task.Predecessors)
+				{
+					int p = tasks.IndexOf(relation.RelTask);
+					if (p < startLocation || p >= end || locations[p] == null) continue;
+					GanttLocation predecessor = locations[p];
+					bool fromFinish = relation.Type == RelationEnum.FINISH_START || relation.Type == RelationEnum.FINISH_FINISH;
+					bool toStart = relation.Type == RelationEnum.FINISH_START || relation.Type == RelationEnum.START_START;
+					int x0 = left + 1 + (fromFinish ? predecessor.X2 : predecessor.X1);
+					int xElbow = x0 + (fromFinish ? 6 : -6);
+					int x1 = left + 1 + (toStart ? successor.X1 : successor.X2);
+					int y0 = predecessor.Y + predecessor.Height / 2 - pageHeight;
+					int y1 = successor.Y + successor.Height / 2 - pageHeight;
+					LinkLine(html, x0, y0, xElbow, y0);
+					LinkLine(html, xElbow, y0, xElbow, y1);
+					LinkLine(html, xElbow, y1, x1, y1);
+					html.Append("<div style='position:absolute;overflow:hidden;background-color:#0000ff;left:" + (x1 - (toStart ? 4 : 0)) + "px;top:" + (y1 - 2) + "px;width:4px;height:5px'></div>");
+				}
+			}
+			html.Append("</td></tr>");
+		}
+
+		static void LinkLine(StringBuilder html, int xa, int ya, int xb, int yb)
+		{
+			html.Append("<div style='position:absolute;overflow:hidden;background-color:#0000ff;left:" + Math.Min(xa, xb) + "px;top:" + Math.Min(ya, yb)
+				+ "px;width:" + (Math.Abs(xb - xa) + 1) + "px;height:" + (Math.Abs(yb - ya) + 1) + "px'></div>");
 		}
 
 		public static void SetTime000(ref DateTime date)

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using Velvario.PrintEngine;
 using System.IO;
 using Velvario.Web.HReports;
+using Velvario.HReports;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web.Print

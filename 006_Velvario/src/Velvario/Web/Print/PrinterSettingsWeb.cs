@@ -1,8 +1,9 @@
 using System;
 using System.Web.UI;
 using Velvario.ZENBETRO.Mpp;
-using PrintEngine;
+using Velvario.PrintEngine;
 using Velvario.Web.HReports;
+using Velvario.HReports;
 using System.Globalization;
 using System.Drawing;
 
