@@ -10,7 +10,11 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 run=${WEB_RUN_DIR:-/tmp/velvario-web}
 stop() {
+  local pid=""
+  [ -f "$run/apache.pid" ] && pid=$(cat "$run/apache.pid")
   [ -f "$run/apache.conf" ] && apache2 -f "$run/apache.conf" -k stop >/dev/null 2>&1 || true
+  # Apache stops in the background: wait until it has gone and let its port go
+  if [ -n "$pid" ]; then for _ in $(seq 100); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done; fi
   [ -f "$run/mono.pid" ] && kill "$(cat "$run/mono.pid")" 2>/dev/null || true
   rm -f "$run/mono.pid" "$run/mod_mono.sock"
 }

@@ -104,9 +104,37 @@ namespace Velvario.Web
 						System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
 					}
 					gif.UnlockBits(data);
-					gif.Save(stream, ImageFormat.Gif);
+					if (!fTransparent)
+					{
+						gif.Save(stream, ImageFormat.Gif);
+						return;
+					}
+					using (System.IO.MemoryStream written = new System.IO.MemoryStream())
+					{
+						gif.Save(written, ImageFormat.Gif);
+						byte[] bytes = MarkTransparent(written.ToArray());
+						stream.Write(bytes, 0, bytes.Length);
+					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Makes colour 0 of a written GIF transparent: a GIF89a with a graphic control extension
+		/// (transparent index 0) before its image, where the encoder wrote none.
+		/// </summary>
+		static byte[] MarkTransparent(byte[] gif)
+		{
+			int at = 13;
+			if ((gif[10] & 0x80) != 0) at += 3 << ((gif[10] & 7) + 1);
+			if (gif.Length <= at || gif[at] != 0x2C) return gif;
+			byte[] control = { 0x21, 0xF9, 0x04, 0x01, 0x00, 0x00, 0x00, 0x00 };
+			byte[] marked = new byte[gif.Length + control.Length];
+			System.Array.Copy(gif, marked, at);
+			System.Array.Copy(control, 0, marked, at, control.Length);
+			System.Array.Copy(gif, at, marked, at + control.Length, gif.Length - at);
+			marked[3] = (byte)'8'; marked[4] = (byte)'9'; marked[5] = (byte)'a';
+			return marked;
 		}
 
 		static byte Nearest(System.Collections.Generic.List<Color> colors, Color c, int first)

@@ -8,9 +8,6 @@ using System.Web.UI.WebControls;
 using System.Text;
 
 using Velvario.Web.Print;
-using Velvario.Web.Print.ColumnPrinter;
-using Velvario.Web.Print.ControlPrinterOptions;
-using Velvario.Web.Print.Network_Diagram;
 using System.Resources;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO;

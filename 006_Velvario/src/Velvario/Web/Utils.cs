@@ -255,6 +255,10 @@ namespace Velvario.Web
 					mpp.PasswordProtection = password;
 				mpp.Reprocess();
 				RemoveUnknownViews(mpp.Views);
+				// bind the single views to the file: their table, filter, group, sort and timescale
+				foreach (ViewData view in mpp.Views.Values)
+					if (view.Layout == ViewData.LayoutType.SingleView)
+						view.SetRel(mpp);
 				session["MPP"] = mpp;
 				session["mppfile"] = mppfile;
 				session["TasksPasswords"] = null;

@@ -81,14 +81,14 @@
 				Velvario.ZENBETRO.Mpp.ScreenTypes mppt = this.mFile.Views[ViewName].ScreenType;
 				switch ( mppt )
 				{
-					case Velvario.ZENBETRO.Mpp.ScreenTypes.GanttChart:
-					case Velvario.ZENBETRO.Mpp.ScreenTypes.TrackingGantt:
-					case Velvario.ZENBETRO.Mpp.ScreenTypes.GraphicalIndicators:			
+					case Velvario.ZENBETRO.Mpp.ScreenTypes.GANTT_CHART:
+					case Velvario.ZENBETRO.Mpp.ScreenTypes.TASK_SHEET:
+					case Velvario.ZENBETRO.Mpp.ScreenTypes.TASK_USAGE:			
 				%>Pagination[ Pagination.length ] = new newPagination( '<%=Utils.EscapeSQL(ViewName)%>', 0, PaginationTasksLimit, 0, true );
 		<%
 					break;
-					case Velvario.ZENBETRO.Mpp.ScreenTypes.ResourceSheet:
-					case Velvario.ZENBETRO.Mpp.ScreenTypes.ResourceGraph:
+					case Velvario.ZENBETRO.Mpp.ScreenTypes.RESOURCE_SHEET:
+					case Velvario.ZENBETRO.Mpp.ScreenTypes.RESOURCE_GRAPH:
 				%>Pagination[ Pagination.length ] = new newPagination( '<%=Utils.EscapeSQL(ViewName)%>', 0, PaginationResourcesLimit, 0, false );
 		<%
 					break;

@@ -1,0 +1,12 @@
+<%@ Page Language="c#" AutoEventWireup="true" Inherits="Velvario.Web.TrackingGantt" EnableSessionState="True" %>
+<!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.01 Frameset//EN">
+<html>
+<head>
+	<title><%=HttpUtility.HtmlEncode(mpp != null ? mpp.ProjectHeader.ProjectTab : "")%></title>
+</head>
+<%-- the Gantt chart: the task sheet on the left, the bars on the right (the split of the view) --%>
+<frameset id="frmGantt" cols="<%=Split%>,*" border="4" framespacing="4">
+	<frame name="frmGanttTasks" id="frmGanttTasks" src="TasksView.aspx?<%=Request.QueryString%>" scrolling="auto" />
+	<frame name="frmGanttChart" id="frmGanttChart" src="TrackingGanttView1.aspx?<%=Request.QueryString%>" scrolling="auto" />
+</frameset>
+</html>
