@@ -12,10 +12,14 @@ namespace Velvario.ZENBETRO.Mpp
     {
         #region Links
 
-        /// <summary>Links two tasks finish-to-start without lag.</summary>
+        /// <summary>
+        /// Links two tasks finish-to-start without lag (the editing command), then moves the
+        /// successor to the first date its predecessors allow.
+        /// </summary>
         public void LinkTasks(Task predecessor, Task successor)
         {
-            LinkTasks(predecessor, successor, RelationEnum.FS, 0m, "d");
+            if (AddLink(predecessor, successor, RelationEnum.FS, 0m, "d"))
+                ScheduleFromPredecessors(successor, new Hashtable());
         }
 
         /// <summary>Links each task of the list to the one after it.</summary>
@@ -26,13 +30,18 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
-        /// Links two tasks with the given type and lag ("d", "h", "w", ... as the lag's unit),
-        /// then moves the successor to the first date its predecessors allow.
+        /// Links two tasks with the given type and lag ("d", "h", "w", ... as the lag's unit). The
+        /// dates stay as they are: a file being read (XML import) keeps its stored dates.
         /// </summary>
         public void LinkTasks(Task predecessor, Task successor, RelationEnum type, decimal lag, string units)
         {
+            AddLink(predecessor, successor, type, lag, units);
+        }
+
+        private bool AddLink(Task predecessor, Task successor, RelationEnum type, decimal lag, string units)
+        {
             if (predecessor == null || successor == null || predecessor == successor || ParentTask(predecessor, successor))
-                return;
+                return false;
             MPPDuration lagDuration = new MPPDuration(this, lag, LagUnits(units));
             MPPRelation pr = successor.addPredecessor(predecessor, this);
             pr.Type = type;
@@ -41,7 +50,7 @@ namespace Velvario.ZENBETRO.Mpp
             sr.Type = type;
             sr.Duration = lagDuration;
             Edited = true;
-            ScheduleFromPredecessors(successor, new Hashtable());
+            return true;
         }
 
         private static TimeUnitsEnum LagUnits(string units)
@@ -131,17 +140,26 @@ namespace Velvario.ZENBETRO.Mpp
             for (int guard = 0; left > 0 && guard < 96 * 3660; guard++)
             {
                 DateTime next = date.AddMinutes(15 * step);
-                DateTime from = step > 0 ? date : next;
-                if (calendar.isWorkingDate(from) && calendar.isWorkingHour(from))
+                if (IsWorkingQuarter(calendar, step > 0 ? date : next))
                     left -= 15;
                 date = next;
             }
             return date;
         }
 
+        /// <summary>
+        /// True when the quarter hour from the given instant is working time. Its middle is asked:
+        /// the calendar counts the end of a working interval (17:00) as inside it.
+        /// </summary>
+        private static bool IsWorkingQuarter(MPXCalendar calendar, DateTime from)
+        {
+            DateTime middle = from.AddMinutes(7.5);
+            return calendar.isWorkingDate(middle) && calendar.isWorkingHour(middle);
+        }
+
         private void SetDates(Task task, DateTime start, double durationMinutes)
         {
-            if (durationMinutes > 0 && !(CalendarOf(task).isWorkingDate(start) && CalendarOf(task).isWorkingHour(start)))
+            if (durationMinutes > 0 && !IsWorkingQuarter(CalendarOf(task), start))
                 start = AddWorkingMinutes(task, start, 15).AddMinutes(-15);
             task.Start = new MPPDate(this, start);
             task.Finish = new MPPDate(this, durationMinutes > 0 ? AddWorkingMinutes(task, start, durationMinutes) : start);

@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
 
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print.Task_Usage
+namespace Velvario.HPV_Solo.Screens.Task_Usage
 {
     /// <summary>
     /// Cache all hashtables with columns.
