@@ -9,7 +9,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using AJAXPackets;
+using Velvario.Web.AJAXPackets;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web
@@ -71,7 +71,7 @@ namespace Velvario.Web
 				if (currentMPP == null)
 				{
 					// Return the default one.
-					return ScreenTypes.Gantt;
+					return ScreenTypes.GANTT_CHART;
 				}
 				return currentMPP.ActiveViewData.ScreenType;
 			}
