@@ -277,11 +277,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 		{
 			if(this.ParentGrid.mView != null)
 			{
-<<<<<<< HEAD
 				if (this.ParentGrid.mView.ScreenType == ScreenTypes.CALENDAR || this.ParentGrid.mView.ScreenType == ScreenTypes.GANTT_CHART)
-=======
-				if (this.ParentGrid.mView.ScreenType == ScreenTypes.CALENDAR || this.ParentGrid.mView.ScreenType == ScreenTypes.GANTT_CHART || this.ParentGrid.mView.ScreenType == ScreenTypes.GANTT_CHART)
->>>>>>> web
 				{
 					int CustomBarRows = 0;
 					if (Tag is Task)

@@ -120,11 +120,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 			foreach (object o in _Rows) {
 				// The resource view lists only real tasks, each followed by its assignment rows
 				// that have a resource.
-<<<<<<< HEAD
 				if(ScreenType != ScreenTypes.TASK_USAGE || (o is Task && !((Task)o).IsNull)) {
-=======
-				if(ScreenType != ScreenTypes.RESOURCE_SHEET || (o is Task && !((Task)o).IsNull)) {
->>>>>>> web
 					TRow trNew;
 					if(o is ResourceAssignment) {
 						// Assignment rows look up their parent row by the grouping key, so the
@@ -139,11 +135,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 					// only once.
 					hRows.Add(o, trNew );
 					List.Add(trNew);
-<<<<<<< HEAD
 					if(ScreenType == ScreenTypes.TASK_USAGE && o is Task) {
-=======
-					if(ScreenType == ScreenTypes.RESOURCE_SHEET && o is Task) {
->>>>>>> web
 						Task t = (Task)o;
 						if(t.ResourceAssignments != null && t.ResourceAssignments.Count > 0) {
 							foreach(ResourceAssignment ra in t.ResourceAssignmentsSorted()) {
