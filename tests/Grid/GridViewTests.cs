@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Velvario.HPV_Solo;
 using Velvario.HPV_Solo.Screens;
@@ -19,18 +17,18 @@ using Xunit;
 
 namespace Velvario.Tests.Grid
 {
-	// The views of issue 9 on sample.mpp (23 tasks: "First Task", "Recurring Task", "Task
-	// Relationships" and their subtasks, two resources), loaded into the main window behind the
-	// licence: the set-up the licence form does, then MainSolo with the file on its command line.
-	// The file holds the Gantt Chart and the Resource Sheet; a Task Sheet and a Tracking Gantt are
-	// added to it as a project file holds them (a view of the Entry table), then the views are
-	// made again. A picture of each view goes to /work/screens.
-	[Collection("MainSolo")]
-	public class GridViewTests : IDisposable
+	// The views of the grid (Gantt Chart, Tracking Gantt, Task Sheet, Resource Sheet) on sample
+	// projects loaded into the main window behind the licence: the set-up the licence form does,
+	// then MainSolo with the file named on its command line. sample.mpp holds 23 tasks ("First
+	// Task", "Recurring Task", "Task Relationships", "Resource Assignments" and their subtasks)
+	// and two resources, and the Gantt Chart and Resource Sheet views; a Task Sheet and a
+	// Tracking Gantt are added to it as a project file holds them, and the views are made again.
+	// task-links-project2003-mpp9.mpp holds 16 top-level tasks: odd IDs "Task 1" starting
+	// 2014-10-17 08:00, even IDs "Task 2" starting 10-20, 10-21, 10-22, 10-27 or 11-03.
+	[Collection("WinForms")]
+	public class GridViewTests
 	{
-		private readonly MainSolo main;
-
-		public GridViewTests()
+		private static MainSolo Open(string sample)
 		{
 			string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 			Global.mAppPath = appPath;
@@ -46,30 +44,37 @@ namespace Velvario.Tests.Grid
 			rel.ResourcePath = Global.ResourceRelationshipPath;
 			rel.SetLang(lang);
 
-			MainSolo.cmdFile = Path.Combine(Views.LanguageFileTests.RepoRoot, "tests", "data", "sample.mpp");
-			main = new MainSolo();
-			main.Size = new Size(1000, 600);
-			main.Show();
-			Application.DoEvents();
+			MainSolo.cmdFile = Path.Combine(Views.LanguageFileTests.RepoRoot, "tests", "data", sample);
+			try
+			{
+				MainSolo main = new MainSolo();
+				main.StartPosition = FormStartPosition.Manual;
+				main.Bounds = new Rectangle(0, 0, 1100, 700);
+				main.Show();
+				Application.DoEvents();
+				return main;
+			}
+			finally
+			{
+				MainSolo.cmdFile = null;
+			}
 		}
 
-		public void Dispose()
+		/// <summary>
+		/// A view of the Entry table of the given screen, as the file would hold it, then the
+		/// main window switches to it.
+		/// </summary>
+		private static ScreenControl Show(MainSolo main, string name, ScreenTypes screenType)
 		{
-			MainSolo.cmdFile = null;
-			main.Dispose();
-		}
-
-		private void AddView(string name, ScreenTypes screenType)
-		{
-			ViewData view = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
-			view.Name = name;
-			view.ScreenType = screenType;
-			view.SetRel(main.mFile);
-			main.mFile.Views[name] = view;
-		}
-
-		private ScreenControl Switch(string name)
-		{
+			if (!main.mFile.Views.ContainsKey(name))
+			{
+				ViewData view = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
+				view.Name = name;
+				view.ScreenType = screenType;
+				view.SetRel(main.mFile);
+				main.mFile.Views[name] = view;
+				main.ConstructViews();
+			}
 			main.SwitchToView(name);
 			Application.DoEvents();
 			Assert.Equal(name, main.activeView.View.Name);
@@ -81,40 +86,260 @@ namespace Velvario.Tests.Grid
 			return grid.ShownRows.Cast<TRow>().Select(r => r.Tag is Task ? ((Task)r.Tag).Name : ((Resource)r.Tag).Name).ToArray();
 		}
 
-		private void Picture(string name)
+		private static void Screenshot(Form form, string name)
 		{
-			main.Refresh();
+			form.Refresh();
 			Application.DoEvents();
-			using (Bitmap bitmap = new Bitmap(main.Width, main.Height))
+			try
 			{
-				main.DrawToBitmap(bitmap, new Rectangle(0, 0, main.Width, main.Height));
-				if (Directory.Exists("/work/screens"))
-					bitmap.Save("/work/screens/grid-" + name + ".png", ImageFormat.Png);
+				Directory.CreateDirectory("/work/screens");
+				Rectangle shown = Rectangle.Intersect(form.Bounds, Screen.PrimaryScreen.Bounds);
+				using (Bitmap bitmap = new Bitmap(shown.Width, shown.Height))
+				{
+					using (Graphics g = Graphics.FromImage(bitmap))
+						g.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
+					bitmap.Save(Path.Combine("/work/screens", "grid-" + name + ".png"));
+				}
+			}
+			catch (Exception)
+			{
+				// The picture is for people to look at; the assertions do not need it.
 			}
 		}
 
 		[Fact]
-		public void EachViewShowsTheProject()
+		public void EachViewShowsTheProjectsTasksOrResources()
 		{
-			SGanttChart gantt = Assert.IsType<SGanttChart>(main.activeView);
-			Assert.Equal(22, gantt.gridControl.TRows.Count);
-			Assert.Equal("First Task", Names(gantt.gridControl)[0]);
-			Picture("gantt-chart");
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				string[] tasks = main.mFile.AllTasks.Cast<Task>().Where(t => t.UniqueID != 0).Select(t => t.Name).ToArray();
 
-			AddView("Task Sheet", ScreenTypes.TASK_SHEET);
-			AddView("Tracking Gantt", ScreenTypes.GANTT_CHART);
-			main.ConstructViews();
-			STaskSheet sheet = Assert.IsType<STaskSheet>(Switch("Task Sheet"));
-			Assert.Equal(Names(gantt.gridControl), Names(sheet.gridControl));
-			Picture("task-sheet");
+				// The file's Gantt Chart shows the tasks the file lists as its visible items.
+				SGanttChart gantt = Assert.IsType<SGanttChart>(main.activeView);
+				Assert.Equal(gantt.View.AllTasks.Cast<Task>().Select(t => t.Name).ToArray(), Names(gantt.gridControl));
+				// The Entry table of the file titles its Name column "Task Name".
+				Assert.Equal("Task Name", gantt.gridControl.TColumns[gantt.gridControl.IndexOfNameColumnValue].Title);
+				Screenshot(main, "gantt-chart");
 
-			SGanttChart tracking = Assert.IsType<SGanttChart>(Switch("Tracking Gantt"));
-			Assert.Equal(22, tracking.gridControl.TRows.Count);
-			Picture("tracking-gantt");
+				STaskSheet sheet = Assert.IsType<STaskSheet>(Show(main, "Task Sheet", ScreenTypes.TASK_SHEET));
+				Assert.Equal(tasks, Names(sheet.gridControl));
+				TRow first = sheet.gridControl.TRows[0];
+				Assert.Equal("First Task", ((TCell)first.Cells[sheet.gridControl.IndexOfNameColumnValue]).Text);
+				Screenshot(main, "task-sheet");
 
-			SResourceSheet resources = Assert.IsType<SResourceSheet>(Switch("Resource Sheet"));
-			Assert.Equal(main.mFile.AllResources.Cast<Resource>().Where(r => !r.IsNull).Select(r => r.Name).ToArray(), Names(resources.gridControl));
-			Picture("resource-sheet");
+				SGanttChart tracking = Assert.IsType<SGanttChart>(Show(main, "Tracking Gantt", ScreenTypes.GANTT_CHART));
+				Assert.Equal(tasks, Names(tracking.gridControl));
+				Screenshot(main, "tracking-gantt");
+
+				SResourceSheet resources = Assert.IsType<SResourceSheet>(Show(main, "Resource Sheet", ScreenTypes.RESOURCE_SHEET));
+				Assert.Equal(new[] { "First Resource", "Second Resource" }, Names(resources.gridControl));
+				Screenshot(main, "resource-sheet");
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void CollapsingARowHidesItsSubtasksInTheGridAndTheChart()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				SGanttChart screen = (SGanttChart)Show(main, "Task Gantt", ScreenTypes.GANTT_CHART);
+				GridControl grid = screen.gridControl;
+				TRow relationships = grid.TRows.Cast<TRow>().First(r => ((Task)r.Tag).Name == "Task Relationships");
+				int all = grid.ShownRows.Count;
+				Assert.Equal(all, screen.ganttControl.gantt.mVisibleCount);
+
+				// Its twelve related tasks and "Resource Assignments" with its two subtasks go.
+				grid.Collapse(relationships);
+				Assert.Equal(all - relationships.NumberOfChildren, grid.ShownRows.Count);
+				Assert.Equal(15, relationships.NumberOfChildren);
+				Assert.DoesNotContain("Related Task 1a", Names(grid));
+				Assert.Equal(grid.ShownRows.Count, screen.ganttControl.gantt.mVisibleCount);
+				Assert.True(((Task)relationships.Tag).Collapsed);
+				Screenshot(main, "gantt-chart-collapsed");
+
+				grid.Expand(relationships);
+				Assert.Equal(all, grid.ShownRows.Count);
+				Assert.Equal(all, screen.ganttControl.gantt.mVisibleCount);
+
+				// Level 1 shows the four top tasks only; a row collapsed inside a collapsed row
+				// stays hidden when the outer one opens.
+				grid.ShowLevel(1);
+				Assert.Equal(new[] { "First Task", "Recurring Task", "Task Relationships" }, Names(grid).Take(3).ToArray());
+				Assert.True(Names(grid).All(n => !n.StartsWith("Related") && !n.StartsWith("Assigned")));
+				Assert.Equal(grid.ShownRows.Count, screen.ganttControl.gantt.mVisibleCount);
+				grid.Expand(relationships);
+				Assert.Contains("Related Task 1a", Names(grid));
+				Assert.DoesNotContain("Assigned Task 1", Names(grid));
+				Assert.Equal(grid.ShownRows.Count, screen.ganttControl.gantt.mVisibleCount);
+				grid.ExpandAll();
+				Assert.Equal(all, grid.ShownRows.Count);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void BarsStartAtTheirTasksDatesOnTheTimescale()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				SGanttChart screen = Assert.IsType<SGanttChart>(Show(main, "Task Gantt", ScreenTypes.GANTT_CHART));
+				Timescale timescale = screen.View.Timescale;
+				// Days under weeks at Size 100: a day is a bottom cell of 21 pixels.
+				Assert.Equal(UnitsTypes.Days, timescale.BottomTier.Units);
+				float perDay = GanttUnit.GetStep(timescale.BottomTier.Units, timescale.Size, timescale.BottomTier.Count, timescale.Same, 100);
+				Assert.Equal(21f * timescale.Size / 100, perDay, 3);
+
+				screen.ganttControl.panelTasks.Refresh();
+				Screenshot(main, "gantt-bars");
+				ArrayList tasks = screen.View.AllTasks;
+				for (int i = 0; i + 1 < tasks.Count; i += 2)
+				{
+					Task first = (Task)tasks[i], second = (Task)tasks[i + 1];
+					Assert.Equal("Task 1", first.Name);
+					Assert.True(first.DrawFinish > first.DrawStart);
+					int days = (int)((DateTime)second.Start - (DateTime)first.Start).TotalDays;
+					int left1 = first.DrawOffset.X + first.DrawStart, left2 = second.DrawOffset.X + second.DrawStart;
+					Assert.InRange(left2 - left1, days * perDay - 1, days * perDay + 1);
+					// One row each: the second bar is a row below the first.
+					Assert.Equal(first.DrawOffset.Y + screen.gridControl.TRowEmpty.Height, second.DrawOffset.Y);
+				}
+				// The chart starts at the project's first day, so the first bar starts at 0.
+				Task task1 = (Task)tasks[0];
+				Assert.Equal(screen.ganttControl.gantt.mDate, GanttUnit.SetStart(task1.Start, UnitsTypes.Days, 1, 0));
+				Assert.InRange(task1.DrawOffset.X + task1.DrawStart, -1, 1);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FilterAndAutoFilterLeaveTheRowsThatPass()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				SGanttChart screen = Assert.IsType<SGanttChart>(Show(main, "Task Gantt", ScreenTypes.GANTT_CHART));
+				Assert.Equal(16, screen.gridControl.TRows.Count);
+
+				// The file's filter of one name, applied as the Project > Filtered for menu does.
+				Filter filter = new Filter();
+				filter.Name = "Named Task 2";
+				filter.Type = ClassType.TASK;
+				Filter.Row row = new Filter.Row();
+				row.FieldID = 14;
+				row.Test = Filter.TestTypes.EQUALS;
+				FilterValue value = new FilterValue();
+				value.ValueType = FilterValue.ValueTypes.VALUE;
+				value.DataType = FilterValue.DataTypes.STRING;
+				value.Value = "Task 2";
+				row.Values.Add(value);
+				filter.Rows.Add(row);
+				main.mFile.Filters.Add(filter);
+				main.SwitchToFilter(filter.Name, false);
+				Assert.Equal(new[] { 2, 4, 6, 8, 10, 12, 14, 16 }, screen.gridControl.ShownRows.Cast<TRow>().Select(r => ((Task)r.Tag).ID).ToArray());
+				Assert.Equal(8, screen.ganttControl.gantt.AllTasks.Count);
+
+				// The auto-filter of the Name column keeps the value picked in its list; the
+				// columns get their filter buttons.
+				main.SwitchToFilter(main.mFile.Filters.Cast<Filter>().First(f => f.Type == ClassType.TASK && f.Rows.Count == 0).Name, false);
+				main.menuProjectAutoFilter_Click(null, EventArgs.Empty);
+				Assert.True(main.mFile.AutoFilterActive);
+				Assert.Contains(screen.gridControl.Controls.Cast<Control>(), c => c is Button);
+				AutoFilter autoFilter = screen.View.AutoFilter;
+				ColumnAutoFilter names = (ColumnAutoFilter)autoFilter.Columns[14];
+				object[] entries = autoFilter.GetObjectList(main.mFile, screen.View.AllTasks, 14);
+				names.SelectedItem = (AutoFilterListItem)entries.First(e => e.ToString() == "Task 1");
+				main.SwitchToAutoFilter();
+				Assert.Equal(new[] { 1, 3, 5, 7, 9, 11, 13, 15 }, screen.gridControl.ShownRows.Cast<TRow>().Select(r => ((Task)r.Tag).ID).ToArray());
+				Screenshot(main, "gantt-auto-filter");
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void HideInsertAndCopyWorkOnTheViewsTable()
+		{
+			MainSolo main = Open("task-links-project2003-mpp9.mpp");
+			try
+			{
+				STaskSheet screen = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				GridControl grid = screen.gridControl;
+				Table table = screen.View.Table;
+				int columns = grid.TColumns.Count;
+				TColumn duration = grid.TColumns.Cast<TColumn>().First(c => c.FieldType == 29);
+				int at = grid.TColumns.IndexOf(duration);
+
+				// A click on the title selects the column; Hide takes it out of the grid and the
+				// table.
+				grid.SelectColumn(at, false);
+				Assert.True(screen.CanHide);
+				screen.HideColumn();
+				Assert.Equal(columns - 1, grid.TColumns.Count);
+				Assert.Null(table.getColumn(29));
+				Assert.All(grid.TRows.Cast<TRow>(), r => Assert.Equal(columns - 1, r.Cells.Count));
+
+				// Inserting a Duration column puts it back where it was, with the tasks' values.
+				grid.InsertColumn(new Column(table, 29, 10, 2, 3, null, false), at);
+				Assert.Equal(29, grid.TColumns[at].FieldType);
+				Assert.Equal(29, ((Column)table.Columns[at]).FieldType);
+				Task task2 = (Task)grid.TRows[1].Tag;
+				Assert.Equal(task2.GetTaskFieldText(29, grid.DatePattern, main.mFile.Lang), ((TCell)grid.TRows[1].Cells[at]).Text);
+
+				// Copy takes the selected rows, a line each, their cells in column order.
+				grid.SelectRow(grid.TRows[0], 1, false, false);
+				grid.SelectRow(grid.TRows[1], 1, false, true);
+				string[] lines = grid.GetSelectionText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+				Assert.Equal(2, lines.Length);
+				string separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+				Assert.StartsWith("1" + separator, lines[0]);
+				Assert.Contains("Task 2", lines[1]);
+				Assert.Equal(new[] { grid.TRows[0].Tag, grid.TRows[1].Tag }, screen.GetSelectedItems().Cast<object>().ToArray());
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TimescaleUnitsFollowWeekAndYearStarts()
+		{
+			DateTime wednesday = new DateTime(2014, 10, 22, 13, 30, 0);
+			Assert.Equal(new DateTime(2014, 10, 19), GanttUnit.SetStart(wednesday, UnitsTypes.Weeks, 1, 0));
+			Assert.Equal(new DateTime(2014, 10, 20), GanttUnit.SetStart(wednesday, UnitsTypes.Weeks, 1, 1));
+			Assert.Equal(new DateTime(2014, 10, 21), GanttUnit.SetStart(wednesday, UnitsTypes.ThirdsOfMonths, 1, 0));
+			// A fiscal year from April: the quarter holding October starts in October, the year in April.
+			Assert.Equal(new DateTime(2014, 10, 1), GanttUnit.SetStart(wednesday, UnitsTypes.Quarters, 4, 0));
+			Assert.Equal(new DateTime(2014, 4, 1), GanttUnit.SetStart(wednesday, UnitsTypes.Years, 4, 0));
+			Assert.Equal(new DateTime(2014, 10, 23), GanttUnit.SetFinish(wednesday, UnitsTypes.Days, 1, 0));
+			Assert.Equal(new DateTime(2014, 11, 1), GanttUnit.AddUnit(new DateTime(2014, 10, 21), UnitsTypes.ThirdsOfMonths, 1));
+			Assert.Equal(new DateTime(2014, 9, 21), GanttUnit.AddUnit(new DateTime(2014, 10, 1), UnitsTypes.ThirdsOfMonths, -1));
+
+			// Whole cells of two days from the 17th, rounded down also before the start.
+			DateTime start = new DateTime(2014, 10, 17);
+			Assert.Equal(2, GanttUnit.UnitsDifCount(start, new DateTime(2014, 10, 22), UnitsTypes.Days, 2));
+			Assert.Equal(-1, GanttUnit.UnitsDifCount(start, new DateTime(2014, 10, 16), UnitsTypes.Days, 2));
+			Assert.Equal(new DateTime(2014, 10, 23), GanttUnit.SetFinishCount(start, new DateTime(2014, 10, 22, 8, 0, 0), UnitsTypes.Days, 1, 0, 2));
+			Assert.Equal(2, GanttUnit.UnitsDif(new DateTime(2014, 1, 31), new DateTime(2014, 3, 31), UnitsTypes.Months));
+
+			// The bottom tier may not be coarser than the middle one.
+			Assert.True(GanttUnit.Compare(UnitsTypes.Days, 7, UnitsTypes.Weeks, 1));
+			Assert.False(GanttUnit.Compare(UnitsTypes.Days, 8, UnitsTypes.Weeks, 1));
 		}
 	}
 }

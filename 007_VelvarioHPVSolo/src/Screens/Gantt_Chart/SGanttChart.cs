@@ -66,8 +66,10 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			ganttControl.Init(file, View, items);
 			gridControl.Fill(file, View, items, View.ScreenType, ganttControl.panelHeader.Height);
 			ganttControl.ScrollVTo(gridControl.FirstRow);
-			if (View.Split > 0 && Width > 100)
-				panelGrid.Width = Math.Max(50, Math.Min(View.Split, Width - 50));
+			// The view keeps the width of the table part in pixels; views that never had a
+			// splitter keep a value out of range (32769).
+			if (View.Split >= 50 && View.Split < 4000)
+				panelGrid.Width = View.Split;
 		}
 
 		/// <summary>
