@@ -30,10 +30,18 @@ namespace Velvario.HPV_Solo.Forms
 			// The option returns a 32-bit state, so a four-byte buffer is enough for ReadInt32.
 			int buffersize = 4;
 			buffer = Marshal.AllocHGlobal(buffersize);
-			InternetQueryOption(IntPtr.Zero,INTERNET_OPTION_CONNECTED_STATE,buffer,ref buffersize);
-			// Offline here means only the user-chosen offline mode flag; other connection states
-			// are not tested.
-			bIsOffline = (Marshal.ReadInt32(buffer) & INTERNET_STATE_DISCONNECTED_BY_USER) != 0 ;
+			try
+			{
+				InternetQueryOption(IntPtr.Zero,INTERNET_OPTION_CONNECTED_STATE,buffer,ref buffersize);
+				// Offline here means only the user-chosen offline mode flag; other connection states
+				// are not tested.
+				bIsOffline = (Marshal.ReadInt32(buffer) & INTERNET_STATE_DISCONNECTED_BY_USER) != 0 ;
+			}
+			catch (DllNotFoundException)
+			{
+				// Without wininet (other systems than Windows) there is no offline mode to be in.
+				bIsOffline = false;
+			}
 			Marshal.FreeHGlobal(buffer);
 
 			return bIsOffline;

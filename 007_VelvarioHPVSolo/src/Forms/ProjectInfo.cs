@@ -46,13 +46,13 @@ namespace Velvario.HPV_Solo.Forms
 			InitializeComponent();
 			
 			// Dates are formatted with the application's date options rather than the file's.
-			textBoxStart.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.StartDate);
+			textBoxStart.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.StartDate, Global.app.mFile);
 
-			textBoxFinish.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.FinishDate);
+			textBoxFinish.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.FinishDate, Global.app.mFile);
 
-			textBoxCurrent.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.CurrentDate);
+			textBoxCurrent.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.CurrentDate, Global.app.mFile);
 
-			textBoxStatus.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.DateStatus);
+			textBoxStatus.Text = Global.app.OptionsViewDate.GetDefaultDate(mProjectHeader.DateStatus, Global.app.mFile);
 			
 			textBoxCalendar.Text =  mProjectHeader.Calendar ;
 
