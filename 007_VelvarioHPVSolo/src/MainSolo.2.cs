@@ -80,6 +80,7 @@ namespace  Velvario.HPV_Solo
 			this.menuTools = new TD.SandBar.MenuBarItem();
 			this.menuToolsExternalLinks = new TD.SandBar.MenuButtonItem();
 			this.menuToolsOptions = new TD.SandBar.MenuButtonItem();
+			this.menuToolsSelectLang = new TD.SandBar.MenuButtonItem();
 			this.menuProject = new TD.SandBar.MenuBarItem();
 			this.menuProjectSort = new TD.SandBar.MenuButtonItem();
 			this.menuProjectSortSortBy = new TD.SandBar.MenuButtonItem();
@@ -720,7 +721,8 @@ namespace  Velvario.HPV_Solo
 			// 
 			this.menuTools.Items.AddRange(new TD.SandBar.ToolbarItemBase[] {
             this.menuToolsExternalLinks,
-            this.menuToolsOptions});
+            this.menuToolsOptions,
+            this.menuToolsSelectLang});
 			this.menuTools.Text = "&Tools";
 			// 
 			// menuToolsExternalLinks
@@ -734,6 +736,11 @@ namespace  Velvario.HPV_Solo
 			this.menuToolsOptions.BeginGroup = true;
 			this.menuToolsOptions.Text = "&Options...";
 			this.menuToolsOptions.Activate += new System.EventHandler(this.menuToolsOptions_Click);
+			// 
+			// menuToolsSelectLang
+			// 
+			this.menuToolsSelectLang.Text = "&Language...";
+			this.menuToolsSelectLang.Activate += new System.EventHandler(this.menuToolsSelectLang_Click);
 			// 
 			// menuProject
 			// 

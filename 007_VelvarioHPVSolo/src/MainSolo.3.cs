@@ -430,9 +430,8 @@ namespace Velvario.HPV_Solo
             }
             ArrayList al = new ArrayList();
             // Only tables of the view's kind are listed, and only those marked for the menu. They
-            // are sorted by name and put ahead of the More Tables item. The name is compared to
-            // ResourceFlag as it stands.
-            bool tFlag = activeView.View.ItemsType == ClassType.Task;
+            // are sorted by name and put ahead of the More Tables item.
+            bool tFlag = activeView.View.ItemsType == ClassType.Resource;
             menuViewTable.Items.Clear();
             foreach (Table table in mFile.Tables)
             {

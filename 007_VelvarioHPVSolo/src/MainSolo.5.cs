@@ -94,6 +94,7 @@ namespace Velvario.HPV_Solo
 			this.menuTools.Text				 = Lang.ValueForKey("kTools");
 			this.menuToolsExternalLinks.Text = Lang.ValueForKey("kTools_LinksBetweenProjects");
 			this.menuToolsOptions.Text		 = Lang.ValueForKey("kTools_Options");
+			this.menuToolsSelectLang.Text	 = Lang.ValueForKey("kFRMSelectLanguage_Language") + "...";
 			this.menuProject.Text			 = Lang.ValueForKey("kProject");
 			this.menuProjectSort.Text		 = Lang.ValueForKey("kProject_Sort");
 			this.menuProjectFiltered.Text	 = Lang.ValueForKey("kProject_Filter");
@@ -312,9 +313,9 @@ namespace Velvario.HPV_Solo
 						this.Cursor = System.Windows.Forms.Cursors.Default;
 						this.UpdateStatus(0);
 
-						// The branch is chosen by exact English message text. Any other wording,
-						// including a localized one, falls through to the generic error.
-						if (ex.Message == "Velvario Project Viewer cannot open file.\n\nProject files that are Password Protected can't be opened.") 
+						// The reader's message is a language key: no password given, or a wrong
+						// one. Any other message falls through to the generic error.
+						if (ex.Message == MPXException.INVALID_PASSWORD_PROTECTED) 
 						{
 							Password f = new Password(this, ex.File, this.mFile.ResourcePool.RPFile);
 							f.ShowDialog();
@@ -328,7 +329,7 @@ namespace Velvario.HPV_Solo
 									ProcessRP(false); // bypass user input
 							}
 						} 
-						else if (ex.Message == "The password is incorrect.\n\nRetype the password, and try again.") 
+						else if (ex.Message == MPPPasswordException.INCORRECT_PASSWORD) 
 						{
 							// m_PasswordIncorrect
 							ex = new Velvario.ZENBETRO.Mpp.MPPPasswordException(m_PasswordIncorrect, ex.File);

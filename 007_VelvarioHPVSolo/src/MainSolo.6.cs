@@ -265,9 +265,9 @@ namespace Velvario.HPV_Solo
 			{
 				Cursor = Cursors.Default;
 				UpdateStatus(0);
-				// The case is chosen by exact message text, so changing the wording in MPPFile
-				// breaks this branch. An empty password after the dialog means no retry.
-				if (ex.Message == "Velvario Project Viewer cannot open file.\n\nProject files that are Password Protected can't be opened.")
+				// The reader's message is a language key: no password given, or a wrong one. An
+				// empty password after the dialog means no retry.
+				if (ex.Message == MPXException.INVALID_PASSWORD_PROTECTED)
 				{
 					Password dlgPass = new Password(this, ex.File, newFile);
 					dlgPass.ShowDialog();
@@ -284,9 +284,9 @@ namespace Velvario.HPV_Solo
 						newFile = null;
 					}
 				}
-				else if (ex.Message == "The password is incorrect.\n\nRetype the password, and try again.")
+				else if (ex.Message == MPPPasswordException.INCORRECT_PASSWORD)
 				{
-					MessageBox.Show(this, ex.Message, ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(this, Lang.ValueForKey(ex.Message), ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					Password dlgPass = new Password(this, ex.File, newFile);
 					dlgPass.ShowDialog();
 					dlgPass.Dispose();

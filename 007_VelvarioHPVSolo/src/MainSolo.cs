@@ -282,6 +282,7 @@ namespace Velvario.HPV_Solo
         private System.Windows.Forms.Panel focusPanel2;
         private TD.SandBar.MenuBarItem menuWindow;
         private TD.SandBar.MenuButtonItem menuToolsExternalLinks;
+        private TD.SandBar.MenuButtonItem menuToolsSelectLang;
         private TD.SandBar.MenuButtonItem menuSplit;
         private System.Windows.Forms.Panel upperViewPanel;
         private System.Windows.Forms.Panel lowerViewPanel;

@@ -86,12 +86,14 @@ namespace Velvario.HPV_Solo.Screens.Common
         private UnitUsage unitUsage = null;
 
         public Zoom(Unit unit_ref) {
+            InitializeComponent();
             unit = unit_ref;
 			SetLanguage (false);
 
 		}
         public Zoom(UnitUsage unitUsage_ref)
         {
+            InitializeComponent();
             unitUsage = unitUsage_ref;
 			SetLanguage (false);
 
