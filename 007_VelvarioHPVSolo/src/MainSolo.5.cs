@@ -313,9 +313,9 @@ namespace Velvario.HPV_Solo
 						this.Cursor = System.Windows.Forms.Cursors.Default;
 						this.UpdateStatus(0);
 
-						// The reader's message is a language key: no password given, or a wrong
-						// one. Any other message falls through to the generic error.
-						if (ex.Message == MPXException.INVALID_PASSWORD_PROTECTED) 
+						// The branch is chosen by the message key MPPFile throws. Any other message
+						// falls through to the generic error.
+						if (ex.Message == "kException_InvalidPass") 
 						{
 							Password f = new Password(this, ex.File, this.mFile.ResourcePool.RPFile);
 							f.ShowDialog();
@@ -329,7 +329,7 @@ namespace Velvario.HPV_Solo
 									ProcessRP(false); // bypass user input
 							}
 						} 
-						else if (ex.Message == MPPPasswordException.INCORRECT_PASSWORD) 
+						else if (ex.Message == "kException_IncorectPass") 
 						{
 							// m_PasswordIncorrect
 							ex = new Velvario.ZENBETRO.Mpp.MPPPasswordException(m_PasswordIncorrect, ex.File);

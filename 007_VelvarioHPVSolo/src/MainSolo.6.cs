@@ -265,9 +265,9 @@ namespace Velvario.HPV_Solo
 			{
 				Cursor = Cursors.Default;
 				UpdateStatus(0);
-				// The reader's message is a language key: no password given, or a wrong one. An
-				// empty password after the dialog means no retry.
-				if (ex.Message == MPXException.INVALID_PASSWORD_PROTECTED)
+				// The case is chosen by the message key MPPFile throws. An empty password after the
+				// dialog means no retry.
+				if (ex.Message == "kException_InvalidPass")
 				{
 					Password dlgPass = new Password(this, ex.File, newFile);
 					dlgPass.ShowDialog();
@@ -284,9 +284,9 @@ namespace Velvario.HPV_Solo
 						newFile = null;
 					}
 				}
-				else if (ex.Message == MPPPasswordException.INCORRECT_PASSWORD)
+				else if (ex.Message == "kException_IncorectPass")
 				{
-					MessageBox.Show(this, Lang.ValueForKey(ex.Message), ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(this, Global.lang.ValueForKey(ex.Message), ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					Password dlgPass = new Password(this, ex.File, newFile);
 					dlgPass.ShowDialog();
 					dlgPass.Dispose();

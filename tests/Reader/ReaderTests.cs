@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
 
@@ -20,9 +21,21 @@ namespace Velvario.Tests.Reader
             return Path.Combine(dir, "data", name);
         }
 
+        /// <summary>The English language file, loaded as the viewers load theirs before opening a file.</summary>
+        private static Lang English()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "001_VelvarioZENBETRO")))
+                dir = Path.GetDirectoryName(dir);
+            Lang lang = new Lang();
+            lang.PathToLangFile = Path.Combine(dir, "001_VelvarioZENBETRO", "Languages", "English.xml");
+            lang.LoadLangFile();
+            return lang;
+        }
+
         private static MPPFile Open(string name, string password = "")
         {
-            MPPFile file = new MPPFile(DataFile(name), 0, new Lang());
+            MPPFile file = new MPPFile(DataFile(name), 0, English());
             file.PasswordProtection = password;
             file.Reprocess();
             return file;
@@ -64,6 +77,8 @@ namespace Velvario.Tests.Reader
             Assert.NotNull(link);
             Assert.Equal(RelationEnum.FS, link.Type);
             Assert.True(task1.Successors.Contains(task2));
+            // Read last from the project's properties: the whole header was read.
+            Assert.Equal("\u00A3", file.CurrencySettings.CurrencySymbol);
         }
 
         [Theory]
@@ -126,15 +141,65 @@ namespace Velvario.Tests.Reader
         }
 
         [Fact]
+        public void ASubProjectsTasksAndResourcesComeInUnderItsTask()
+        {
+            MPPFile file = Open("task-links-project2007-mpp12.mpp");
+            Task host = FindTask(file, "Task 1", 1);
+            int tasks = file.AllTasks.Count;
+
+            SubprojectInfo info = new SubprojectInfo();
+            info.TaskUniqueId = host.UniqueID;
+            file.LoadSubproject(host.UniqueID, host.UniqueID, DataFile("assignment-assignments-project2007-mpp12.mpp"), info, file.Lang);
+
+            // The three tasks of the sub-project follow the host task, one level below it, with
+            // unique IDs of their own; its three resources join the project's.
+            Assert.Equal(tasks + 3, file.AllTasks.Count);
+            for (int i = 1; i <= 3; i++)
+            {
+                Task task = (Task)file.AllTasks[file.AllTasks.IndexOf(host) + i];
+                Assert.Equal("Task " + i, task.Name);
+                Assert.Equal(host.OutlineLevel + 1, task.OutlineLevel);
+                Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
+                Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), task.Finish.Date);
+            }
+            Assert.True(host.Summary.Bool);
+            Assert.Equal(3, file.AllResources.Cast<Resource>().Count(r => r.Name.StartsWith("Resource ")));
+        }
+
+        [Fact]
+        public void AResourcePoolIsReadAndWidensTheProjectDates()
+        {
+            // The pool link as the readers record it for a file that shares a pool's resources.
+            MPPFile file = Open("task-links-project2007-mpp12.mpp");
+            string pool = DataFile("assignment-assignments-project2013-mpp14.mpp");
+            file.HasResourcePool = true;
+            file.ResourcePool = new ResourcePoolInfo(pool, pool, pool, pool, true, 1);
+            file.LoadResourcePool(file.ResourcePool.ResourcePoolLocalPath);
+
+            Assert.True(file.ResourcePool.RPFile.IsResourcePool);
+            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, file.ResourcePool.RPFile.AllResources.Cast<Resource>().Select(r => r.Name).ToArray());
+            // The project ran in 2014; the pool's work runs to 2016-01-15.
+            Assert.Equal(new DateTime(2016, 1, 15, 17, 0, 0), file.ProjectHeader.FinishDate);
+        }
+
+        [Fact]
         public void LinkingMovesTheSuccessorAfterThePredecessor()
         {
             MPPFile file = Open("assignment-assignments-project2007-mpp12.mpp");
             Task task1 = FindTask(file, "Task 1", 1);
             Task task2 = FindTask(file, "Task 2", 2);
 
+            // As the web viewer's link page does it. Linking alone moves the successor (the
+            // page's list form does no more); reading a file does not (see the XML tests).
+            // Task 1 ends on Friday 2016-01-15 at 17:00: task 2 starts at the next working time.
+            DateTime monday = new DateTime(2016, 1, 18, 8, 0, 0);
             file.LinkTasks(task1, task2);
+            Assert.Equal(monday, task2.Start.Date);
+            file.MoveTaskToNewStart(task2, file.ProjectHeader.StartDate);
+            file.RecalculateStartAndFinishDates(task2);
 
-            Assert.True(task2.Start.Date >= task1.Finish.Date);
+            Assert.Equal(monday, task2.Start.Date);
+            Assert.Equal(new DateTime(2016, 1, 29, 17, 0, 0), task2.Finish.Date);
             Assert.NotNull(task2.Predecessors.RelationForTask(task1));
             file.UnlinkTasks(task1, task2);
             Assert.Null(task2.Predecessors.RelationForTask(task1));
