@@ -220,10 +220,11 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 					Task task = (Task) Tag;
 					this.mppFile = task.ParentFile;
 
-					if(this.ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
+					if(this.ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 					{
-						// In the task usage screen the level follows the row tree, starting at 1
-						// for top rows, rather than the task's outline level.
+						// In the resource usage screen a task row is an assignment (or an
+						// unassigned task): its level follows the row tree, starting at 1 for top
+						// rows, rather than the task's outline level.
 						this.Level = this.Parent != null ? this.Parent.Level + 1 : 1;
 					}
 					else
@@ -239,7 +240,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 				{
 					this.mppFile = ((Resource) this.Tag).ParentFile;
 					this.Type = RowType.RESOURCE;
-					if(this.ParentGrid.ScreenType == ScreenTypes.TASK_USAGE || this.ParentGrid.UseLevel)
+					if(this.ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE || this.ParentGrid.UseLevel)
 					{
 						this.Level = this.Parent != null ? this.Parent.Level + 1 : 1;
 					}
@@ -323,7 +324,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 
 					// Usage screens show assignment rows: the text comes from the assignment in
 					// Tag2 and stays empty if Tag2 is not an assignment.
-					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
+					if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 					{
 						if (Tag2 != null && Tag2 is ResourceAssignment)
 						{
@@ -343,7 +344,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 			{
 				Resource resource = (Resource)Tag;
 
-				if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
+				if (ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
 				{
 					if (Tag2 != null && Tag2 is ResourceAssignment)
 					{
@@ -371,7 +372,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 				return id;
 			}
 			
-			if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
+			if (Tag != null && Tag is Task && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
 			{
 				switch (mFieldType)
 				{
@@ -393,7 +394,7 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 				
 			}
 			
-			if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.RESOURCE_USAGE)
+			if (Tag != null && Tag is Resource && ParentGrid != null && ParentGrid.ScreenType == ScreenTypes.TASK_USAGE)
 			{
 				switch (mFieldType)
 				{
