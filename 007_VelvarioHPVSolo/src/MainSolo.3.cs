@@ -261,7 +261,7 @@ namespace Velvario.HPV_Solo
             }
             // The second argument picks the opening page of the print dialog. Page setup passes 0,
             // and Header in menuViewHeader_Click passes 2 for the same dialog.
-            AdvancedPrintDialog dlg = new AdvancedPrintDialog(SettingType.SingleView, 0, activeView.View, activeView);
+            AdvancedPrintDialog dlg = new AdvancedPrintDialog(SettingType.SingleView, 0, activeView.View, activeView as IPrintable);
             dlg.ShowDialog();
             dlg.Dispose();
         }
@@ -270,7 +270,7 @@ namespace Velvario.HPV_Solo
         {
             if (activeView is IPrintable)
             {
-                PrintUtility.CallPrintPreview(this, activeView, activeView.View.AdvancedPrintSettings, ErrPrinter);
+                PrintUtility.CallPrintPreview(this, (IPrintable)activeView, activeView.View.AdvancedPrintSettings, ErrPrinter);
             }
         }
 
@@ -278,7 +278,7 @@ namespace Velvario.HPV_Solo
         {
             if (activeView is IPrintable)
             {
-                PrintUtility.CallPrint2(this, activeView, activeView.View.AdvancedPrintSettings, ErrPrinter);
+                PrintUtility.CallPrint2(this, (IPrintable)activeView, activeView.View.AdvancedPrintSettings, ErrPrinter);
             }
         }
 
@@ -400,7 +400,7 @@ namespace Velvario.HPV_Solo
                 MessageBox.Show(this, ErrPrinter, "Velvario Project Viewer 2007", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            AdvancedPrintDialog dlg = new AdvancedPrintDialog(SettingType.SingleView, 2, activeView.View, activeView);
+            AdvancedPrintDialog dlg = new AdvancedPrintDialog(SettingType.SingleView, 2, activeView.View, activeView as IPrintable);
             dlg.ShowDialog();
             dlg.Dispose();
         }

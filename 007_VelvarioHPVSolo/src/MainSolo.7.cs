@@ -34,7 +34,7 @@ namespace Velvario.HPV_Solo
 				SelectedItems=RemoveGroupSpecificItems(SelectedItems);
 				//Special handling for resource usage
 				
-				if(upperView.View.ScreenType==ScreenTypes.Resource_Usage && lowerView.View.ItemsType==ClassType.Resource)
+				if(upperView.View.ScreenType==ScreenTypes.RESOURCE_USAGE && lowerView.View.ItemsType==ClassType.Resource)
 				{
 					// A resource usage sheet mixes resources and assignment rows, so the generic
 					// selection is replaced by the screen's own resource list, which may repeat a
@@ -52,10 +52,10 @@ namespace Velvario.HPV_Solo
 					// view's own row order rather than in selection order.
 					NewSelectedItems.Sort(new LowerViewComparer(this.lowerView.View.AllItems));
 					return NewSelectedItems;
-				}//if(upperView.View.ScreenType==ScreenTypes.Resource_Usage && 
+				}//if(upperView.View.ScreenType==ScreenTypes.RESOURCE_USAGE && 
 				// lowerView.View.ItemsType==ClassType.Resource)
 
-				if(upperView.View.ScreenType==ScreenTypes.Resource_Usage && 
+				if(upperView.View.ScreenType==ScreenTypes.RESOURCE_USAGE && 
 					lowerView.View.ItemsType==ClassType.Task)
 				{
 					NewSelectedItems=new System.Collections.ArrayList();
@@ -103,10 +103,10 @@ namespace Velvario.HPV_Solo
 					}
 					NewSelectedItems.Sort(new LowerViewComparer(this.lowerView.View.AllItems));
 					return NewSelectedItems;
-				}//if(upperView.View.ScreenType==ScreenTypes.Resource_Usage && 
+				}//if(upperView.View.ScreenType==ScreenTypes.RESOURCE_USAGE && 
 				// lowerView.View.ItemsType==ClassType.Task)
 
-				if(upperView.View.ScreenType==ScreenTypes.Task_Usage && lowerView.View.ItemsType==ClassType.Task)
+				if(upperView.View.ScreenType==ScreenTypes.TASK_USAGE && lowerView.View.ItemsType==ClassType.Task)
 				{
 					// The task usage sheet supplies its own task list, which is filtered again for
 					// group rows because it bypasses the filtering done above.
@@ -126,10 +126,10 @@ namespace Velvario.HPV_Solo
 					}
 					NewSelectedItems.Sort(new LowerViewComparer(this.lowerView.View.AllItems));
 					return NewSelectedItems;
-				}//if(upperView.View.ScreenType==ScreenTypes.Task_Usage && 
+				}//if(upperView.View.ScreenType==ScreenTypes.TASK_USAGE && 
 				// lowerView.View.ItemsType==ClassType.Task)
 				
-				if(upperView.View.ScreenType==ScreenTypes.Task_Usage && lowerView.View.ItemsType==ClassType.Resource)
+				if(upperView.View.ScreenType==ScreenTypes.TASK_USAGE && lowerView.View.ItemsType==ClassType.Resource)
 				{
 					NewSelectedItems=new System.Collections.ArrayList();
 					
@@ -146,7 +146,7 @@ namespace Velvario.HPV_Solo
 					}
 					NewSelectedItems.Sort(new LowerViewComparer(this.lowerView.View.AllItems));
 					return NewSelectedItems;
-				}//if(upperView.View.ScreenType==ScreenTypes.Task_Usage && 
+				}//if(upperView.View.ScreenType==ScreenTypes.TASK_USAGE && 
 				// lowerView.View.ItemsType==ClassType.Resource)
 				
 				if(upperView.View.ItemsType==ClassType.Task && lowerView.View.ItemsType==ClassType.Task)
@@ -384,7 +384,7 @@ namespace Velvario.HPV_Solo
 				{
 					// Groups that group assignments only make sense on usage screens; elsewhere
 					// the combo is reset to the current group and the switch is refused.
-					if (Grp.GroupAssignments && activeView.View.ScreenType!=ScreenTypes.Task_Usage && activeView.View.ScreenType!=ScreenTypes.Resource_Usage)
+					if (Grp.GroupAssignments && activeView.View.ScreenType!=ScreenTypes.TASK_USAGE && activeView.View.ScreenType!=ScreenTypes.RESOURCE_USAGE)
 					{
 						this.comboBoxGroupBy_SelectedValueChanged_Allowed=false;
 						comboBoxGroupBy.ComboBox.SelectedItem=activeView.View.Group.Name;
@@ -482,7 +482,7 @@ namespace Velvario.HPV_Solo
 
 				if (dataView.Layout==ViewData.LayoutType.SingleView)
 				{
-					if (JustGantt && dataView.ScreenType==ScreenTypes.Gantt_Chart)
+					if (JustGantt && dataView.ScreenType==ScreenTypes.GANTT_CHART)
 					{
 						// With JustGantt set, Gantt views are still built but every other single
 						// view is skipped; currentView then stays null and the lines below would
@@ -495,35 +495,35 @@ namespace Velvario.HPV_Solo
 						switch(dataView.ScreenType)
 						{
 				
-							case ScreenTypes.Calendar:
+							case ScreenTypes.CALENDAR:
 								AllViews.Add(dataView.Name,currentView=new SCalendar());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new SCalendar());
 								break;
-							case ScreenTypes.Gantt_Chart:
+							case ScreenTypes.GANTT_CHART:
 								AllViews.Add(dataView.Name,currentView=new SGanttChart());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new SGanttChart());
 								break;
-							case ScreenTypes.Network_Diagram:
+							case ScreenTypes.NETWORK_DIAGRAM:
 								AllViews.Add(dataView.Name,currentView=new  SNetworkDiagram());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  SNetworkDiagram());
 								break;
-							case ScreenTypes.Resource_Graph:
+							case ScreenTypes.RESOURCE_GRAPH:
 								AllViews.Add(dataView.Name,currentView=new  SResourceGraph());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  SResourceGraph());
 								break;
-							case ScreenTypes.Resource_Sheet:
+							case ScreenTypes.RESOURCE_SHEET:
 								AllViews.Add(dataView.Name,currentView=new  SResourceSheet());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  SResourceSheet());
 								break;
-							case ScreenTypes.Resource_Usage:
+							case ScreenTypes.RESOURCE_USAGE:
 								AllViews.Add(dataView.Name,currentView=new  SResourceUsage());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  SResourceUsage());
 								break;
-							case ScreenTypes.Task_Sheet:
+							case ScreenTypes.TASK_SHEET:
 								AllViews.Add(dataView.Name,currentView=new  STaskSheet());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  STaskSheet());
 								break;
-							case ScreenTypes.Task_Usage:
+							case ScreenTypes.TASK_USAGE:
 								AllViews.Add(dataView.Name,currentView=new  STaskUsage());
 								AllLowerViews.Add(dataView.Name,currentLowerView=new  STaskUsage());
 								break;
