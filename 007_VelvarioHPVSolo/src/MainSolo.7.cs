@@ -482,6 +482,8 @@ namespace Velvario.HPV_Solo
 
 				if (dataView.Layout==ViewData.LayoutType.SingleView)
 				{
+					// bind the view to the file: its table, filter, group, sort and timescale
+					dataView.SetRel(mFile);
 					if (JustGantt && dataView.ScreenType==ScreenTypes.GANTT_CHART)
 					{
 						// With JustGantt set, Gantt views are still built but every other single

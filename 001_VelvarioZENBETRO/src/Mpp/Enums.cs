@@ -32,7 +32,9 @@ namespace Velvario.ZENBETRO.Mpp
         TEAM_PLANNER = 17,
         COMBINATION_VIEW = 255,
         // Page settings that belong to no one screen (the desktop's report settings); never in a file.
-        All = 256
+        All = 256,
+        // The Gantt screen the desktop's split window does not show twice (MainSolo.4); no file's view has it.
+        Fixed_Gantt = 257
     }
 
     /// <summary>
@@ -425,6 +427,19 @@ namespace Velvario.ZENBETRO.Mpp
         NO_PLACEHOLDER_FINISH = 140737488355328L,
         NO_PLACEHOLDER_DATE = 281474976710656L,
         NO_PLACEHOLDER = 562949953421312L
+    }
+
+    /// <summary>
+    /// The fields whose grid cells draw apart (the desktop's TCell): the task Name and resource
+    /// Name columns indent and fold, the task Indicators and resource indicator (86) columns
+    /// show pictures, as TColumn and TAutoFilterButton number them.
+    /// </summary>
+    public enum FieldTypeEnum
+    {
+        ResourceName = HPV7Lib.FIELD_RESOURCE_NAME,
+        Name = TaskFieldConstants.Name,
+        ResourceType = 86,
+        Indicators = TaskFieldConstants.Indicators
     }
 
     /// <summary>

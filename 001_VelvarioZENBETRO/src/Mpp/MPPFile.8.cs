@@ -101,6 +101,7 @@ namespace Velvario.ZENBETRO.Mpp
         private void InitFile(string path, Lang lang)
         {
             _Lang = lang != null ? lang : new Lang();
+            DatePattern = new MPPDatePattern(_Lang);
             Path = path;
             mFileName = path;
             PasswordProtection = "";

@@ -60,6 +60,10 @@ namespace Velvario.HPV_Solo.Forms
 		/// The table's columns offered as positions, in the order of the "insert after" list.
 		/// </summary>
 		private ArrayList mColumns = new ArrayList();
+		/// <summary>
+		/// The column OK put into the table (the grid shows it).
+		/// </summary>
+		public Column Column;
 
 		/// <param name="view">the view whose table gets the column</param>
 		/// <param name="after">position in the table of the column to insert after; -1 for the last</param>
@@ -279,6 +283,7 @@ namespace Velvario.HPV_Solo.Forms
 			ArrayList columns = mView.Table.Columns;
 			int index = (comboBoxColumns.SelectedIndex < 0) ? 0 : columns.IndexOf(mColumns[comboBoxColumns.SelectedIndex]) + 1;
 			columns.Insert(index, column);
+			this.Column = column;
 			this.DialogResult = DialogResult.OK;
 		}
 

@@ -23,14 +23,14 @@ namespace Velvario.HPV_Solo.Utils
 		public Defaults(string language)
 		{
 			Lang lang = FindLanguage(language);
-			Add(lang, "kView_Calendar", ScreenTypes.Calendar, ClassType.Task);
-			Add(lang, "kView_Gantt_Chart", ScreenTypes.Gantt_Chart, ClassType.Task);
-			Add(lang, "kView_Network_Diagram", ScreenTypes.Network_Diagram, ClassType.Task);
-			Add(lang, "kView_Task_Usage", ScreenTypes.Task_Usage, ClassType.Task);
-			Add(lang, "kView_Tracking_Gantt", ScreenTypes.Gantt_Chart, ClassType.Task);
-			Add(lang, "kView_Resource_Graph", ScreenTypes.Resource_Graph, ClassType.Resource);
-			Add(lang, "kView_Resource_Sheet", ScreenTypes.Resource_Sheet, ClassType.Resource);
-			Add(lang, "kView_Resource_Usage", ScreenTypes.Resource_Usage, ClassType.Resource);
+			Add(lang, "kView_Calendar", ScreenTypes.CALENDAR, ClassType.Task);
+			Add(lang, "kView_Gantt_Chart", ScreenTypes.GANTT_CHART, ClassType.Task);
+			Add(lang, "kView_Network_Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.Task);
+			Add(lang, "kView_Task_Usage", ScreenTypes.TASK_USAGE, ClassType.Task);
+			Add(lang, "kView_Tracking_Gantt", ScreenTypes.GANTT_CHART, ClassType.Task);
+			Add(lang, "kView_Resource_Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.Resource);
+			Add(lang, "kView_Resource_Sheet", ScreenTypes.RESOURCE_SHEET, ClassType.Resource);
+			Add(lang, "kView_Resource_Usage", ScreenTypes.RESOURCE_USAGE, ClassType.Resource);
 		}
 
 		private void Add(Lang lang, string key, ScreenTypes screenType, ClassType itemsType)

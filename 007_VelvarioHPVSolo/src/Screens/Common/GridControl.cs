@@ -531,9 +531,16 @@ namespace Velvario.HPV_Solo.Screens.Common
 				return;
 			ArrayList selected = SelectedColumns();
 			int index = selected.Count > 0 ? TColumns.IndexOf((TColumn)selected[0]) : TColumns.Count;
-			ColumnDefinition dialog = new ColumnDefinition(mView);
+			int after = index > 0 ? mView.Table.Columns.IndexOf(TColumns[index - 1].GetColumnBase()) : -1;
+			ColumnDefinition dialog = new ColumnDefinition(mView, after);
 			if (dialog.ShowDialog(this) == DialogResult.OK && dialog.Column != null)
-				InsertColumn(dialog.Column, Math.Max(1, index));
+			{
+				// The dialog has put the column into the table where the user chose; the grid takes it there.
+				int at = mView.Table.Columns.IndexOf(dialog.Column);
+				mView.Table.Columns.Remove(dialog.Column);
+				for (index = 1; index < TColumns.Count && mView.Table.Columns.IndexOf(TColumns[index].GetColumnBase()) < at; index++) ;
+				InsertColumn(dialog.Column, index);
+			}
 			dialog.Dispose();
 		}
 
