@@ -8,10 +8,10 @@ using Velvario.ZENBETRO.Mpp;
 namespace Velvario.HPV_Solo.Forms
 {
 	/// <summary>
-	/// Insert > Column: a new column of the view's table, after the column chosen: the field it
-	/// shows, a title of its own (the field's title when empty), the alignment of title and data,
-	/// the width in characters and whether the text wraps. OK inserts it into the table; the
-	/// screen then fills the view again.
+	/// Insert > Column: a new column of the view's table: the field it shows, a title of its own
+	/// (the field's title when empty), the alignment of title and data, the width in characters
+	/// and whether the text wraps. After OK, Column holds it; the grid puts it before its active
+	/// column.
 	/// </summary>
 	public class ColumnDefinition : System.Windows.Forms.Form
 	{
@@ -33,15 +33,8 @@ namespace Velvario.HPV_Solo.Forms
 			}
 		}
 
-		/// <summary>
-		/// FieldType of the table's placeholder columns, which are not offered as positions.
-		/// </summary>
-		private const int NoField = 65535;
-
 		private System.Windows.Forms.Label labelFieldName;
 		private System.Windows.Forms.ComboBox comboBoxFields;
-		private System.Windows.Forms.Label labelInsertAfter;
-		private System.Windows.Forms.ComboBox comboBoxColumns;
 		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.TextBox textBoxTitle;
 		private System.Windows.Forms.Label labelAlignTitle;
@@ -56,14 +49,14 @@ namespace Velvario.HPV_Solo.Forms
 		private System.ComponentModel.Container components = null;
 
 		private ViewData mView;
+
 		/// <summary>
-		/// The table's columns offered as positions, in the order of the "insert after" list.
+		/// The column defined, once the dialog is closed with OK; null before.
 		/// </summary>
-		private ArrayList mColumns = new ArrayList();
+		public Column Column;
 
 		/// <param name="view">the view whose table gets the column</param>
-		/// <param name="after">position in the table of the column to insert after; -1 for the last</param>
-		public ColumnDefinition(ViewData view, int after)
+		public ColumnDefinition(ViewData view)
 		{
 			InitializeComponent();
 
@@ -95,26 +88,6 @@ namespace Velvario.HPV_Solo.Forms
 				comboBoxFields.SelectedIndex = 0;
 			}
 
-			ArrayList columns = mView.Table.Columns;
-			for (int i = 0; i < columns.Count; i++)
-			{
-				Column column = (Column)columns[i];
-				if (column.FieldType == NoField)
-				{
-					continue;
-				}
-				mColumns.Add(column);
-				string text = column.Title;
-				if ((text == null || text == "") && titles.ContainsKey(column.FieldType))
-				{
-					text = titles[column.FieldType].HasCustom ? titles[column.FieldType].CustomName : titles[column.FieldType].Name;
-				}
-				comboBoxColumns.Items.Add(text == null ? "" : text);
-				if (i <= after || after < 0)
-				{
-					comboBoxColumns.SelectedIndex = comboBoxColumns.Items.Count - 1;
-				}
-			}
 			comboBoxAlignTitle.SelectedIndex = 1;
 			comboBoxAlignData.SelectedIndex = 2;
 
@@ -138,8 +111,6 @@ namespace Velvario.HPV_Solo.Forms
 		{
 			this.labelFieldName = new System.Windows.Forms.Label();
 			this.comboBoxFields = new System.Windows.Forms.ComboBox();
-			this.labelInsertAfter = new System.Windows.Forms.Label();
-			this.comboBoxColumns = new System.Windows.Forms.ComboBox();
 			this.labelTitle = new System.Windows.Forms.Label();
 			this.textBoxTitle = new System.Windows.Forms.TextBox();
 			this.labelAlignTitle = new System.Windows.Forms.Label();
@@ -153,8 +124,8 @@ namespace Velvario.HPV_Solo.Forms
 			this.buttonCancel = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownWidth)).BeginInit();
 			this.SuspendLayout();
-			Label[] labels = new Label[] { labelFieldName, labelInsertAfter, labelTitle, labelAlignTitle, labelAlignData, labelWidth };
-			string[] texts = new string[] { "Field name:", "Insert after:", "Title:", "Align title:", "Align data:", "Width:" };
+			Label[] labels = new Label[] { labelFieldName, labelTitle, labelAlignTitle, labelAlignData, labelWidth };
+			string[] texts = new string[] { "Field name:", "Title:", "Align title:", "Align data:", "Width:" };
 			// 
 			// the labels, one line each
 			// 
@@ -174,16 +145,9 @@ namespace Velvario.HPV_Solo.Forms
 			this.comboBoxFields.Name = "comboBoxFields";
 			this.comboBoxFields.Size = new System.Drawing.Size(240, 21);
 			// 
-			// comboBoxColumns
-			// 
-			this.comboBoxColumns.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBoxColumns.Location = new System.Drawing.Point(100, 36);
-			this.comboBoxColumns.Name = "comboBoxColumns";
-			this.comboBoxColumns.Size = new System.Drawing.Size(240, 21);
-			// 
 			// textBoxTitle
 			// 
-			this.textBoxTitle.Location = new System.Drawing.Point(100, 64);
+			this.textBoxTitle.Location = new System.Drawing.Point(100, 36);
 			this.textBoxTitle.Name = "textBoxTitle";
 			this.textBoxTitle.Size = new System.Drawing.Size(240, 20);
 			// 
@@ -191,7 +155,7 @@ namespace Velvario.HPV_Solo.Forms
 			// 
 			this.comboBoxAlignTitle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxAlignTitle.Items.AddRange(new object[] { "Left", "Center", "Right" });
-			this.comboBoxAlignTitle.Location = new System.Drawing.Point(100, 92);
+			this.comboBoxAlignTitle.Location = new System.Drawing.Point(100, 64);
 			this.comboBoxAlignTitle.Name = "comboBoxAlignTitle";
 			this.comboBoxAlignTitle.Size = new System.Drawing.Size(100, 21);
 			// 
@@ -199,13 +163,13 @@ namespace Velvario.HPV_Solo.Forms
 			// 
 			this.comboBoxAlignData.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxAlignData.Items.AddRange(new object[] { "Left", "Center", "Right" });
-			this.comboBoxAlignData.Location = new System.Drawing.Point(100, 120);
+			this.comboBoxAlignData.Location = new System.Drawing.Point(100, 92);
 			this.comboBoxAlignData.Name = "comboBoxAlignData";
 			this.comboBoxAlignData.Size = new System.Drawing.Size(100, 21);
 			// 
 			// numericUpDownWidth
 			// 
-			this.numericUpDownWidth.Location = new System.Drawing.Point(100, 148);
+			this.numericUpDownWidth.Location = new System.Drawing.Point(100, 120);
 			this.numericUpDownWidth.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
 			this.numericUpDownWidth.Name = "numericUpDownWidth";
 			this.numericUpDownWidth.Size = new System.Drawing.Size(60, 20);
@@ -214,14 +178,14 @@ namespace Velvario.HPV_Solo.Forms
 			// checkBoxWrapping
 			// 
 			this.checkBoxWrapping.Checked = true;
-			this.checkBoxWrapping.Location = new System.Drawing.Point(176, 148);
+			this.checkBoxWrapping.Location = new System.Drawing.Point(176, 120);
 			this.checkBoxWrapping.Name = "checkBoxWrapping";
 			this.checkBoxWrapping.Size = new System.Drawing.Size(164, 20);
 			this.checkBoxWrapping.Text = "Header text wrapping";
 			// 
 			// buttonOK
 			// 
-			this.buttonOK.Location = new System.Drawing.Point(184, 180);
+			this.buttonOK.Location = new System.Drawing.Point(184, 152);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.Text = "OK";
@@ -230,7 +194,7 @@ namespace Velvario.HPV_Solo.Forms
 			// buttonCancel
 			// 
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(265, 180);
+			this.buttonCancel.Location = new System.Drawing.Point(265, 152);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.Text = "Cancel";
@@ -240,7 +204,7 @@ namespace Velvario.HPV_Solo.Forms
 			this.AcceptButton = this.buttonOK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(348, 212);
+			this.ClientSize = new System.Drawing.Size(348, 184);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonOK);
 			this.Controls.Add(this.checkBoxWrapping);
@@ -248,7 +212,6 @@ namespace Velvario.HPV_Solo.Forms
 			this.Controls.Add(this.comboBoxAlignData);
 			this.Controls.Add(this.comboBoxAlignTitle);
 			this.Controls.Add(this.textBoxTitle);
-			this.Controls.Add(this.comboBoxColumns);
 			this.Controls.Add(this.comboBoxFields);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
@@ -264,8 +227,7 @@ namespace Velvario.HPV_Solo.Forms
 		#endregion
 
 		/// <summary>
-		/// Inserts the column right after the column chosen (at the start of the table when the
-		/// table offers none). Alignments are stored 1 left, 2 centre, 3 right.
+		/// Alignments are stored 1 left, 2 centre, 3 right.
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
@@ -274,11 +236,8 @@ namespace Velvario.HPV_Solo.Forms
 			{
 				return;
 			}
-			Column column = new Column(mView.Table, field.ID, (int)numericUpDownWidth.Value, comboBoxAlignTitle.SelectedIndex + 1,
+			Column = new Column(mView.Table, field.ID, (int)numericUpDownWidth.Value, comboBoxAlignTitle.SelectedIndex + 1,
 				comboBoxAlignData.SelectedIndex + 1, textBoxTitle.Text, checkBoxWrapping.Checked);
-			ArrayList columns = mView.Table.Columns;
-			int index = (comboBoxColumns.SelectedIndex < 0) ? 0 : columns.IndexOf(mColumns[comboBoxColumns.SelectedIndex]) + 1;
-			columns.Insert(index, column);
 			this.DialogResult = DialogResult.OK;
 		}
 
@@ -288,7 +247,6 @@ namespace Velvario.HPV_Solo.Forms
 			{
 				this.Text = Global.lang.ValueForKey("kFRMInsertColumn");
 				labelFieldName.Text = Global.lang.ValueForKey("kFRMInsertColumn_FieldName") + ":";
-				labelInsertAfter.Text = Global.lang.ValueForKey("kColumnDef_InsertAfter") + ":";
 				labelTitle.Text = Global.lang.ValueForKey("kFRMInsertColumn_Title") + ":";
 				labelAlignTitle.Text = Global.lang.ValueForKey("kFRMInsertColumn_AlignTitle") + ":";
 				labelAlignData.Text = Global.lang.ValueForKey("kFRMInsertColumn_AlignData") + ":";

@@ -863,21 +863,7 @@ namespace Velvario.HPV_Solo.Screens
 		/// Functionality for a column in view menu, and sheets menu
 		/// </summary>
 		public virtual void HideColumn(){}
-		/// <summary>
-		/// Insert > Column: the column dialog adds a column to the view's table (after its last
-		/// column unless the dialog says otherwise), then the view is filled again.
-		/// </summary>
-		public virtual void InsertColumn()
-		{
-			ColumnDefinition f = new ColumnDefinition(this.View, -1);
-			if (f.ShowDialog() == DialogResult.OK)
-			{
-				this.Filled = false;
-				Global.app.FillTasks = true;
-				Global.app.SwitchToView(this.View.Name);
-			}
-			f.Dispose();
-		}
+		public virtual void InsertColumn(){}
 		public virtual void SelectAll(){}
 		public virtual void WriteInString(ref System.Text.StringBuilder mString, ref int mLevel)
 		{}
