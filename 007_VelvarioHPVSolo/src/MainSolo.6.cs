@@ -72,6 +72,12 @@ namespace Velvario.HPV_Solo
 						}
 					}
 				}
+				// The views name their table, filter, group and sort; they are bound to the
+				// file's own before any of them is shown.
+				foreach (ViewData view in mFile.Views.Values)
+				{
+					view.SetRel(mFile);
+				}
 				// initialize Report Library
 				if (PrinterAvailable)
 				{
@@ -357,6 +363,12 @@ namespace Velvario.HPV_Solo
 							break;
 						}
 					}
+				}
+				// The views name their table, filter, group and sort; they are bound to the
+				// file's own before any of them is shown.
+				foreach (ViewData view in mFile.Views.Values)
+				{
+					view.SetRel(mFile);
 				}
 				// initialize Report Library
 				if (PrinterAvailable)
