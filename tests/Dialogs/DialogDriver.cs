@@ -46,8 +46,8 @@ namespace Velvario.Tests.Dialogs
 			rel.SetLang(lang);
 		}
 
-		// The main window with the sample open (none when sample is null), shown; dialogs met
-		// while opening get the answers.
+		// The main window with the sample open (none when sample is null), as the start makes it
+		// before the message loop runs; dialogs met while opening get the answers.
 		internal static MainSolo Open(string sample, params Action<Form>[] answers)
 		{
 			SetUp();
@@ -62,8 +62,6 @@ namespace Velvario.Tests.Dialogs
 			{
 				MainSolo.cmdFile = null;
 			}
-			main.Show();
-			Application.DoEvents();
 			return main;
 		}
 

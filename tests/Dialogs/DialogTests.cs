@@ -11,6 +11,8 @@ using System.Xml;
 using Velvario.HPV_Solo;
 using Velvario.HPV_Solo.Forms;
 using Velvario.HPV_Solo.Screens;
+using Velvario.HPV_Solo.Screens.Common;
+using Velvario.HPV_Solo.Screens.Task_Sheet;
 using Velvario.HPV_Solo.Utils;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
@@ -306,7 +308,7 @@ namespace Velvario.Tests.Dialogs
 		}
 
 		[Fact]
-		public void FindLooksForTheTextInTheChosenFieldOfTheTasks()
+		public void FindSelectsTheNextTaskWhoseFieldPassesTheTest()
 		{
 			MainSolo main = Open("sample.mpp");
 			try
@@ -317,17 +319,19 @@ namespace Velvario.Tests.Dialogs
 					Choose(f, "comboBoxField", "Name");
 					Choose(f, "comboBoxTest", "contains");
 					Click(f, "buttonFindNext");
+					Assert.Equal("Found the task (ID:2) \"Second Task\"", Find<Label>(f, "labelFound").Text);
 					Shoot(f, "dialogs-find");
+					Click(f, "buttonFindNext");
+					Assert.Equal("No task was found.", Find<Label>(f, "labelFound").Text);
 					Click(f, "buttonClose");
 				}));
 				ScreenControl screen = main.activeView;
-				Assert.Equal("second", ScreenControl.FindTasks_Status.FindWhat);
+				Assert.Equal("Second Task", ((Task)screen.GetSelectedItems()[0]).Name);
 				Assert.Equal(NameField, screen.FindTasks_status.FieldType);
 				Assert.False(screen.FindTasks_status.MatchCase);
-				Assert.True(screen.FindTasks_DoesThisTaskMatches(TaskNamed(main, "Second Task")));
-				Assert.False(screen.FindTasks_DoesThisTaskMatches(TaskNamed(main, "First Task")));
 
-				// Match case and "does not equal" on the ID field.
+				// The dialog keeps the last search; "does not equal" on the ID field, with match
+				// case: from the task found before, the next whose ID is not 2.
 				Answer(() => Menu(main, "menuEditFind"), As<FindTask>(f =>
 				{
 					Assert.Equal("second", Find<TextBox>(f, "textBoxFindWhat").Text);
@@ -338,21 +342,19 @@ namespace Velvario.Tests.Dialogs
 					Click(f, "buttonFindNext");
 					Click(f, "buttonClose");
 				}));
-				Assert.Equal(ScreenControl.FindTasks_Status.ETestToPerform.Equals_Not, screen.FindTasks_status.TestToPerform);
+				Assert.Equal("Third task", ((Task)screen.GetSelectedItems()[0]).Name);
+				Assert.True(screen.FindTasks_status.MatchCase);
 				Assert.False(screen.FindTasks_DoesThisTaskMatches(TaskNamed(main, "Second Task")));
-				Assert.True(screen.FindTasks_DoesThisTaskMatches(TaskNamed(main, "First Task")));
 			}
 			finally { Close(main); }
 		}
 
 		[Fact]
-		public void InsertColumnAddsTheColumnToTheViewsTable()
+		public void InsertColumnAddsTheColumnToTheViewsGrid()
 		{
 			MainSolo main = Open("sample.mpp");
 			try
 			{
-				ViewData view = main.activeView.View;
-				int before = view.Table.Columns.Count;
 				string name = main.mFile.ColumnsTask[NameField].Name;
 				Answer(() => Menu(main, "menuInsertColumn"), As<ColumnDefinition>(f =>
 				{
@@ -363,12 +365,12 @@ namespace Velvario.Tests.Dialogs
 					Shoot(f, "dialogs-insert-column");
 					Click(f, "buttonOK");
 				}));
-				Assert.Equal(before + 1, view.Table.Columns.Count);
-				Column column = view.Table.Columns.Cast<Column>().Last();
+				GridControl grid = ((STaskSheet)main.activeView).gridControl;
+				TColumn column = grid.TColumns.Cast<TColumn>().Single(c => c.Title == "Task name");
 				Assert.Equal(NameField, column.FieldType);
-				Assert.Equal("Task name", column.Title);
 				Assert.Equal(1, column.AlignData);
-				Assert.Equal(25, column.Width);
+				Assert.Same(main.activeView.View.Table, column.mColumn.Parent);
+				Assert.Equal(25, column.mColumn.Width);
 			}
 			finally { Close(main); }
 		}
