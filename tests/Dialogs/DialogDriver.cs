@@ -162,7 +162,9 @@ namespace Velvario.Tests.Dialogs
 
 		internal static void Click(Form form, string button)
 		{
-			Find<Button>(form, button).PerformClick();
+			Button b = Find<Button>(form, button);
+			Assert.True(b.Visible && b.Enabled, button + " cannot be clicked");
+			b.PerformClick();
 		}
 
 		internal static void Choose(Form form, string list, string item)

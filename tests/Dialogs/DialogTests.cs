@@ -13,6 +13,7 @@ using Velvario.HPV_Solo.Forms;
 using Velvario.HPV_Solo.Screens;
 using Velvario.HPV_Solo.Screens.Common;
 using Velvario.HPV_Solo.Screens.Task_Sheet;
+using Velvario.HPV_Solo.Screens.Gantt_Chart;
 using Velvario.HPV_Solo.Utils;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
@@ -413,6 +414,107 @@ namespace Velvario.Tests.Dialogs
 			finally { Close(main); }
 		}
 
+		// View > Zoom on a usage view: the Solo Zoom dialog sets the periods of the timescale.
+		[Fact]
+		public void ZoomSetsTheUsageViewsPeriods()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				ViewData usage = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
+				usage.Name = "Task Usage";
+				usage.ScreenType = ScreenTypes.TASK_USAGE;
+				usage.SetRel(main.mFile);
+				main.mFile.Views[usage.Name] = usage;
+				main.ConstructViews();
+				main.SwitchToView(usage.Name);
+				Answer(() => Menu(main, "menuViewZoom"), As<Velvario.HPV_Solo.Screens.Common.Zoom>(f =>
+				{
+					Assert.True(Find<RadioButton>(f, "radioButtonWeek").Checked);
+					Find<RadioButton>(f, "radioButtonMonth").Checked = true;
+					Shoot(f, "dialogs-zoom");
+					Click(f, "buttonOK");
+				}));
+				Unit unit = ((Velvario.HPV_Solo.Screens.Task_Usage.STaskUsage)main.activeView).unit;
+				// The month level: months over weeks.
+				Assert.Equal(Unit.Months, unit.topUnitsIndex);
+				Assert.Equal(Unit.Weeks, unit.bottomUnitsIndex);
+			}
+			finally { Close(main); }
+		}
+
+		// The forms that were there before (Options, Project and Task Information, Timescale,
+		// the Gantt Zoom) opened by their commands.
+		[Fact]
+		public void OptionsHideTheOutlineSymbols()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Answer(() => Menu(main, "menuToolsOptions"), As<ToolsOptions>(f =>
+				{
+					Find<CheckBox>(f, "chkVShowOutlineSymbol").Checked = false;
+					Shoot(f, "dialogs-options");
+					Click(f, "btnOK");
+				}));
+				Assert.False(main.mFile.ProjectHeader.ShowOutlineSymbol);
+			}
+			finally { Close(main); }
+		}
+
+		[Fact]
+		public void ProjectAndTaskInformationShowTheProjectAndTheSelectedTask()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Answer(() => Menu(main, "menuProjectProjectInformation"), As<ProjectInfo>(f =>
+				{
+					Assert.Equal(main.OptionsViewDate.GetDefaultDate(main.mFile.ProjectHeader.StartDate, main.mFile), Find<TextBox>(f, "textBoxStart").Text);
+					Shoot(f, "dialogs-project-information");
+					Click(f, "buttonOK");
+				}));
+				GridControl grid = ((STaskSheet)main.activeView).gridControl;
+				grid.SelectRow(grid.TRows.Cast<Velvario.HPV_Solo.Screens.Common.TGridEvents.TRow>().First(r => r.Tag == TaskNamed(main, "Second Task")), 1, false, false);
+				Answer(() => Menu(main, "menuProjectTaskInformation"), As<TaskInfo>(f =>
+				{
+					Find<TabControl>(f, "tabControlTaskInfo").SelectedTab = Find<TabPage>(f, "General");
+					Assert.Equal("Second Task", Find<TextBox>(f, "textBoxGName").Text);
+					Shoot(f, "dialogs-task-information");
+					Click(f, "buttonGClose");
+				}));
+			}
+			finally { Close(main); }
+		}
+
+		[Fact]
+		public void TimescaleAndZoomChangeTheGanttTimescale()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				ViewData view = main.activeView.View;
+				Answer(() => Menu(main, "menuFormatTimescale"), As<TimescaleDialog>(f =>
+				{
+					Find<TabControl>(f, "tabControl").SelectedTab = Find<TabPage>(f, "tabPageBottomTier");
+					Find<NumericUpDown>(f, "numericUpDownBCount").Value = 2;
+					Shoot(f, "dialogs-timescale");
+					Click(f, "buttonBOK");
+				}));
+				Assert.Equal(2, view.Timescale.BottomTier.Count);
+
+				((STaskSheet)main.activeView).Size = new Size(1000, 600);
+				Answer(() => Menu(main, "menuViewZoom"), As<ZoomGantt>(f =>
+				{
+					Find<RadioButton>(f, "radioButton3months").Checked = true;
+					Shoot(f, "dialogs-zoom-gantt");
+					Click(f, "buttonOK");
+				}));
+				Assert.NotEqual(2, view.Timescale.BottomTier.Count);
+			}
+			finally { Close(main); }
+		}
+
 		[Fact]
 		public void CustomAutoFilterShowsTheRowsThatPassEitherTest()
 		{
@@ -521,6 +623,57 @@ namespace Velvario.Tests.Dialogs
 					Click(f, "buttonOK");
 				}));
 				Assert.Equal(DialogResult.No, dialog.DialogResult);
+			}
+			finally { Close(main); }
+		}
+
+		static Task InsertSubproject(MainSolo main, string host, string file)
+		{
+			Task task = TaskNamed(main, host);
+			task.IsSubproject = true;
+			task.Collapsed = false;
+			task.SubprojectFile = TestData(file);
+			SubprojectInfo info = new SubprojectInfo();
+			info.TaskUniqueId = task.UniqueID;
+			task.SubPrjInfo = info;
+			return task;
+		}
+
+		// An expanded inserted project is loaded under its task when the view is shown.
+		[Fact]
+		public void AnInsertedProjectIsLoadedUnderItsTask()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Task host = InsertSubproject(main, "Third task", "assignment-assignments-project2003-mpp9.mpp");
+				main.activeView.DefaultExpand();
+				Assert.True(host.IsSubprojectLoaded);
+				Assert.Contains(main.mFile.AllTasks.Cast<Task>(), t => t.Name == "Task 3");
+			}
+			finally { Close(main); }
+		}
+
+		// A protected inserted project brings up the subproject dialog to ask for its password.
+		[Fact]
+		public void AProtectedInsertedProjectAsksForItsPassword()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Task host = InsertSubproject(main, "Third task", "password-protected-mpp9.mpp");
+				Answer(() => main.activeView.DefaultExpand(), As<OpenSubproject>(f =>
+				{
+					Assert.Equal(Global.lang.ValueForKey("kPassword_Text1"), Find<Label>(f, "labelPassword").Text);
+					Find<TextBox>(f, "textBoxPassword").Text = "wrong";
+					Click(f, "buttonOpen");
+					Assert.Equal(Global.lang.ValueForKey("kPassword_Text2"), Find<Label>(f, "labelPassword").Text);
+					Find<TextBox>(f, "textBoxPassword").Text = "password";
+					Shoot(f, "dialogs-subproject-password");
+					Click(f, "buttonOpen");
+				}));
+				Assert.True(host.IsSubprojectLoaded);
+				Assert.Contains(main.mFile.AllTasks.Cast<Task>(), t => t.Name == "Task from a password protected file");
 			}
 			finally { Close(main); }
 		}
