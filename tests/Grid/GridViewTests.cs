@@ -317,6 +317,60 @@ namespace Velvario.Tests.Grid
 		}
 
 		[Fact]
+		public void SplitWindowShowsTheTasksSelectedAbove()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				STaskSheet upper = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				upper.gridControl.SelectRow(upper.gridControl.TRows[7], 1, false, false);
+				main.menuSplit_Activate(null, EventArgs.Empty);
+				STaskSheet lower = Assert.IsType<STaskSheet>(main.lowerView);
+				Assert.Equal(new[] { "Related Task 1a" }, Names(lower.gridControl));
+
+				// A new selection above changes the rows below.
+				upper.gridControl.SelectRow(upper.gridControl.TRows[8], 1, false, false);
+				upper.gridControl.SelectRow(upper.gridControl.TRows[9], 1, true, false);
+				Assert.Equal(new[] { "Related Task 1b", "Related Task 2a" }, Names(lower.gridControl));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FindSelectsTheNextTaskWhoseNameMatches()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				STaskSheet screen = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				ScreenControl.FindTasks_Status.FindWhat = "related task 3";
+				screen.FindTasks_status.FieldType = 14;
+				screen.FindTasks_status.MatchCase = false;
+				screen.gridControl.Collapse(screen.gridControl.TRows[6]);
+				screen.FindTasks_Initiate();
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3a", ((Task)screen.GetSelectedItems()[0]).Name);
+				// The collapsed summary opens to show the task found.
+				Assert.Contains("Related Task 3a", Names(screen.gridControl));
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3b", ((Task)screen.GetSelectedItems()[0]).Name);
+				Assert.False(screen.FindTasks_FindNext());
+
+				screen.FindTasks_status.Direction = ScreenControl.FindTasks_Status.EDirection.Up;
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3a", ((Task)screen.GetSelectedItems()[0]).Name);
+			}
+			finally
+			{
+				ScreenControl.FindTasks_Status.FindWhat = "";
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void TimescaleUnitsFollowWeekAndYearStarts()
 		{
 			DateTime wednesday = new DateTime(2014, 10, 22, 13, 30, 0);

@@ -30,6 +30,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			panelChart.Controls.Add(ganttControl);
 			splitter = new Splitter();
 			splitter.Dock = DockStyle.Left;
+			splitter.SplitterMoved += new SplitterEventHandler(splitter_SplitterMoved);
 			panelGrid.Dock = DockStyle.Left;
 			panelGrid.Width = 300;
 			Controls.Clear();
@@ -169,6 +170,15 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 		{
 			if (ganttControl.File != null)
 				ganttControl.SetHorizontal();
+		}
+
+		/// <summary>
+		/// In a split window the lower pane's table keeps the width of the upper one's.
+		/// </summary>
+		private void splitter_SplitterMoved(object sender, SplitterEventArgs e)
+		{
+			if (!IsLower && Global.app != null && Global.app.IsWindowSplit && Global.app.lowerView != null && Global.app.lowerView.HasSplitter)
+				Global.app.lowerView.UpdateSplitterPosition(GetSplitPosition());
 		}
 
 		public override void UpdateSplitterPosition(int newSplitPosition)
