@@ -217,6 +217,21 @@ namespace Velvario.Tests.Grid
 				Task task1 = (Task)tasks[0];
 				Assert.Equal(screen.ganttControl.gantt.mDate, GanttUnit.SetStart(task1.Start, UnitsTypes.Days, 1, 0));
 				Assert.InRange(task1.DrawOffset.X + task1.DrawStart, -1, 1);
+
+				// The finish-to-start link of task 9 to task 10, two weeks later, runs along the
+				// middle of task 9's row in the colour of its bar.
+				Task task9 = (Task)tasks[8];
+				Color link = (Color)task9.LinkColor[screen.View.Name];
+				PanelDB panel = screen.ganttControl.panelTasks;
+				int rowHeight = screen.gridControl.TRowEmpty.Height;
+				using (Bitmap chart = new Bitmap(panel.Width, panel.Height))
+				{
+					using (Graphics g = Graphics.FromImage(chart))
+						screen.ganttControl.gantt.Draw(g, panel.Height);
+					int y = 8 * rowHeight + rowHeight / 2;
+					Assert.True(Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y).ToArgb() == link.ToArgb()) > 250);
+					Assert.Equal(0, Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y + rowHeight).ToArgb() == link.ToArgb()));
+				}
 			}
 			finally
 			{

@@ -119,6 +119,14 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			mPrintStartTask=0;
 			mPrintFinishTask=AllTasks.Count;
             ViewName = mView.Name;
+
+            // Links are drawn in the colour of each task's bar in this view (DrawLinks2); a view
+            // charted for the first time takes them from its bar styles.
+            foreach (Task task in AllTasks)
+            {
+                if (!task.LinkColor.Contains(ViewName))
+                    task.SetLinksColor(mFile, ViewName);
+            }
 		}
 
 		//**********************************************************************************
