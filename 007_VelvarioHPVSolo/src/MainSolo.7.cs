@@ -477,6 +477,11 @@ namespace Velvario.HPV_Solo
 			{
 				ScreenControl currentView=null, currentLowerView=null;
 
+				// A single view shows the file's table, filter and group of its names; nothing
+				// binds them to the view when the file is read.
+				if (dataView.Layout==ViewData.LayoutType.SingleView)
+					dataView.SetRel(mFile);
+
 				if (dataView.Timescale!=null)
 					dataView.LowerTimescale=(Timescale)dataView.Timescale.Clone();
 

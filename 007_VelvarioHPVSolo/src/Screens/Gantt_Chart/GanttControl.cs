@@ -167,6 +167,10 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 				start = mFile.ProjectHeader.StartDate;
 				finish = mFile.ProjectHeader.FinishDate;
 
+				// The labels of the file's timescale; the readers leave the file without its date
+				// pattern, so it is made on first use.
+				if (mFile.DatePattern == null)
+					mFile.DatePattern = new MPPDatePattern(mFile.Lang);
 				DatePattern = mFile.DatePattern;
 
 				if (Screen.IsLower)
