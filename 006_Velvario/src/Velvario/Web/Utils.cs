@@ -275,6 +275,23 @@ namespace Velvario.Web
 			}
 		}
 
+		/// <summary>The project the main page shows while none is open: the language's start
+		/// file (Views/start&lt;language&gt;.dat), or an empty project where the site has none.</summary>
+		public static MPPFile StartProject(string path, Lang lang)
+		{
+			if (!File.Exists(path))
+			{
+				MPPFile empty = new MPPFile();
+				empty.Lang = lang;
+				empty.DefaultViewName = "";
+				empty.DefaultViewBottomName = "";
+				return empty;
+			}
+			MPPFile start = new MPPFile(path, 0, lang);
+			start.Reprocess();
+			return start;
+		}
+
 		/// <summary>Keeps the name under which the pages of this session reach the open file.</summary>
 		public static void HTTPLocator(Page page, MPPFile mpp)
 		{

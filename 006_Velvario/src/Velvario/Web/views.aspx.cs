@@ -135,8 +135,7 @@ namespace Velvario.Web
 
 					if (mppfile == null)
 					{
-						mFile = new MPPFile( Server.MapPath(".") + @"\Views\" + startFile, 0, lang );
-						mFile.Reprocess();
+						mFile = Utils.StartProject( Server.MapPath(".") + @"\Views\" + startFile, lang );
 						mFile.RemoveProjectSummary();
 						mFile.OptionsViewDate = new OptionsViewDate(lang);
                         Utils.RemoveUnknownViews( mFile.Views );
@@ -179,8 +178,7 @@ namespace Velvario.Web
 					Session["viewstodefaultshowpassword"] = ex;
 					jsResourcePool = "OpenMPPPassword()";
 
-					mFile = new MPPFile( Server.MapPath(".") + @"\Views\" + startFile, 0, lang );
-					mFile.Reprocess();
+					mFile = Utils.StartProject( Server.MapPath(".") + @"\Views\" + startFile, lang );
 					mFile.RemoveProjectSummary();
 					mFile.OptionsViewDate = new OptionsViewDate(lang);
                     Utils.RemoveUnknownViews( mFile.Views );
@@ -676,8 +674,7 @@ namespace Velvario.Web
 
 					if (mppfile == null || mppfile == "")
 					{
-						mFile = new MPPFile( Server.MapPath(".") + @"\Views\" + startFile, 0, lang );
-						mFile.Reprocess();
+						mFile = Utils.StartProject( Server.MapPath(".") + @"\Views\" + startFile, lang );
 						mFile.RemoveProjectSummary();
 						mFile.OptionsViewDate = new OptionsViewDate(lang);
                         Utils.RemoveUnknownViews( mFile.Views );
@@ -720,8 +717,7 @@ namespace Velvario.Web
 					Session["viewstodefaultshowpassword"] = ex;
 					jsResourcePool = "OpenMPPPassword();";
 
-					mFile = new MPPFile( Server.MapPath(".") + @"\Views\" + startFile, 0, lang );
-					mFile.Reprocess();
+					mFile = Utils.StartProject( Server.MapPath(".") + @"\Views\" + startFile, lang );
 					mFile.RemoveProjectSummary();
 					mFile.OptionsViewDate = new OptionsViewDate(lang);
                     Utils.RemoveUnknownViews( mFile.Views );

@@ -5,15 +5,18 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Drawing;
-using PrintEngine;
+using Velvario.PrintEngine;
 
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.MppSQL;
+using Velvario.HReports;
+using Velvario.Print;
+using Velvario.ZENBETRO.Print;
 using Velvario.Web.Print;
-using Velvario.Web.Utils;
 
 namespace Velvario.Web.HReports
 {
+	using Sort = Velvario.ZENBETRO.Mpp.Sort;
+
 	public class HReports
 	{
 		public HReports()
@@ -849,7 +852,7 @@ namespace Velvario.Web.HReports
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
             
             //SummaryReport
-            SummaryReport report = new SummaryReport(file, PSWeb, rpD, ClassType.TASK);
+            SummaryReport report = new SummaryReport(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.TASK);
 
             return report;       
         }
@@ -867,7 +870,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WorkingDays report = new WorkingDays(file, PSWeb, rpD, ClassType.TASK);
+            WorkingDays report = new WorkingDays(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.TASK);
 
             return report;
         }
@@ -1552,7 +1555,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, PSWeb, rpD, ClassType.RESOURCE);
+            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.RESOURCE);
 
             return report;
         }

@@ -8,6 +8,8 @@ using Velvario.Print;
 using Velvario.PrintEngine;
 using Velvario.Web.Print;
 
+using Velvario.HReports;
+
 namespace Velvario.Web.HReports
 {
 	/// <summary>
@@ -69,7 +71,7 @@ namespace Velvario.Web.HReports
 			ReportClassType = _ClassType;
 			AvailablePageSize = settings.UsefulSizePixels;
 
-			mGrid = new RGridControl(PathToIndicators);
+			mGrid = new RGridControl();
 
 			mTable = GetTableByName(Definition.Table, _ClassType == ClassType.Resource);
 			mGrid.Init(ParentFile, this);
@@ -88,7 +90,7 @@ namespace Velvario.Web.HReports
 			{
 				if(mGrid == null)
 				{
-					mGrid = new RGridControl(PathToIndicators);
+					mGrid = new RGridControl();
 					mGrid.Init(ParentFile, this);
 				}
 				if (_computations == null)
@@ -96,7 +98,7 @@ namespace Velvario.Web.HReports
 					mGrid.RefreshGrid();
 					
 					Point Index;
-					if (PageSettings.Scaling == SettingScaling.Adjust)
+					if (PageSettings.Scaling == ScalingType.stAdjustTo)
 					{
 						Index = new Point(PageSettings.AdjustTo, PageSettings.AdjustTo);
 					}
@@ -109,7 +111,7 @@ namespace Velvario.Web.HReports
 					// before computing pages.
 					PageSettings.PrintStart(ref AvailablePageSize);
 					
-					_computations = new SimpleReportPrintComputations(this, Index, PageSettings, AvailablePageSize);
+					_computations = new SimpleReportPrintComputations(this, Index, PageSettings, Size.Round(AvailablePageSize));
 					
 					_computations.Compute();
 				}
@@ -134,7 +136,7 @@ namespace Velvario.Web.HReports
 		/// The counters are reset first so the cached layout is rebuilt for this page size; reading
 		/// Computations then builds it.
 		/// </summary>
-		public void PrintStart(Rectangle UsefullPageSize)
+		public void PrintStart(RectangleF UsefullPageSize)
 		{
 			ResetPagesCounters();
 			
@@ -151,7 +153,7 @@ namespace Velvario.Web.HReports
 			ResetPagesCounters();
 		}
 
-		public void PrintPage(PrintPageEventArgs e, Int32 index)
+		public void PrintPage(PrintPageEventArgs e, Int32 index, bool isActualPrinting = false)
 		{
 			PageSettings.PrintPage(ref e, this, index);
 			

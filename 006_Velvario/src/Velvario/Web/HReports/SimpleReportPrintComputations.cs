@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
 using Velvario.Print;
-using PrintEngine;
+using Velvario.PrintEngine;
+
+using Velvario.HReports;
 
 namespace Velvario.Web.HReports
 {
@@ -62,28 +64,28 @@ namespace Velvario.Web.HReports
 					// A column wider than the page is shrunk to five pixels under the page width,
 					// so every column band holds at least one column.
 					if (AGrid.TColumns[CC].Width > PageSize.Width) AGrid.TColumns[CC].Width = PageSize.Width - 5;
-					GridWidth += AGrid.TColumns[CC].Width;
+					GridWidth += (int)AGrid.TColumns[CC].Width;
 				}
 				int AWidth;
 
 				int PageWidth = 0;
 				for (CC = 0; CC < AGrid.TColumns.Count; CC++)
 				{
-					AWidth = AGrid.TColumns[CC].Width;
+					AWidth = (int)AGrid.TColumns[CC].Width;
 					// Greedy fill: when the next column would overflow, the current band is closed
 					// and that column starts a new one. With a width of 500 and columns 200, 200,
 					// 200, the bands are {0,1} and {2}.
 					if ((PageWidth + AGrid.TColumns[CC].Width) > PageSize.Width)
 					{
 						PageColumns++;
-						PageWidth = AGrid.TColumns[CC].Width;
+						PageWidth = (int)AGrid.TColumns[CC].Width;
 						ColumnsInfo.Add(ColumRange);
 						ColumRange = new ArrayList();
 						ColumRange.Add(CC);
 					}
 					else
 					{
-						PageWidth += AGrid.TColumns[CC].Width;
+						PageWidth += (int)AGrid.TColumns[CC].Width;
 						ColumRange.Add(CC);
 					}
 				}
