@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.CP;
 using Velvario.Web;
 using Velvario.Web.HReports;
 

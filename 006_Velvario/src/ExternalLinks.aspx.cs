@@ -12,6 +12,7 @@ using System.Web.UI.WebControls.WebParts;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.Web;
 using System.Drawing;
+using Table = System.Web.UI.WebControls.Table;
 
 public class ExternalLinks : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
 

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Velvario.ZENBETRO.Mpp;
+using Table = System.Web.UI.WebControls.Table;
 
 public class Hyperlink : System.Web.UI.Page, IRequiresSessionState
 {

@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 
 using Velvario.Web.Print;
 using Velvario.PrintEngine;
-using Velvario.Util;
-using Velvario.Utilities.String;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -11,7 +11,6 @@ using Velvario.ApplicationDataEngine;
 using Velvario.Web;
 using Velvario.StringEngine;
 using Ajax;
-using ABCpdf;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;

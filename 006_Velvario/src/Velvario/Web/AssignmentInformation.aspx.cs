@@ -5,9 +5,8 @@ using System.Drawing.Imaging;
 using Velvario.ZENBETRO.Mpp;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using PrintEngine;
+using Velvario.PrintEngine;
 using System.Web.UI.HtmlControls;
-using ABCpdf;
 using System.Web;
 using Velvario.Web;
 

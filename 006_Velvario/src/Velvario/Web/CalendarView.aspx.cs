@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Velvario.ZENBETRO.Mpp;
+using Table = System.Web.UI.WebControls.Table;
 using Image = System.Web.UI.WebControls.Image;
 
 namespace Velvario.Web

@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 
 using Velvario.ZENBETRO.Mpp;
-using ABCpdf;
 
 namespace Velvario.Web
 {

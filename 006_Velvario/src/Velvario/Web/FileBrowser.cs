@@ -6,6 +6,7 @@ using System.Web.UI;
 using Velvario.ZENBETRO.Mpp;
 using System.Drawing;
 using System.Web.UI.WebControls;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Velvario.Web
 {

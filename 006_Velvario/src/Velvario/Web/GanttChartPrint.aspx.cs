@@ -16,6 +16,7 @@ using Velvario.ZENBETRO.Mpp;
 using System.Web.Hosting;
 using System.Web.Compilation;
 using System.Collections.Generic;
+using Table = System.Web.UI.WebControls.Table;
 using Image = System.Web.UI.WebControls.Image;
 
 namespace Velvario.Web

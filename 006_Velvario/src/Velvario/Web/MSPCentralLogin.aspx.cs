@@ -13,7 +13,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Mpp = Velvario.ZENBETRO.Mpp.MPPCentral;
 using Model = Velvario.ZENBETRO.Mpp;
-using ABCpdf;
 
 namespace Velvario.Web
 {

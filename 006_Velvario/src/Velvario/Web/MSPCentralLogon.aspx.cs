@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using System.Xml.XPath;
-using Velvario.Provider;
 using Velvario.ZENBETRO;
 
 namespace Velvario.Web

@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Drawing;
 using System.Collections.Generic;
+using Table = System.Web.UI.WebControls.Table;
 using Image = System.Web.UI.WebControls.Image;
 
 namespace Velvario.Web

@@ -1,7 +1,6 @@
 namespace Velvario.Web
 {
 	using System.Data.SqlClient;
-	using Velvario.DB;
 	using System.Web.UI.HtmlControls;
 	using Velvario.ZENBETRO.Mpp;
 	using Velvario.ZENBETRO.Mpp.Filters;

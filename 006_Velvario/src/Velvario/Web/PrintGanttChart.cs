@@ -12,6 +12,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Velvario.Web;
 using Velvario.ZENBETRO.Mpp;
+using Table = System.Web.UI.WebControls.Table;
 using Image = System.Web.UI.WebControls.Image;
 
 

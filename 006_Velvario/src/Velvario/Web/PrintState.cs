@@ -9,7 +9,6 @@ using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
 using Velvario.Print;
 using Velvario.PrintEngine;
-using Velvario.ZENBETRO.Utilities;
 
 namespace Velvario.Web
 {

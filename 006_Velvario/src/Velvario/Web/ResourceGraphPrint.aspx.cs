@@ -9,6 +9,7 @@ namespace Velvario.Web
     using System.Web.UI.WebControls;
     using System.Drawing;
     using Velvario.ZENBETRO.Mpp;
+    using Table = System.Web.UI.WebControls.Table;
    public class ResourceGraphPrint : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
    {
       protected System.Web.UI.WebControls.PlaceHolder objHolder;

@@ -7,9 +7,8 @@ using Velvario.ZENBETRO.Mpp;
 using System.Windows.Forms;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using PrintEngine;
+using Velvario.PrintEngine;
 using System.Web.UI.HtmlControls;
-using ABCpdf;
 using System.Web;
 using Velvario.Web;
 

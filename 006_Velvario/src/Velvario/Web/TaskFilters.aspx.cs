@@ -11,7 +11,6 @@ using System.Xml.Xsl; // for XSL Transformations
 using System.Resources;
 
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Utilities;
 
 
 namespace Velvario.Web

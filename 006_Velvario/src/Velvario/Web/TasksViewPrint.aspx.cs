@@ -10,8 +10,8 @@ namespace Velvario.Web
     using System.Windows.Forms;
 
     using Velvario.ZENBETRO.Mpp;
+    using Table = System.Web.UI.WebControls.Table;
 
-    using EcTools;
 
     public class TasksViewPrint : System.Web.UI.Page
     {

@@ -1,6 +1,5 @@
 namespace Velvario.Web
 {
-	using Velvario.DB;
 	using System.Web.UI.HtmlControls;
 	using Velvario.ZENBETRO.Mpp;
 

@@ -6,7 +6,6 @@ namespace Velvario.Web
 	using System.Web.UI.HtmlControls;
 	using System.IO;
 	using System.Web;
-	using Velvario.DB;
 	using Velvario.ZENBETRO.Mpp;
 
 	/// <summary>

@@ -7,10 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Configuration;
-using Velvario.ZENBETRO.Controls.Gantt;
-using Velvario.ZENBETRO.Controls.NetworkDiagram;
 using Velvario.ZENBETRO.Mpp;
-using PrintEngine3;
 
 namespace Velvario.Web
 {

@@ -14,7 +14,6 @@ namespace Velvario.Web
 	using System.Xml.XPath;
 
 	using Model = Velvario.ZENBETRO.Mpp;
-	using ABCpdf;
 
 	/// <summary>
 	///		Summary description for printsystem.

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using Velvario.Web;
 using Velvario.PrintEngine;
 using Velvario.StringEngine;
-using ABCpdf;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;

@@ -9,7 +9,6 @@ using Velvario.ApplicationDataEngine;
 using Velvario.PrintEngine;
 using Velvario.StringEngine;
 using Velvario.Web;
-using ABCpdf;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;

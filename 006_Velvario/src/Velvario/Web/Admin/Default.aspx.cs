@@ -8,9 +8,7 @@ using System.ComponentModel;
 using System.IO;
 
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Data;
 
-using LicenseManagement;
 using System.Data.OleDb;
 using Microsoft.Win32;
 using System.Collections;

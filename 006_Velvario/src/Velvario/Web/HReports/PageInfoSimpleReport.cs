@@ -1,5 +1,5 @@
 using System;
-using PrintEngine;
+using Velvario.PrintEngine;
 using System.Collections;
 using Velvario.ZENBETRO.Mpp;
 

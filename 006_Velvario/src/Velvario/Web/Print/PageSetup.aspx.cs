@@ -7,18 +7,10 @@ using System.Web.UI.HtmlControls;
 using System.Globalization;
 
 using Velvario.ZENBETRO;
-using Velvario.ZENBETRO.Collections;
-using Velvario.ZENBETRO.Core;
-using Velvario.ZENBETRO.Generics;
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.Mpp.Views;
-using Velvario.ZENBETRO.Mpp.Views.Forms;
 using Velvario.ZENBETRO.Print;
 using Velvario.Print;
-using Velvario.ZENBETRO.Utils;
-using Velvario.ZENBETRO.XmlSettings;
-using PrintEngine;
-using PrintEngine.Lib;
+using Velvario.PrintEngine;
 
 namespace Velvario.Web.Print {
 	public class Migrated_PageSetup : PageSetup, System.Web.SessionState.IRequiresSessionState {

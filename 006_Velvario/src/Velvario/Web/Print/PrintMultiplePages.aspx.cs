@@ -8,12 +8,8 @@ using System.Web.UI.HtmlControls;
 using System.Windows.Forms;
 
 using Velvario.ZENBETRO;
-using Velvario.ZENBETRO.gantt;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.PrintEngine;
-using Velvario.Util;
-using Velvario.ZENBETRO.Schedule;
-using Velvario.Web.Controls.Mpp;
 
 namespace Velvario.Web.Print
 {

@@ -9,7 +9,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using ABCpdf;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.ZENBETRO.Print;
 using Velvario.Print;

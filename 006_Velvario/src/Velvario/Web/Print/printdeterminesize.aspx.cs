@@ -5,8 +5,6 @@ namespace Velvario.Web.Print {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Velvario.ZENBETRO.data.visual;
-	using Velvario.ZENBETRO.data.graphics;
     using Velvario.ZENBETRO.util;
     using System.Web.Profile;
 

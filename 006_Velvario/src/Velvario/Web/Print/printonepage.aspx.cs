@@ -6,11 +6,6 @@ namespace Velvario.Web.Print {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Velvario.ZENBETRO.project;
-	using Velvario.ZENBETRO.data.data;
-	using Velvario.ZENBETRO.data.visual;
-	using Velvario.ZENBETRO.data.graphics;
-	using Velvario.ZENBETRO.control;
 	using Velvario.ZENBETRO.util;
     using System.Web.Profile;
 

@@ -7,12 +7,8 @@ using System.Web.Security;
 using System.Web.UI.HtmlControls;
 
 using Velvario.ZENBETRO;
-using Velvario.ZENBETRO.gantt;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.PrintEngine;
-using Velvario.Util;
-using Velvario.ZENBETRO.Schedule;
-using Velvario.Web.Controls.Mpp;
 
 namespace Velvario.Web.Print
 {
