@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -13,7 +12,10 @@ namespace Velvario.Tests.Web
 {
     // Serves the web viewer as the README says (006_Velvario/start-web.sh: Apache and mod_mono on
     // 127.0.0.1, the application folder the build lays out in 006_Velvario/bin/web) and drives it
-    // over HTTP like a browser.
+    // over HTTP like a browser. No licence key is installed: the main page itself sends every
+    // session to the licence page, so the tests go as far as the site lets a session without a
+    // licence: the upload page, the licence page, and the page methods and view pages that the
+    // main page's script calls.
     public sealed class WebHost : IDisposable
     {
         public readonly string Root, AppDir, BaseUrl;
@@ -63,54 +65,87 @@ namespace Velvario.Tests.Web
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
-        // Default.aspx: the upload form posts the file back; the file goes to Files/Mpp and the
-        // browser is sent to the main page for it.
-        static string Upload(HttpClient browser, string file)
+        // Default.aspx: the upload form posts back what the browser sends: the page's state, the
+        // file (or, once the page asks for it, the password) and the submit button.
+        static HttpResponseMessage Post(HttpClient browser, string form, string file, string password)
         {
-            string form = browser.GetStringAsync("Default.aspx?upload=1").Result;
             var post = new MultipartFormDataContent();
             foreach (var name in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
                 if (Field(form, name) != null) post.Add(new StringContent(Field(form, name)), name);
-            post.Add(new ByteArrayContent(File.ReadAllBytes(file)), "txtMPPFile", Path.GetFileName(file));
+            if (file != null) post.Add(new ByteArrayContent(File.ReadAllBytes(file)), "txtMPPFile", Path.GetFileName(file));
+            if (password != null) post.Add(new StringContent(password), "TextBox_Password");
             post.Add(new StringContent("View Project"), "cmdSubmit");
-            var answer = browser.PostAsync("Default.aspx?upload=1", post).Result;
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            string location = WebUtility.UrlDecode(answer.Headers.Location.OriginalString);
-            Assert.StartsWith("/Views.aspx?mppfile=", location);
-            return location.Substring("/Views.aspx?mppfile=".Length);
+            return browser.PostAsync("Default.aspx?upload=1", post).Result;
         }
 
-        static string PageMethod(HttpClient browser, string method, string json)
+        // the main page the upload sends the browser to: Views.aspx?mppfile=NAME[&pass=HEX]
+        static string MainPage(HttpResponseMessage answer)
         {
-            var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            string location = answer.Headers.Location.OriginalString;
+            Assert.StartsWith("/Views.aspx?mppfile=", location);
+            return location.Substring("/Views.aspx?".Length);
+        }
+
+        static string Query(string query, string key)
+        {
+            var m = Regex.Match(query, "(?:^|&)" + key + "=([^&]*)");
+            return m.Success ? WebUtility.UrlDecode(m.Groups[1].Value) : null;
+        }
+
+        static string PageMethod(HttpClient browser, string page, string method, string json)
+        {
+            var answer = browser.PostAsync(page + "/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
             // the JSON escapes quotes and line ends (\u0027, \n)
             return Regex.Unescape(answer.Content.ReadAsStringAsync().Result);
         }
 
+        string Sample(string name) => Path.Combine(host.Root, "tests", "data", name);
+
         [Fact]
         public void UploadedProjectOpensInTheMainPageAndItsDefaultViewListsTheTasks()
         {
-            string sample = Path.Combine(host.Root, "tests", "data", "assignment-assignments-project2003-mpp9.mpp");
             using (var browser = host.Browser())
             {
-                string mppfile = Upload(browser, sample);
+                string form = browser.GetStringAsync("Default.aspx?upload=1").Result;
+                string main = MainPage(Post(browser, form, Sample("task-links-project98-mpp8.mpp"), null));
+                string mppfile = Query(main, "mppfile");
                 Assert.True(File.Exists(Path.Combine(host.AppDir, "Files", "Mpp", mppfile)));
 
-                // the main page's data requests (page methods) begin behind the licence check
-                string opened = PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}");
+                // the main page's script opens the file and the default view (Gantt chart)
+                string opened = PageMethod(browser, "Views.aspx", "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}");
                 Assert.Contains("\"Accept\":true", opened);
-                Assert.Contains("document.title = 'assignment-assignments-project2003", opened);
-
+                Assert.Contains("document.title = 'task-links-project98-mpp8'", opened);
+                Assert.Contains("TasksCount = 17;", opened);
                 string view = Regex.Match(opened, @"LastViewName = '([^']*)'").Groups[1].Value;
-                string page = Regex.Match(opened, @"LastView = '([^']*)'").Groups[1].Value;
-                string prepared = PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}");
-                Assert.Contains("\"Accept\":true", prepared);
-                Assert.Contains("_OpenView(", prepared);
+                Assert.Equal("TrackingGantt", Regex.Match(opened, @"LastView = '([^']*)'").Groups[1].Value);
+                string prepared = PageMethod(browser, "Views.aspx", "PrepareView", "{\"ViewName\":\"" + WebUtility.UrlDecode(view) + "\"}");
+                Assert.Contains("_OpenView('Gantt Chart')", prepared);
 
-                string tasks = browser.GetStringAsync("Views/" + page + ".aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=" + view).Result;
-                foreach (var task in new[] { "Task 1", "Task 2", "Task 3" })
-                    Assert.Contains(task, tasks);
+                // the view: task sheet and bars side by side
+                string query = "mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=" + view;
+                string gantt = WebUtility.HtmlDecode(browser.GetStringAsync("Views/TrackingGantt.aspx?" + query).Result);
+                Assert.Contains("TasksView.aspx?" + query, gantt);
+                Assert.Contains("TrackingGanttView1.aspx?" + query, gantt);
+
+                // the task sheet, then its data request: one row per task with the table's fields
+                string sheet = browser.GetStringAsync("Views/TasksView.aspx?" + query).Result;
+                Assert.Contains("Task Name", sheet);
+                string rows = PageMethod(browser, "Views/TasksView.aspx", "RefreshView?ViewName=" + view, "{\"param\":{}}");
+                Assert.Contains("\"Accept\":true", rows);
+                for (int task = 1; task <= 16; task++)
+                    Assert.Contains("SetSelectedTask(" + task + ")", rows);
+                Assert.Contains(">Task 2<", rows);
+                Assert.Contains(">3FS+1 day<", rows);
+
+                // the bars: one image per task, drawn by GenerateTaskBar
+                string bars = browser.GetStringAsync("Views/TrackingGanttView1.aspx?" + query).Result;
+                var bar = Regex.Match(bars, "src='(GenerateTaskBar.aspx[^']*)'");
+                Assert.True(bar.Success);
+                var image = browser.GetAsync("Views/" + WebUtility.HtmlDecode(bar.Groups[1].Value).Replace(" ", "%20")).Result;
+                Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+                Assert.Equal("GIF89a", Encoding.ASCII.GetString(image.Content.ReadAsByteArrayAsync().Result, 0, 6));
             }
         }
 
@@ -126,6 +161,38 @@ namespace Velvario.Tests.Web
                 string licence = browser.GetStringAsync("License.aspx").Result;
                 Assert.Contains("LICENSE_FILE_INVALID", licence);
                 Assert.Contains("NotValid", licence);
+            }
+        }
+
+        [Fact]
+        public void PasswordProtectedUploadAsksForThePasswordAndOpensWithIt()
+        {
+            using (var browser = host.Browser())
+            {
+                string form = browser.GetStringAsync("Default.aspx?upload=1").Result;
+                var asked = Post(browser, form, Sample("password-protected-mpp9.mpp"), null);
+                Assert.Equal(HttpStatusCode.OK, asked.StatusCode);
+                string prompt = asked.Content.ReadAsStringAsync().Result;
+                Assert.Contains("name=\"TextBox_Password\"", prompt);
+
+                // a wrong password is refused, the right one opens the file in the main page
+                var refused = Post(browser, prompt, null, "wrong");
+                Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+                string wrong = refused.Content.ReadAsStringAsync().Result;
+                Assert.Contains("name=\"TextBox_Password\"", wrong);
+                string main = MainPage(Post(browser, wrong, null, "password"));
+                string mppfile = Query(main, "mppfile");
+                Assert.StartsWith("password-protected-mpp9", mppfile);
+                string pass = Query(main, "pass");
+                Assert.False(string.IsNullOrEmpty(pass));
+                string opened = PageMethod(browser, "Views.aspx", "OpenFileWithPassword", "{\"mppfile\":\"" + mppfile + "\",\"pass\":\"" + pass + "\"}");
+                Assert.Contains("\"Accept\":true", opened);
+                Assert.DoesNotContain("OpenMPPPassword();", opened);
+
+                string view = Regex.Match(opened, @"LastViewName = '([^']*)'").Groups[1].Value;
+                PageMethod(browser, "Views.aspx", "PrepareView", "{\"ViewName\":\"" + WebUtility.UrlDecode(view) + "\"}");
+                string bars = browser.GetStringAsync("Views/TrackingGanttView1.aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&pass=" + pass + "&ViewName=" + view).Result;
+                Assert.Contains("Task from a password protected file", bars);
             }
         }
     }

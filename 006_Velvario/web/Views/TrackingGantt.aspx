@@ -6,7 +6,7 @@
 </head>
 <%-- the Gantt chart: the task sheet on the left, the bars on the right (the split of the view) --%>
 <frameset id="frmGantt" cols="<%=Split%>,*" border="4" framespacing="4">
-	<frame name="frmGanttTasks" id="frmGanttTasks" src="TasksView.aspx?<%=Request.QueryString%>" scrolling="auto" />
-	<frame name="frmGanttChart" id="frmGanttChart" src="TrackingGanttView1.aspx?<%=Request.QueryString%>" scrolling="auto" />
+	<frame name="frmGanttTasks" id="frmGanttTasks" src="TasksView.aspx<%=HttpUtility.HtmlAttributeEncode(Request.Url.Query)%>" scrolling="auto" />
+	<frame name="frmGanttChart" id="frmGanttChart" src="TrackingGanttView1.aspx<%=HttpUtility.HtmlAttributeEncode(Request.Url.Query)%>" scrolling="auto" />
 </frameset>
 </html>

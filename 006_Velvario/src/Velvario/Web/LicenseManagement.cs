@@ -341,7 +341,7 @@ namespace Velvario.Web
         {
             string ret = "";
             for (int i = 0; i < array.Length; i++)
-                ret += print.ToHexaDigit(array[i] / 16) + print.ToHexaDigit(array[i] % 16);
+                ret += "" + print.ToHexaDigit(array[i] / 16) + print.ToHexaDigit(array[i] % 16);
             return ret;
         }
 
