@@ -94,6 +94,7 @@ namespace Velvario.HPV_Solo
 			this.menuTools.Text				 = Lang.ValueForKey("kTools");
 			this.menuToolsExternalLinks.Text = Lang.ValueForKey("kTools_LinksBetweenProjects");
 			this.menuToolsOptions.Text		 = Lang.ValueForKey("kTools_Options");
+			this.menuToolsSelectLang.Text	 = Lang.ValueForKey("kFRMSelectLanguage_Language") + "...";
 			this.menuProject.Text			 = Lang.ValueForKey("kProject");
 			this.menuProjectSort.Text		 = Lang.ValueForKey("kProject_Sort");
 			this.menuProjectFiltered.Text	 = Lang.ValueForKey("kProject_Filter");

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Velvario.ZENBETRO;
 using Velvario.ZENBETRO.Mpp;
 
-namespace Velvario.Web.Print
+namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 {
 	public class TRowsCollection : CollectionBase, IDisposable
 	{
@@ -120,7 +120,7 @@ namespace Velvario.Web.Print
 			foreach (object o in _Rows) {
 				// The resource view lists only real tasks, each followed by its assignment rows
 				// that have a resource.
-				if(ScreenType != ScreenTypes.RESOURCE_SHEET || (o is Task && !((Task)o).IsNull)) {
+				if(ScreenType != ScreenTypes.TASK_USAGE || (o is Task && !((Task)o).IsNull)) {
 					TRow trNew;
 					if(o is ResourceAssignment) {
 						// Assignment rows look up their parent row by the grouping key, so the
@@ -135,7 +135,7 @@ namespace Velvario.Web.Print
 					// only once.
 					hRows.Add(o, trNew );
 					List.Add(trNew);
-					if(ScreenType == ScreenTypes.RESOURCE_SHEET && o is Task) {
+					if(ScreenType == ScreenTypes.TASK_USAGE && o is Task) {
 						Task t = (Task)o;
 						if(t.ResourceAssignments != null && t.ResourceAssignments.Count > 0) {
 							foreach(ResourceAssignment ra in t.ResourceAssignmentsSorted()) {
