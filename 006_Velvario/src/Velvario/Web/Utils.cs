@@ -460,6 +460,34 @@ namespace Velvario.Web
 			return date.ToString("d", CultureInfo.CurrentCulture);
 		}
 
+		/// <summary>The text cut to fit width pixels in font (Arial 8 where none is given);
+		/// dots ends a cut text with "...".</summary>
+		public static string TruncString(string text, int width, System.Drawing.Font font, bool dots)
+		{
+			if (string.IsNullOrEmpty(text)) return text ?? "";
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+			using (System.Drawing.Font arial = new System.Drawing.Font("Arial", 8))
+			{
+				System.Drawing.Font measure = font ?? arial;
+				if (g.MeasureString(text, measure).Width <= width) return text;
+				string end = dots ? "..." : "";
+				int length = text.Length;
+				while (length > 0 && g.MeasureString(text.Substring(0, length) + end, measure).Width > width) length--;
+				return text.Substring(0, length) + end;
+			}
+		}
+
+		public static string TruncString(string text, int width, bool dots)
+		{
+			return TruncString(text, width, null, dots);
+		}
+
+		public static string TruncatedString(string text, int width, bool dots)
+		{
+			return TruncString(text, width, null, dots);
+		}
+
 		public static string FormatFloat(double number)
 		{
 			return number.ToString("0.##", CultureInfo.CurrentCulture);
