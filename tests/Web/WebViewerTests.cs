@@ -117,7 +117,7 @@ namespace Velvario.Tests.Web
                 string opened = PageMethod(browser, "Views.aspx", "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}");
                 Assert.Contains("\"Accept\":true", opened);
                 Assert.Contains("document.title = 'task-links-project98-mpp8'", opened);
-                Assert.Contains("TasksCount = 17;", opened);
+                Assert.Contains("TasksCount = 16;", opened);
                 string view = Regex.Match(opened, @"LastViewName = '([^']*)'").Groups[1].Value;
                 Assert.Equal("TrackingGantt", Regex.Match(opened, @"LastView = '([^']*)'").Groups[1].Value);
                 string prepared = PageMethod(browser, "Views.aspx", "PrepareView", "{\"ViewName\":\"" + WebUtility.UrlDecode(view) + "\"}");
@@ -136,6 +136,7 @@ namespace Velvario.Tests.Web
                 Assert.Contains("\"Accept\":true", rows);
                 for (int task = 1; task <= 16; task++)
                     Assert.Contains("SetSelectedTask(" + task + ")", rows);
+                Assert.DoesNotContain("SetSelectedTask(0)", rows);
                 Assert.Contains(">Task 2<", rows);
                 Assert.Contains(">3FS+1 day<", rows);
 

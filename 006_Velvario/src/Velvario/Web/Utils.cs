@@ -254,6 +254,7 @@ namespace Velvario.Web
 				if (password != null && password != "")
 					mpp.PasswordProtection = password;
 				mpp.Reprocess();
+				mpp.RemoveProjectSummary();
 				RemoveUnknownViews(mpp.Views);
 				// bind the single views to the file: their table, filter, group, sort and timescale
 				foreach (ViewData view in mpp.Views.Values)
