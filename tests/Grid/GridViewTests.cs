@@ -217,6 +217,21 @@ namespace Velvario.Tests.Grid
 				Task task1 = (Task)tasks[0];
 				Assert.Equal(screen.ganttControl.gantt.mDate, GanttUnit.SetStart(task1.Start, UnitsTypes.Days, 1, 0));
 				Assert.InRange(task1.DrawOffset.X + task1.DrawStart, -1, 1);
+
+				// The finish-to-start link of task 9 to task 10, two weeks later, runs along the
+				// middle of task 9's row in the colour of its bar.
+				Task task9 = (Task)tasks[8];
+				Color link = (Color)task9.LinkColor[screen.View.Name];
+				PanelDB panel = screen.ganttControl.panelTasks;
+				int rowHeight = screen.gridControl.TRowEmpty.Height;
+				using (Bitmap chart = new Bitmap(panel.Width, panel.Height))
+				{
+					using (Graphics g = Graphics.FromImage(chart))
+						screen.ganttControl.gantt.Draw(g, panel.Height);
+					int y = 8 * rowHeight + rowHeight / 2;
+					Assert.True(Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y).ToArgb() == link.ToArgb()) > 250);
+					Assert.Equal(0, Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y + rowHeight).ToArgb() == link.ToArgb()));
+				}
 			}
 			finally
 			{
@@ -312,6 +327,60 @@ namespace Velvario.Tests.Grid
 			}
 			finally
 			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SplitWindowShowsTheTasksSelectedAbove()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				STaskSheet upper = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				upper.gridControl.SelectRow(upper.gridControl.TRows[7], 1, false, false);
+				main.menuSplit_Activate(null, EventArgs.Empty);
+				STaskSheet lower = Assert.IsType<STaskSheet>(main.lowerView);
+				Assert.Equal(new[] { "Related Task 1a" }, Names(lower.gridControl));
+
+				// A new selection above changes the rows below.
+				upper.gridControl.SelectRow(upper.gridControl.TRows[8], 1, false, false);
+				upper.gridControl.SelectRow(upper.gridControl.TRows[9], 1, true, false);
+				Assert.Equal(new[] { "Related Task 1b", "Related Task 2a" }, Names(lower.gridControl));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FindSelectsTheNextTaskWhoseNameMatches()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				STaskSheet screen = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				ScreenControl.FindTasks_Status.FindWhat = "related task 3";
+				screen.FindTasks_status.FieldType = 14;
+				screen.FindTasks_status.MatchCase = false;
+				screen.gridControl.Collapse(screen.gridControl.TRows[6]);
+				screen.FindTasks_Initiate();
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3a", ((Task)screen.GetSelectedItems()[0]).Name);
+				// The collapsed summary opens to show the task found.
+				Assert.Contains("Related Task 3a", Names(screen.gridControl));
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3b", ((Task)screen.GetSelectedItems()[0]).Name);
+				Assert.False(screen.FindTasks_FindNext());
+
+				screen.FindTasks_status.Direction = ScreenControl.FindTasks_Status.EDirection.Up;
+				Assert.True(screen.FindTasks_FindNext());
+				Assert.Equal("Related Task 3a", ((Task)screen.GetSelectedItems()[0]).Name);
+			}
+			finally
+			{
+				ScreenControl.FindTasks_Status.FindWhat = "";
 				main.Dispose();
 			}
 		}

@@ -12,6 +12,8 @@ using Velvario.HReports;
 
 namespace Velvario.Web.HReports
 {
+	using Sort = Velvario.ZENBETRO.Mpp.Sort;
+
 	/// <summary>
 	/// A simple report printed through the print engine, whose page layout is computed lazily and
 	/// cached until the page counters are reset.
