@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Velvario.ZENBETRO.Mpp;
+using Table = System.Web.UI.WebControls.Table;
 using Image = System.Web.UI.WebControls.Image;
 
 namespace Velvario.Web
@@ -184,7 +185,7 @@ namespace Velvario.Web
 
 		public override Velvario.ZENBETRO.Mpp.ScreenTypes AssociatedScreenType
 		{
-			get {return Velvario.ZENBETRO.Mpp.ScreenTypes.scrCalendar;}
+			get {return Velvario.ZENBETRO.Mpp.ScreenTypes.CALENDAR;}
 		}
 
 		private void CreateData()

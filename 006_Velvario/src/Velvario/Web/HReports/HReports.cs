@@ -5,15 +5,18 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Drawing;
-using PrintEngine;
+using Velvario.PrintEngine;
 
 using Velvario.ZENBETRO.Mpp;
-using Velvario.ZENBETRO.MppSQL;
+using Velvario.HReports;
+using Velvario.Print;
+using Velvario.ZENBETRO.Print;
 using Velvario.Web.Print;
-using Velvario.Web.Utils;
 
 namespace Velvario.Web.HReports
 {
+	using Sort = Velvario.ZENBETRO.Mpp.Sort;
+
 	public class HReports
 	{
 		public HReports()
@@ -451,7 +454,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -503,7 +506,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpleReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -555,7 +558,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -604,7 +607,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -655,14 +658,14 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
 
 
         /// <summary>
-        /// This builder works on resources (ClassType.Resources) even though the enum member's name
+        /// This builder works on resources (ClassType.RESOURCE) even though the enum member's name
         /// is singular.
         /// </summary>
         public static ReportBase OverallocatedResources_Report(Page page, MPPFile file)
@@ -709,7 +712,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -763,7 +766,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -813,7 +816,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -849,7 +852,7 @@ namespace Velvario.Web.HReports
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
             
             //SummaryReport
-            SummaryReport report = new SummaryReport(file, PSWeb, rpD, ClassType.Tasks);
+            SummaryReport report = new SummaryReport(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.TASK);
 
             return report;       
         }
@@ -867,7 +870,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WorkingDays report = new WorkingDays(file, PSWeb, rpD, ClassType.Tasks);
+            WorkingDays report = new WorkingDays(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.TASK);
 
             return report;
         }
@@ -918,7 +921,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpleReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -971,7 +974,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -1022,7 +1025,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
 
             return report;
         }
@@ -1091,7 +1094,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1144,7 +1147,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1196,7 +1199,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1248,7 +1251,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1315,7 +1318,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1375,7 +1378,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1427,7 +1430,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1478,7 +1481,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Tasks, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.TASK, binaryPath);
 
             return report;
         }
@@ -1531,7 +1534,7 @@ namespace Velvario.Web.HReports
             string binaryPath = page.Server.MapPath("..\\Images\\Indicators\\Indicators.binary");
 
             //SimpletReport
-            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.Resources, binaryPath);
+            SimpleReport report = new SimpleReport(file, PSWeb, rpD, rpDe, sort, ClassType.RESOURCE, binaryPath);
             // The same Sort instance already went to the constructor. This line sets it again on
             // the created report.
             report.Sort = sort;
@@ -1552,7 +1555,7 @@ namespace Velvario.Web.HReports
             rpD.Company = file.ProjectHeader.Company;
             
             PrinterSettingsWeb PSWeb = page.Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
-            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, PSWeb, rpD, ClassType.Resources);
+            WhoDoesWhatWhenReport report = new WhoDoesWhatWhenReport(file, new AdvancedPrintSettings_NoPrinter(SettingType.Report, ScreenTypes.NONE, null), rpD, ClassType.RESOURCE);
 
             return report;
         }
