@@ -32,7 +32,27 @@ namespace Velvario.ZENBETRO.Mpp
         TEAM_PLANNER = 17,
         COMBINATION_VIEW = 255,
         // Page settings that belong to no one screen (the desktop's report settings); never in a file.
-        All = 256
+        All = 256,
+        // The same screens under the names the desktop viewer (007) gives them.
+        Calendar = CALENDAR, Gantt_Chart = GANTT_CHART, Network_Diagram = NETWORK_DIAGRAM,
+        Resource_Graph = RESOURCE_GRAPH, Resource_Sheet = RESOURCE_SHEET, Resource_Usage = RESOURCE_USAGE,
+        Task_Sheet = TASK_SHEET, Task_Usage = TASK_USAGE,
+        // A Gantt screen the desktop would not show in both panes of a split window; no view of
+        // a file has it.
+        Fixed_Gantt = 257
+    }
+
+    /// <summary>
+    /// The fields whose grid cells the desktop draws apart from the others: the task and
+    /// resource names (indented, with the outline symbol) and the task and resource indicator
+    /// columns (icons), by field ID.
+    /// </summary>
+    public enum FieldTypeEnum
+    {
+        ResourceName = 1,
+        Name = 14,
+        ResourceType = 86,
+        Indicators = 205
     }
 
     /// <summary>
