@@ -347,6 +347,7 @@ namespace Velvario.Tests.Grid
 				upper.gridControl.SelectRow(upper.gridControl.TRows[8], 1, false, false);
 				upper.gridControl.SelectRow(upper.gridControl.TRows[9], 1, true, false);
 				Assert.Equal(new[] { "Related Task 1b", "Related Task 2a" }, Names(lower.gridControl));
+				Screenshot(main, "split-window");
 			}
 			finally
 			{

@@ -25,11 +25,12 @@ namespace Velvario.HPV_Solo.Utils
 		}
 
 		/// <summary>
-		/// Background of a grid cell.
+		/// Background of a selected or highlighted grid cell (TCell): a light shade of the
+		/// selection colour, under which the cell's text stays readable.
 		/// </summary>
 		public static Color SystemColors_CellBackground
 		{
-			get { return SystemColors.Window; }
+			get { return LighterColor(SystemColors.Highlight, 0.75f); }
 		}
 
 		/// <summary>
