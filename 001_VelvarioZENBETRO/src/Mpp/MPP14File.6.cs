@@ -38,7 +38,7 @@ namespace Velvario.ZENBETRO.Mpp
 					{
 						view.ShowInMenu = ((MPPUtility.getByte(metaData, 8) & 0x08) != 0);
 
-						if (view.Layout == ViewData.LayoutType.CombinationView)
+						if (view.Layout == ViewData.LayoutType.SingleView)
 						{
 							view.ScreenType = (ScreenTypes)MPPUtility.getByte(data, 0x70);
 
@@ -183,9 +183,9 @@ namespace Velvario.ZENBETRO.Mpp
 
 							byte[] block3;
 
-							if (list.Contains(0x222F3007))
+							if (list.Contains(0x22400007))
 							{
-								byte[] block2 = (byte[])list[0x222F3007];
+								byte[] block2 = (byte[])list[0x22400007];
 								viewData.Sort.KeepOutlineStructure = MPPUtility.getByte(block2, 0x1A) == 1 ? true : false;
 
 								viewData.HighlightFilter = Convert.ToBoolean(block2[7]);
@@ -211,9 +211,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3009))
+							if (list.Contains(0x22400009))
 							{
-								block3 = (byte[])list[0x222F3009];
+								block3 = (byte[])list[0x22400009];
 								bool boolUseCentimeters = ((MPPUtility.getByte(block3, 23) & 0x01) == 0 ? true : false);
 
 								double multiplier = (boolUseCentimeters == true ? 1000.0 : 2540.0);
@@ -249,12 +249,12 @@ namespace Velvario.ZENBETRO.Mpp
 								viewData.LegendBarLabelsFont = new Font(stringValue4, float4, style, GraphicsUnit.Point);
 							}
 
-							if (list.Contains(0x222F300A))
+							if (list.Contains(0x2240000A))
 							{
-								block3 = (byte[])list[0x222F300A];
+								block3 = (byte[])list[0x2240000A];
 								string stringValue3 = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block3));
 
-								if (viewData.Layout == ViewData.LayoutType.CombinationView)
+								if (viewData.Layout == ViewData.LayoutType.SingleView)
 								{
 									viewData.TableName = stringValue3;
 								}
@@ -264,14 +264,14 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3015))
+							if (list.Contains(0x22400015))
 							{
 								ColumnAutoFilter columnFilter = null;
 								AutoFilterValue filterValue = null;
 								AutoFilterListItem listItem = null;
 								AutoFilter.ColumnTypes columnType = AutoFilter.ColumnTypes.NONE;
 
-								block3 = (byte[])list[0x222F3015];
+								block3 = (byte[])list[0x22400015];
 								viewData.AutoFilter = new AutoFilter(mFile);
 
 								int filterCount = MPPUtility.getShort(block3, 8);
@@ -530,9 +530,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3017))
+							if (list.Contains(0x22400017))
 							{
-								block3 = (byte[])list[0x222F3017];
+								block3 = (byte[])list[0x22400017];
 
 								viewData.ProgressLines = new ProgressLines(mFile);
 								viewData.ProgressLines.ProgressLinesAlwaysDisplayCurrent.Status = MPPUtility.getByte(block3, 0) == 1;
@@ -653,17 +653,17 @@ namespace Velvario.ZENBETRO.Mpp
 								viewData.ProgressLines.ProgressLinesLineStyle.ColorRGB = true;
 							}
 
-							if (list.Contains(0x222F3018))
+							if (list.Contains(0x22400018))
 							{
-								viewData.GroupName = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString((byte[])list[0x222F3018]));
+								viewData.GroupName = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString((byte[])list[0x22400018]));
 							}
 
-							if (list.Contains(0x222F300B))
+							if (list.Contains(0x2240000B))
 							{
-								block3 = (byte[])list[0x222F300B];
+								block3 = (byte[])list[0x2240000B];
 								string stringValue1 = MPPUtility.RemoveAmp(MPPUtility.getUnicodeString(block3));
 
-								if (viewData.Layout == ViewData.LayoutType.CombinationView)
+								if (viewData.Layout == ViewData.LayoutType.SingleView)
 								{
 									viewData.FilterName = stringValue1;
 								}
@@ -673,9 +673,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
-								block3 = (byte[])list[0x222F3008];
+								block3 = (byte[])list[0x22400008];
 
 								int dats;
 								int dats1;
@@ -760,9 +760,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
-								block3 = (byte[])list[0x222F3008];
+								block3 = (byte[])list[0x22400008];
 
 								switch ((ScreenTypes)luid)
 								{
@@ -904,9 +904,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F300D))
+							if (list.Contains(0x2240000D))
 							{
-								block3 = (byte[])list[0x222F300D];
+								block3 = (byte[])list[0x2240000D];
 
 								if ((ScreenTypes)luid == ScreenTypes.GANTT_CHART)
 								{
@@ -996,9 +996,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3039))
+							if (list.Contains(0x22400039))
 							{
-								block3 = (byte[])list[0x222F3039];
+								block3 = (byte[])list[0x22400039];
 
 								if ((ScreenTypes)luid == ScreenTypes.TEAM_PLANNER)
 								{
@@ -1031,9 +1031,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F300C))
+							if (list.Contains(0x2240000C))
 							{
-								block3 = (byte[])list[0x222F300C];
+								block3 = (byte[])list[0x2240000C];
 
 								int cellSize = 44;
 								int cellCount = block3.Length / cellSize;
@@ -1181,9 +1181,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F303A))
+							if (list.Contains(0x2240003A))
 							{
-								block3 = (byte[])list[0x222F303A];
+								block3 = (byte[])list[0x2240003A];
 
 								if ((ScreenTypes)luid == ScreenTypes.TEAM_PLANNER)
 								{
@@ -1204,9 +1204,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
-								block3 = (byte[])list[0x222F3008];
+								block3 = (byte[])list[0x22400008];
 
 								switch ((ScreenTypes)luid)
 								{
@@ -1313,7 +1313,7 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
 								switch ((ScreenTypes)luid)
 								{
@@ -1326,7 +1326,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 											Timescale tempTimescale = viewData.Timescale;
 
-											block3 = (byte[])list[0x222F3008];
+											block3 = (byte[])list[0x22400008];
 
 											tempTimescale.MiddleTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1152);
 											tempTimescale.BottomTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1154);
@@ -1373,7 +1373,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 											Timescale tempTimescale = viewData.Timescale;
 
-											block3 = (byte[])list[0x222F3008];
+											block3 = (byte[])list[0x22400008];
 
 											tempTimescale.MiddleTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1152);
 											tempTimescale.BottomTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1154);
@@ -1420,7 +1420,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 											Timescale tempTimescale = viewData.Timescale;
 
-											block3 = (byte[])list[0x222F3008];
+											block3 = (byte[])list[0x22400008];
 
 											tempTimescale.MiddleTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1152);
 											tempTimescale.BottomTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1154);
@@ -1465,7 +1465,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 											Timescale tempTimescale = viewData.Timescale;
 
-											block3 = (byte[])list[0x222F3008];
+											block3 = (byte[])list[0x22400008];
 
 											tempTimescale.MiddleTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1152);
 											tempTimescale.BottomTier.Units = (UnitsTypes)MPPUtility.getByte(block3, 1154);
@@ -1487,9 +1487,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F300E))
+							if (list.Contains(0x2240000E))
 							{
-								block3 = (byte[])list[0x222F300E];
+								block3 = (byte[])list[0x2240000E];
 
 								switch (viewData.ScreenType)
 								{
@@ -1507,11 +1507,11 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
 								if (viewData.ScreenType == ScreenTypes.TEAM_PLANNER)
 								{
-									block3 = (byte[])list[0x222F3008];
+									block3 = (byte[])list[0x22400008];
 
 									try
 									{
@@ -1557,7 +1557,7 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 								else
 								{
-									block3 = (byte[])list[0x222F3008];
+									block3 = (byte[])list[0x22400008];
 
 									int linkStyle = 1;
 									int dateFormat = 255;
@@ -1638,9 +1638,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F3008))
+							if (list.Contains(0x22400008))
 							{
-								block3 = (byte[])list[0x222F3008];
+								block3 = (byte[])list[0x22400008];
 
 								switch ((ScreenTypes)luid)
 								{
@@ -1754,9 +1754,9 @@ namespace Velvario.ZENBETRO.Mpp
 								}
 							}
 
-							if (list.Contains(0x222F302F))
+							if (list.Contains(0x2240002F))
 							{
-								block3 = (byte[])list[0x222F302F];
+								block3 = (byte[])list[0x2240002F];
 
 								System.Xml.XmlDocument doc = new XmlDocument();
 								doc.XmlResolver = null;
