@@ -112,6 +112,42 @@ namespace Velvario.Tests.Reader
         }
 
         [Theory]
+        [InlineData("task-links-project2010-mpp14.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void Mpp14ViewsKeepTheirScreenLayoutAndPanes(string name)
+        {
+            MPPFile file = Open(name);
+
+            ViewData gantt = file.Views["Gantt Chart"];
+            Assert.Equal(ScreenTypes.GANTT_CHART, gantt.ScreenType);
+            Assert.Equal(ViewData.LayoutType.SingleView, gantt.Layout);
+            Assert.Equal("Entry", gantt.TableName);
+            Assert.Equal("All Tasks", gantt.FilterName);
+            Assert.Equal(ScreenTypes.TIMELINE, file.Views["Timeline"].ScreenType);
+
+            ViewData combined = file.Views["Gantt with Timeline"];
+            Assert.Equal(ScreenTypes.COMBINATION_VIEW, combined.ScreenType);
+            Assert.Equal(ViewData.LayoutType.CombinationView, combined.Layout);
+            Assert.Equal("Gantt Chart", combined.ViewTop);
+            Assert.Equal("Timeline", combined.ViewBottom);
+            // Bound as the viewers bind a view: the combination takes its top view's items.
+            combined.SetRel(file);
+            Assert.False(combined.Deleted);
+            Assert.Equal(ClassType.TASK, combined.ItemsType);
+        }
+
+        [Theory]
+        [InlineData("task-links-project2003-mpp9.mpp")]
+        [InlineData("task-links-project2007-mpp12.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void DefaultVisibleItemsListEveryShownTaskFromTheFirst(string name)
+        {
+            // The viewers open the default view with the tasks of this list.
+            MPPFile file = Open(name);
+            Assert.Equal(Enumerable.Range(1, 16).ToArray(), file.DefaultVisibleItems.Cast<int>().ToArray());
+        }
+
+        [Theory]
         [InlineData("sample98.mpp")]
         [InlineData("sample.mpp")]
         public void ReadsLargerSamples(string name)

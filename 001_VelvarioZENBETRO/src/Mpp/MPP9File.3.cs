@@ -863,12 +863,12 @@ namespace Velvario.ZENBETRO.Mpp
                     file.DefaultVisibleItems = new System.Collections.ArrayList();
                     data2 = (byte[]) localMap[641728565];
                     int visibleItemsBlockLength = MPPUtility.getInt(data2);
-                    int visibleColumnCount = (visibleItemsBlockLength - 16) / 4;
+                    int visibleColumnCount = (visibleItemsBlockLength - 12) / 4;
                     if (data.Length >= visibleItemsBlockLength && data2.Length >= visibleItemsBlockLength && visibleColumnCount > 0)
                     {
                         for (index = 0; index < visibleColumnCount; index++)
                         {
-                            file.DefaultVisibleItems.Add(MPPUtility.getInt(data2, 16 + (index * 4)));
+                            file.DefaultVisibleItems.Add(MPPUtility.getInt(data2, 12 + (index * 4)));
                         }
                     }
                 }
