@@ -61,6 +61,29 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AnXmlFileOpensInTheStandardViews()
+        {
+            // MS Project XML holds no views: the file opens in the Gantt chart, and each view
+            // binds to a table, filter and group of its items, as the viewers bind them.
+            MPPFile xml = Open("assignment-assignments-project2013-mspdi.xml");
+            Assert.Equal("Gantt Chart", xml.DefaultViewName);
+            Assert.Same(xml.Views["Gantt Chart"], xml.ActiveViewData);
+            foreach (ViewData view in xml.Views.Values)
+                view.SetRel(xml);
+
+            ViewData gantt = xml.Views["Gantt Chart"];
+            gantt.Fill(xml, gantt.Name);
+            Assert.Equal(ScreenTypes.GANTT_CHART, gantt.ScreenType);
+            Assert.Contains(gantt.Table.Columns.Cast<Column>(), c => c.FieldType == 14);
+            Assert.Equal(new[] { "Task 1", "Task 2", "Task 3" }, gantt.m_allTasksViewsSortFilter.Cast<Task>().Where(t => t.ID > 0).Select(t => t.Name));
+
+            ViewData sheet = xml.Views["Resource Sheet"];
+            sheet.Fill(xml, sheet.Name);
+            Assert.True(sheet.Table.ResourceFlag);
+            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, sheet.AllResources.Cast<Resource>().Where(r => r.ID > 0).Select(r => r.Name));
+        }
+
+        [Fact]
         public void ImportFindsTheResourcesAndAssignmentsOfTheMppFile()
         {
             MPPFile xml = NewFile();

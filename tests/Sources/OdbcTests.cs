@@ -29,6 +29,8 @@ namespace Velvario.Tests.Sources
             Assert.Equal(new[] { "Design" }, PredecessorNames(build));
             Assert.Equal(new[] { "Ann" }, AssignedNames(build));
             Assert.Contains(file.AllResources.Cast<Resource>(), r => r.Name == "Ann");
+            // A database holds no views: the viewers open the project in the standard ones.
+            Assert.Equal(ScreenTypes.GANTT_CHART, file.Views["Gantt Chart"].ScreenType);
         }
 
         [Fact]

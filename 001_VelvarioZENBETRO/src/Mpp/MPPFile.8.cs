@@ -292,9 +292,52 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>Runs the steps that follow the reading of a project from a database or server.</summary>
         internal void PostProcessing()
         {
+            AddDefaultViews();
             updateStructure();
             SetMetrics();
             ColumnTitles.SetFileColumns(this);
+        }
+
+        /// <summary>
+        /// Gives a project from a source that holds no view definitions (MS Project XML, a
+        /// database, Project Server) the standard views that an XML file's dashboard can name,
+        /// each on the Entry table of its items, with a filter and a group that select and group
+        /// nothing. A project that has views keeps them.
+        /// </summary>
+        internal void AddDefaultViews()
+        {
+            if (m_views.Count > 0)
+                return;
+            string[] keys = { "kView_Task_Sheet", "kView_Gantt_Chart", "kView_Tracking_Gantt", "kView_Task_Usage", "kView_Calendar", "kView_Network_Diagram",
+                "kView_Resource_Sheet", "kView_Resource_Usage", "kView_Resource_Graph", "kView_Team_Planner" };
+            ScreenTypes[] screens = { ScreenTypes.TASK_SHEET, ScreenTypes.GANTT_CHART, ScreenTypes.GANTT_CHART, ScreenTypes.TASK_USAGE, ScreenTypes.CALENDAR, ScreenTypes.NETWORK_DIAGRAM,
+                ScreenTypes.RESOURCE_SHEET, ScreenTypes.RESOURCE_USAGE, ScreenTypes.RESOURCE_GRAPH, ScreenTypes.TEAM_PLANNER };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                ViewData view = new ViewData();
+                view.Name = Lang.ValueForKey(keys[i]);
+                view.ScreenType = screens[i];
+                view.ItemsType = i < 6 ? ClassType.TASK : ClassType.RESOURCE;
+                view.ShowInMenu = true;
+                addView(view);
+            }
+            foreach (ClassType type in new ClassType[] { ClassType.TASK, ClassType.RESOURCE })
+            {
+                Table table = new Table("Entry", type == ClassType.RESOURCE, Lang);
+                table.Name = Lang.ValueForKey("kTable_Entry");
+                table.ShowInMenu = true;
+                addTable(table);
+                Filter filter = new Filter();
+                filter.Type = type;
+                filter.Name = Lang.ValueForKey(type == ClassType.TASK ? "kFRMFilter_Filters_AllTasks" : "kFRMFilter_Filters_AllResources");
+                filter.ShowInMenu = true;
+                addFilter(filter);
+                Group group = new Group();
+                group.Type = type;
+                group.Name = "No Group";
+                group.ShowInMenu = true;
+                addGroup(group);
+            }
         }
 
         /// <summary>Computes the drawing metrics of every task.</summary>

@@ -155,6 +155,9 @@ namespace Velvario.ZENBETRO.Mpp
             //MetaData
             readExtended(mMPP, xDoc, mFUID);
             
+            //Views (MS Project XML holds none; the dashboard names one of these)
+            mMPP.AddDefaultViews();
+
             //Dashboard
             readDashboard(mMPP, xDoc);
             
