@@ -105,6 +105,17 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ANewProjectExportsToXmlThatReadsBack()
+        {
+            // The viewers' project while no file is open: nothing read, no options of a file.
+            MemoryStream stream = new MemoryStream();
+            new XMLConvertor(NewFile()).ExportToStream(stream);
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Assert.DoesNotContain(xml.AllTasks.Cast<Task>(), t => !t.IsNull && t.ID > 0);
+        }
+
+        [Fact]
         public void ImportAndExportRefuseMissingInput()
         {
             XMLConvertor convertor = new XMLConvertor(NewFile());

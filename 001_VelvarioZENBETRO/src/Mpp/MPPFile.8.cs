@@ -136,7 +136,7 @@ namespace Velvario.ZENBETRO.Mpp
             CustomField.CreateCustomFields(this);
             Outline_Code = new OutlineCode();
             WBS_Code = new WBSCode();
-            m_options = null;
+            m_options = new Options(new byte[0]);
             ProjectSummaryRemoved = false;
             nSP_DelayCurrent = 0;
             IsTPDFinishDateCalculated = false;
