@@ -103,7 +103,7 @@ public class RefreshTask : System.Web.UI.Page
 					int year;
 					if (!int.TryParse(startStr, out year)) {year = task.Start.Date.Year;}
 					else if (year < 100) {year = task.Start.Date.Year / 100 * 100 + year;}
-					mpp.ChangeStart(task, new DateTime(year, month, day));
+					mpp.ChangeStart(task, new MPPDate(mpp, new DateTime(year, month, day)));
 				}
 				if (Request.QueryString["finish"] != null && Request.QueryString["finish"] != "")
 				{
@@ -121,7 +121,7 @@ public class RefreshTask : System.Web.UI.Page
 					int year;
 					if (!int.TryParse(finishStr, out year)) {year = task.Finish.Date.Year;}
 					else if (year < 100) {year = task.Finish.Date.Year / 100 * 100 + year;}
-					mpp.ChangeFinish(task, new DateTime(year, month, day));
+					mpp.ChangeFinish(task, new MPPDate(mpp, new DateTime(year, month, day)));
 				}
 				// Unlike the other fields, an empty "notes" is applied, which clears the notes.
 				if (Request.QueryString["notes"] != null)

@@ -114,7 +114,7 @@ public class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                 if (ra != null && ra.Task != null)
                 {
                     DataRow dr = dt.NewRow();
-                    dr[0] = ra.Task.GetTaskFieldText(ProjectField.ProjectName, 255, CurrentResource.ParentFile.Lang);
+                    dr[0] = ra.Task.GetTaskFieldText(TaskFieldConstants.Project, 255, CurrentResource.ParentFile.Lang);
                     dr[1] = ra.Task.VisibleID.ToString();
                     dr[2] = ra.TaskName;
                     dr[3] = ra.Units != null ? ra.Units.ToString() : "";
@@ -189,7 +189,7 @@ public class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                 if (ra != null && ra.Task != null)
                 {
                     DataRow dr = dt.NewRow();
-                    dr[0] = ra.Task.GetTaskFieldText(ProjectField.ProjectName, 255, CurrentResource.ParentFile.Lang);
+                    dr[0] = ra.Task.GetTaskFieldText(TaskFieldConstants.Project, 255, CurrentResource.ParentFile.Lang);
                     dr[1] = ra.Task.VisibleID.ToString();
                     dr[2] = ra.TaskName;
                     dr[3] = ra.Units != null ? ra.Units.ToString() : "";
@@ -268,7 +268,7 @@ public class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                 if (ra != null && ra.Task != null)
                 {
                     DataRow dr = dt.NewRow();
-                    dr[0] = ra.Task.GetTaskFieldText(ProjectField.ProjectName, 255, CurrentResource.ParentFile.Lang);
+                    dr[0] = ra.Task.GetTaskFieldText(TaskFieldConstants.Project, 255, CurrentResource.ParentFile.Lang);
                     dr[1] = ra.Task.VisibleID.ToString();
                     dr[2] = ra.TaskName;
                     // Work that is present uses the full format, but the zero fallback uses the
@@ -276,7 +276,7 @@ public class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     dr[3] = ra.Work != null ? ra.Work.ToString(CurrentResource.ParentFile.Lang) : new MPPWork(ra.ParentFile, 0).ToStringShort(CurrentResource.ParentFile.Lang);
                     // Leveling delay is read from the assignment's resource, with a zero duration
                     // if that resource is missing.
-                    dr[4] = ra.Resource != null ? ra.Resource.GetResourceFieldText(ResourceField.ResourceLevelingDelay, 255, CurrentResource.ParentFile.Lang) : new MPPDuration(ra.ParentFile, "0").ToString(CurrentResource.ParentFile.Lang);
+                    dr[4] = ra.Resource != null ? ra.Resource.GetResourceFieldText(HPV7Lib.FIELD_RESOURCE_LEVELING_DELAY, 255, CurrentResource.ParentFile.Lang) : new MPPDuration(ra.ParentFile, "0").ToString(CurrentResource.ParentFile.Lang);
                     dr[5] = ra.Delay != null ? ra.Delay.ToString(CurrentResource.ParentFile.Lang) : new MPPDuration(ra.ParentFile, "0").ToString(CurrentResource.ParentFile.Lang);
                     // Dates use the file's default view date format.
                     dr[6] = ra.Start != null ? ra.Start.ToString(CurrentResource.ParentFile.OptionsViewDate.Default) : "";

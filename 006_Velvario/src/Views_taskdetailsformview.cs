@@ -46,7 +46,7 @@ public class Views_taskdetailsformview : ScreenView
     protected Label lblPercentComplete;
     protected TextBox txtPercentComplete;
     protected Panel pnlTopPanel;
-    protected ASP.utils_taskformbottompanel_ascx pnlBottomPanel;
+    protected Utils_TaskFormBottomPanel pnlBottomPanel;
     protected HtmlForm frmTaskDetailsFormView;
 
     protected void Page_Load(object sender, EventArgs e)
@@ -158,8 +158,8 @@ public class Views_taskdetailsformview : ScreenView
         chkEffortDriven.Checked = false;
 
         // Only the exact text "Yes" for the field checks the box.
-        if (CurrentTask.GetTaskFieldText((int)TaskFields.EffortDriven, 
-            (int)Csf.Control, lang) == "Yes")
+        if (CurrentTask.GetTaskFieldText(TaskFieldConstants.EffortDriven, 
+            CurrentTask.ParentFile.OptionsViewDate.Default, lang) == "Yes")
         {
             chkEffortDriven.Checked = true;
         }

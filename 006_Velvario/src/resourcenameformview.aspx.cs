@@ -24,7 +24,7 @@ public class Views_resourcenameformview : ScreenView
     protected Button btnPrevious;
     protected Button btnNext;
     protected Panel pnlTopPanel;
-    protected ASP.utils_resourceformbottompanel_ascx pnlBottomPanel;
+    protected Utils_ResourceFormBottomPanel pnlBottomPanel;
     protected HtmlForm frmResourceNameFormView;
 
     protected string mppfile = "";

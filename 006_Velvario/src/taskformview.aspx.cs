@@ -33,7 +33,7 @@ public class Views_taskformview : ScreenView
     protected Label lblPercentComplete;
     protected TextBox txtPercentComplete;
     protected Panel pnlTopPanel;
-    protected ASP.utils_taskformbottompanel_ascx pnlBottomPanel;
+    protected Utils_TaskFormBottomPanel pnlBottomPanel;
     protected HtmlForm frmTaskFormView;
     protected MPPFile mpp;
     protected Lang lang;
@@ -157,7 +157,7 @@ public class Views_taskformview : ScreenView
         chkEffortDriven.Checked = false;
         // Effort driven is checked only when the localized field text equals "Yes" exactly; any
         // other text leaves it unchecked.
-        if (CurrentTask.GetTaskFieldText(Field.TaskEffortDriven, Velvario.ZENBETRO.Mpp.Attribute.Value, lang) == "Yes")
+        if (CurrentTask.GetTaskFieldText(TaskFieldConstants.EffortDriven, CurrentTask.ParentFile.OptionsViewDate.Default, lang) == "Yes")
             chkEffortDriven.Checked = true;
         // Each drop-down is cleared and given one item, so it holds only the current value.
         cmbStart.Items.Clear();

@@ -1,3 +1,4 @@
+using System;
 namespace Velvario.Web.AJAXPackets
 {
 	// Answers of the main page's page methods (Views.aspx), sent to the browser as JSON.
@@ -125,5 +126,46 @@ namespace Velvario.Web.AJAXPackets
 		public bool Accept;
 		public bool Error;
 		public string ErrorMessage;
+	}
+
+	/// <summary>A task box of the network diagram (RefreshTask, SelectTask, RefreshView): the
+	/// task, whether it is selected, and its image URL or the diagram's HTML.</summary>
+	public class NetworkDiagramPacket
+	{
+		public bool Accept;
+		public bool Refresh;
+		public int ItemUniqueID;
+		public string InnerHTML;
+	}
+
+	/// <summary>The edit box over a field of a network diagram task box (ShowEditControl,
+	/// SubmitChanges): where it stands, the field, its value and whether it may be changed.</summary>
+	public class NetworkDiagramEditControlPacket
+	{
+		public bool Accept;
+		public bool Refresh;
+		public bool ReadOnly;
+		public int TaskUniqueID;
+		public int FieldType;
+		public string Value;
+		public int FontSize;
+		public float x, y, width, height;
+
+		public static NetworkDiagramEditControlPacket FromRectangleF(System.Drawing.RectangleF rect)
+		{
+			NetworkDiagramEditControlPacket p = new NetworkDiagramEditControlPacket();
+			p.x = rect.X;
+			p.y = rect.Y;
+			p.width = rect.Width;
+			p.height = rect.Height;
+			return p;
+		}
+
+		/// <summary>The box starts after the field's label (labelWidth pixels wide).</summary>
+		public void CorrectValues(int labelWidth)
+		{
+			x += labelWidth;
+			width = Math.Max(1, width - labelWidth);
+		}
 	}
 }

@@ -15,6 +15,16 @@ namespace Velvario.Web
 		protected Lang lang = new Lang();
 		#endregion
 
+		protected System.Web.UI.HtmlControls.HtmlForm frmDSNLogin;
+		protected Label lblDataSource;
+		protected Label lblDSN;
+		protected Label lblAuthorization;
+		protected Label lblLoginName;
+		protected TextBox txtLoginName;
+		protected Label lblPassword;
+		protected TextBox txtPassword;
+		protected HtmlInputSubmit btnOK;
+
 		#region Loads
 		protected void Page_Load(object sender, System.EventArgs e)
 		{

@@ -26,6 +26,8 @@ namespace Velvario.Web
 
         private Velvario.ZENBETRO.Mpp.MPPFile mpp;
         private Velvario.ZENBETRO.Mpp.ClassType classType;
+        /// <summary>The ID field of the view's table (task or resource ID).</summary>
+        private int idField;
         private Velvario.ZENBETRO.Mpp.Lang lang;
         private Velvario.ZENBETRO.Mpp.ViewData CView;
         private Velvario.ZENBETRO.Mpp.ColumnTitles Column_Titles;
@@ -62,6 +64,7 @@ namespace Velvario.Web
             Utils.LoadLanguage(ref lang, this);
 
             classType = CView.ItemsType;
+            idField = (classType == ClassType.Task) ? TaskFieldConstants.ID : HPV7Lib.FIELD_RESOURCE_ID;
 
             if (!IsPostBack)
             {
@@ -74,7 +77,7 @@ namespace Velvario.Web
 
                 foreach (Column v in CView.Table.Columns)
                 {
-                    if (v.FieldType != FieldType.FT_ID)
+                    if (v.FieldType != idField)
                     {
                         if (bFirst == true)
                         {
@@ -146,7 +149,7 @@ namespace Velvario.Web
             {
                 int index;
                 index = dropDownColumns.SelectedIndex + 1;
-                if (((Velvario.ZENBETRO.Mpp.Column)CView.Table.Columns[0]).FieldType == ZENBETRO.Mpp.FieldType.FT_ID)
+                if (((Velvario.ZENBETRO.Mpp.Column)CView.Table.Columns[0]).FieldType == idField)
                 {
                     index++;
                 }

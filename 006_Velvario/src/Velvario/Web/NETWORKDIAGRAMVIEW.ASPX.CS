@@ -364,7 +364,7 @@ namespace Velvario.Web
                 gcp.FieldType = Params.FieldType;
                 gcp.ItemUniqueID = Params.TaskUniqueID;
                 gcp.NewValue = Params.Value;
-                if (Params.FieldType == (int)PersistType.ResourceNames) gcp.OldValue = ti.ResourceNames;
+                if (Params.FieldType == TaskFieldConstants.ResourceNames) gcp.OldValue = ti.ResourceNames;
 
                 gcp = GridControlMethods.SubmitChanges(gcp, ti.Task.ParentFile, ti.View);
                 Params.Accept = gcp.Accept;
@@ -703,21 +703,21 @@ namespace Velvario.Web
             public int GetLabelWidth(int FieldType, int Zoom, out int FontSize)
             {
                 string str = "";
-                switch ((PersistType)FieldType)
+                switch (FieldType)
                 {
-                    case PersistType.UniqueID:
+                    case TaskFieldConstants.UniqueID:
                         str = Utils.LangValue(Lang, "kFRMNetwork_ID");
                         break;
-                    case PersistType.Duration:
+                    case TaskFieldConstants.Duration:
                         str = Utils.LangValue(Lang, "kFRMNetwork_Dur");
                         break;
-                    case PersistType.Start:
+                    case TaskFieldConstants.Start:
                         str = Utils.LangValue(Lang, "kFRMNetwork_Start");
                         break;
-                    case PersistType.Finish:
+                    case TaskFieldConstants.Finish:
                         str = Utils.LangValue(Lang, "kFRMNetwork_Finish");
                         break;
-                    case PersistType.ResourceNames:
+                    case TaskFieldConstants.ResourceNames:
                         str = Utils.LangValue(Lang, "kFRMNetwork_Res");
                         break;
                 }
@@ -897,7 +897,7 @@ namespace Velvario.Web
                 if (rect.Contains(offset.X, offset.Y))
                 {
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
-                    np.FieldType = (int)PersistType.Name;
+                    np.FieldType = TaskFieldConstants.Name;
                     np.Value = Task.Name;
                     np.TaskUniqueID = TaskUniqueId;
                     np.Refresh = false;
@@ -914,7 +914,7 @@ namespace Velvario.Web
                 if (rect.Contains(offset.X, offset.Y))
                 {
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
-                    np.FieldType = (int)PersistType.Start;
+                    np.FieldType = TaskFieldConstants.Start;
                     np.Value = currentFile.OptionsViewDate.GetDate(Start, 1, currentFile);
                     np.TaskUniqueID = TaskUniqueId;
                     np.Refresh = true;
@@ -931,7 +931,7 @@ namespace Velvario.Web
                 if (rect.Contains(offset.X, offset.Y))
                 {
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
-                    np.FieldType = (int)PersistType.UniqueID;
+                    np.FieldType = TaskFieldConstants.UniqueID;
                     np.Value = Task.ID.ToString();
                     np.TaskUniqueID = TaskUniqueId;
                     np.ReadOnly = true;
@@ -950,12 +950,12 @@ namespace Velvario.Web
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
                     if (isMilestone && !isSummary)
                     {
-                        np.FieldType = (int)PersistType.Start;
+                        np.FieldType = TaskFieldConstants.Start;
                         np.Value = currentFile.OptionsViewDate.GetDate(Start, 1, currentFile);
                     }
                     else
                     {
-                        np.FieldType = (int)PersistType.Finish;
+                        np.FieldType = TaskFieldConstants.Finish;
                         np.Value = currentFile.OptionsViewDate.GetDate(Finish, 1, currentFile);
                     }
                     np.TaskUniqueID = TaskUniqueId;
@@ -976,7 +976,7 @@ namespace Velvario.Web
                 if (rect.Contains(offset.X, offset.Y))
                 {
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
-                    np.FieldType = (int)PersistType.Duration;
+                    np.FieldType = TaskFieldConstants.Duration;
                     np.Value = Duration;
                     if (isSummary)
                         np.ReadOnly = true;
@@ -998,21 +998,21 @@ namespace Velvario.Web
                     np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
                     if (isMilestone && !isSummary)
                     {
-                        np.FieldType = (int)PersistType.UniqueID;
+                        np.FieldType = TaskFieldConstants.UniqueID;
                         np.Value = TaskId + "";
                         np.Refresh = false;
                         np.ReadOnly = true;
                     }
                     else if (isSummary)
                     {
-                        np.FieldType = (int)PersistType.PercentComplete;
+                        np.FieldType = TaskFieldConstants.PercentComplete;
                         np.Value = Percent;
                         np.ReadOnly = false;
                         np.Refresh = false;
                     }
                     else if ((!isMilestone) && (!isSummary))
                     {
-                        np.FieldType = (int)PersistType.ResourceNames;
+                        np.FieldType = TaskFieldConstants.ResourceNames;
                         np.Value = ResourceNames;
                         np.Refresh = false;
                         np.ReadOnly = false;
@@ -1028,7 +1028,7 @@ namespace Velvario.Web
                 }
                 rect = new RectangleF(sh2, sh * 0, sw - 2 * sh2, sh * (isMilestone ? 2 : 1));
                 np = AJAXPackets.NetworkDiagramEditControlPacket.FromRectangleF(rect);
-                np.FieldType = (int)PersistType.Name;
+                np.FieldType = TaskFieldConstants.Name;
                 np.Value = Task.Name;
                 np.TaskUniqueID = TaskUniqueId;
                 np.Refresh = false;

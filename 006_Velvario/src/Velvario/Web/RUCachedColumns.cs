@@ -76,6 +76,13 @@ namespace Velvario.Web
 			return ResourcesAvailability;	
 		}
 
+		/// <summary>The work of an item of the column from start to finish (a resource, an
+		/// assignment, an unassigned task, or "Unassigned"); null for an item the column lacks.</summary>
+		public MPXDuration GetDuration(object item, DateTime start, DateTime finish)
+		{
+			return GetColumn(start, finish)[item] as MPXDuration;
+		}
+
 		#region IDisposable Members
 
 		public new void Dispose()

@@ -187,7 +187,7 @@ namespace Velvario.Web
 					{
 						if (CView.ItemsType == ClassType.Task) 
 						{
-							ColumnItem ci = mpp.ColumnsTask[ c.FieldType ];
+							ColumnTitle ci = mpp.ColumnsTask[ c.FieldType ];
 							if (ci.HasCustom) 
 							{ 
 								sFieldName = ci.CustomName; 
@@ -197,7 +197,7 @@ namespace Velvario.Web
 								sFieldName = ci.Name; 
 							}
 						} else {
-							ColumnItem ci = mpp.ColumnsResource [ c.FieldType ];
+							ColumnTitle ci = mpp.ColumnsResource [ c.FieldType ];
 							if (ci.HasCustom) 
 							{ 
 								sFieldName = ci.CustomName; 

@@ -709,10 +709,10 @@ namespace Velvario.Web
                     oRow.Cells.Add(oCell);
                     #endregion
                     #region Content for main item
-                    DateTime dtStart = dtSDate;
-                    while (dtStart.Ticks < dtEDate.Ticks)
+                    DateTime dtColumn = dtSDate;
+                    while (dtColumn.Ticks < dtEDate.Ticks)
                     {
-                        DateTime dtEnd = Utils.AddUnit(dtStart, iUnits, iBottomCount);
+                        DateTime dtEnd = Utils.AddUnit(dtColumn, iUnits, iBottomCount);
                         switch (oCurrent.oType)
                         {
                             case UsageItemTypes.RESOURCE:
@@ -721,20 +721,20 @@ namespace Velvario.Web
                             case UsageItemTypes.TASK_RP:
                             case UsageItemTypes.ASSIGNMENT:
                             case UsageItemTypes.ASSIGNMENT_RP:
-                                oTotalWork = RUCache.GetDuration(oCurrent.oItem, dtStart, dtEnd);
+                                oTotalWork = RUCache.GetDuration(oCurrent.oItem, dtColumn, dtEnd);
                                 break;
                             case UsageItemTypes.UNASSIGNED:
-                                oTotalWork = RUCache.GetDuration("Unassigned", dtStart, dtEnd);
+                                oTotalWork = RUCache.GetDuration("Unassigned", dtColumn, dtEnd);
                                 break;
                         }
                         
-                        if (!htNonWorking.ContainsKey(dtStart))
+                        if (!htNonWorking.ContainsKey(dtColumn))
                         {
-                            bWorking = oMainCalendar.isWorkingRange(dtStart.AddMilliseconds(1), dtEnd.AddMilliseconds(-1));
-                            htNonWorking.Add(dtStart, bWorking);
+                            bWorking = oMainCalendar.isWorkingRange(dtColumn.AddMilliseconds(1), dtEnd.AddMilliseconds(-1));
+                            htNonWorking.Add(dtColumn, bWorking);
                         }
                         else
-                            bWorking = (bool)htNonWorking[dtStart];
+                            bWorking = (bool)htNonWorking[dtColumn];
                         oCell = new TableCell();
                         oCell.Width = new System.Web.UI.WebControls.Unit(iPixelsPerColumnBottom.ToString() + "px");
                         oCell.HorizontalAlign = System.Web.UI.WebControls.HorizontalAlign.Right;
@@ -745,7 +745,7 @@ namespace Velvario.Web
                         oItemLabel.ForeColor = (oTotalWork != null && oTotalWork.Duration > 0 && oTotalWork.Overallocated ? System.Drawing.Color.Red : System.Drawing.Color.Black);
                         oCell.Controls.Add(oItemLabel);
                         oRow.Cells.Add(oCell);
-                        dtStart = Utils.AddUnit(dtStart, iUnits, iBottomCount);
+                        dtColumn = Utils.AddUnit(dtColumn, iUnits, iBottomCount);
                     }
                     #endregion
                     this.tblRU.Rows.Add(oRow);

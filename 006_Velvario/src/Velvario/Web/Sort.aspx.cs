@@ -182,7 +182,7 @@ namespace Velvario.Web
 			}
 			// The position of the ID column (task) or index column (resource) that Reset selects.
 			// If the column is not listed, this is -1.
-			IDIndex = this.Names.IndexOfValue(classType == ClassType.Task ? (int)TaskColumns.ID : (int)ResourceColumns.RsrcIndex);
+			IDIndex = this.Names.IndexOfValue(classType == ClassType.Task ? TaskFieldConstants.ID : HPV7Lib.FIELD_RESOURCE_ID);
 		}
 		
 		/// <summary>

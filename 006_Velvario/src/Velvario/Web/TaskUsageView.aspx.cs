@@ -339,7 +339,7 @@ namespace Velvario.Web
                                                 this.key = cdate.Year + "_" + cdate.Month + "_" + cdate.Day;
                                                 aDay = new DayClass();
                                                 MPXDuration aMPXDuration = aAssignment.TPDList.GetDurationForInterval(cdate, cdate.AddDays(1));
-                                                aMPXDuration.convertToUnits((int)TimeUnits.Hours);
+                                                aMPXDuration.convertToUnits(MPXDuration.HOURS);
                                                 aDay.Hours = (float)aMPXDuration.Duration;
                                                 mTasks[k].TaskWork = mTasks[k].TaskWork + aDay.Hours;
                                                 aDay.HoursFormated = FormatResource(aDay.Hours, mResType);

@@ -235,7 +235,7 @@ namespace Velvario.Web
 			try
 			{
 				string path = session["AbsolutePath"] as string;
-				if (path == null)
+				if (path == null && !mppfile.StartsWith("DSN=("))
 				{
 					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
 					if (name == "")
@@ -249,11 +249,24 @@ namespace Velvario.Web
 					lang = LoadLanguage(context.Server.MapPath("~/Languages"), language);
 					session["lang"] = lang;
 				}
-				MPPFile mpp = new MPPFile(path, 0, lang);
-				mpp.OptionsViewDate = new OptionsViewDate(lang);
-				if (password != null && password != "")
-					mpp.PasswordProtection = password;
-				mpp.Reprocess();
+				MPPFile mpp;
+				int odbcProject;
+				string connection = OdbcProject(mppfile, out odbcProject);
+				if (connection != null)
+				{
+					// a project of an ODBC database (DSNProjects, odbcdatasource)
+					mpp = new MPPFile("", 0, lang);
+					mpp.OptionsViewDate = new OptionsViewDate(lang);
+					mpp.LoadODBC(connection, odbcProject);
+				}
+				else
+				{
+					mpp = new MPPFile(path, 0, lang);
+					mpp.OptionsViewDate = new OptionsViewDate(lang);
+					if (password != null && password != "")
+						mpp.PasswordProtection = password;
+					mpp.Reprocess();
+				}
 				mpp.RemoveProjectSummary();
 				RemoveUnknownViews(mpp.Views);
 				// bind the single views to the file: their table, filter, group, sort and timescale
@@ -274,6 +287,32 @@ namespace Velvario.Web
 				mError += ex.Message.Replace("\n", "<BR>") + "<BR><BR>";
 				throw;
 			}
+		}
+
+		/// <summary>
+		/// The connection string and project ID of a project of an ODBC database, as the database
+		/// pages name it: the connection string with "(ID)" after "DSN=" ("DSN=(7)Plans;UID=x" is
+		/// project 7 of "DSN=Plans;UID=x"); null for a project file.
+		/// </summary>
+		static string OdbcProject(string mppfile, out int project)
+		{
+			project = -1;
+			if (!mppfile.StartsWith("DSN=(")) return null;
+			int close = mppfile.IndexOf(')');
+			project = int.Parse(mppfile.Substring(5, close - 5));
+			return "DSN=" + mppfile.Substring(close + 1);
+		}
+
+		/// <summary>A connection string as the database pages pass it to the main page in mppfile.</summary>
+		public static string EncodedConnectionString(string connection)
+		{
+			return EscapeURL(HttpUtility.UrlEncode(connection));
+		}
+
+		/// <summary>Logs on to the Project Server at url with its own (forms) account.</summary>
+		public static bool MSP_ProjectAuth(string url, string username, string password)
+		{
+			return new MPPCentral().LogonToProjectServer(url, false, username, password);
 		}
 
 		/// <summary>The project the main page shows while none is open: the language's start
@@ -559,7 +598,56 @@ namespace Velvario.Web
 		{
 			UnitsTypes units; int count, size;
 			BottomTier(request, view, out units, out count, out size);
+			return PixelsPerBottomColumn(units, count, size);
+		}
+
+		public static int PixelsPerBottomColumn(UnitsTypes units, int count, int size)
+		{
 			return Math.Max(1, BottomColumnWidth * size / 100 / Math.Max(1, count));
+		}
+
+		/// <summary>
+		/// The three tiers of the usage views' timescale at a zoom level (1 days, 2 three days,
+		/// 3 weeks, 4 months in the bottom tier; the middle tier one step larger, the top tier
+		/// months or years), as the letters of UnitsTypesChars, and the size in percent.
+		/// </summary>
+		public static void SetTimescaleParams(int zoom, int size, out int tsSize, out string topUnits, out int topCount,
+			out string middleUnits, out int middleCount, out string bottomUnits, out int bottomCount)
+		{
+			tsSize = size;
+			topCount = middleCount = bottomCount = 1;
+			switch (zoom)
+			{
+				case 2: topUnits = "m"; middleUnits = "w"; bottomUnits = "d"; bottomCount = 3; break;
+				case 3: topUnits = "m"; middleUnits = "m"; bottomUnits = "w"; break;
+				case 4: topUnits = "y"; middleUnits = "q"; bottomUnits = "m"; break;
+				default: topUnits = "m"; middleUnits = "w"; bottomUnits = "d"; break;
+			}
+		}
+
+		/// <summary>Width in pixels of one unit of the middle tier: its bottom-tier columns.</summary>
+		public static int CalculateTimescaleWidth(string middleUnits, int middleCount, string bottomUnits, int bottomCount, int tsSize)
+		{
+			UnitsTypes middle = UnitsTypesFromChar(middleUnits[0]), bottom = UnitsTypesFromChar(bottomUnits[0]);
+			int columns = Math.Max(1, (int)Math.Round(DaysPerUnit(middle) * middleCount / (DaysPerUnit(bottom) * Math.Max(1, bottomCount))));
+			return columns * PixelsPerBottomColumn(bottom, bottomCount, tsSize) * Math.Max(1, bottomCount);
+		}
+
+		/// <summary>The date count units after date.</summary>
+		public static DateTime AddUnit(DateTime date, UnitsTypes units, int count)
+		{
+			switch (units)
+			{
+				case UnitsTypes.Years: return date.AddYears(count);
+				case UnitsTypes.HalfYears: return date.AddMonths(6 * count);
+				case UnitsTypes.Quarters: return date.AddMonths(3 * count);
+				case UnitsTypes.Months: return date.AddMonths(count);
+				case UnitsTypes.ThirdsOfMonths: return date.AddDays(10 * count);
+				case UnitsTypes.Weeks: return date.AddDays(7 * count);
+				case UnitsTypes.Hours: return date.AddHours(count);
+				case UnitsTypes.Minutes: return date.AddMinutes(count);
+				default: return date.AddDays(count);
+			}
 		}
 
 		/// <summary>Width in pixels of one unit of the middle tier, on the scale of the bottom tier.</summary>
@@ -650,6 +738,15 @@ namespace Velvario.Web
 			}
 		}
 
+		/// <summary>As the timescale form for the zoom of the resource graph (1 days, 2 three
+		/// days, 3 weeks: whole weeks; 4 months: whole months).</summary>
+		public static void CorrectStartAndFinishDates(ref DateTime start, ref DateTime finish, int zoom, int weekStartDay)
+		{
+			Timescale timescale = new Timescale();
+			timescale.TopTier.Units = (zoom == 4) ? UnitsTypes.Months : UnitsTypes.Weeks;
+			CorrectStartAndFinishDates(ref start, ref finish, timescale, weekStartDay);
+		}
+
 		/// <summary>Height in pixels of a grid row at one row of bars.</summary>
 		public const int TaskHeight = 21;
 
@@ -678,6 +775,19 @@ namespace Velvario.Web
 		public static Task[] GetTasksForThisPage(Page page, ViewData view, ref int pageIndex, ref int pageSize, out int numberOfPages, out ArrayList visibleTasks)
 		{
 			return GetTasksForThisPage(page, view, ref pageIndex, ref pageSize, out numberOfPages, out visibleTasks, false);
+		}
+
+		/// <summary>
+		/// The shown tasks of the view (not under a collapsed summary, no blank rows) that run
+		/// between start and finish: those starting before finish and finishing on or after start.
+		/// </summary>
+		public static Task[] GetTasksForThisPage(Page page, ViewData view, DateTime start, DateTime finish)
+		{
+			List<Task> tasks = new List<Task>();
+			foreach (Task task in GridControlMethods.getVisibleTasksForView(view))
+				if (!task.IsNull && task.Start.Date < finish && task.Finish.Date >= start)
+					tasks.Add(task);
+			return tasks.ToArray();
 		}
 
 		/// <summary>Where the bar of a task stands in the chart of a page: from X1 to X2, in the

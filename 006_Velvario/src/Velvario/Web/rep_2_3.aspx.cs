@@ -58,7 +58,7 @@ namespace Velvario.Web
 					string strDuration = t.Duration.ToString();
                     string strStart = t.Start.ToString();
                     string strFinish = t.Finish.ToString();
-					string strPredecessors = t.Predecessors.ToString(RelationTypeEnum.Successors, mpp.Lang);
+					string strPredecessors = t.Predecessors.ToString(RelationTypeEnum.DEFAULT, mpp.Lang);
 					strResourceNames = t.ResourceNames.ToString();
 					sb.Append("<TR>");
 					sb.Append("<TD class='ReportText' align='center' nowrap>&nbsp;" + strID + "&nbsp;</TD>");

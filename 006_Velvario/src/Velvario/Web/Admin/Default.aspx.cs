@@ -160,10 +160,10 @@ namespace Velvario.Web.Admin
 
             // the folowing test is only a server side security, 
             // Client side security is verified in default.aspx.cs
-            switch ((LicenseError)Session["LicenseError"])
+            switch ((LicenseManagement.LicenseError)Session["LicenseError"])
             {
-                case LicenseError.LICENSE_OK:
-                case LicenseError.LICENSE_SESSIONS_EXCEDEED:
+                case LicenseManagement.LicenseError.LICENSE_OK:
+                case LicenseManagement.LicenseError.LICENSE_SESSIONS_EXCEDEED:
                     mAppSettings = new AppSettings();
 
                     if (!this.IsPostBack)
