@@ -27,7 +27,7 @@ namespace Velvario.Tests.Web
             while (!File.Exists(Path.Combine(Root, "Velvario.sln"))) Root = Path.GetDirectoryName(Root);
             AppDir = Path.Combine(Root, "006_Velvario", "bin", "web");
             script = Path.Combine(Root, "006_Velvario", "start-web.sh");
-            runDir = Path.Combine(Path.GetTempPath(), "velvario-web-tests");
+            runDir = Path.Combine(Path.GetTempPath(), "velvario-web-tests-" + Process.GetCurrentProcess().Id);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
