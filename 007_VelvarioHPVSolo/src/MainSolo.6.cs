@@ -401,12 +401,12 @@ namespace Velvario.HPV_Solo
 
 				mFile.RaiseLoadProgressChanged(85);
 
-				if ((mFile.DefaultViewName == "") || (this.AllViews[mFile.DefaultViewName] == null))
+				if ((mFile.DefaultViewName == null) || (mFile.DefaultViewName == "") || (this.AllViews[mFile.DefaultViewName] == null))
 				{
 					mFile.DefaultViewName = Global.lang.ValueForKey("kView_Gantt_Chart");
 				}
-				// A null check is also made here, since a file loaded this way may have no bottom
-				// view name.
+				// A file loaded this way (from a database or a server) may have no default view
+				// names at all, hence the null checks.
 				if ((mFile.DefaultViewBottomName == null) || (mFile.DefaultViewBottomName == "") || (this.AllViews[mFile.DefaultViewBottomName] == null))
 				{
 					mFile.DefaultViewBottomName = Global.lang.ValueForKey("kView_Gantt_Chart");
