@@ -316,8 +316,14 @@ namespace Velvario.HPV_Solo.Screens.Task_Usage
 		#endregion
 
 		#region zoom
+		/// <summary>
+		/// The periods changed: the cache keeps a column by its start only, so it starts afresh.
+		/// </summary>
 		private void Rezoom(DateTime first)
 		{
+			if (cache != null)
+				cache.Dispose();
+			cache = CreateCache(file);
 			unit.hDate = unit.StartOfUnit(first, unit.bottomUnitsIndex);
 			UpdateTimeRange();
 			panelUsage.Invalidate();
