@@ -180,11 +180,21 @@ namespace Velvario.ZENBETRO.Mpp
 
                 lasttreated = "time-phased dates";
                 // The readers give each period in working minutes; its dates are computed once
-                // after a read, and again after a merge clears the flag.
+                // after a read, and again after a merge clears the flag. A resource's periods are
+                // then those of its assignments laid over each other: its peak units at any time
+                // (the resource graph and the overallocation of the usage view read them).
                 if (!IsTPDFinishDateCalculated)
                 {
                     foreach (ResourceAssignment ra in AllResourceAssignments)
                         ra.TPDList.CalculateTPDFinishDates();
+                    foreach (Resource res in AllResources)
+                    {
+                        res.TPDList.ClearAll();
+                        foreach (ResourceAssignment ra in res.ResourceAssignments)
+                            foreach (TPD tpd in ra.TPDList)
+                                res.TPDList.Add(tpd);
+                        res.TPDList.ProcessIntervalItems();
+                    }
                     IsTPDFinishDateCalculated = true;
                 }
 
