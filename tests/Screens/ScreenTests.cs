@@ -53,7 +53,9 @@ namespace Velvario.Tests.Screens
 			try
 			{
 				MainSolo main = new MainSolo();
-				main.Size = new Size(1100, 700);
+				Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+				main.Location = screen.Location;
+				main.Size = new Size(Math.Min(1100, screen.Width), Math.Min(700, screen.Height));
 				main.Show();
 				return main;
 			}
@@ -91,11 +93,23 @@ namespace Velvario.Tests.Screens
 				view.Group = null;
 				view.mFile = file;
 				view.SetRel(file);
+				// A file that holds no view on these items holds no table for them either,
+				if (view.Table == null)
+					view.Table = new Table(view.TableName, items == ClassType.RESOURCE, file.Lang);
+				// Nor filters or groups for them.
 				if (view.Filter == null)
 				{
 					view.Filter = new Filter();
 					view.Filter.Type = items;
 					view.Filter.Name = "All";
+					file.Filters.Add(view.Filter);
+				}
+				if (view.Group == null)
+				{
+					view.Group = new Group();
+					view.Group.Type = items;
+					view.Group.Name = "No Group";
+					file.Groups.Add(view.Group);
 				}
 				file.Views[name] = view;
 				main.ConstructViews();
@@ -112,10 +126,11 @@ namespace Velvario.Tests.Screens
 			try
 			{
 				Directory.CreateDirectory("/work/screens");
-				using (Bitmap bitmap = new Bitmap(form.Width, form.Height))
+				Rectangle shown = Rectangle.Intersect(form.Bounds, Screen.FromControl(form).Bounds);
+				using (Bitmap bitmap = new Bitmap(shown.Width, shown.Height))
 				{
 					using (Graphics g = Graphics.FromImage(bitmap))
-						g.CopyFromScreen(form.Location, Point.Empty, form.Size);
+						g.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
 					bitmap.Save(Path.Combine("/work/screens", name + ".png"));
 				}
 			}
@@ -123,17 +138,6 @@ namespace Velvario.Tests.Screens
 			{
 				// The screenshot is for people to look at; the assertions do not need it.
 			}
-		}
-
-		/// <summary>
-		/// The screen painted into a bitmap of its size, as it shows it.
-		/// </summary>
-		internal static Bitmap Paint(Control control)
-		{
-			Bitmap bitmap = new Bitmap(control.Width, control.Height);
-			using (Graphics g = Graphics.FromImage(bitmap))
-				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, control.Size);
-			return bitmap;
 		}
 
 		[Fact]
@@ -353,8 +357,11 @@ namespace Velvario.Tests.Screens
 				PanelResGraph panel = screen.controlRight.panel;
 				int unit = screen.resGraph.unit.width;
 				Assert.Equal(Velvario.HPV_Solo.Screens.Common.Unit.Days, screen.resGraph.unit.bottomUnitsIndex);
-				using (Bitmap bitmap = Paint(panel))
+				using (Bitmap bitmap = new Bitmap(panel.Width, panel.Height))
 				{
+					// What the right pane paints.
+					using (Graphics g = Graphics.FromImage(bitmap))
+						screen.resGraph.DrawRight(g);
 					int y = 2 * Velvario.HPV_Solo.Screens.Common.Unit.TierHeight + 6;
 					for (int day = 0; day < 12; day++)
 					{
