@@ -174,6 +174,10 @@ namespace Velvario.Tests.Reader
             Assert.NotEmpty(file.AllTasks);
             if (firstTask != null)
                 Assert.NotNull(FindTask(file, firstTask, 1));
+            // The view definitions are encrypted too: the Gantt chart shows its Entry table.
+            ViewData gantt = file.Views["Gantt Chart"];
+            gantt.SetRel(file);
+            Assert.Equal(new[] { 23, 205, 14, 29, 35, 36, 47, 49 }, gantt.Table.Columns.Cast<Column>().Select(c => c.FieldType));
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Velvario.ZENBETRO.Mpp
 				
 				// Records are decrypted in place before any field is read. The length check below
 				// applies to the decrypted buffer.
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -304,7 +304,7 @@ namespace Velvario.ZENBETRO.Mpp
 				if (metaData == null)
 					continue;
 				
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -445,7 +445,7 @@ namespace Velvario.ZENBETRO.Mpp
 				if (data == null || data.Length == 0)
 					continue;
 				
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				// Extended column data, when present, replaces the basic column data. Both are
 				// looked up by the table ID at byte 0.
