@@ -84,6 +84,23 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AnXmlFilesAssignmentsWorkTheirUnitsOnItsCalendar()
+        {
+            // As the reports count work: per day from the time-phased data, at the peak units.
+            MPPFile xml = Open("assignment-assignments-project2013-mspdi.xml");
+            DateTime monday = new DateTime(2016, 1, 4), saturday = new DateTime(2016, 1, 9);
+            Assert.Equal(8, xml.GetProjectCalendar().GetIntersectionForWork(monday, monday.AddDays(1), monday, saturday).Duration);
+            var assignments = xml.AllResourceAssignments.Cast<ResourceAssignment>().Where(a => a.Resource != null).ToList();
+            Assert.Equal(3, assignments.Count);
+            foreach (ResourceAssignment a in assignments)
+            {
+                Assert.Equal(100m, a.AssignmentPeakUnits);
+                Assert.Equal(8, a.TPDList.GetDurationForInterval(monday, monday.AddDays(1)).Duration);
+                Assert.Equal(0, a.TPDList.GetDurationForInterval(saturday, saturday.AddDays(1)).Duration);
+            }
+        }
+
+        [Fact]
         public void ImportFindsTheResourcesAndAssignmentsOfTheMppFile()
         {
             MPPFile xml = NewFile();

@@ -270,6 +270,9 @@ namespace Velvario.ZENBETRO.Mpp
                 // example, 1 becomes 100 and 0.5 becomes 50. writeAssignments divides by 100
                 // again.
                 ra.Units.Percent = ra.Units.Percent * new decimal(100);
+                // MS Project writes no peak of an assignment: as the .mpp readers do, it is the units.
+                if (ra.AssignmentPeakUnits == 0)
+                    ra.AssignmentPeakUnits = ra.Units.Percent;
                 ra.Work = (MPPWork)getInnerText(mFile, ele, "Work", GetFieldType.MPPType.MPPWork);
                 ra.WorkContour = (MPPWorkContour)getInnerText(mFile, ele, "WorkContour", GetFieldType.MPPType.MPPWorkContour);
                 ra.Created = (MPPDate)getInnerText(mFile, ele, "CreationDate", GetFieldType.MPPType.MPPDate);
@@ -482,7 +485,8 @@ namespace Velvario.ZENBETRO.Mpp
                 var curEle = (XmlElement)item;
                 int baseUUid = (int)getInnerText(mFile, curEle, "BaseCalendarUID", GetFieldType.MPPType.INT);
                 MPXCalendar cal;
-                if (baseUUid < 0)
+                // A base calendar names no base: -1 in this program's export, 0 in MS Project's.
+                if (baseUUid <= 0)
                 {
                     cal = mFile.addDefaultBaseCalendar();
                     cal.ParentFile = mFile;
