@@ -159,6 +159,18 @@ namespace Velvario.Tests.Reader
                 Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
         }
 
+        [Fact]
+        public void ANightShiftWorksFromItsStartToMidnight()
+        {
+            // sample98.mpp: "Second Resource" works task 2 at 75 % from Tuesday 2003-01-07 23:00
+            // on the Night Shift calendar (23:00-24:00, 00:00-03:00 and 04:00-08:00).
+            MPPFile file = Open("sample98.mpp");
+            ResourceAssignment night = file.AllResourceAssignments.Cast<ResourceAssignment>().Single(a => a.Resource != null && a.Resource.Name == "Second Resource");
+            DateTime tuesday = new DateTime(2003, 1, 7);
+            Assert.Equal(0.75, night.TPDList.GetDurationForInterval(tuesday, tuesday.AddDays(1)).Duration, 6);
+            Assert.Equal(6, night.TPDList.GetDurationForInterval(tuesday.AddDays(1), tuesday.AddDays(2)).Duration, 6);
+        }
+
         [Theory]
         [InlineData("password-protected-mpp9.mpp", "password", "Task from a password protected file")]
         [InlineData("readpassword9.mpp", "password1", null)]

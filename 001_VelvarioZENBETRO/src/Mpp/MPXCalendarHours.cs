@@ -196,7 +196,8 @@ namespace Velvario.ZENBETRO.Mpp
 
 		/// <summary>
 		/// One hour is 36,000,000,000 ticks, so passing 180,000,000,000 ticks sets a 5-hour
-		/// interval.
+		/// interval. The end is counted from the time of day of the start, so an interval that
+		/// ends at midnight ends on 2 January 0001, after its start.
 		/// </summary>
 		public void SetInterval(DateTime _FromTime,long _Ticks,IntervalType _Type)
 		{
@@ -207,19 +208,19 @@ namespace Velvario.ZENBETRO.Mpp
 					
 					m_FromTime2=new DateTime(_FromTime.Ticks - new DateTime(_FromTime.Year,_FromTime.Month,_FromTime.Day).Ticks);
 					m_Interval2 = ((_Ticks)/(double)(TimeSpan.TicksPerMinute*60));
-					m_ToTime2 = new DateTime( _FromTime.Ticks+_Ticks);
+					m_ToTime2 = new DateTime(m_FromTime2.Ticks + _Ticks);
 					break;
 				case IntervalType.Interval_3:
 					
 					m_FromTime3=new DateTime(_FromTime.Ticks - new DateTime(_FromTime.Year,_FromTime.Month,_FromTime.Day).Ticks);
 					m_Interval3 = ((_Ticks)/(double)(TimeSpan.TicksPerMinute*60));
-					m_ToTime3 = new DateTime( _FromTime.Ticks+_Ticks);
+					m_ToTime3 = new DateTime(m_FromTime3.Ticks + _Ticks);
 					break;
 				default:
 					
 					m_FromTime1=new DateTime(_FromTime.Ticks - new DateTime(_FromTime.Year,_FromTime.Month,_FromTime.Day).Ticks);
 					m_Interval1 = ((_Ticks)/(double)(TimeSpan.TicksPerMinute*60));				
-					m_ToTime1 = new DateTime( _FromTime.Ticks+_Ticks);
+					m_ToTime1 = new DateTime(m_FromTime1.Ticks + _Ticks);
 					break;
 			}
 			m_IntervalTotal=m_Interval1+m_Interval2+m_Interval3;
