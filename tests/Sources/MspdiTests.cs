@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
 using static Velvario.Tests.Sources.SourcesData;
@@ -130,6 +131,32 @@ namespace Velvario.Tests.Sources
             MPPFile xml = NewFile();
             Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
             Assert.DoesNotContain(xml.AllTasks.Cast<Task>(), t => !t.IsNull && t.ID > 0);
+        }
+
+        [Fact]
+        public void ACostResourceIsReadAsOneAndKeptByTheExport()
+        {
+            // MS Project writes a cost resource as Type 2 with IsCostResource 1.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
+            XmlNode resource = doc.SelectSingleNode("//p:Resource[p:Name='Resource 3']", ns);
+            resource.SelectSingleNode("p:Type", ns).InnerText = "2";
+            resource.SelectSingleNode("p:IsCostResource", ns).InnerText = "1";
+            MemoryStream stream = new MemoryStream();
+            doc.Save(stream);
+
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Assert.Equal(MPPResourceTypeEnum.WORK, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Type.ResourceType);
+            Assert.Equal(MPPResourceTypeEnum.COST, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
+
+            MemoryStream saved = new MemoryStream();
+            xml.SaveXMLToStream(saved);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+            Assert.Equal(MPPResourceTypeEnum.COST, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
         }
 
         [Fact]

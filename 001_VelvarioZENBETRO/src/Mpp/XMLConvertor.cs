@@ -413,6 +413,8 @@ namespace Velvario.ZENBETRO.Mpp
                 r.ID = (int)getInnerText(mFile, curElement, "ID", GetFieldType.MPPType.INT);
                 r.Name = (string)getInnerText(mFile, curElement, "Name", GetFieldType.MPPType.STRING);
                 r.Type = (MPPResourceType)getInnerText(mFile, curElement, "Type", GetFieldType.MPPType.MPPResourceType);
+                if (((MPPBool)getInnerText(mFile, curElement, "IsCostResource", GetFieldType.MPPType.MPPBool)).Bool)
+                    r.Type = new MPPResourceType(mFile, MPPResourceTypeEnum.COST);
                 r.IsNull = ((MPPBool)(getInnerText(mFile, curElement, "IsNull", GetFieldType.MPPType.MPPBool))).Bool;
                 r.Initials = (string)getInnerText(mFile, curElement, "Initials", GetFieldType.MPPType.STRING);
                 r.Phonetics = (string)getInnerText(mFile, curElement, "Phonetics", GetFieldType.MPPType.STRING);
@@ -493,7 +495,9 @@ namespace Velvario.ZENBETRO.Mpp
                 }
                 else
                 {
-                    cal = mFile.addBaseCalendar();
+                    // A calendar on a base (a resource's) takes its working time from the base,
+                    // as the .mpp readers build resource calendars.
+                    cal = mFile.addResourceCalendar(baseUUid);
                     cal.ParentFile = mFile;
                     // Only the number of Exceptions elements is used here. One empty exception is
                     // added for each element, and none of their content is read.
@@ -1280,7 +1284,8 @@ namespace Velvario.ZENBETRO.Mpp
                     else
                     {
                         // Only "1" is a work resource. Every other value, including "2", becomes
-                        // material.
+                        // material; readResources then takes a resource flagged IsCostResource
+                        // as a cost resource.
                         if (anode.InnerText == "1")
                         {
                             return new MPPResourceType(mFile, MPPResourceTypeEnum.WORK);
@@ -1924,6 +1929,7 @@ namespace Velvario.ZENBETRO.Mpp
                         curNode,
                         mDoc);
                 }
+                CreateElement("IsCostResource", r.Type.ResourceType == MPPResourceTypeEnum.COST ? "1" : "0", curNode, mDoc);
 
                 String isNul;
                 if (r.IsNull)
