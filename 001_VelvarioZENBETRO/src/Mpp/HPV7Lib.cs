@@ -57,6 +57,7 @@ namespace Velvario.ZENBETRO.Mpp
         public const int FIELD_RESOURCE_SV = 54;
         public const int FIELD_RESOURCE_AVAILABLE_FROM = 57;
         public const int FIELD_RESOURCE_AVAILABLE_TO = 58;
+        public const int FIELD_RESOURCE_INDICATORS = 86;
         public const int FIELD_RESOURCE_TEXT6 = 97;
         public const int FIELD_RESOURCE_TEXT7 = 98;
         public const int FIELD_RESOURCE_TEXT8 = 99;

@@ -33,3 +33,9 @@ function SetTimescale()
 	if (main != null && main.new_window != null)
 		main.new_window('TimeScale.aspx?mppfile=' + main.mppf, 'TimeScale', 500, 400);
 }
+
+var SelectedResource = -1;
+function SetSelectedResource(uniqueId)
+{
+	SelectedResource = uniqueId;
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="c#" AutoEventWireup="true" Inherits="Velvario.Web.CalendarViewImage" EnableSessionState="True" %>
