@@ -83,9 +83,11 @@ function SwitchView(page, mppfile, viewName)
 	CallPageMethod('PrepareView', { ViewName: viewName });
 }
 
+// the view again after a sort, filter, table or outline change: PrepareView sorts and filters it
+// anew, then opens it
 function RefreshView()
 {
-	_OpenView(decodeURIComponent(LastViewName.replace(/\+/g, ' ')));
+	CallPageMethod('PrepareView', { ViewName: decodeURIComponent(LastViewName.replace(/\+/g, ' ')) });
 }
 
 function ViewFrame(id)

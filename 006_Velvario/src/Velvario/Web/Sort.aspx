@@ -1,7 +1,15 @@
-<%@ Page language="c#" Codebehind="Sort.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.Sort" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Sort" %>
 <HTML>
 	<HEAD>
-		<LINK href="<%=Session["sThemePath"]%>" type="text/css" rel="stylesheet">
+		<LINK href="<%=Session["sThemePath"]%>epc.css" type="text/css" rel="stylesheet">
+		<SCRIPT type="text/javascript">
+		// the view is prepared again with the sort just stored, then shown
+		function _Submit()
+		{
+			if (window.opener != null && window.opener.RefreshView != null) window.opener.RefreshView();
+			window.close();
+		}
+		</SCRIPT>
 	</HEAD>
 	<body>
 		<form id="Form1" method="post" runat="server">
