@@ -108,7 +108,7 @@ namespace Velvario.Tests.Dialogs
 			});
 		}
 
-		[Fact(Skip = "001 reader: a protected MPP9 file is read without its groups and filters and with a garbled table name, so FileOpen stops at the Gantt view's Group (null) after the password is taken")]
+		[Fact]
 		public void AProtectedFileOpensWithThePasswordTypedInTheDialog()
 		{
 			MainSolo main = Open("password-protected-mpp9.mpp", TypePassword("password"));
