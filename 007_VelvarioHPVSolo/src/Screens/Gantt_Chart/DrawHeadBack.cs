@@ -31,9 +31,13 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 		/// <summary>
 		/// A fixed width of a bottom-tier cell in pixels, or -1 to take it from the timescale.
 		/// </summary>
-		public int mUnitSize;
+		public int mUnitSize = -1;
 
-		protected DrawHeadBack(ViewData _View, Timescale _Timescale, DateTime _Start, DateTime _ProjectStart, DateTime _ProjectFinish, MPPDatePattern _DatePattern, Panel _Panel, int _UnitSize)
+		/// <summary>
+		/// _Height is the height of what is drawn as the callers give it (-1 on the screen, the
+		/// header's or the chart's height when printing); the width of a cell is not given there.
+		/// </summary>
+		protected DrawHeadBack(ViewData _View, Timescale _Timescale, DateTime _Start, DateTime _ProjectStart, DateTime _ProjectFinish, MPPDatePattern _DatePattern, Panel _Panel, int _Height)
 		{
 			mView = _View;
 			mTimescale = _Timescale;
@@ -42,7 +46,6 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			mProjectFinish = _ProjectFinish;
 			mDatePattern = _DatePattern;
 			mPanel = _Panel;
-			mUnitSize = _UnitSize;
 		}
 
 		public abstract void Draw(Graphics g, bool DrawNW);
