@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using Velvario.Print;
 using Velvario.HPV_Solo;
 using Velvario.HPV_Solo.Screens;
 using Velvario.HPV_Solo.Screens.Common;
@@ -410,6 +413,204 @@ namespace Velvario.Tests.Grid
 			// The bottom tier may not be coarser than the middle one.
 			Assert.True(GanttUnit.Compare(UnitsTypes.Days, 7, UnitsTypes.Weeks, 1));
 			Assert.False(GanttUnit.Compare(UnitsTypes.Days, 8, UnitsTypes.Weeks, 1));
+		}
+
+		/// <summary>
+		/// Runs a print command of the main window, accepting its print dialog, and returns the
+		/// PDF the CUPS queue of .ci/setup-print.sh writes.
+		/// </summary>
+		private static string PrintToPdf(MainSolo main)
+		{
+			const string folder = "/var/spool/cups-pdf/out";
+			string[] before = Directory.GetFiles(folder, "*.pdf");
+			using (System.Windows.Forms.Timer accept = new System.Windows.Forms.Timer { Interval = 300 })
+			{
+				accept.Tick += Velvario.Tests.Print.PrintTestDocument.AcceptDialogs;
+				accept.Start();
+				main.menuFilePrint_Click(null, EventArgs.Empty);
+			}
+			for (int wait = 0; wait < 600; wait++, Thread.Sleep(100))
+			{
+				string pdf = Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault();
+				if (pdf != null && Run("pdfinfo", pdf).Contains("Pages:"))
+					return pdf;
+			}
+			throw new Exception("no PDF came out of the queue");
+		}
+
+		private static string Run(string tool, string args)
+		{
+			using (Process p = Process.Start(new ProcessStartInfo(tool, args) { RedirectStandardOutput = true, UseShellExecute = false }))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				return output;
+			}
+		}
+
+		private static int PdfPages(string pdf)
+		{
+			return int.Parse(Run("pdfinfo", pdf).Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
+		}
+
+		/// <summary>
+		/// The number of pages the screen lays out on the default printer's page.
+		/// </summary>
+		private static int PagesOnPaper(STaskSheet screen)
+		{
+			screen.PrintStart(Velvario.PrintEngine.PrintEngine.GetUsefulAreaOfThePage(screen.PageSettings.GetPrinterSettings().DefaultPageSettings));
+			return screen.NumberOfPages;
+		}
+
+		[Fact]
+		public void GanttChartAndTaskSheetPrintTheirTasksToThePdfQueue()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				string[] tasks = main.mFile.AllTasks.Cast<Task>().Where(t => t.UniqueID != 0).Select(t => t.Name).ToArray();
+
+				SGanttChart gantt = Assert.IsType<SGanttChart>(main.activeView);
+				Assert.True(gantt.CanPrint && gantt.HasPrintData());
+				int pages = PagesOnPaper(gantt);
+				string pdf = PrintToPdf(main);
+				Assert.Equal(pages, PdfPages(pdf));
+				string text = Run("pdftotext", pdf + " -");
+				Assert.All(tasks, name => Assert.Contains(name, text));
+
+				STaskSheet sheet = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				sheet.View.Footer_RTF_Center = "Page &[Page] of &[Pages]";
+				pages = PagesOnPaper(sheet);
+				pdf = PrintToPdf(main);
+				Assert.Equal(pages, PdfPages(pdf));
+				text = Run("pdftotext", pdf + " -");
+				Assert.All(tasks, name => Assert.Contains(name, text));
+				Assert.Contains("Page " + pages + " of " + pages, text);
+
+				// Print Preview opens on the first page.
+				float shown = 0;
+				using (System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 1000 })
+				{
+					look.Tick += (o, e) =>
+					{
+						look.Stop();
+						PrintPreview2 preview = PrintPreview2.OpenedInstance;
+						shown = ((VelvarioCustomControls.HSimpleUpAndDown)preview.Controls.Find("soloNumericUpDown_Page", true)[0]).Amount;
+						preview.Close();
+					};
+					look.Start();
+					main.menuFilePrintPreview_Click(null, EventArgs.Empty);
+				}
+				Assert.Equal(1, shown);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		private static STaskSheet.PrintPageInfo PrintedPage(STaskSheet screen, int index)
+		{
+			return (STaskSheet.PrintPageInfo)screen.PrintPages[index];
+		}
+
+		[Fact]
+		public void PagesCutTheRowsTheColumnsAndTheTimescaleAsThePageSetupSays()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				STaskSheet sheet = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
+				ViewData view = sheet.View;
+				view.Header_RTF_Left = view.Header_RTF_Center = view.Header_RTF_Right = "";
+				view.Footer_RTF_Left = view.Footer_RTF_Center = view.Footer_RTF_Right = "";
+				AdvancedPrintSettings settings = sheet.PageSettings;
+				settings.PrintNotes = false;
+				GridControl grid = sheet.gridControl;
+				int rowHeight = grid.TRowEmpty.Height;
+
+				// Five rows a page (under the titles) and the columns in pages 300 wide: every
+				// shown row on one page of each column of pages, every column once on each row.
+				sheet.PrintStart(new RectangleF(0, 0, 300, grid.HeaderHeight + 5 * rowHeight + 2));
+				int across = sheet.NumberOfColumns;
+				Assert.True(across > 1);
+				Assert.Equal(5 * across, sheet.NumberOfPages);
+				Assert.Equal(5, sheet.NumberOfRows);
+				for (int page = 0; page < sheet.NumberOfPages; page++)
+				{
+					STaskSheet.PrintPageInfo info = PrintedPage(sheet, page);
+					Assert.Equal(page / across * 5, info.Rows.X);
+					Assert.Equal(page / across < 4 ? 5 : grid.ShownRows.Count - 20, info.Rows.Y);
+					Assert.True(info.Columns.Count == 1 || info.Columns.Cast<TColumn>().Sum(c => c.Width) <= 300);
+				}
+				Assert.Equal(grid.TColumns.Cast<TColumn>(), Enumerable.Range(0, across).SelectMany(p => PrintedPage(sheet, p).Columns.Cast<TColumn>()));
+
+				// The first two columns again on every page; at half the size twice as much fits.
+				settings.PrintColumns = true;
+				settings.PrintColumnsCount = 2;
+				sheet.PrintStart(new RectangleF(0, 0, 300, grid.HeaderHeight + 5 * rowHeight + 2));
+				Assert.All(sheet.PrintPages.Cast<STaskSheet.PrintPageInfo>(), p => Assert.Equal(new[] { grid.TColumns[0], grid.TColumns[1] }, p.Columns.Cast<TColumn>().Take(2)));
+				settings.PrintColumns = false;
+				settings.AdjustTo = 50;
+				sheet.PrintStart(new RectangleF(0, 0, 300, grid.HeaderHeight / 2 + 5 * rowHeight + 2));
+				Assert.Equal(10, PrintedPage(sheet, 0).Rows.Y);
+
+				// Fit to one page lowers the scale until all fits.
+				settings.Scaling = ScalingType.Fit;
+				settings.FitTo = new Size(1, 1);
+				sheet.PrintStart(new RectangleF(0, 0, 300, 200));
+				Assert.Equal(1, sheet.NumberOfPages);
+				Assert.True(sheet.PrintZoom < 50);
+				settings.Scaling = ScalingType.Adjust;
+				settings.AdjustTo = 100;
+
+				// The notes of the three tasks that have them follow on a page of their own.
+				settings.PrintNotes = true;
+				sheet.PrintStart(new RectangleF(0, 0, 700, 1000));
+				Assert.Equal(2, sheet.NumberOfPages);
+				Velvario.HPV_Solo.Screens.Print.PageInfoNotes notes = Assert.IsType<Velvario.HPV_Solo.Screens.Print.PageInfoNotes>(sheet.PrintPages[1]);
+				Assert.Equal(new[] { "First Task", "Second Task", "Third task" }, notes.Tasks.Cast<Task>().Select(t => t.Name));
+
+				// The Gantt Chart prints the columns left of its splitter, then its timescale:
+				// the page setup's dates in whole days, 10 of 21 pixels a page beside no column.
+				SGanttChart gantt = (SGanttChart)Show(main, "Task Gantt", ScreenTypes.GANTT_CHART);
+				settings = gantt.PageSettings;
+				settings.PrintNotes = false;
+				settings.PrintLegend = LegendType.None;
+				gantt.UpdateSplitterPosition(0);
+				settings.Timescale = TimescaleType.Dates;
+				settings.TimescaleStart = new DateTime(2003, 1, 6);
+				settings.TimescaleFinish = new DateTime(2003, 2, 5);
+				gantt.PrintStart(new RectangleF(0, 0, 215, 1000));
+				Assert.Equal(1, gantt.NumberOfRows);
+				Assert.Equal(3, gantt.NumberOfPages);
+				Assert.All(gantt.PrintPages.Cast<STaskSheet.PrintPageInfo>(), p => Assert.Empty(p.Columns));
+				Assert.Equal(new[] { 0, 1, 2 }, gantt.PrintPages.Cast<STaskSheet.PrintPageInfo>().Select(p => p.ChartPage));
+
+				// The legend on a page of its own comes after them.
+				settings.PrintLegend = LegendType.LegendPage;
+				gantt.PrintStart(new RectangleF(0, 0, 215, 1000));
+				Assert.Equal(4, gantt.NumberOfPages);
+				Assert.True(PrintedPage(gantt, 3).Legend);
+
+				// The printed days of the timescale are as wide as the bars' days: the ticks of
+				// the bottom tier (below the middle one, 17 pixels high, and under its labels) are
+				// 21 pixels apart.
+				using (Bitmap bitmap = new Bitmap(215, 1000))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(Color.White);
+					gantt.PrintPage(new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(0, 0, 215, 1000), new Rectangle(0, 0, 215, 1000), new System.Drawing.Printing.PageSettings()), 0);
+					int[] ticks = Enumerable.Range(1, 210).Where(x => bitmap.GetPixel(x, 30).ToArgb() != Color.White.ToArgb()).ToArray();
+					Assert.Equal(10, ticks.Length);
+					Assert.All(ticks.Skip(1).Zip(ticks, (b, a) => b - a), d => Assert.Equal(21, d));
+				}
+			}
+			finally
+			{
+				main.Dispose();
+			}
 		}
 	}
 }

@@ -1,6 +1,10 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
+using Velvario.Print;
+using Velvario.PrintEngine;
 using Velvario.HPV_Solo.Screens.Common;
 using Velvario.HPV_Solo.Screens.Common.TGridEvents;
 using Velvario.HPV_Solo.Screens.Task_Sheet;
@@ -12,7 +16,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 	/// The Gantt Chart (and the Tracking Gantt, a Gantt Chart view with other bar styles): the
 	/// task sheet on the left and, beyond a splitter, the timescale and the bars of the same rows
 	/// on the right. The chart follows the grid: rows expanded, collapsed, grown or scrolled
-	/// there are expanded, collapsed, grown or scrolled in the chart.
+	/// there are expanded, collapsed, grown or scrolled in the chart. It prints the columns left
+	/// of the splitter (or all of them, as the page setup says) and then the timescale.
 	/// </summary>
 	public class SGanttChart : STaskSheet
 	{
@@ -190,5 +195,108 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 		{
 			return panelGrid.Width;
 		}
+
+		#region printing
+		/// <summary>
+		/// Width of the timescale beside the last columns (0: none), and on the pages after it.
+		/// </summary>
+		private int chartFirst, chartOthers;
+
+		protected override ArrayList PrintedColumns()
+		{
+			if (PageSettings.PrintAllColumns)
+				return base.PrintedColumns();
+			ArrayList columns = new ArrayList();
+			for (int i = 0; i < gridControl.TColumns.Count; i++)
+			{
+				int left = gridControl.ColumnLeft(i);
+				if (left >= 0 && left < panelGrid.Width)
+					columns.Add(gridControl.TColumns[i]);
+			}
+			return columns;
+		}
+
+		/// <summary>
+		/// As high as the timescale prints: 17 pixels a tier shown.
+		/// </summary>
+		protected override int PrintHeaderHeight
+		{
+			get
+			{
+				Timescale timescale = ganttControl.gantt.mTimescale;
+				return 17 * ((timescale.ShowTopTier ? 1 : 0) + (timescale.ShowMiddleTier ? 1 : 0) + (timescale.ShowBottomTier ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Counts the chart's pages (once, on a scratch bitmap) as GanttControl.Print cuts them:
+		/// whole bottom-tier units of the page setup's dates, or of the shown tasks' bars. The
+		/// chart starts beside the last columns when a unit fits there.
+		/// </summary>
+		protected override int PrintChartPages(Graphics g, ref int first, int others, int height)
+		{
+			int unit = GanttUnit.GetUnitSize(ganttControl.gantt.mTimescale, View.mFile.DatePattern, 100);
+			chartFirst = first = first >= unit ? first : 0;
+			chartOthers = Math.Max(unit, others);
+			PrintPageInfo counting = new PrintPageInfo { Height = height };
+			ganttControl.SetPrintStart();
+			int pages = 1;
+			while (PrintChartPage(g, Point.Empty, counting, pages - 1))
+			{
+				if (++pages > 10000)
+					throw new PrintJobTooComplex();
+			}
+			return pages;
+		}
+
+		/// <summary>
+		/// GanttControl.Print goes on from page to page of a row of pages, so the pages of the
+		/// timescale before this one are printed again on a scratch bitmap first.
+		/// </summary>
+		protected override void PrintChart(Graphics g, Point at, PrintPageInfo page)
+		{
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics scratch = Graphics.FromImage(bitmap))
+			{
+				ganttControl.SetPrintStart();
+				for (int k = 0; k < page.ChartPage; k++)
+					PrintChartPage(scratch, Point.Empty, page, k);
+			}
+			if (g.VisibleClipBounds.Width > 0)
+			{
+				PrintChartPage(g, at, page, page.ChartPage);
+				return;
+			}
+			// Mono's printer graphics have no visible area (VisibleClipBounds is empty) and the
+			// bars are cut to it: there the chart is drawn at 300 dots an inch on a bitmap first.
+			Size size = new Size(page.ChartPage == 0 && chartFirst > 0 ? chartFirst : chartOthers, page.Height);
+			using (Bitmap chart = new Bitmap(size.Width * 3, size.Height * 3))
+			using (Graphics chartGraphics = Graphics.FromImage(chart))
+			{
+				chartGraphics.Clear(Color.White);
+				chartGraphics.ScaleTransform(3, 3);
+				PrintChartPage(chartGraphics, Point.Empty, page, page.ChartPage);
+				g.DrawImage(chart, new Rectangle(at, size));
+			}
+		}
+
+		private bool PrintChartPage(Graphics g, Point at, PrintPageInfo page, int chartPage)
+		{
+			bool dates = PageSettings.Timescale == TimescaleType.Dates;
+			return ganttControl.Print(g, at, page.Rows.X, page.Rows.Y, chartPage == 0 && chartFirst > 0 ? chartFirst : chartOthers, page.Height,
+				dates ? PageSettings.TimescaleStart : DateTime.MinValue, dates ? PageSettings.TimescaleFinish : DateTime.MinValue, new Point(100, 100), PrintHeaderHeight);
+		}
+
+		/// <summary>
+		/// The legend of the Tracking Gantt's bars in that view, of the Gantt Chart's in the others.
+		/// </summary>
+		public override void PrintLegend(PrintPageEventArgs e, Rectangle Where)
+		{
+			if (View.Name == Global.lang.ValueForKey("kView_TrackingGantt"))
+				PrintUtility.DrawGanttTrackingLegend(e.Graphics, Where, true, View);
+			else
+				PrintUtility.DrawGanttChartLegend(e.Graphics, Where, true, View);
+		}
+		#endregion
 	}
 }
