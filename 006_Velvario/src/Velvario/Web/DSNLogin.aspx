@@ -1,4 +1,4 @@
-<%@ Page language="c#" AutoEventWireup="true" CodeFile="DSNLogin.aspx.cs" Inherits="Velvario.Web.DSNLogin" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.DSNLogin" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>
@@ -11,6 +11,9 @@
 		<SCRIPT language="javascript">
 			
 			var lng = '<%=HttpUtility.JavaScriptStringEncode(Request["lng"])%>';
+
+			// the projects of the data source, in this window
+			function OpenProjects() { location.href = 'DSNProjects.aspx'; }
 			
 			function Validate()
 			{

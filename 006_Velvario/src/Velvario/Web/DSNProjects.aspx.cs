@@ -78,7 +78,7 @@ namespace Velvario.Web {
                     Session["AbsolutePath"] = null;
                     // The project opens in the window that launched this pop-up, and then the
                     // pop-up closes itself.
-                    this.Page.RegisterStartupScript("OpenProject", "<SCRIPT language=\"JavaScript\">window.opener.location.href = 'views.aspx?mppfile=" +
+                    this.Page.RegisterStartupScript("OpenProject", "<SCRIPT language=\"JavaScript\">window.opener.location.href = 'Views.aspx?mppfile=" +
                         Utils.EncodedConnectionString(connectionStr) + "'; window.close();</SCRIPT>");
                 }
             }

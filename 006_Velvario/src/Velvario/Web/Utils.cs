@@ -235,7 +235,7 @@ namespace Velvario.Web
 			try
 			{
 				string path = session["AbsolutePath"] as string;
-				if (path == null && !mppfile.StartsWith("DSN=("))
+				if (path == null && !mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase))
 				{
 					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
 					if (name == "")
@@ -297,7 +297,7 @@ namespace Velvario.Web
 		static string OdbcProject(string mppfile, out int project)
 		{
 			project = -1;
-			if (!mppfile.StartsWith("DSN=(")) return null;
+			if (!mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase)) return null;
 			int close = mppfile.IndexOf(')');
 			project = int.Parse(mppfile.Substring(5, close - 5));
 			return "DSN=" + mppfile.Substring(close + 1);

@@ -555,7 +555,7 @@ namespace Velvario.Web
 	                this.Page.Session["AbsolutePath"] = null;	// Remove reference to a local file so that views.aspx will use this connection string.
 					// The opener window goes to the viewer and this popup closes itself on the
 					// client.
-					this.Page.RegisterStartupScript( "Postback", "<SCRIPT LANGUAGE=\"JavaScript\">window.opener.location.href='views.aspx?mppfile=" + Velvario.Web.Utils.EncodedConnectionString(sConnectionString) + "';window.close();</Script>");
+					this.Page.RegisterStartupScript( "Postback", "<SCRIPT LANGUAGE=\"JavaScript\">window.opener.location.href='Views.aspx?mppfile=" + Velvario.Web.Utils.EncodedConnectionString(sConnectionString) + "';window.close();</Script>");
 				}
 					break;
 			}

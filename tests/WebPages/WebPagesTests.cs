@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using Velvario.Tests.Sources;
+using Velvario.Tests.Web;
+using Xunit;
+
+namespace Velvario.Tests.WebPages
+{
+    // The web viewer as the Web tests serve it (start-web.sh), with an ODBC data source: a user
+    // DSN of unixODBC (ODBCINI) naming an SQLite database of MSP_* tables with one project. The
+    // DSN lists come from the Windows registry, empty here, so only the served web.config's
+    // ODBC_USE=yes (any data source name) lets a site use one; the tests set it. No licence
+    // key is installed: the tests drive the page methods and pages that the main page's script
+    // calls, as the Web tests do.
+    public sealed class WebPagesHost : IDisposable
+    {
+        public const string Dsn = "VelvarioProjects";
+        public readonly WebHost Web;
+        readonly string database, ini, config, servedConfig;
+
+        public WebPagesHost()
+        {
+            database = SourcesData.CreateSmallProject();
+            ini = Path.Combine(Path.GetTempPath(), "webpages-" + Guid.NewGuid().ToString("N") + ".ini");
+            File.WriteAllText(ini, "[" + Dsn + "]\nDriver=SQLite3\nDatabase=" + database + "\n");
+            Environment.SetEnvironmentVariable("ODBCINI", ini);
+            config = Path.Combine(SourcesData.Repo, "006_Velvario", "bin", "web", "web.config");
+            servedConfig = File.ReadAllText(config);
+            File.WriteAllText(config, servedConfig.Replace("key=\"ODBC_USE\" value=\"no\"", "key=\"ODBC_USE\" value=\"yes\""));
+            Web = new WebHost();
+        }
+
+        public void Dispose()
+        {
+            Web.Dispose();
+            File.WriteAllText(config, servedConfig);
+            Environment.SetEnvironmentVariable("ODBCINI", null);
+            File.Delete(ini);
+            File.Delete(database);
+        }
+    }
+
+    public class WebPagesTests : IClassFixture<WebPagesHost>
+    {
+        readonly WebHost host;
+        public WebPagesTests(WebPagesHost pages) { host = pages.Web; }
+
+        // The value of a form's input (written before or after its name).
+        static string Field(string html, string name)
+        {
+            var input = Regex.Match(html, "<input[^>]*name=\"" + name + "\"[^>]*>");
+            var m = Regex.Match(input.Value, "value=\"([^\"]*)\"");
+            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
+        // A form's postback: its page state and the given fields.
+        static HttpResponseMessage Post(HttpClient browser, string url, string form, params string[] fields)
+        {
+            var values = new List<KeyValuePair<string, string>>();
+            foreach (var name in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
+                if (Field(form, name) != null) values.Add(new KeyValuePair<string, string>(name, Field(form, name)));
+            for (int i = 0; i < fields.Length; i += 2) values.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            var answer = browser.PostAsync(url, new FormUrlEncodedContent(values)).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer;
+        }
+
+        static string PageMethod(HttpClient browser, string method, string json)
+        {
+            var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            string packet = Regex.Unescape(answer.Content.ReadAsStringAsync().Result);
+            Assert.Contains("\"Accept\":true", packet);
+            return packet;
+        }
+
+        // The text of a page without its tags and scripts.
+        static string Text(string html)
+        {
+            html = Regex.Replace(html, "<script.*?</script>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")), @"\s+", " ");
+        }
+
+        // sample.mpp uploaded and opened as the main page's script opens it, its default view
+        // (Gantt Chart) prepared; the browser and the name the pages know the file by.
+        HttpClient OpenSample(out string mppfile)
+        {
+            var browser = host.Browser();
+            string form = browser.GetStringAsync("Default.aspx?upload=1").Result;
+            var post = new MultipartFormDataContent();
+            foreach (var name in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
+                if (Field(form, name) != null) post.Add(new StringContent(Field(form, name)), name);
+            post.Add(new ByteArrayContent(File.ReadAllBytes(Path.Combine(host.Root, "tests", "data", "sample.mpp"))), "txtMPPFile", "sample.mpp");
+            post.Add(new StringContent("View Project"), "cmdSubmit");
+            string location = browser.PostAsync("Default.aspx?upload=1", post).Result.Headers.Location.OriginalString;
+            mppfile = WebUtility.UrlDecode(Regex.Match(location, "mppfile=([^&]*)").Groups[1].Value);
+            PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}");
+            PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}");
+            return browser;
+        }
+
+        // A view page for a view of the file, as the main page's frame shows it after PrepareView.
+        static string View(HttpClient browser, string mppfile, string page, string view, bool lower = false)
+        {
+            if (!lower) PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}");
+            return browser.GetStringAsync("Views/" + page + ".aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=" + WebUtility.UrlEncode(view) + (lower ? "&ViewType=lower" : "")).Result;
+        }
+
+        [Fact]
+        public void CalendarShowsTheTasksOfTheMonthInTheirWeeks()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string calendar = Text(View(browser, mppfile, "CalendarView", "Calendar"));
+                // the project starts in January 2003: the month opens on its first week
+                Assert.Contains("January 2003", calendar);
+                Assert.Matches("05 06 07 08 09 10 11 .*Assigned Task 1, 5 days", calendar);
+                Assert.Matches("26 27 28 29 30 31 February 01 First Task, 50 days Second Task, 100 days", calendar);
+            }
+        }
+
+        [Fact]
+        public void ResourceSheetListsTheResourcesWithTheTablesFields()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string sheet = Text(View(browser, mppfile, "ResourceSheetView", "Resource Sheet"));
+                Assert.Contains("Resource Name Type Material Label Initials Group Max. Units Std. Rate", sheet);
+                Assert.Contains("1 First Resource Work FR 100% £10.00/hr £20.00/day £30.00 Prorated Standard", sheet);
+                Assert.Contains("2 Second Resource Work SR 100% £5.00/hr £10.00/day £15.00 Prorated Night Shift", sheet);
+            }
+        }
+
+        // The test files hold no usage, graph or network diagram views (a file keeps the views
+        // that were used); those pages show the items of the active view, so they are shown for
+        // the file's resource sheet and Gantt chart.
+        [Fact]
+        public void ResourceUsageShowsEachResourcesWorkAndItsAssignmentsPerDay()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string usage = Text(View(browser, mppfile, "ResourceUsageView", "Resource Sheet"));
+                Assert.Contains("1 First Resource 240 hrs Work 12 hrs 12 hrs 12 hrs 12 hrs 12 hrs 4 hrs", usage);
+                Assert.Contains("Assigned Task 1 40 hrs Work 8 hrs 8 hrs 8 hrs 8 hrs 8 hrs", usage);
+                Assert.Contains("2 Second Resource 340 hrs Work 14 hrs", usage);
+            }
+        }
+
+        [Fact]
+        public void TaskUsageShowsEachTasksWorkAndItsAssignmentsPerDay()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string usage = Text(View(browser, mppfile, "TaskUsageView", "Gantt Chart"));
+                Assert.Contains("2 Second Task 500 hrs Work 4 h 10 h 10 h", usage);
+                Assert.Contains("First Resource 200 h Work 4 h 4 h", usage);
+                Assert.Contains("21 Assigned Task 1 40 hrs Work 8 h 8 h 8 h 8 h 8 h First Resource 40 h Work 8 h", usage);
+            }
+        }
+
+        [Fact]
+        public void ResourceGraphShowsThePeakUnitsOfTheResourcePerDay()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string graph = View(browser, mppfile, "ResourceGraphView", "Resource Sheet");
+                // First Resource: Second Task at 50 % and Assigned Task 1 at 100 % from 7 January,
+                // over its 100 % maximum (the part above it drawn as over-allocated)
+                Assert.Contains("<option value=\"1\" selected>First Resource</option>", graph);
+                Assert.Matches("title=\"01/07/2003: 150%\"><img src=\"../Images/RGOverAllocatedBar.gif\"", graph);
+                Assert.Contains("title=\"01/20/2003: 50%\"><img src=\"../Images/RGAllocatedBar.gif\"", graph);
+                string second = browser.GetStringAsync("Views/ResourceGraphView.aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=Resource+Sheet&ResourceGraphOption=2").Result;
+                Assert.Contains("title=\"01/07/2003: 175%\"", second);
+            }
+        }
+
+        [Fact]
+        public void NetworkDiagramDrawsABoxPerTaskAfterItsPredecessor()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string diagram = View(browser, mppfile, "NetworkDiagramView", "Gantt Chart");
+                var boxes = Regex.Matches(diagram, "<img id='task_(\\d+)'  src='(GenerateImage.aspx[^']*)' style='position:absolute;z-index: 5;left:(\\d+);top:(\\d+)'");
+                Assert.Equal(22, boxes.Count);
+                var left = new Dictionary<string, int>();
+                foreach (Match box in boxes) left[box.Groups[1].Value] = int.Parse(box.Groups[3].Value);
+                // Related Task 1b (10) follows Related Task 1a (9) one column to the right
+                Assert.Equal(left["9"] + 300, left["10"]);
+                var image = browser.GetAsync("Views/" + WebUtility.HtmlDecode(boxes[0].Groups[2].Value).Replace(" ", "%20")).Result;
+                Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+                Assert.Equal("GIF8", Encoding.ASCII.GetString(image.Content.ReadAsByteArrayAsync().Result, 0, 4));
+            }
+        }
+
+        [Fact]
+        public void SortOrdersTheViewByTheChosenField()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                View(browser, mppfile, "ResourceSheetView", "Resource Sheet");
+                string url = "Sort.aspx?mppfile=" + WebUtility.UrlEncode(mppfile);
+                string form = browser.GetStringAsync(url).Result;
+                string sorted = Post(browser, url, form, "dropDown_SortBy", "Resource Name", "field1", "radioButton_SortBy_Descending",
+                    "dropDown_ThenBy1", "", "dropDown_ThenBy2", "", "button_Sort", "Sort").Content.ReadAsStringAsync().Result;
+                Assert.Contains("_Submit();", sorted);
+                // the main page's RefreshView prepares the view again
+                string sheet = Text(View(browser, mppfile, "ResourceSheetView", "Resource Sheet"));
+                Assert.True(sheet.IndexOf("Second Resource") < sheet.IndexOf("First Resource"));
+            }
+        }
+
+        [Fact]
+        public void HideColumnTakesTheColumnOutOfTheView()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                View(browser, mppfile, "ResourceSheetView", "Resource Sheet");
+                string url = "HideColumn.aspx?mppfile=" + WebUtility.UrlEncode(mppfile);
+                string form = browser.GetStringAsync(url).Result;
+                Assert.Contains("<option value=\"Type\">Type</option>", form);
+                Assert.Contains("_Submit();", Post(browser, url, form, "dropDownColumns", "Type", "buttonOK", "OK").Content.ReadAsStringAsync().Result);
+                string sheet = Text(View(browser, mppfile, "ResourceSheetView", "Resource Sheet"));
+                Assert.Contains("Resource Name Material Label Initials", sheet);
+                Assert.Contains("1 First Resource FR 100%", sheet);
+            }
+        }
+
+        [Fact]
+        public void OdbcDataSourceListsItsProjectsAndOpensOneInTheMainPage()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                // the data source chosen: it needs no login, so its projects come next
+                string admin = browser.GetStringAsync("DSNAdmin.aspx").Result;
+                string chosen = Post(browser, "DSNAdmin.aspx", admin, "DSN", WebPagesHost.Dsn, "btnOk", "OK").Content.ReadAsStringAsync().Result;
+                Assert.Contains("OpenProjects();", chosen);
+                string projects = browser.GetStringAsync("DSNProjects.aspx").Result;
+                Assert.Matches("<TR id=\"trPrj1\".*\\s*.*&nbsp;1&nbsp;</TD>\\s*<TD class=\"Content\" nowrap>&nbsp;Small&nbsp;", projects);
+
+                // Open: the main page is sent the project's connection, and opens the project from it
+                string opened = Post(browser, "DSNProjects.aspx", projects, "Operation", "OPEN", "ProjectID", "1").Content.ReadAsStringAsync().Result;
+                string project = WebUtility.UrlDecode(Regex.Match(opened, "window.opener.location.href = 'Views.aspx\\?mppfile=([^']*)'").Groups[1].Value);
+                Assert.Equal("Dsn=(1)" + WebPagesHost.Dsn, project);
+                string main = PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + project + "\"}");
+                Assert.Contains("document.title = 'Small project'", main);
+                Assert.Contains("TasksCount = 2;", main);
+                Assert.Contains("ResourcesCount = 1;", main);
+
+                // a data source the system does not have: the connection's error, no next step
+                string missing = Post(browser, "DSNAdmin.aspx", admin, "DSN", "Other", "btnOk", "OK").Content.ReadAsStringAsync().Result;
+                Assert.StartsWith("<br>Test Connection 1 (IM002)", missing);
+            }
+        }
+
+        [Fact]
+        public void FormViewsShowTheFieldsOfTheTaskOrResourceSelectedAbove()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                // Assigned Task 1 (unique ID 23) selected in the Gantt chart: the lower pane's forms
+                PageMethod(browser, "PrepareLowerView", "{\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":23,\"ItemType\":\"task\"}");
+                string task = View(browser, mppfile, "TaskFormView", "Gantt Chart", true);
+                Assert.Equal("Assigned Task 1", Field(task, "txtTaskName"));
+                Assert.Equal("5 days", Field(task, "txtDuration"));
+                Assert.Contains("ID Resource Name Units Work 1 First Resource 100% 40 hrs", Text(task));
+
+                PageMethod(browser, "PrepareLowerView", "{\"ViewName\":\"Resource Sheet\",\"ItemUniqueId\":23,\"ItemType\":\"task\"}");
+                string resource = View(browser, mppfile, "ResourceFormView", "Resource Sheet", true);
+                Assert.Equal("First Resource", Field(resource, "txtResourceName"));
+                Assert.Equal("FR", Field(resource, "txtInitials"));
+                Assert.Equal("Standard", Field(resource, "txtBaseCal"));
+                Assert.Matches("21 Assigned Task 1 40 hrs 0 days 1/7/03 08:00 1/13/03 17:00", Text(resource));
+            }
+        }
+    }
+}
