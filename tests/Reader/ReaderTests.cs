@@ -112,6 +112,42 @@ namespace Velvario.Tests.Reader
         }
 
         [Theory]
+        [InlineData("task-links-project2010-mpp14.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void Mpp14ViewsKeepTheirScreenLayoutAndPanes(string name)
+        {
+            MPPFile file = Open(name);
+
+            ViewData gantt = file.Views["Gantt Chart"];
+            Assert.Equal(ScreenTypes.GANTT_CHART, gantt.ScreenType);
+            Assert.Equal(ViewData.LayoutType.SingleView, gantt.Layout);
+            Assert.Equal("Entry", gantt.TableName);
+            Assert.Equal("All Tasks", gantt.FilterName);
+            Assert.Equal(ScreenTypes.TIMELINE, file.Views["Timeline"].ScreenType);
+
+            ViewData combined = file.Views["Gantt with Timeline"];
+            Assert.Equal(ScreenTypes.COMBINATION_VIEW, combined.ScreenType);
+            Assert.Equal(ViewData.LayoutType.CombinationView, combined.Layout);
+            Assert.Equal("Gantt Chart", combined.ViewTop);
+            Assert.Equal("Timeline", combined.ViewBottom);
+            // Bound as the viewers bind a view: the combination takes its top view's items.
+            combined.SetRel(file);
+            Assert.False(combined.Deleted);
+            Assert.Equal(ClassType.TASK, combined.ItemsType);
+        }
+
+        [Theory]
+        [InlineData("task-links-project2003-mpp9.mpp")]
+        [InlineData("task-links-project2007-mpp12.mpp")]
+        [InlineData("task-links-project2013-mpp14.mpp")]
+        public void DefaultVisibleItemsListEveryShownTaskFromTheFirst(string name)
+        {
+            // The viewers open the default view with the tasks of this list.
+            MPPFile file = Open(name);
+            Assert.Equal(Enumerable.Range(1, 16).ToArray(), file.DefaultVisibleItems.Cast<int>().ToArray());
+        }
+
+        [Theory]
         [InlineData("sample98.mpp")]
         [InlineData("sample.mpp")]
         public void ReadsLargerSamples(string name)
@@ -121,6 +157,18 @@ namespace Velvario.Tests.Reader
             Assert.NotNull(file.GetProjectCalendar());
             foreach (Task task in file.AllTasks)
                 Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
+        }
+
+        [Fact]
+        public void ANightShiftWorksFromItsStartToMidnight()
+        {
+            // sample98.mpp: "Second Resource" works task 2 at 75 % from Tuesday 2003-01-07 23:00
+            // on the Night Shift calendar (23:00-24:00, 00:00-03:00 and 04:00-08:00).
+            MPPFile file = Open("sample98.mpp");
+            ResourceAssignment night = file.AllResourceAssignments.Cast<ResourceAssignment>().Single(a => a.Resource != null && a.Resource.Name == "Second Resource");
+            DateTime tuesday = new DateTime(2003, 1, 7);
+            Assert.Equal(0.75, night.TPDList.GetDurationForInterval(tuesday, tuesday.AddDays(1)).Duration, 6);
+            Assert.Equal(6, night.TPDList.GetDurationForInterval(tuesday.AddDays(1), tuesday.AddDays(2)).Duration, 6);
         }
 
         [Theory]
@@ -138,6 +186,10 @@ namespace Velvario.Tests.Reader
             Assert.NotEmpty(file.AllTasks);
             if (firstTask != null)
                 Assert.NotNull(FindTask(file, firstTask, 1));
+            // The view definitions are encrypted too: the Gantt chart shows its Entry table.
+            ViewData gantt = file.Views["Gantt Chart"];
+            gantt.SetRel(file);
+            Assert.Equal(new[] { 23, 205, 14, 29, 35, 36, 47, 49 }, gantt.Table.Columns.Cast<Column>().Select(c => c.FieldType));
         }
 
         [Fact]
