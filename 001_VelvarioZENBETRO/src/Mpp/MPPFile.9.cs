@@ -413,9 +413,7 @@ namespace Velvario.ZENBETRO.Mpp
 
         #region Resources
 
-        /// <summary>The work, actual work and cost of each resource, as the sums of its assignments,
-        /// and its time-phased units (TPDList: one period per assignment at its units, summed into
-        /// the slices that GetIntervalPeak reads).</summary>
+        /// <summary>The work, actual work and cost of each resource, as the sums of its assignments.</summary>
         public void reprocessResourceData()
         {
             foreach (Resource resource in m_allResources)
@@ -423,11 +421,8 @@ namespace Velvario.ZENBETRO.Mpp
                 if (resource.ResourceAssignments == null || resource.ResourceAssignments.Count == 0)
                     continue;
                 decimal work = 0, actual = 0, cost = 0;
-                resource.TPDList.ClearAll();
                 foreach (ResourceAssignment ra in resource.ResourceAssignments)
                 {
-                    if (ra.Start != null && ra.Finish != null)
-                        resource.TPDList.Add(new TPD(ra));
                     if (ra.Work != null) work += ra.Work.Work;
                     if (ra.ActualWork != null) actual += ra.ActualWork.Work;
                     if (ra.Cost != null) cost += ra.Cost.Cost;
@@ -437,7 +432,6 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.RemainingWork = new MPPWork(this, work - actual);
                 resource.Cost = new MPPCost(this, cost);
                 resource.PercentWorkComplete = new MPPPercent(this, work == 0 ? 0 : 100m * actual / work);
-                resource.TPDList.ProcessIntervalItems();
             }
         }
 
