@@ -71,6 +71,13 @@ namespace Velvario.Stubs.ProjectServer
                     if (text.Length > 0)
                         new OdbcCommand(text, conn).ExecuteNonQuery();
                 }
+                // the server's one account, a Project Server (forms) logon
+                OdbcCommand account = new OdbcCommand("INSERT INTO MSP_WEB_RESOURCES (WRES_ID, WRES_GUID, RES_NAME, WRES_USE_NT_LOGON, WRES_NT_ACCOUNT) " +
+                    "SELECT 1, ?, ?, 0, '' WHERE NOT EXISTS (SELECT 1 FROM MSP_WEB_RESOURCES WHERE RES_NAME = ?)", conn);
+                account.Parameters.AddWithValue("guid", Guid.NewGuid().ToString("B").ToUpperInvariant());
+                account.Parameters.AddWithValue("name", user);
+                account.Parameters.AddWithValue("same", user);
+                account.ExecuteNonQuery();
             }
             listener.Start();
             thread = new Thread(Serve);

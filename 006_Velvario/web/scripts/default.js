@@ -124,6 +124,11 @@ function FilterValues() { new_window('FilterValues.aspx?mppfile=' + mppf, 'Filte
 function ExternalLinks() { new_window('ExternalLinks.aspx?mppfile=' + mppf, 'ExternalLinks', 600, 400); }
 function OpenResourcePool() { new_window('OpenResourcePool.aspx?mppfile=' + mppf, 'OpenResourcePool', 400, 200); }
 function OpenMPPPassword() { location.href = 'Default.aspx?uploadedaskpassword=true'; }
+// the dialogs of the menus (jsmenu.aspx): sort, hide a column, open a project of a database
+function SortBy() { new_window('Sort.aspx?mppfile=' + mppf, 'Sort', 400, 320); }
+function MenuSort(field) { CallPageMethod('MenuAction', { Action: 'Sort', SubAction: field }); }
+function HideColumn() { new_window('HideColumn.aspx?mppfile=' + mppf, 'HideColumn', 320, 120); }
+function OpenODBC() { new_window('DSNAdmin.aspx', 'ODBC', 500, 400); }
 
 // the page's start: the default view opens in the upper frame
 function init()

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="rep_2_3.aspx.cs" Inherits="Velvario.Web.rep_2_2" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Velvario.Web.rep_2_2" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" > 
 
 <html>
