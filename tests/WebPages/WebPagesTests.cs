@@ -17,10 +17,12 @@ namespace Velvario.Tests.WebPages
     // ODBC_USE=yes (any data source name) lets a site use one; the tests set it. No licence
     // key is installed: the tests drive the page methods and pages that the main page's script
     // calls, as the Web tests do.
+    // The Project Server stand-in serves the same database, named in the MSPCentral settings.
     public sealed class WebPagesHost : IDisposable
     {
         public const string Dsn = "VelvarioProjects";
         public readonly WebHost Web;
+        readonly Velvario.Stubs.ProjectServer.ProjectServer server;
         readonly string database, ini, config, servedConfig;
 
         public WebPagesHost()
@@ -29,15 +31,24 @@ namespace Velvario.Tests.WebPages
             ini = Path.Combine(Path.GetTempPath(), "webpages-" + Guid.NewGuid().ToString("N") + ".ini");
             File.WriteAllText(ini, "[" + Dsn + "]\nDriver=SQLite3\nDatabase=" + database + "\n");
             Environment.SetEnvironmentVariable("ODBCINI", ini);
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new Velvario.Stubs.ProjectServer.ProjectServer(port, database, "alice", "secret");
+            server.Start();
             config = Path.Combine(SourcesData.Repo, "006_Velvario", "bin", "web", "web.config");
             servedConfig = File.ReadAllText(config);
-            File.WriteAllText(config, servedConfig.Replace("key=\"ODBC_USE\" value=\"no\"", "key=\"ODBC_USE\" value=\"yes\""));
+            File.WriteAllText(config, servedConfig.Replace("key=\"ODBC_USE\" value=\"no\"", "key=\"ODBC_USE\" value=\"yes\"")
+                .Replace("key=\"MSPCentral_Link\" value=\"\"", "key=\"MSPCentral_Link\" value=\"" + server.Url + "\"")
+                .Replace("key=\"MSPCentral_Connection\" value=\"\"", "key=\"MSPCentral_Connection\" value=\"" + SourcesData.ConnectionString(database) + "\""));
             Web = new WebHost();
         }
 
         public void Dispose()
         {
             Web.Dispose();
+            server.Dispose();
             File.WriteAllText(config, servedConfig);
             Environment.SetEnvironmentVariable("ODBCINI", null);
             File.Delete(ini);
@@ -254,6 +265,20 @@ namespace Velvario.Tests.WebPages
                 // a data source the system does not have: the connection's error, no next step
                 string missing = Post(browser, "DSNAdmin.aspx", admin, "DSN", "Other", "btnOk", "OK").Content.ReadAsStringAsync().Result;
                 Assert.StartsWith("<br>Test Connection 1 (IM002)", missing);
+            }
+        }
+
+        [Fact]
+        public void ProjectServerLoginFindsTheAccountLoggedOn()
+        {
+            using (var browser = host.Browser())
+            {
+                // a Project Server account: logged on at the server, then found among its web resources
+                string form = browser.GetStringAsync("MSPCentralLogin.aspx").Result;
+                string logged = Post(browser, "MSPCentralLogin.aspx", form, "cboAuthType", "2", "txtUsername", "alice", "txtPassword", "secret", "btnLogin", "Login").Content.ReadAsStringAsync().Result;
+                Assert.Contains("<SCRIPT language='JavaScript'>OpenProjects();</SCRIPT>", logged);
+                string refused = Post(browser, "MSPCentralLogin.aspx", form, "cboAuthType", "2", "txtUsername", "alice", "txtPassword", "wrong", "btnLogin", "Login").Content.ReadAsStringAsync().Result;
+                Assert.DoesNotContain("<SCRIPT language='JavaScript'>OpenProjects();</SCRIPT>", refused);
             }
         }
 
