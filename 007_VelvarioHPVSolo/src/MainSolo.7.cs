@@ -477,13 +477,16 @@ namespace Velvario.HPV_Solo
 			{
 				ScreenControl currentView=null, currentLowerView=null;
 
+				// A single view shows the file's table, filter and group of its names; nothing
+				// binds them to the view when the file is read.
+				if (dataView.Layout==ViewData.LayoutType.SingleView)
+					dataView.SetRel(mFile);
+
 				if (dataView.Timescale!=null)
 					dataView.LowerTimescale=(Timescale)dataView.Timescale.Clone();
 
 				if (dataView.Layout==ViewData.LayoutType.SingleView)
 				{
-					// bind the view to the file: its table, filter, group, sort and timescale
-					dataView.SetRel(mFile);
 					if (JustGantt && dataView.ScreenType==ScreenTypes.GANTT_CHART)
 					{
 						// With JustGantt set, Gantt views are still built but every other single

@@ -33,8 +33,26 @@ namespace Velvario.ZENBETRO.Mpp
         COMBINATION_VIEW = 255,
         // Page settings that belong to no one screen (the desktop's report settings); never in a file.
         All = 256,
-        // The Gantt screen the desktop's split window does not show twice (MainSolo.4); no file's view has it.
+        // The same screens under the names the desktop viewer (007) gives them.
+        Calendar = CALENDAR, Gantt_Chart = GANTT_CHART, Network_Diagram = NETWORK_DIAGRAM,
+        Resource_Graph = RESOURCE_GRAPH, Resource_Sheet = RESOURCE_SHEET, Resource_Usage = RESOURCE_USAGE,
+        Task_Sheet = TASK_SHEET, Task_Usage = TASK_USAGE,
+        // A Gantt screen the desktop would not show in both panes of a split window; no view of
+        // a file has it.
         Fixed_Gantt = 257
+    }
+
+    /// <summary>
+    /// The fields whose grid cells the desktop draws apart from the others: the task and
+    /// resource names (indented, with the outline symbol) and the task and resource indicator
+    /// columns (icons), by field ID.
+    /// </summary>
+    public enum FieldTypeEnum
+    {
+        ResourceName = 1,
+        Name = 14,
+        ResourceType = 86,
+        Indicators = 205
     }
 
     /// <summary>
@@ -427,19 +445,6 @@ namespace Velvario.ZENBETRO.Mpp
         NO_PLACEHOLDER_FINISH = 140737488355328L,
         NO_PLACEHOLDER_DATE = 281474976710656L,
         NO_PLACEHOLDER = 562949953421312L
-    }
-
-    /// <summary>
-    /// The fields whose grid cells draw apart (the desktop's TCell): the task Name and resource
-    /// Name columns indent and fold, the task Indicators and resource indicator (86) columns
-    /// show pictures, as TColumn and TAutoFilterButton number them.
-    /// </summary>
-    public enum FieldTypeEnum
-    {
-        ResourceName = HPV7Lib.FIELD_RESOURCE_NAME,
-        Name = TaskFieldConstants.Name,
-        ResourceType = 86,
-        Indicators = TaskFieldConstants.Indicators
     }
 
     /// <summary>

@@ -155,6 +155,9 @@ namespace Velvario.ZENBETRO.Mpp
             //MetaData
             readExtended(mMPP, xDoc, mFUID);
             
+            //Views (MS Project XML holds none; the dashboard names one of these)
+            mMPP.AddDefaultViews();
+
             //Dashboard
             readDashboard(mMPP, xDoc);
             
@@ -267,6 +270,9 @@ namespace Velvario.ZENBETRO.Mpp
                 // example, 1 becomes 100 and 0.5 becomes 50. writeAssignments divides by 100
                 // again.
                 ra.Units.Percent = ra.Units.Percent * new decimal(100);
+                // MS Project writes no peak of an assignment: as the .mpp readers do, it is the units.
+                if (ra.AssignmentPeakUnits == 0)
+                    ra.AssignmentPeakUnits = ra.Units.Percent;
                 ra.Work = (MPPWork)getInnerText(mFile, ele, "Work", GetFieldType.MPPType.MPPWork);
                 ra.WorkContour = (MPPWorkContour)getInnerText(mFile, ele, "WorkContour", GetFieldType.MPPType.MPPWorkContour);
                 ra.Created = (MPPDate)getInnerText(mFile, ele, "CreationDate", GetFieldType.MPPType.MPPDate);
@@ -407,6 +413,8 @@ namespace Velvario.ZENBETRO.Mpp
                 r.ID = (int)getInnerText(mFile, curElement, "ID", GetFieldType.MPPType.INT);
                 r.Name = (string)getInnerText(mFile, curElement, "Name", GetFieldType.MPPType.STRING);
                 r.Type = (MPPResourceType)getInnerText(mFile, curElement, "Type", GetFieldType.MPPType.MPPResourceType);
+                if (((MPPBool)getInnerText(mFile, curElement, "IsCostResource", GetFieldType.MPPType.MPPBool)).Bool)
+                    r.Type = new MPPResourceType(mFile, MPPResourceTypeEnum.COST);
                 r.IsNull = ((MPPBool)(getInnerText(mFile, curElement, "IsNull", GetFieldType.MPPType.MPPBool))).Bool;
                 r.Initials = (string)getInnerText(mFile, curElement, "Initials", GetFieldType.MPPType.STRING);
                 r.Phonetics = (string)getInnerText(mFile, curElement, "Phonetics", GetFieldType.MPPType.STRING);
@@ -479,14 +487,17 @@ namespace Velvario.ZENBETRO.Mpp
                 var curEle = (XmlElement)item;
                 int baseUUid = (int)getInnerText(mFile, curEle, "BaseCalendarUID", GetFieldType.MPPType.INT);
                 MPXCalendar cal;
-                if (baseUUid < 0)
+                // A base calendar names no base: -1 in this program's export, 0 in MS Project's.
+                if (baseUUid <= 0)
                 {
                     cal = mFile.addDefaultBaseCalendar();
                     cal.ParentFile = mFile;
                 }
                 else
                 {
-                    cal = mFile.addBaseCalendar();
+                    // A calendar on a base (a resource's) takes its working time from the base,
+                    // as the .mpp readers build resource calendars.
+                    cal = mFile.addResourceCalendar(baseUUid);
                     cal.ParentFile = mFile;
                     // Only the number of Exceptions elements is used here. One empty exception is
                     // added for each element, and none of their content is read.
@@ -1273,7 +1284,8 @@ namespace Velvario.ZENBETRO.Mpp
                     else
                     {
                         // Only "1" is a work resource. Every other value, including "2", becomes
-                        // material.
+                        // material; readResources then takes a resource flagged IsCostResource
+                        // as a cost resource.
                         if (anode.InnerText == "1")
                         {
                             return new MPPResourceType(mFile, MPPResourceTypeEnum.WORK);
@@ -1917,6 +1929,7 @@ namespace Velvario.ZENBETRO.Mpp
                         curNode,
                         mDoc);
                 }
+                CreateElement("IsCostResource", r.Type.ResourceType == MPPResourceTypeEnum.COST ? "1" : "0", curNode, mDoc);
 
                 String isNul;
                 if (r.IsNull)
