@@ -1,5 +1,4 @@
-<%@ Page language="c#" Inherits="Velvario.Web.Print.Prepare" src="Prepare.aspx.cs" %>
-<%@ Reference Page="printframes.aspx" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.Prepare" %>
 
 <HTML>
 <HEAD>

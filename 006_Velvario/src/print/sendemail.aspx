@@ -1,5 +1,6 @@
-<%@ Page language="c#" Codebehind="SendEmail.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.Print.Migrated_SendEmail" EnableSessionState="false" ResponseEncoding="UTF-8" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.Migrated_SendEmail" ResponseEncoding="UTF-8" %>
 <HTML>
+	<HEAD>
 	</HEAD>
 	<body>
 		<FORM  id="Form1" method="post" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="PrintTop.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.Print.PrintTop" 
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.PrintTop" 
 EnableSessionState="true" %>
     <title>Print Preview</title>
 	</HEAD>

@@ -144,7 +144,7 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private void @__BuildControlTree(@global::ASP.print_aspx @__ctrl) {
+        private void @__BuildControlTree(global::ASP.print_aspx @__ctrl) {
             this.InitializeCulture();
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             // The leading markup is read from the string resource at offset 289171, length 393.

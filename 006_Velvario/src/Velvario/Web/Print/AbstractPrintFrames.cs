@@ -64,6 +64,10 @@ namespace Velvario.Web.Print
                 page.Response.Cookies.Add(NewCookie("HPVMarginsBottom", "1"));
                 page.Response.Cookies.Add(NewCookie("HPVMarginsRight", "1"));
                 page.Response.Cookies.Add(NewCookie("HPVMarginsEveryPage", "1"));
+                // the settings of this request read them too (.NET's Response.Cookies.Add hands
+                // them to Request.Cookies, Mono's does not)
+                foreach (string name in page.Response.Cookies.AllKeys)
+                    page.Request.Cookies.Set(page.Response.Cookies[name]);
             }
             else
             {
@@ -117,6 +121,8 @@ namespace Velvario.Web.Print
                 ViewData vd = mpp.ActiveViewData;
                 ScreenControl scr = AbstractViews.ScreenControl(page);
                 scr.Fill(mpp, vd.Name);
+                // the page settings of the print, as HReports.GetReport keeps them for a report
+                page.Session["PrinterSettingsWeb"] = new PrinterSettingsWeb(page, mpp, scr);
                 IPrintable ipr = (IPrintable)scr;
                 if (ipr.HasDataToPrint == false)
                     throw (new Exception(mpp.Lang.ValueForKey("kFRMMain_MessageNoDataPrint")));

@@ -38,7 +38,7 @@ namespace Velvario.Web.Print
 			PrinterSettingsWeb printerSettings = (PrinterSettingsWeb) Session["PrinterSettingsWeb"];
 			IPrintable printData;
 			if (printerSettings.isReport)
-				printData = printerSettings.rb;
+				printData = (IPrintable)printerSettings.rb;
 			else
 				printData = printerSettings.sc;
 			string[] split = mppfile.Split("\\".ToCharArray());

@@ -427,17 +427,17 @@ namespace Velvario.Web.Print {
 		}
 
 		/// <summary>
-		/// A grid exists only if a GridControl appears somewhere in the view's control tree.
+		/// A grid exists when the view has a table: the server's ScreenControl prints it.
 		/// </summary>
 		public override bool HasGrid {
 			get {
-				return sc != null && HasControlOfType(sc, typeof(GridControl));
+				return sc != null && sc.View != null && sc.View.Table != null;
 			}
 		}
 
 		public override bool HasCalendar {
 			get {
-				return sc is Calendar.SCalendar;
+				return sc != null && sc.View != null && sc.View.ScreenType == ScreenTypes.CALENDAR;
 			}
 		}
 

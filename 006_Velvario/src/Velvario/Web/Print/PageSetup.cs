@@ -1,11 +1,49 @@
+using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Web.UI.WebControls;
+using Velvario.HReports;
+using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web.Print
 {
 	/// <summary>Base of the Page Setup dialog (print/PageSetup.aspx).</summary>
 	public abstract class PageSetup : System.Web.UI.Page
 	{
+		public MPPFile mpp;
+		/// <summary>What the dialog sets up: a report, or else the view of the main page.</summary>
+		public ReportBase rb;
+		public ScreenControl sc;
+		/// <summary>The paper sizes the dialog offers.</summary>
+		public PageSize[] PageSizes;
+
+		/// <summary>Shows the page settings in the dialog's controls.</summary>
+		public abstract void SetControls();
+		/// <summary>Takes the page settings from the dialog's controls.</summary>
+		public abstract void LoadFromControls();
+
+		// which parts of the dialog apply to what it sets up
+		public abstract bool HasTimescale { get; }
+		public abstract bool HasLegend { get; }
+		public abstract bool HasNotes { get; }
+		public abstract bool HasGrid { get; }
+		public abstract bool HasCalendar { get; }
+		public abstract bool HasControlOfType(System.Windows.Forms.Control c, Type t);
+
+		/// <summary>Shows a date in a month list (values 1 to 12) and day and year boxes.</summary>
+		public static void SetDateToControls(DateTime date, DropDownList month, TextBox day, TextBox year)
+		{
+			month.SelectedValue = date.Month.ToString();
+			day.Text = date.Day.ToString();
+			year.Text = date.Year.ToString();
+		}
+
+		/// <summary>The date of a month list and day and year boxes (what SetDateToControls shows).</summary>
+		public static DateTime LoadDateFromControls(DropDownList month, TextBox day, TextBox year)
+		{
+			return new DateTime(intParse(year.Text, 2000), intParse(month.SelectedValue, 1), intParse(day.Text, 1));
+		}
+
 		/// <summary>Width and height of the dialog's window, as the main page's script opens it.</summary>
 		public static string RequiredWindowSize = "600,450";
 

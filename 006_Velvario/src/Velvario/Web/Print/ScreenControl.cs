@@ -21,6 +21,13 @@ namespace Velvario.Web.Print
 		public ViewData View;
 		public bool Filled;
 		public AdvancedPrintSettings PageSettings;
+		/// <summary>Whether the view shows task notes (the page setup offers to print them); the
+		/// table print has none.</summary>
+		public bool CanViewTaskNotes;
+
+		/// <summary>Whether the print has a timescale (the print form offers a date range): the
+		/// table print has none.</summary>
+		public bool HasTimescale { get { return false; } }
 
 		private ArrayList items = new ArrayList();
 		private int rowsPerPage = 1;

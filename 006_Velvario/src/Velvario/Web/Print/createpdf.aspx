@@ -1,7 +1,4 @@
-<%@ Page language="C#" CodeFile="CreatePDF.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.Print.CreatePDF" %>
-<%@ Reference VirtualPath="~/print/printpage.aspx" %>
-<%@ Reference VirtualPath="~/print/printimages.aspx" %>
-<%@ Reference VirtualPath="~/print/printframes.aspx" %>
+<%@ Page language="C#" AutoEventWireup="true" Inherits="Velvario.Web.Print.CreatePDF" %>
 <HTML>
   <head>
 	<title>Create PDF File</title>
@@ -16,7 +13,6 @@
 			w.focus();
 			window.close();
 		}
-    }
     
     function SendEmail()
     {

@@ -1,0 +1,1 @@
+<%@ Page Language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.Migrated_PrintPage" EnableSessionState="True" %>

@@ -1,0 +1,135 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Velvario.Stubs.Smtp;
+using Velvario.Tests.Web;
+using Xunit;
+
+namespace Velvario.Tests.WebPrint
+{
+    // The print of the main page's view as the web viewer serves it (006_Velvario/web/print and the
+    // print pages' markup), driven over HTTP like the browser's print windows: print/prepare.aspx
+    // lays the view out in pages, printpages.aspx tells the preview their number and size,
+    // PrintPage.aspx draws a page, createpdf.aspx makes the PDF and sendemail.aspx mails it to the
+    // SMTP server web.config names (this machine: the stand-in of stubs/Smtp listens there).
+    public class WebPrintTests : IClassFixture<WebHost>
+    {
+        readonly WebHost host;
+        public WebPrintTests(WebHost host) { this.host = host; }
+
+        const string Project = "task-links-project98-mpp8";
+
+        // A browser that has opened the sample project in the main page, with the Page Setup
+        // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
+        // more than one page).
+        HttpClient OpenProject(out string query)
+        {
+            string mppfile = Project + "-print.mpp";
+            File.Copy(Path.Combine(host.Root, "tests", "data", Project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
+            var cookies = new CookieContainer();
+            var site = new Uri(host.BaseUrl);
+            // the page's script writes the size with its comma escaped
+            foreach (var c in new[] { "HPVPageSize=559%2C793", "HPVPageOrientationLanscape=false", "HPVPageUnitsCentimeters=false",
+                "HPVMarginsTop=3", "HPVMarginsBottom=3", "HPVMarginsLeft=1", "HPVMarginsRight=1" })
+                cookies.SetCookies(site, c);
+            var browser = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false })
+            { BaseAddress = site, Timeout = TimeSpan.FromMinutes(3) };
+            browser.GetStringAsync("Default.aspx?upload=1").Wait();
+            Assert.Contains("\"Accept\":true", PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}"));
+            Assert.Contains("_OpenView('Gantt Chart')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}"));
+            query = "mppfile=" + WebUtility.UrlEncode(mppfile);
+            return browser;
+        }
+
+        static string PageMethod(HttpClient browser, string method, string json)
+        {
+            var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            return Regex.Unescape(answer.Content.ReadAsStringAsync().Result);
+        }
+
+        static int Number(string page, string name) => int.Parse(Regex.Match(page, "var " + name + " = (\\d+);").Groups[1].Value);
+
+        [Fact]
+        public void ViewIsPreparedInPagesWhoseImagesThePreviewShows()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=printform&preparephase2=true").Result;
+                Assert.Equal(HttpStatusCode.Found, prepared.StatusCode);
+                Assert.StartsWith("/print/printform.aspx?", prepared.Headers.Location.OriginalString);
+                string form = browser.GetStringAsync(prepared.Headers.Location.OriginalString).Result;
+
+                string preview = browser.GetStringAsync("print/printpages.aspx?" + query).Result;
+                int pages = Number(preview, "numberofpages");
+                Assert.True(pages > 1);
+                Assert.Contains("var totalpages = " + pages + ";", form);
+                // A5 at 96 pixels an inch, less the margins
+                Assert.Equal(559 - 2 * 96, Number(preview, "pagewidth"));
+                Assert.Equal(793 - 6 * 96, Number(preview, "pageheight"));
+
+                var image = browser.GetAsync("print/PrintPage.aspx?index=2").Result;
+                Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+                using (var page = new Bitmap(image.Content.ReadAsStreamAsync().Result))
+                {
+                    Assert.Equal(new Size(559 - 2 * 96, 793 - 6 * 96), page.Size);
+                    // the second page holds the table's titles and the tasks that follow the first page's
+                    Assert.Contains(Enumerable.Range(0, page.Width), x => page.GetPixel(x, 5).GetBrightness() < 0.5f);
+                }
+            }
+        }
+
+        [Fact]
+        public void PrintIsMadeIntoAPdfAndMailedToTheAddressGiven()
+        {
+            string web = File.ReadAllText(Path.Combine(host.AppDir, "web.config"));
+            var config = new XmlDocument();
+            config.LoadXml(web);
+            int port = int.Parse(config.SelectSingleNode("//system.net/mailSettings/smtp/network/@port").Value);
+            using (var smtp = new SmtpServer(port))
+            using (var browser = OpenProject(out string query))
+            {
+                // the e-mail window sends the address to prepare.aspx, which makes the PDF of every page
+                var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&emailaddress=" + WebUtility.UrlEncode("pm@example.org") + "&redirect=emailform&preparephase2=true").Result;
+                string pdfPage = prepared.Headers.Location.OriginalString;
+                Assert.StartsWith("/print/createpdf.aspx?", pdfPage);
+                string print = browser.GetStringAsync("print/printpages.aspx?" + query).Result;
+                string created = browser.GetStringAsync(pdfPage + "&create=true").Result;
+                string pdfFile = Regex.Match(created, "&PDFFileName=([^\"]*)\"").Groups[1].Value;
+                Assert.StartsWith(Project + "-print.mpp - Gantt Chart - ", pdfFile);
+
+                byte[] pdf = browser.GetByteArrayAsync("Files/Cache/" + Uri.EscapeDataString(pdfFile)).Result;
+                using (var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+                {
+                    Assert.Equal(Number(print, "numberofpages"), document.PageCount);
+                    PdfPage page = document.Pages[0];
+                    // A5 in points, the page image inside the margins
+                    Assert.Equal(420, (int)page.Width.Point);
+                    Assert.Equal(595, (int)page.Height.Point);
+                    var images = page.Resources.Elements.GetDictionary("/XObject");
+                    var picture = (PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)images.Elements.Values.Single()).Value;
+                    Assert.Equal(559 - 2 * 96, picture.Elements.GetInteger("/Width"));
+                }
+
+                string sent = browser.GetStringAsync("print/sendemail.aspx" + pdfPage.Substring(pdfPage.IndexOf('?')) + "&PDFFileName=" + Uri.EscapeDataString(pdfFile)).Result;
+                Assert.DoesNotContain("could not be sent", sent);
+                SmtpMessage mail = smtp.Messages.Single();
+                Assert.Contains("pm@example.org", mail.Recipients);
+                var message = MimeKit.MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(mail.Data)));
+                Assert.Equal("HPV - " + Project + " - Gantt Chart", message.Subject);
+                var attachment = (MimeKit.MimePart)message.Attachments.Single();
+                Assert.Equal(pdfFile, attachment.FileName);
+                var received = new MemoryStream();
+                attachment.Content.DecodeTo(received);
+                Assert.Equal(pdf, received.ToArray());
+            }
+        }
+    }
+}
