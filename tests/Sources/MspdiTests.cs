@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using Velvario.ZENBETRO.Mpp;
 using Xunit;
 using static Velvario.Tests.Sources.SourcesData;
@@ -61,6 +62,46 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AnXmlFileOpensInTheStandardViews()
+        {
+            // MS Project XML holds no views: the file opens in the Gantt chart, and each view
+            // binds to a table, filter and group of its items, as the viewers bind them.
+            MPPFile xml = Open("assignment-assignments-project2013-mspdi.xml");
+            Assert.Equal("Gantt Chart", xml.DefaultViewName);
+            Assert.Same(xml.Views["Gantt Chart"], xml.ActiveViewData);
+            foreach (ViewData view in xml.Views.Values)
+                view.SetRel(xml);
+
+            ViewData gantt = xml.Views["Gantt Chart"];
+            gantt.Fill(xml, gantt.Name);
+            Assert.Equal(ScreenTypes.GANTT_CHART, gantt.ScreenType);
+            Assert.Contains(gantt.Table.Columns.Cast<Column>(), c => c.FieldType == 14);
+            Assert.Equal(new[] { "Task 1", "Task 2", "Task 3" }, gantt.m_allTasksViewsSortFilter.Cast<Task>().Where(t => t.ID > 0).Select(t => t.Name));
+
+            ViewData sheet = xml.Views["Resource Sheet"];
+            sheet.Fill(xml, sheet.Name);
+            Assert.True(sheet.Table.ResourceFlag);
+            Assert.Equal(new[] { "Resource 1", "Resource 2", "Resource 3" }, sheet.AllResources.Cast<Resource>().Where(r => r.ID > 0).Select(r => r.Name));
+        }
+
+        [Fact]
+        public void AnXmlFilesAssignmentsWorkTheirUnitsOnItsCalendar()
+        {
+            // As the reports count work: per day from the time-phased data, at the peak units.
+            MPPFile xml = Open("assignment-assignments-project2013-mspdi.xml");
+            DateTime monday = new DateTime(2016, 1, 4), saturday = new DateTime(2016, 1, 9);
+            Assert.Equal(8, xml.GetProjectCalendar().GetIntersectionForWork(monday, monday.AddDays(1), monday, saturday).Duration);
+            var assignments = xml.AllResourceAssignments.Cast<ResourceAssignment>().Where(a => a.Resource != null).ToList();
+            Assert.Equal(3, assignments.Count);
+            foreach (ResourceAssignment a in assignments)
+            {
+                Assert.Equal(100m, a.AssignmentPeakUnits);
+                Assert.Equal(8, a.TPDList.GetDurationForInterval(monday, monday.AddDays(1)).Duration);
+                Assert.Equal(0, a.TPDList.GetDurationForInterval(saturday, saturday.AddDays(1)).Duration);
+            }
+        }
+
+        [Fact]
         public void ImportFindsTheResourcesAndAssignmentsOfTheMppFile()
         {
             MPPFile xml = NewFile();
@@ -79,6 +120,43 @@ namespace Velvario.Tests.Sources
             MPPFile xml = NewFile();
             Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
             AssertSameTasks(mpp, xml);
+        }
+
+        [Fact]
+        public void ANewProjectExportsToXmlThatReadsBack()
+        {
+            // The viewers' project while no file is open: nothing read, no options of a file.
+            MemoryStream stream = new MemoryStream();
+            new XMLConvertor(NewFile()).ExportToStream(stream);
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Assert.DoesNotContain(xml.AllTasks.Cast<Task>(), t => !t.IsNull && t.ID > 0);
+        }
+
+        [Fact]
+        public void ACostResourceIsReadAsOneAndKeptByTheExport()
+        {
+            // MS Project writes a cost resource as Type 2 with IsCostResource 1.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
+            XmlNode resource = doc.SelectSingleNode("//p:Resource[p:Name='Resource 3']", ns);
+            resource.SelectSingleNode("p:Type", ns).InnerText = "2";
+            resource.SelectSingleNode("p:IsCostResource", ns).InnerText = "1";
+            MemoryStream stream = new MemoryStream();
+            doc.Save(stream);
+
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Assert.Equal(MPPResourceTypeEnum.WORK, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Type.ResourceType);
+            Assert.Equal(MPPResourceTypeEnum.COST, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
+
+            MemoryStream saved = new MemoryStream();
+            xml.SaveXMLToStream(saved);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+            Assert.Equal(MPPResourceTypeEnum.COST, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
         }
 
         [Fact]
