@@ -123,13 +123,14 @@ public class Print_headerpreview : System.Web.UI.Page , System.Web.SessionState.
                 right = tRB.Rtf;
             }
 
+            using (Graphics g = Graphics.FromImage(_bmp))
             if (settings.isReport)
             {
-                settings.rb.PageSettings.DrawHF(_bmp, settings.rb.PageSettings.mFile, left, center, right, _Width, _Height, true);
+                settings.rb.PageSettings.DrawHF(g, settings.rb.PageSettings.mFile, left, center, right, _Width, _Height, true);
             }
             else
             {
-                settings.sc.PageSettings.DrawHF(_bmp, settings.sc.PageSettings.mFile, left, center, right, _Width, _Height, true);
+                settings.sc.PageSettings.DrawHF(g, settings.sc.PageSettings.mFile, left, center, right, _Width, _Height, true);
             }
 
             _bmp.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);

@@ -669,7 +669,7 @@ namespace Velvario.Web
 
                                             foreach (TColumn t in columns)
                                             {
-                                                TextStyle tstyle = TextStyles.GetStyle(Tasks[ti], CView, t, t.Fixed);
+                                                TextStyle tstyle = t.Fixed ? CView.TextStyles[1] : Velvario.HReports.RTextStyles.GetStyle(Tasks[ti], CView);
 
                                                 TableCell hawaii = t.Data_ToCell(Tasks[ti], ti);
                                     

@@ -15,7 +15,7 @@ namespace Velvario.Web
 
 		/// <summary>Writes the image in shades of gray as a GIF of nColors colours; with
 		/// fTransparent, white (the background of the images) is transparent.</summary>
-		public void SaveGIFWithNewColorTableGray(Image image, System.IO.Stream stream, uint nColors, bool fTransparent)
+		public static void SaveGIFWithNewColorTableGray(Image image, System.IO.Stream stream, uint nColors, bool fTransparent)
 		{
 			using (Bitmap gray = new Bitmap(image.Width, image.Height))
 			{

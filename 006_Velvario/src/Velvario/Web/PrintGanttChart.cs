@@ -1290,7 +1290,7 @@ namespace Velvario.Web {
                                         if (Pseudo == false && StartIndex <= objHolder.Controls.Count + 1) {
                                             StringBuilder sb = new StringBuilder();
                                             foreach (TColumn ff in col) {                                                
-                                                TextStyle style = TextStyles.GetStyle(Tasks[k], CView, ff, ff.Fixed);
+                                                TextStyle style = ff.Fixed ? CView.TextStyles[1] : Velvario.HReports.RTextStyles.GetStyle(Tasks[k], CView);
 
                                                 TableCell tdT = ff.Data_ToCell(Tasks[k], k);
 	                                            // Field type 14 gets an indent of 16 pixels per

@@ -319,7 +319,7 @@ namespace Velvario.Web
             double dhpdays = dr;
             // The total width is the pixels for the date range plus the offset from the week start
             // cdate to sdate. This is only used to estimate the horizontal page count.
-            int totalpixels = (int)(dhpdays * Math.Ceiling((double)(edate.Subtract(sdate).Days))) + Utils.GetPixels(cdate, dr, sdate);
+            int totalpixels = (int)(dhpdays * Math.Ceiling((double)(edate.Subtract(sdate).Days))) + Utils.GetPixels2(cdate, dr, sdate);
             // One extra page is added beyond the ceiling. The while loop below, however, runs on
             // dates, so _hPages only feeds the page number shown in the footer.
             _hPages = (int)(Math.Ceiling((double)(totalpixels) / _pagewidth)) + 1;

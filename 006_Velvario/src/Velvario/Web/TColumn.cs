@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web
@@ -71,6 +72,41 @@ namespace Velvario.Web
 			}
 			html.Append("<td class='" + (Fixed ? "GridFixed" : "GridCell") + "' id='cell_" + index + "_" + Index + "' height='" + height + "' align='" + Align(Column.AlignData) + "' nowrap='nowrap'>");
 			html.Append("<div style='width:" + Width + "px;overflow:hidden;padding-left:" + indent + "px" + (bold ? ";font-weight:bold" : "") + "'>" + HttpUtility.HtmlEncode(text ?? "") + "</div></td>");
+		}
+
+		/// <summary>The title cell, for the tables of the print pages.</summary>
+		public TableCell Title_ToCell()
+		{
+			TableCell cell = new TableCell();
+			cell.CssClass = "GridTitle";
+			cell.Width = new Unit(Width);
+			cell.HorizontalAlign = CellAlign(Column.AlignTitle);
+			cell.Wrap = false;
+			cell.Text = HttpUtility.HtmlEncode(Title ?? "");
+			return cell;
+		}
+
+		/// <summary>The cell of a task in row index, for the tables of the print pages: the text of
+		/// the column's field (the page indents the task name itself).</summary>
+		public TableCell Data_ToCell(Task task, int index)
+		{
+			TableCell cell = new TableCell();
+			cell.CssClass = Fixed ? "GridFixed" : "GridCell";
+			cell.Width = new Unit(Width);
+			cell.HorizontalAlign = CellAlign(Column.AlignData);
+			cell.Wrap = false;
+			if (!task.IsNull)
+			{
+				MPPFile file = view.mFile;
+				int pattern = file != null && file.OptionsViewDate != null ? file.OptionsViewDate.Default : 0;
+				cell.Text = HttpUtility.HtmlEncode(task.GetTaskFieldText(FieldType, pattern, file != null ? file.Lang : null) ?? "");
+			}
+			return cell;
+		}
+
+		static HorizontalAlign CellAlign(int align)
+		{
+			return align == 2 ? HorizontalAlign.Center : align == 3 ? HorizontalAlign.Right : HorizontalAlign.Left;
 		}
 
 		/// <summary>An empty cell of a row without a task.</summary>

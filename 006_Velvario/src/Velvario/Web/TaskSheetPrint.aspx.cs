@@ -476,7 +476,7 @@ namespace Velvario.Web
 
 							int TaskHeight = Utils.HeightPixelsForTask(t,this.CView);
 							cll.Height=new System.Web.UI.WebControls.Unit(TaskHeight);
-							TextStyle ts = TextStyles.GetStyle(t,this.CView,col,col==FirstColumn);
+							TextStyle ts = col==FirstColumn ? this.CView.TextStyles[1] : Velvario.HReports.RTextStyles.GetStyle(t,this.CView);
 							cll.Font.Bold = ts.Bold;
 							cll.Font.Italic = ts.Italic;
 							cll.Font.Underline = ts.Underline;					

@@ -483,10 +483,11 @@ namespace Velvario.Web
 			return (number == null) ? "0" : number.Replace(",", separator).Replace(".", separator);
 		}
 
-		/// <summary>A number as the browser reads it (a point as decimal separator).</summary>
-		public static string CorrectStringNumber(double number)
+		/// <summary>A number text of the current culture as the browser reads it (a point as
+		/// decimal separator).</summary>
+		public static string CorrectStringNumber(string number)
 		{
-			return number.ToString(CultureInfo.InvariantCulture);
+			return number.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
 		}
 
 		public static string FormatDate(DateTime date, Lang lang)
