@@ -87,6 +87,29 @@ namespace Velvario.Tests.WebPrint
         }
 
         [Fact]
+        public void GanttChartPrintsAsHtmlPagesWithEveryTaskAndItsBars()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                // the print window of the view the main page shows: its header and the view's print page
+                string view = "Views/TrackingGantt.aspx?" + query + "&ViewName=Gantt+Chart&BarFormat=true";
+                string window = browser.GetStringAsync("printsystem.aspx?spage=" + WebUtility.UrlEncode(view) + "&r=0&s=0&f=0&" + query).Result;
+                string page = WebUtility.HtmlDecode(Regex.Match(window, "name=\"frmPrintPage\" src=\"([^\"]*)\"").Groups[1].Value);
+                Assert.StartsWith("Views/GanttChartPrint.aspx?", page);
+
+                string print = WebUtility.HtmlDecode(browser.GetStringAsync(page).Result);
+                // a row of the sheet for each of the 16 tasks (rows item_0 to item_15)
+                Assert.Contains("id=\"item_15\"", print);
+                Assert.Equal(8, Regex.Matches(print, ">Task 2<").Count);
+                Assert.Contains(">3FS+1 day<", print);
+                var bar = Regex.Match(print, "src=\"(GenerateTaskBar.aspx[^\"]*)\"");
+                Assert.True(bar.Success);
+                var image = browser.GetAsync("Views/" + bar.Groups[1].Value.Replace(" ", "%20")).Result;
+                Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+            }
+        }
+
+        [Fact]
         public void PrintIsMadeIntoAPdfAndMailedToTheAddressGiven()
         {
             string web = File.ReadAllText(Path.Combine(host.AppDir, "web.config"));

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" ResponseEncoding="UTF-8" ResponseHeaders="Cache-control: no-cache, no-store" ErrorPage="ErrorPage.aspx" compilerOptions="/d:PROJECTWEB /d:WINWORD /d:DEBUG /d:TRACE /optimize- /warnaserror-" Inherits="Velvario.Web.PageSetupRange" %>
+<%@ Page Language="C#" ResponseEncoding="UTF-8" ErrorPage="ErrorPage.aspx" Inherits="Velvario.Web.PageSetupRange" %>
 <%@ Import Namespace="Velvario.ZENBETRO.Mpp" %>
 <HTML>
 	<HEAD>

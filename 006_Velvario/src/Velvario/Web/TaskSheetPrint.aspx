@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Codebehind="TaskSheetPrint.aspx.cs" Inherits="Velvario.Web.TaskSheetPrint" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Velvario.Web.TaskSheetPrint" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD XHTML 1.0 Strict//ES"  "http://www.w3.org/TR/1999/REC-html401-19991224/loose.dtd">
 <html>
 	<head>

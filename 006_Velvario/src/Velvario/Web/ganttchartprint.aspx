@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="GanttChartPrint.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.GanttChartPrint" enableSessionState=true %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.GanttChartPrint" enableSessionState=true %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>

@@ -1,6 +1,4 @@
-<%@ Page language="c#" CodeFile="NetworkDiagramPrint.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.NetworkDiagramPrint" EnableSessionState="true" %>
-<%@ Reference Page="~/Views/NetworkDiagramView.aspx" %>
-<%@ Reference Page="~/Views/Zoom.aspx" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.NetworkDiagramPrint" EnableSessionState="true" %>
 <!DOCTYPE html public "-//W3C//DTD XHTML 1.0 Strict//EN"  "http://www.w3.org/TR/xhtml1/DTD/xhtml1-strict.dtd">
 <HTML>
 <style type="text/css" media="print">

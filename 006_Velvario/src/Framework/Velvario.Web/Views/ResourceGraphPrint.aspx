@@ -1,6 +1,4 @@
-<%@ Page language="c#" CodeFile="ResourceGraphPrint.aspx.cs" AutoEventWireup="true" Inherits="Velvario.Web.ResourceGraphPrint" EnableSessionState="true" %>
-<%@ Reference Page="~/Views/ResourceGraphView.aspx" %>
-<%@ Reference Page="~/Views/Zoom.aspx" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.ResourceGraphPrint" EnableSessionState="true" %>
 <!DOCTYPE html public "-//W3C//DTD XHTML 1.0 Strict//EN"  "http://www.w3.org/TR/xhtml1/DTD/xhtml1-strict.dtd">
 <HTML>
 <style type="text/css" media="print">
