@@ -152,6 +152,25 @@ namespace Velvario.Tests.WebPrint
                 var received = new MemoryStream();
                 attachment.Content.DecodeTo(received);
                 Assert.Equal(pdf, received.ToArray());
+
+                // only a PDF of the print cache is sent
+                string refused = browser.GetStringAsync("print/sendemail.aspx" + pdfPage.Substring(pdfPage.IndexOf('?')) + "&PDFFileName=" + Uri.EscapeDataString("../../web.config")).Result;
+                Assert.Contains("The PDF file name is not valid.", refused);
+                Assert.Single(smtp.Messages);
+            }
+        }
+
+        // the pages printimages.aspx prints (and createpdf.aspx puts in the PDF): the ranges given,
+        // those past the last page left out, each page once, the copies collated or not
+        [Fact]
+        public void PrintedPagesFollowTheRangesCopiesAndCollation()
+        {
+            using (var browser = host.Browser())
+            {
+                int[] Pages(string query) => Regex.Matches(browser.GetStringAsync("print/printimages.aspx?html=1&totalpages=4&" + query).Result,
+                    @"PrintPage\.aspx\?index=(\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+                Assert.Equal(new[] { 3, 3, 2, 2, 1, 1 }, Pages("pages=3-1,9&copies=2&collate=0"));
+                Assert.Equal(new[] { 1, 2, 4, 1, 2, 4 }, Pages("pages=" + WebUtility.UrlEncode("1-2;4,2") + "&copies=2&collate=1"));
             }
         }
     }
