@@ -1,4 +1,4 @@
-<%@ Page language="c#" CodeBehind="ResourceSheetPrint.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.ResourceSheetPrint" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.ResourceSheetPrint" %>
 <HTML>
 	<HEAD>
 		<meta http-equiv="Content-Type" content="text/html; charset=iso-8859-1">

@@ -225,10 +225,10 @@ namespace Velvario.Web
 			{
 				// Columns with a Null field type or zero width are skipped here and are never
 				// printed.
-				if ((int)Column.FieldType != (int)MPX.FieldTypeEnum.Null
+				if ((int)Column.FieldType != (int)Mpp.FieldTypeEnum.Null
 					&& Column.Width > 0)
 				{
-					int ColumnWidth = (int)Math.Ceiling(Column.Width * Velvario.ZENBETRO.Mpp.TColumn.iWidthMultiplier) + 1;
+					int ColumnWidth = (int)Math.Ceiling(Column.Width * TColumn.iWidthMultiplier) + 1;
 					// A column wider than a whole page still gets a page of its own, so
 					// FreePageHSpace can go negative.
 					if (ColumnWidth <= FreePageHSpace)
@@ -386,7 +386,7 @@ namespace Velvario.Web
 						}
 						
 					
-						if ((int)Column.FieldType!= (int)MPX.FieldTypeEnum.Indicators)
+						if ((int)Column.FieldType!= (int)Mpp.FieldTypeEnum.Indicators)
 						{
 							Cell.Text = HttpUtility.HtmlEncode(ColTitle);
 														
@@ -416,7 +416,7 @@ namespace Velvario.Web
 						Cell.ForeColor = T.CellColor;
 						Cell.HorizontalAlign = (HorizontalAlign)Column.AlignTitle;
 						
-						int ColumnWidth = (int)Math.Ceiling(Column.Width * Velvario.ZENBETRO.Mpp.TColumn.iWidthMultiplier) + 1;
+						int ColumnWidth = (int)Math.Ceiling(Column.Width * TColumn.iWidthMultiplier) + 1;
 						Cell.Width = new Unit(ColumnWidth);
 						Row.Cells.Add(Cell);
 					}
@@ -441,7 +441,7 @@ namespace Velvario.Web
 					
 							Cell.Height = new Unit(RowHeight);
 				
-							Mpp.TextStyle T = Velvario.ZENBETRO.Mpp.TextStyles.GetStyle(TaskData, CView, Column, Column == FirstColumn);
+							Mpp.TextStyle T = Column == FirstColumn ? CView.TextStyles[1] : Velvario.HReports.RTextStyles.GetStyle(TaskData, CView);
 							if (T != null)
 							{
 								Cell.Font.Bold = T.Bold;
@@ -458,7 +458,7 @@ namespace Velvario.Web
 							{
 								CellValue = TaskData.GetResourceFieldText(Column.FieldType,CView.mFile.OptionsViewDate.Default,lang);								
 							}
-							else if ((int)Column.FieldType==(int)MPX.FieldTypeEnum.ID)
+							else if ((int)Column.FieldType==(int)Mpp.FieldTypeEnum.ID)
 							{
 								CellValue = TaskData.GetResourceFieldText(Column.FieldType,CView.mFile.OptionsViewDate.Default,lang);								
 							}
@@ -466,7 +466,7 @@ namespace Velvario.Web
 
 							switch ((int)Column.FieldType)
 							{
-								case ((int)MPX.FieldTypeEnum.Indicators):
+								case ((int)Mpp.FieldTypeEnum.Indicators):
 								{
 									if (!TaskData.IsNull && TaskData.NotesText!=string.Empty)
 									{
@@ -486,7 +486,7 @@ namespace Velvario.Web
 								{
 									// The text is cut to the column width in pixels, and it is cut
 									// before encoding.
-									Cell.Text = HttpUtility.HtmlEncode(Utils.TruncatedString(CellValue, (int)Math.Ceiling(Column.Width * Velvario.ZENBETRO.Mpp.TColumn.iWidthMultiplier), false));
+									Cell.Text = HttpUtility.HtmlEncode(Utils.TruncatedString(CellValue, (int)Math.Ceiling(Column.Width * TColumn.iWidthMultiplier), false));
 									break;
 								}
 							}
