@@ -159,6 +159,20 @@ namespace Velvario.Tests.Reader
                 Assert.Same(task, file.getTaskByUniqueID(task.UniqueID));
         }
 
+        [Theory]
+        [InlineData("sample.mpp", 5)]
+        [InlineData("task-links-project2013-mpp14.mpp", 1)]
+        public void TasksWithSubtasksAreSummaryTasks(string name, int summaries)
+        {
+            // The files hold no summary flag: a task with subtasks is one, the project summary
+            // task too (as the 2013 XML file marks it).
+            MPPFile file = Open(name);
+            foreach (Task task in file.AllTasks)
+                Assert.Equal(task.ChildTasks.Cast<Task>().Any(t => !t.IsNull), task.Summary.Bool);
+            Assert.True(file.getTaskByUniqueID(0).Summary.Bool);
+            Assert.Equal(summaries, file.AllTasks.Cast<Task>().Count(t => t.Summary.Bool));
+        }
+
         [Fact]
         public void ANightShiftWorksFromItsStartToMidnight()
         {

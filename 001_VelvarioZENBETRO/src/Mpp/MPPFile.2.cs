@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -174,7 +174,12 @@ namespace Velvario.ZENBETRO.Mpp
                         if (mParentTask == null)
                             m_childTasks.Add(mTask);
                         else
+                        {
                             mParentTask.addChildTask(mTask);
+                            // A task with subtasks is a summary task: the readers do not read it.
+                            if (!mTask.IsNull)
+                                mParentTask.Summary = new MPPBool(this, true);
+                        }
 					}
                 }
 
