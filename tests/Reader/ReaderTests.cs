@@ -123,6 +123,9 @@ namespace Velvario.Tests.Reader
             Assert.Equal(ViewData.LayoutType.SingleView, gantt.Layout);
             Assert.Equal("Entry", gantt.TableName);
             Assert.Equal("All Tasks", gantt.FilterName);
+            // The file's own filter, read from its record (rule blocks of 36 bytes in these files).
+            gantt.SetRel(file);
+            Assert.Equal(1, gantt.Filter.ID);
             Assert.Equal(ScreenTypes.TIMELINE, file.Views["Timeline"].ScreenType);
 
             ViewData combined = file.Views["Gantt with Timeline"];

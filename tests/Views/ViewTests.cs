@@ -16,9 +16,9 @@ namespace Velvario.Tests.Views
     {
         const int NameField = 14, IDField = 23, StartField = 35;
 
-        static MPPFile Open(Lang lang)
+        static MPPFile Open(Lang lang, string name = "task-links-project2003-mpp9.mpp")
         {
-            string path = Path.Combine(LanguageFileTests.RepoRoot, "tests", "data", "task-links-project2003-mpp9.mpp");
+            string path = Path.Combine(LanguageFileTests.RepoRoot, "tests", "data", name);
             MPPFile file = new MPPFile(path, 0, lang);
             file.OptionsViewDate = new OptionsViewDate(lang);
             file.Reprocess();
@@ -92,6 +92,29 @@ namespace Velvario.Tests.Views
             Assert.True(header.IsCreatedByAGroupStyle);
             Assert.Equal("Name: Task 2", header.Name);
             Assert.Equal(IDs(view.m_allTasksViewsFilter), IDs(grouped.GetRange(1, 8)));
+        }
+
+        [Theory]
+        [InlineData("task-links-project98-mpp8.mpp")]
+        [InlineData("sample.mpp")]
+        [InlineData("task-links-project2010-mpp14.mpp")]
+        public void EveryViewOfAFileGetsAFilterAndAGroupOfItsItemsAndFills(string name)
+        {
+            // Project 98 files have no groups and their filters are not read; the 2010 files
+            // hold only the task filter their views use. A view whose filter or group the file
+            // lacks takes the standard one, which selects and groups nothing.
+            MPPFile file = Open(LanguageFileTests.LoadEnglish(), name);
+            foreach (ViewData view in file.Views.Values)
+            {
+                view.SetRel(file);
+                Assert.Equal(view.ItemsType, view.Filter.Type);
+                Assert.Equal(view.ItemsType, view.Group.Type);
+                view.Fill(file, view.Name);
+                if (view.ItemsType == ClassType.TASK)
+                    Assert.Equal(view.AllTasks.Count, view.m_allTasksViewsSortFilter.Count);
+                else
+                    Assert.Equal(view.AllItemsSorted.Count, view.AllResources.Count);
+            }
         }
 
         [Fact]

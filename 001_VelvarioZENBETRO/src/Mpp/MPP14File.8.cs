@@ -2054,8 +2054,11 @@ namespace Velvario.ZENBETRO.Mpp
 				}
 			}
 			
+			// The rule blocks of these files are 36 bytes, laid out as the criteria of the views'
+			// auto-filters (process_214_CView): kind at +4, field or data type at +8, value at +14,
+			// string offsets at +26 and +30.
 			itemHeaderOffset = 20;
-			itemHeaderSkip = 80;
+			itemHeaderSkip = 36;
 			for (int loop = 0; loop < var2Data.m_map.Count; ++loop)
 			{
 				data = (byte[]) var2Data.m_map.GetByIndex(loop);
@@ -2068,8 +2071,8 @@ namespace Velvario.ZENBETRO.Mpp
 				
 				int rules = MPPUtility.getShort(data, 14);
 				
-				// The class name string sits just past the rule blocks, at 20 + rules * 80. With 3
-				// rules it starts at byte 260. Rule text strings use the same base.
+				// The class name string sits just past the rule blocks, at 20 + rules * 36 (the
+				// offset stored at byte 16). Rule text strings use the same base.
 				String xx = MPPUtility.getUnicodeString(data, itemHeaderOffset + rules * itemHeaderSkip);
 				ClassType type = xx == "tasks" ? ClassType.TASK : xx == "resources" ? ClassType.RESOURCE : ClassType.NONE;
 				
@@ -2103,7 +2106,7 @@ namespace Velvario.ZENBETRO.Mpp
 					
 					if (type1 == 7)
 					{
-						int y = MPPUtility.getShort (data, itemHeaderOffset + rule * itemHeaderSkip + 20);
+						int y = MPPUtility.getShort (data, itemHeaderOffset + rule * itemHeaderSkip + 4);
 						if (y == 3)
 						{
 							columnType = Filter.ColumnTypes.FIELD_NAME;
@@ -2120,12 +2123,10 @@ namespace Velvario.ZENBETRO.Mpp
 						columnType = Filter.ColumnTypes.AND_OR;
 					}
 					
-					// Rule types 0 and 1 are rewritten from the byte at +64 as 1 minus that byte,
-					// then handled as values. The switch below therefore sees the new type1, not
-					// the stored one.
+					// Rule types 0 and 1 are values of that type (read or given), as in the views'
+					// auto-filters.
 					if (type1 >= 0 && type1 <= 1)
 					{
-						type1 = 1 - MPPUtility.getByte(data, itemHeaderOffset + rule * itemHeaderSkip + 64);
 						columnType = Filter.ColumnTypes.VALUES;
 					}
 					
@@ -2155,7 +2156,7 @@ namespace Velvario.ZENBETRO.Mpp
 						case Filter.ColumnTypes.FIELD_NAME:
 							// Assumes an AND/OR or test rule came first, because dr is still null
 							// before any row exists.
-							dr.FieldID = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 40);
+							dr.FieldID = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 8);
 							break;
 						
 						case Filter.ColumnTypes.VALUES:
@@ -2165,59 +2166,59 @@ namespace Velvario.ZENBETRO.Mpp
 							switch (fv.ValueType)
 							{
 								case FilterValue.ValueTypes.READ:
-									int y = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 72);
-									// The +72 value is relative to the string area after the rule
+									int y = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 30);
+									// The +30 value is relative to the string area after the rule
 									// blocks, not to this rule's block.
 									fv.Text = MPPUtility.getUnicodeString(data, itemHeaderOffset + rules * itemHeaderSkip + y);
-									fv.DataType = (FilterValue.DataTypes) MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 40);
+									fv.DataType = (FilterValue.DataTypes) MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 8);
 									filter.RequestValues = true;
 									break;
 								
 								case FilterValue.ValueTypes.FIELD:
-									fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 40);
+									fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 8);
 									break;
 								
 								case FilterValue.ValueTypes.VALUE:
-									fv.DataType = (FilterValue.DataTypes) MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 40);
+									fv.DataType = (FilterValue.DataTypes) MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 8);
 									switch (fv.DataType)
 									{
 										case FilterValue.DataTypes.BOOL:
-											fv.Value = MPPUtility.getByte(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getByte(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.COST:
-											fv.Value = MPPUtility.getDouble(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getDouble(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.TIME:
 										case FilterValue.DataTypes.DATE:
-											fv.Value = MPPUtility.getDate(data, itemHeaderOffset + rule * itemHeaderSkip + 34);
+											fv.Value = MPPUtility.getDate2(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.WORK:
 											// Work values are truncated toward negative infinity.
 											// For example, 7.9 becomes 7.
-											fv.Value = System.Math.Floor(MPPUtility.getDouble(data, itemHeaderOffset + rule * itemHeaderSkip + 32));
+											fv.Value = System.Math.Floor(MPPUtility.getDouble(data, itemHeaderOffset + rule * itemHeaderSkip + 14));
 											break;
 										
 										case FilterValue.DataTypes.DURATION:
-											fv.Value = MPPUtility.getInt(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getInt(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.ENUMERATION:
-											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.SHORT:
-											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.PERCENT:
-											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 										
 										case FilterValue.DataTypes.STRING:
-											y = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 68);
+											y = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 26);
 											// 0xffff marks a rule with no stored string, which
 											// gives an empty value.
 											if (y != 0xffff)
@@ -2227,7 +2228,7 @@ namespace Velvario.ZENBETRO.Mpp
 											break;
 										
 										default:
-											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 32);
+											fv.Value = MPPUtility.getShort(data, itemHeaderOffset + rule * itemHeaderSkip + 14);
 											break;
 									}
 									

@@ -192,6 +192,7 @@ namespace Velvario.ZENBETRO.Mpp
             else
             {
                 ReadProjectFile(stream);
+                AddDefaultViews();
                 updateStructure();
             }
 
@@ -301,18 +302,20 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>
         /// Gives a project from a source that holds no view definitions (MS Project XML, a
         /// database, Project Server) the standard views that an XML file's dashboard can name,
-        /// each on the Entry table of its items, with a filter and a group that select and group
-        /// nothing. A project that has views keeps them.
+        /// each on the Entry table of its items. A project that has views keeps them. Every
+        /// project gets, for tasks and for resources, the standard filter and group that select
+        /// and group nothing where it holds no such filter or group (Project 98 files have no
+        /// groups and their filters are not read; the 2010 files hold only the filters their
+        /// views use): a view whose filter or group is not found takes them (ViewData.SetRel).
         /// </summary>
         internal void AddDefaultViews()
         {
-            if (m_views.Count > 0)
-                return;
             string[] keys = { "kView_Task_Sheet", "kView_Gantt_Chart", "kView_Tracking_Gantt", "kView_Task_Usage", "kView_Calendar", "kView_Network_Diagram",
                 "kView_Resource_Sheet", "kView_Resource_Usage", "kView_Resource_Graph", "kView_Team_Planner" };
             ScreenTypes[] screens = { ScreenTypes.TASK_SHEET, ScreenTypes.GANTT_CHART, ScreenTypes.GANTT_CHART, ScreenTypes.TASK_USAGE, ScreenTypes.CALENDAR, ScreenTypes.NETWORK_DIAGRAM,
                 ScreenTypes.RESOURCE_SHEET, ScreenTypes.RESOURCE_USAGE, ScreenTypes.RESOURCE_GRAPH, ScreenTypes.TEAM_PLANNER };
-            for (int i = 0; i < keys.Length; i++)
+            bool addViews = m_views.Count == 0;
+            for (int i = 0; addViews && i < keys.Length; i++)
             {
                 ViewData view = new ViewData();
                 view.Name = Lang.ValueForKey(keys[i]);
@@ -323,20 +326,34 @@ namespace Velvario.ZENBETRO.Mpp
             }
             foreach (ClassType type in new ClassType[] { ClassType.TASK, ClassType.RESOURCE })
             {
-                Table table = new Table("Entry", type == ClassType.RESOURCE, Lang);
-                table.Name = Lang.ValueForKey("kTable_Entry");
-                table.ShowInMenu = true;
-                addTable(table);
-                Filter filter = new Filter();
-                filter.Type = type;
-                filter.Name = Lang.ValueForKey(type == ClassType.TASK ? "kFRMFilter_Filters_AllTasks" : "kFRMFilter_Filters_AllResources");
-                filter.ShowInMenu = true;
-                addFilter(filter);
-                Group group = new Group();
-                group.Type = type;
-                group.Name = "No Group";
-                group.ShowInMenu = true;
-                addGroup(group);
+                if (addViews)
+                {
+                    Table table = new Table("Entry", type == ClassType.RESOURCE, Lang);
+                    table.Name = Lang.ValueForKey("kTable_Entry");
+                    table.ShowInMenu = true;
+                    addTable(table);
+                }
+                bool hasFilter = false, hasGroup = false;
+                foreach (Filter f in m_filters)
+                    hasFilter |= f.Type == type && f.Rows.Count == 0;
+                foreach (Group g in m_groups)
+                    hasGroup |= g.Type == type && g.Rows.Count == 0;
+                if (!hasFilter)
+                {
+                    Filter filter = new Filter();
+                    filter.Type = type;
+                    filter.Name = Lang.ValueForKey(type == ClassType.TASK ? "kFRMFilter_Filters_AllTasks" : "kFRMFilter_Filters_AllResources");
+                    filter.ShowInMenu = true;
+                    addFilter(filter);
+                }
+                if (!hasGroup)
+                {
+                    Group group = new Group();
+                    group.Type = type;
+                    group.Name = "No Group";
+                    group.ShowInMenu = true;
+                    addGroup(group);
+                }
             }
         }
 
