@@ -838,13 +838,14 @@ namespace Velvario.ZENBETRO.Mpp
             var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) currentDir.getEntry("Var2Data"))));
             FixedMeta fixedMeta = new FixedMeta(new DocumentInputStream(((DocumentEntry) currentDir.getEntry("FixedMeta"))), 10, true);
             FixedData fixedData = new FixedData(fixedMeta, new DocumentInputStream(((DocumentEntry) currentDir.getEntry("FixedData"))));
+            fixedData.Decode(file);
             //Examine where active filter for allFilters!
 
             System.Boolean filterWasDefined = false;
             for (loop = fixedData.ItemCount - 1; loop >= 0; loop--)
             {
                 data = fixedData.getByteArrayValue(loop);
-                MPPUtility.Decrypt(data);
+                MPPUtility.Decrypt(file, data, true);
                 if (data.Length > 129)
                 {
                     int filterID = MPPUtility.getByte(data, 128);
@@ -936,6 +937,7 @@ namespace Velvario.ZENBETRO.Mpp
 			
 			FixedMeta fixedMeta = new FixedMeta(new DocumentInputStream(((DocumentEntry) filterDir.getEntry("FixedMeta"))), 9);
 			FixedData fixedData = new FixedData(110, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("FixedData"))));
+			fixedData.Decode(file);
 			VarMeta varMeta = new VarMeta(new DocumentInputStream(((DocumentEntry) filterDir.getEntry("VarMeta"))), 12);
 			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("Var2Data"))));
 			
@@ -950,7 +952,7 @@ namespace Velvario.ZENBETRO.Mpp
 				
 				// Records are decrypted in place before any field is read. The length check below
 				// applies to the decrypted buffer.
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -1203,6 +1205,7 @@ namespace Velvario.ZENBETRO.Mpp
 			int gs = from12?0xE6:110;
 			
 			FixedData fixedData = new FixedData(gs, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("FixedData"))));
+			fixedData.Decode(file);
 			VarMeta varMeta = new VarMeta(new DocumentInputStream(((DocumentEntry) groupDir.getEntry("VarMeta"))), 12);
 			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("Var2Data"))));
 			
@@ -1215,7 +1218,7 @@ namespace Velvario.ZENBETRO.Mpp
 				if (metaData == null)
 					continue;
 				
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -1314,7 +1317,7 @@ namespace Velvario.ZENBETRO.Mpp
             dis = new DocumentInputStream((DocumentEntry)projectDir.getEntry("Props"));
             data = new byte[dis.Length];
             dis.Read(data, 0, (int)dis.Length);
-            MPPUtility.Decrypt(data);
+            MPPUtility.Decrypt(file, data, false);
             varmeta = MPPUtility.getMap9(data);
 
             //Get font bytes

@@ -1923,7 +1923,7 @@ namespace Velvario.ZENBETRO.Mpp
             for (loop = fixedData.ItemCount - 1; loop >= 0; loop--)
             {
                 data = fixedData.getByteArrayValue(loop);
-                MPPUtility.Decrypt(data);
+                MPPUtility.Decrypt(file, data, true);
                 if (data.Length > 129)
                 {
                     int filterID = MPPUtility.getByte(data, 128);
@@ -2014,9 +2014,12 @@ namespace Velvario.ZENBETRO.Mpp
 			
 			
 			FixedMeta fixedMeta = new FixedMeta(new DocumentInputStream(((DocumentEntry) filterDir.getEntry("FixedMeta"))), 9);
-			FixedData fixedData = new FixedData(110, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("FixedData"))));
+			// A protected file's filter streams are encrypted in the filter group.
+			file.Pass.SetIndexGroup(MPPPassProtection.GROUP_FILTER);
+			FixedData fixedData = new FixedData(110, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("FixedData"))), file);
+			fixedData.Decode(file);
 			VarMeta varMeta = new VarMeta(new DocumentInputStream(((DocumentEntry) filterDir.getEntry("VarMeta"))), 12);
-			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("Var2Data"))));
+			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) filterDir.getEntry("Var2Data"))), file);
 			
 			for (int loop = 0; loop < fixedData.ItemCount; loop++)
 			{
@@ -2029,7 +2032,7 @@ namespace Velvario.ZENBETRO.Mpp
 				
 				// Records are decrypted in place before any field is read. The length check below
 				// applies to the decrypted buffer.
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -2282,9 +2285,12 @@ namespace Velvario.ZENBETRO.Mpp
 			
 			int gs = from12?0xE6:110;
 			
-			FixedData fixedData = new FixedData(gs, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("FixedData"))));
+			// A protected file's grouping streams are encrypted in the grouping group.
+			file.Pass.SetIndexGroup(MPPPassProtection.GROUP_GROUPING);
+			FixedData fixedData = new FixedData(gs, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("FixedData"))), file);
+			fixedData.Decode(file);
 			VarMeta varMeta = new VarMeta(new DocumentInputStream(((DocumentEntry) groupDir.getEntry("VarMeta"))), 12);
-			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("Var2Data"))));
+			Var2Data var2Data = new Var2Data(varMeta, new DocumentInputStream(((DocumentEntry) groupDir.getEntry("Var2Data"))), file);
 			
 			for (int loop = 0; loop < fixedData.ItemCount; loop++)
 			{
@@ -2295,7 +2301,7 @@ namespace Velvario.ZENBETRO.Mpp
 				if (metaData == null)
 					continue;
 				
-				MPPUtility.Decrypt(data);
+				MPPUtility.Decrypt(file, data, true);
 				
 				if (data.Length >= 110)
 				{
@@ -2407,7 +2413,9 @@ namespace Velvario.ZENBETRO.Mpp
 
             fixedMetaSrc1 = offsets ? fixedMetaSrc3 : fixedMetaSrc2;
 
-            FixedData tableFixedData = new FixedData(fixedMetaSrc1, new DocumentInputStream(((DocumentEntry)dir.getEntry("FixedData"))));
+            // A protected file's table streams are encrypted in the table group.
+            file.Pass.SetIndexGroup(MPPPassProtection.GROUP_TABLE);
+            FixedData tableFixedData = new FixedData(fixedMetaSrc1, new DocumentInputStream(((DocumentEntry)dir.getEntry("FixedData"))), file);
 
             tableFixedData.Decode(file);
 

@@ -800,7 +800,7 @@ namespace Velvario.ZENBETRO.Mpp
             for (loop = fixedData.ItemCount - 1; loop >= 0; loop--)
             {
                 data = fixedData.getByteArrayValue(loop);
-                MPPUtility.Decrypt(data);
+                MPPUtility.Decrypt(file, data, true);
                 if (data.Length > 129)
                 {
                     int filterID = MPPUtility.getByte(data, 128);

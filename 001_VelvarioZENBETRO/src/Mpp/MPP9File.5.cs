@@ -32,7 +32,7 @@ namespace Velvario.ZENBETRO.Mpp
             dis = new DocumentInputStream((DocumentEntry)projectDir.getEntry("Props"));
             data = new byte[dis.Length];
             dis.Read(data, 0, (int)dis.Length);
-            MPPUtility.Decrypt(data);
+            MPPUtility.Decrypt(file, data, false);
             varmeta = MPPUtility.getMap9(data);
 
             //Get font bytes
