@@ -235,7 +235,7 @@ namespace Velvario.Web
 			try
 			{
 				string path = session["AbsolutePath"] as string;
-				if (path == null && !mppfile.StartsWith("DSN=("))
+				if (path == null && !mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase))
 				{
 					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
 					if (name == "")
@@ -297,7 +297,7 @@ namespace Velvario.Web
 		static string OdbcProject(string mppfile, out int project)
 		{
 			project = -1;
-			if (!mppfile.StartsWith("DSN=(")) return null;
+			if (!mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase)) return null;
 			int close = mppfile.IndexOf(')');
 			project = int.Parse(mppfile.Substring(5, close - 5));
 			return "DSN=" + mppfile.Substring(close + 1);
@@ -483,10 +483,11 @@ namespace Velvario.Web
 			return (number == null) ? "0" : number.Replace(",", separator).Replace(".", separator);
 		}
 
-		/// <summary>A number as the browser reads it (a point as decimal separator).</summary>
-		public static string CorrectStringNumber(double number)
+		/// <summary>A number text of the current culture as the browser reads it (a point as
+		/// decimal separator).</summary>
+		public static string CorrectStringNumber(string number)
 		{
-			return number.ToString(CultureInfo.InvariantCulture);
+			return number.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
 		}
 
 		public static string FormatDate(DateTime date, Lang lang)
