@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Velvario.Print;
@@ -478,6 +479,18 @@ namespace Velvario.Tests.Grid
 				Assert.Equal(pages, PdfPages(pdf));
 				string text = Run("pdftotext", pdf + " -");
 				Assert.All(tasks, name => Assert.Contains(name, text));
+				// The bars print: right of the columns, First Task's row (50 days) is mostly blue.
+				string words = Run("pdftotext", "-bbox -f 1 -l 1 " + pdf + " -");
+				Func<string, Match> word = w => Regex.Match(words, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\" xMax=\"([0-9.]+)\" yMax=\"([0-9.]+)\">" + w + "<");
+				Func<Match, int, int> at = (m, i) => (int)float.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture);
+				int left = at(word("Finish"), 3) + 10, row = (at(word("First"), 2) + at(word("First"), 4)) / 2;
+				string png = Path.Combine(Path.GetTempPath(), "gantt-print");
+				Run("pdftoppm", "-r 72 -png -f 1 -l 1 -singlefile " + pdf + " " + png);
+				using (Bitmap page = new Bitmap(png + ".png"))
+				{
+					int blue = Enumerable.Range(left, page.Width - 60 - left).Count(x => { Color c = page.GetPixel(x, row); return c.B - c.R > 15; });
+					Assert.True(blue > (page.Width - 60 - left) / 2, blue + " blue pixels in the row");
+				}
 
 				STaskSheet sheet = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
 				sheet.View.Footer_RTF_Center = "Page &[Page] of &[Pages]";

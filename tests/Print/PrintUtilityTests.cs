@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Velvario.Print;
 using Velvario.ZENBETRO.Mpp;
@@ -76,6 +78,39 @@ namespace Velvario.Tests.Print
             Assert.Contains("page 2 of the test", PageText(pdf, 2));
             Assert.Contains("Page 2 of 3", PageText(pdf, 2));
             Assert.Contains("Page 3 of 3", PageText(pdf, 3));
+        }
+
+        // The words of a page with their boxes in points: text, left, top, right.
+        private static Tuple<string, float, float, float>[] Words(string pdf, int page)
+        {
+            string html = Run("pdftotext", "-bbox -f " + page + " -l " + page + " " + pdf + " -");
+            return Regex.Matches(html, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\" xMax=\"([0-9.]+)\" yMax=\"[0-9.]+\">([^<]*)<").Cast<Match>()
+                .Select(m => Tuple.Create(m.Groups[4].Value, float.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture),
+                    float.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture), float.Parse(m.Groups[3].Value, System.Globalization.CultureInfo.InvariantCulture)))
+                .ToArray();
+        }
+
+        [Fact]
+        public void PrintedTextHasItsSizeAndPlace()
+        {
+            AdvancedPrintSettings settings = ReportSettings();
+            settings.ViewData.Header_RTF_Center = "top line\nunder it";
+            string pdf = PrintAndWaitForPdf(new PrintTestDocument(settings, 1, 1), settings);
+
+            // The page's text starts at the left margin (hundredths of an inch, 0.72 points
+            // each), as wide as Arial 12 measures on the screen; the header's lines are Arial
+            // 10's line spacing apart.
+            var words = Words(pdf, 1);
+            var page = words.First(w => w.Item1 == "page");
+            var test = words.Last(w => w.Item1 == "test");
+            float width, spacing = new Font("Arial", 10).GetHeight(72);
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Font font = new Font("Arial", 12))
+                width = g.MeasureString("page 1 of the test", font, PointF.Empty, StringFormat.GenericTypographic).Width * 72 / g.DpiX;
+            Assert.InRange(words.First(w => w.Item1 == "under").Item3 - words.First(w => w.Item1 == "top").Item3, spacing - 1, spacing + 1);
+            Assert.InRange(page.Item2, settings.GetMargins().Left * 0.72f - 1, settings.GetMargins().Left * 0.72f + 2);
+            Assert.InRange(test.Item4 - page.Item2, width * 0.95f, width * 1.05f);
         }
 
         [Fact]

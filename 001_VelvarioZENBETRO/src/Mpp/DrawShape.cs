@@ -1099,9 +1099,11 @@ namespace Velvario.ZENBETRO.Mpp
             public static void PMiddle(Graphics g, int mShape, int mPattern, int mColor, int mX, int mY, int mWidth, int mHeight, bool mArr, bool mIsRGB)
             {
                 // Widths are cut to 100 pixels past the visible clip, which keeps very long bars
-                // from producing huge GDI+ rectangles.
-                if (mX + mWidth > (int)g.VisibleClipBounds.Right + 100)
-                    mWidth = (int)g.VisibleClipBounds.Right + 100 - mX;
+                // from producing huge GDI+ rectangles. Mono's printer graphics know no visible
+                // area (VisibleClipBounds has no width there): nothing is cut.
+                RectangleF visible = g.VisibleClipBounds;
+                if (visible.Width > 0 && mX + mWidth > (int)visible.Right + 100)
+                    mWidth = (int)visible.Right + 100 - mX;
 
                 if (mShape == 0) return;
                 int[] start = GetStartSize(mHeight);

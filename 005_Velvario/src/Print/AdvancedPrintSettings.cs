@@ -312,7 +312,11 @@ namespace Velvario.Print
             if (text.IsEmpty) return 0;
             StringFormat sf = StringFormat.GenericTypographic;
             sf.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
-            float y = 2;
+            float y = 2, scale;
+            // GetHeight gives page units; the world transform may scale them (a printout on
+            // Mono is drawn in points, scaled to hundredths of an inch)
+            using (System.Drawing.Drawing2D.Matrix transform = g.Transform)
+                scale = transform.Elements[3];
             foreach (List<HeaderFooterText.Run> line in text.Lines)
             {
                 List<Font> fonts = new List<Font>();
@@ -333,9 +337,9 @@ namespace Velvario.Print
                     float w = g.MeasureString(s, f, PointF.Empty, sf).Width;
                     fonts.Add(f); texts.Add(s); widths.Add(w);
                     lineWidth += w;
-                    lineHeight = Math.Max(lineHeight, f.GetHeight(g));
+                    lineHeight = Math.Max(lineHeight, f.GetHeight(g) / scale);
                 }
-                if (lineHeight == 0) lineHeight = new Font("Arial", 10).GetHeight(g);
+                if (lineHeight == 0) lineHeight = new Font("Arial", 10).GetHeight(g) / scale;
                 if (align != null)
                 {
                     float x = align == StringAlignment.Near ? 2 : align == StringAlignment.Center ? (width - lineWidth) / 2 : width - lineWidth - 2;

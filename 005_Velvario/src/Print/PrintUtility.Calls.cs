@@ -103,6 +103,14 @@ namespace Velvario.Print
                 pd.DefaultPageSettings = printer.DefaultPageSettings;
                 pd.PrintPage += (s, e) =>
                 {
+                    // Mono's printer graphics place and size text (and pen widths) in points
+                    // whatever the page unit, so there a page is drawn in points, scaled back to
+                    // the hundredths of an inch of the page unit Display that printables draw in.
+                    if (e.Graphics.PageUnit == GraphicsUnit.Display && System.Type.GetType("Mono.Runtime") != null)
+                    {
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        e.Graphics.ScaleTransform(0.72f, 0.72f);
+                    }
                     doc.PrintPage(e, pages[next], true);
                     e.HasMorePages = ++next < pages.Count;
                 };

@@ -262,22 +262,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 				for (int k = 0; k < page.ChartPage; k++)
 					PrintChartPage(scratch, Point.Empty, page, k);
 			}
-			if (g.VisibleClipBounds.Width > 0)
-			{
-				PrintChartPage(g, at, page, page.ChartPage);
-				return;
-			}
-			// Mono's printer graphics have no visible area (VisibleClipBounds is empty) and the
-			// bars are cut to it: there the chart is drawn at 300 dots an inch on a bitmap first.
-			Size size = new Size(page.ChartPage == 0 && chartFirst > 0 ? chartFirst : chartOthers, page.Height);
-			using (Bitmap chart = new Bitmap(size.Width * 3, size.Height * 3))
-			using (Graphics chartGraphics = Graphics.FromImage(chart))
-			{
-				chartGraphics.Clear(Color.White);
-				chartGraphics.ScaleTransform(3, 3);
-				PrintChartPage(chartGraphics, Point.Empty, page, page.ChartPage);
-				g.DrawImage(chart, new Rectangle(at, size));
-			}
+			PrintChartPage(g, at, page, page.ChartPage);
 		}
 
 		private bool PrintChartPage(Graphics g, Point at, PrintPageInfo page, int chartPage)

@@ -484,13 +484,6 @@ namespace Velvario.HPV_Solo.Screens.Task_Sheet
 			Graphics g = e.Graphics;
 			Rectangle area = e.MarginBounds;
 			GraphicsState state = g.Save();
-			// Mono's printer graphics put text in points whatever the page unit: there a printed
-			// page is drawn in points, scaled to the hundredths of an inch of the page unit Display.
-			if (isActualPrinting && g.PageUnit == GraphicsUnit.Display && Type.GetType("Mono.Runtime") != null)
-			{
-				g.PageUnit = GraphicsUnit.Point;
-				g.ScaleTransform(0.72f, 0.72f);
-			}
 			g.SetClip(area);
 			PrintPageInfo page = PrintPages[index] as PrintPageInfo;
 			if (page == null)
