@@ -342,6 +342,45 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void PrintPreviewOpensOnTheFirstPageOfEachScreen()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK);
+				Show(main, "Calendar", ScreenTypes.CALENDAR, ClassType.TASK);
+				Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE);
+				foreach (string name in new[] { "Network Diagram", "Calendar", "Resource Graph" })
+				{
+					// The preview asks for the number of pages before it starts the printout.
+					main.SwitchToView(name);
+					float shown = 0, pages = 0;
+					using (Timer look = new Timer { Interval = 1000 })
+					{
+						look.Tick += (o, e) =>
+						{
+							look.Stop();
+							Velvario.Print.PrintPreview2 preview = Velvario.Print.PrintPreview2.OpenedInstance;
+							VelvarioCustomControls.HSimpleUpAndDown page = (VelvarioCustomControls.HSimpleUpAndDown)preview.Controls.Find("soloNumericUpDown_Page", true)[0];
+							shown = page.Amount;
+							pages = page.MaximumAmount;
+							preview.Close();
+						};
+						look.Start();
+						main.menuFilePrintPreview_Click(null, EventArgs.Empty);
+					}
+					Assert.Equal(1, shown);
+					Assert.True(pages >= 1, name);
+				}
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ResourceGraphDrawsTheResourcePeakUnitsPerDay()
 		{
 			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");

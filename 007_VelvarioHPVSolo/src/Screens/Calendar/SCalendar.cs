@@ -192,9 +192,17 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 		{
 		}
 
+		/// <summary>
+		/// Before PrintStart (the preview asks first) the pages are laid out on the page setup's page.
+		/// </summary>
 		public int NumberOfPages
 		{
-			get { return (printMonths.Count + MonthsPerPage - 1) / MonthsPerPage; }
+			get
+			{
+				if (printMonths.Count == 0 && HasDataToPrint)
+					PrintStart(PrintEngine.PrintEngine.GetUsefulAreaOfThePage(((IPrintable)this).PageSettings));
+				return (printMonths.Count + MonthsPerPage - 1) / MonthsPerPage;
+			}
 		}
 
 		public int NumberOfRows

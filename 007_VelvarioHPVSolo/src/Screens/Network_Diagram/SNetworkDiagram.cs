@@ -274,9 +274,17 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 		{
 		}
 
+		/// <summary>
+		/// Before PrintStart (the preview asks first) the pages are laid out on the page setup's page.
+		/// </summary>
 		public int NumberOfPages
 		{
-			get { return printComputations != null ? printComputations.PagesInfo.Count : 0; }
+			get
+			{
+				if (printComputations == null && HasDataToPrint)
+					PrintStart(PrintEngine.PrintEngine.GetUsefulAreaOfThePage(((IPrintable)this).PageSettings));
+				return printComputations != null ? printComputations.PagesInfo.Count : 0;
+			}
 		}
 
 		public int NumberOfRows

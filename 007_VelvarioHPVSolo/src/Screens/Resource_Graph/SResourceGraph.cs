@@ -372,9 +372,17 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
 		{
 		}
 
+		/// <summary>
+		/// Before PrintStart (the preview asks first) the pages are laid out on the page setup's page.
+		/// </summary>
 		public int NumberOfPages
 		{
-			get { return printPages; }
+			get
+			{
+				if (printPages == 0 && HasDataToPrint)
+					PrintStart(PrintEngine.PrintEngine.GetUsefulAreaOfThePage(((IPrintable)this).PageSettings));
+				return printPages;
+			}
 		}
 
 		public int NumberOfRows
