@@ -319,6 +319,37 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void SwitchingFromThePaintedGanttChartToTheCalendarAndBackKeepsTheWindow()
+		{
+			// Mono hands an exception thrown while a control paints to Application.ThreadException.
+			ArrayList thrown = new ArrayList();
+			System.Threading.ThreadExceptionEventHandler record = (o, e) => thrown.Add(e.Exception);
+			Application.ThreadException += record;
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Assert.IsType<Velvario.HPV_Solo.Screens.Gantt_Chart.SGanttChart>(main.activeView);
+				main.Refresh();
+				Application.DoEvents();
+				main.SwitchToView("Calendar");
+				main.Refresh();
+				Application.DoEvents();
+				Assert.IsType<SCalendar>(main.activeView);
+				main.SwitchToView("Gantt Chart");
+				main.Refresh();
+				Application.DoEvents();
+				Assert.IsType<Velvario.HPV_Solo.Screens.Gantt_Chart.SGanttChart>(main.activeView);
+				Assert.Empty(thrown);
+				Assert.True(main.Visible && !main.IsDisposed);
+			}
+			finally
+			{
+				Application.ThreadException -= record;
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void CalendarPrintsTheProjectsMonths()
 		{
 			MainSolo main = Open("sample.mpp");
