@@ -319,6 +319,37 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void SwitchingFromThePaintedGanttChartToTheCalendarAndBackKeepsTheWindow()
+		{
+			// Mono hands an exception thrown while a control paints to Application.ThreadException.
+			ArrayList thrown = new ArrayList();
+			System.Threading.ThreadExceptionEventHandler record = (o, e) => thrown.Add(e.Exception);
+			Application.ThreadException += record;
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Assert.IsType<Velvario.HPV_Solo.Screens.Gantt_Chart.SGanttChart>(main.activeView);
+				main.Refresh();
+				Application.DoEvents();
+				main.SwitchToView("Calendar");
+				main.Refresh();
+				Application.DoEvents();
+				Assert.IsType<SCalendar>(main.activeView);
+				main.SwitchToView("Gantt Chart");
+				main.Refresh();
+				Application.DoEvents();
+				Assert.IsType<Velvario.HPV_Solo.Screens.Gantt_Chart.SGanttChart>(main.activeView);
+				Assert.Empty(thrown);
+				Assert.True(main.Visible && !main.IsDisposed);
+			}
+			finally
+			{
+				Application.ThreadException -= record;
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void CalendarPrintsTheProjectsMonths()
 		{
 			MainSolo main = Open("sample.mpp");
@@ -334,6 +365,45 @@ namespace Velvario.Tests.Screens
 				screen.PageSettings.PrintMonthsPerPage = 2;
 				screen.PrintStart(new RectangleF(0, 0, 700, 900));
 				Assert.Equal(2, screen.NumberOfPages);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void PrintPreviewOpensOnTheFirstPageOfEachScreen()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK);
+				Show(main, "Calendar", ScreenTypes.CALENDAR, ClassType.TASK);
+				Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE);
+				foreach (string name in new[] { "Network Diagram", "Calendar", "Resource Graph" })
+				{
+					// The preview asks for the number of pages before it starts the printout.
+					main.SwitchToView(name);
+					float shown = 0, pages = 0;
+					using (Timer look = new Timer { Interval = 1000 })
+					{
+						look.Tick += (o, e) =>
+						{
+							look.Stop();
+							Velvario.Print.PrintPreview2 preview = Velvario.Print.PrintPreview2.OpenedInstance;
+							VelvarioCustomControls.HSimpleUpAndDown page = (VelvarioCustomControls.HSimpleUpAndDown)preview.Controls.Find("soloNumericUpDown_Page", true)[0];
+							shown = page.Amount;
+							pages = page.MaximumAmount;
+							preview.Close();
+						};
+						look.Start();
+						main.menuFilePrintPreview_Click(null, EventArgs.Empty);
+					}
+					Assert.Equal(1, shown);
+					Assert.True(pages >= 1, name);
+				}
 			}
 			finally
 			{
