@@ -678,7 +678,7 @@ namespace Velvario.Tests.Dialogs
 			finally { Close(main); }
 		}
 
-		[Fact(Skip = "001: the views MPPFile.AddDefaultViews gives a database project have no BarStyles, so Task.SetLinksColor throws while the Gantt chart is filled")]
+		[Fact]
 		public void OpenViaOdbcOpensTheProjectChosenInTheDataSource()
 		{
 			string db = Velvario.Tests.Sources.SourcesData.CreateSmallProject();
@@ -715,7 +715,7 @@ namespace Velvario.Tests.Dialogs
 			}
 		}
 
-		[Fact(Skip = "001: the views MPPFile.AddDefaultViews gives a Project Server project have no BarStyles, so Task.SetLinksColor throws while the Gantt chart is filled")]
+		[Fact]
 		public void OpenFromProjectServerOpensTheProjectChosenOnTheServer()
 		{
 			string db = Velvario.Tests.Sources.SourcesData.CreateSmallProject();

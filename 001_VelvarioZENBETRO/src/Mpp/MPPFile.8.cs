@@ -302,11 +302,13 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>
         /// Gives a project from a source that holds no view definitions (MS Project XML, a
         /// database, Project Server) the standard views that an XML file's dashboard can name,
-        /// each on the Entry table of its items. A project that has views keeps them. Every
-        /// project gets, for tasks and for resources, the standard filter and group that select
-        /// and group nothing where it holds no such filter or group (Project 98 files have no
-        /// groups and their filters are not read; the 2010 files hold only the filters their
-        /// views use): a view whose filter or group is not found takes them (ViewData.SetRel).
+        /// each on the Entry table of its items, with the stock text styles and, for the Gantt
+        /// charts, the standard bars and the layout a file's view has when its layout data is
+        /// missing (linked bars, bar height index 3, splits shown). A project that has views keeps
+        /// them. Every project gets, for tasks and for resources, the standard filter and group
+        /// that select and group nothing where it holds no such filter or group (Project 98 files
+        /// have no groups and their filters are not read; the 2010 files hold only the filters
+        /// their views use): a view whose filter or group is not found takes them (ViewData.SetRel).
         /// </summary>
         internal void AddDefaultViews()
         {
@@ -322,6 +324,16 @@ namespace Velvario.ZENBETRO.Mpp
                 view.ScreenType = screens[i];
                 view.ItemsType = i < 6 ? ClassType.TASK : ClassType.RESOURCE;
                 view.ShowInMenu = true;
+                view.TextStyles = new TextStyle[17];
+                for (int j = 0; j < view.TextStyles.Length; j++)
+                    view.TextStyles[j] = new TextStyle();
+                if (screens[i] == ScreenTypes.GANTT_CHART)
+                {
+                    view.BarStyles = StandardGanttBars();
+                    view.GLayout.LinkType = LinkTypeEnum.LShaped;
+                    view.GLayout.BarHeight = 3;
+                    view.GLayout.ShowSplit = true;
+                }
                 addView(view);
             }
             foreach (ClassType type in new ClassType[] { ClassType.TASK, ClassType.RESOURCE })
@@ -355,6 +367,26 @@ namespace Velvario.ZENBETRO.Mpp
                     addGroup(group);
                 }
             }
+        }
+
+        /// <summary>
+        /// The standard bars of a Gantt chart, as a project file's Gantt Chart holds them: each
+        /// style's start, middle and end shape, type or pattern and colour, its right-hand text
+        /// field, the tasks it is shown for, its row, the fields it is drawn from and to, and its
+        /// bar type.
+        /// </summary>
+        private static ArrayList StandardGanttBars()
+        {
+            const int none = 65535;
+            long normal = BarStyleGanttChart.TYPE_NORMAL;
+            ArrayList bars = new ArrayList();
+            bars.Add(new BarStyleGanttChart(0, 0, 0, 1, 3, 5, 0, 0, 0, none, 49, none, none, none, "Task", normal, 0, 35, 36, 1));
+            bars.Add(new BarStyleGanttChart(0, 0, 0, 7, 8, 5, 0, 0, 0, none, none, none, none, none, "Split", BarStyleGanttChart.TYPE_SPLIT | normal, 0, 35, 36, 2));
+            bars.Add(new BarStyleGanttChart(0, 0, 0, 3, 1, 0, 0, 0, 0, none, none, none, none, none, "Progress", normal, 0, 41, 119, 3));
+            bars.Add(new BarStyleGanttChart(3, 0, 0, 0, 1, 0, 0, 0, 0, none, 35, none, none, none, "Milestone", BarStyleGanttChart.TYPE_MILESTONE, 0, 35, 35, 4));
+            bars.Add(new BarStyleGanttChart(2, 0, 0, 2, 1, 0, 2, 0, 0, none, none, none, none, none, "Summary", BarStyleGanttChart.TYPE_SUMMARY, 0, 35, 36, 5));
+            bars.Add(new BarStyleGanttChart(2, 0, 14, 2, 1, 14, 2, 0, 14, none, none, none, none, none, "Project Summary", BarStyleGanttChart.TYPE_PROJECT_SUMMARY, 0, 35, 36, 6));
+            return bars;
         }
 
         /// <summary>Computes the drawing metrics of every task.</summary>
