@@ -30,10 +30,10 @@ namespace Velvario.Tests.WebPrint
         // A browser that has opened the sample project in the main page, with the Page Setup
         // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
         // more than one page).
-        HttpClient OpenProject(out string query)
+        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart")
         {
-            string mppfile = Project + "-print.mpp";
-            File.Copy(Path.Combine(host.Root, "tests", "data", Project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
+            string mppfile = project + "-print.mpp";
+            File.Copy(Path.Combine(host.Root, "tests", "data", project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
             var cookies = new CookieContainer();
             var site = new Uri(host.BaseUrl);
             // the page's script writes the size with its comma escaped
@@ -44,7 +44,7 @@ namespace Velvario.Tests.WebPrint
             { BaseAddress = site, Timeout = TimeSpan.FromMinutes(3) };
             browser.GetStringAsync("Default.aspx?upload=1").Wait();
             Assert.Contains("\"Accept\":true", PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}"));
-            Assert.Contains("_OpenView('Gantt Chart')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}"));
+            Assert.Contains("_OpenView('" + view + "')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}"));
             query = "mppfile=" + WebUtility.UrlEncode(mppfile);
             return browser;
         }
@@ -53,6 +53,13 @@ namespace Velvario.Tests.WebPrint
         {
             var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             return Regex.Unescape(answer.Content.ReadAsStringAsync().Result);
+        }
+
+        // The print window (printsystem.aspx) of a view page: the print page its frame shows.
+        static string PrintPage(HttpClient browser, string view, string query)
+        {
+            string window = browser.GetStringAsync("printsystem.aspx?spage=" + WebUtility.UrlEncode(view) + "&" + query).Result;
+            return WebUtility.HtmlDecode(Regex.Match(window, "name=\"frmPrintPage\" src=\"([^\"]*)\"").Groups[1].Value);
         }
 
         static int Number(string page, string name) => int.Parse(Regex.Match(page, "var " + name + " = (\\d+);").Groups[1].Value);
@@ -171,6 +178,71 @@ namespace Velvario.Tests.WebPrint
                     @"PrintPage\.aspx\?index=(\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
                 Assert.Equal(new[] { 3, 3, 2, 2, 1, 1 }, Pages("pages=3-1,9&copies=2&collate=0"));
                 Assert.Equal(new[] { 1, 2, 4, 1, 2, 4 }, Pages("pages=" + WebUtility.UrlEncode("1-2;4,2") + "&copies=2&collate=1"));
+            }
+        }
+
+        // The print window of the resource sheet (printsystem.aspx) shows ResourceSheetPrint.
+        [Fact]
+        public void ResourceSheetPrintsAsHtmlPagesWithTheResourcesRows()
+        {
+            using (var browser = OpenProject(out string query, "sample", "Resource Sheet"))
+            {
+                string page = PrintPage(browser, "Views/ResourceSheetView.aspx?" + query + "&ViewName=Resource+Sheet", query);
+                Assert.StartsWith("Views/ResourceSheetPrint.aspx?", page);
+                string print = WebUtility.HtmlDecode(browser.GetStringAsync(page).Result);
+                Assert.Contains(">First Resource<", print);
+                Assert.Contains(">Second Resource<", print);
+                Assert.Contains(">Page 1<", print);
+            }
+        }
+
+        // The Page Setup of the image print (print/prepare.aspx?redirect=PageSetup): its lists of
+        // header and footer fields, and OK keeps what the form holds for the print.
+        [Fact]
+        public void PageSetupListsItsFieldsAndKeepsTheSettings()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result;
+                string url = prepared.Headers.Location.OriginalString;
+                Assert.StartsWith("/print/pagesetup.aspx?", url);
+                string form = browser.GetStringAsync(url).Result;
+                Assert.Contains("value=\"&amp;[Project Title]\"", form);
+                Assert.Equal(2, Regex.Matches(form, "value=\"&amp;\\[Page\\]\"").Count);
+
+                var values = new System.Collections.Generic.Dictionary<string, string>();
+                foreach (Match input in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/?>"))
+                    if (!input.Value.Contains("type=\"submit\"") && (!input.Value.Contains("type=\"radio\"") && !input.Value.Contains("type=\"checkbox\"") || input.Value.Contains("checked")))
+                        values[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
+                values["TextBoxScaling"] = "60";
+                values["TextAreaHeaderLeft"] = "&[Page] of &[Pages]";
+                values["ButtonOk"] = "OK";
+                string saved = browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("window.opener.NewPageSetup()", saved);
+
+                string again = WebUtility.HtmlDecode(browser.GetStringAsync(url).Result);
+                Assert.Matches("<input(?=[^>]*name=\"TextBoxScaling\")[^>]*value=\"60\"", again);
+                Assert.Matches("name=\"TextAreaHeaderLeft\"[^>]*>&\\[Page\\] of &\\[Pages\\]\\s*</textarea>", again);
+            }
+        }
+
+        // The page setup of a view's print (printsetup.aspx, opened with the view's URL) prints the
+        // task sheet through TasksViewPrint: a page of rows for the tasks, then their notes.
+        [Fact]
+        public void TaskSheetPrintsThroughPrintSetupAsPagesOfTasks()
+        {
+            using (var browser = OpenProject(out string query, "sample"))
+            {
+                string setup = browser.GetStringAsync("printsetup.aspx?" + query + "&URL=" + WebUtility.UrlEncode("Views/TasksView.aspx?" + query)).Result;
+                string view = Regex.Unescape(Regex.Match(setup, "encodeURIComponent\\('([^']*)'\\)").Groups[1].Value);
+                Assert.StartsWith("Views/TasksViewPrint.aspx?", view);
+                string page = PrintPage(browser, view, query + "&TaskNotes=true");
+                string print = WebUtility.HtmlDecode(browser.GetStringAsync(page).Result);
+                Assert.DoesNotContain("Page_Load:", print);
+                // a row for each of sample.mpp's tasks on page 1, their notes on page 2
+                Assert.Contains("id=\"item_21\"", print);
+                Assert.Contains(">Second task note with some formatting!<", print);
+                Assert.Contains(">Page 2<", print);
             }
         }
     }

@@ -45,14 +45,16 @@ namespace Velvario.ZENBETRO.Mpp
     /// <summary>
     /// The fields whose grid cells the desktop draws apart from the others: the task and
     /// resource names (indented, with the outline symbol) and the task and resource indicator
-    /// columns (icons), by field ID.
+    /// columns (icons), by field ID; the resource ID field, and Null, the field of a blank column.
     /// </summary>
     public enum FieldTypeEnum
     {
+        ID = 0,
         ResourceName = 1,
         Name = 14,
         ResourceType = 86,
-        Indicators = 205
+        Indicators = 205,
+        Null = 65535
     }
 
     /// <summary>

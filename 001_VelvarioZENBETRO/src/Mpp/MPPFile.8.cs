@@ -410,6 +410,12 @@ namespace Velvario.ZENBETRO.Mpp
             get { return m_groups; }
         }
 
+        /// <summary>The project fields a page header or footer can show (MPPFields.HF_TASKS).</summary>
+        public string[] TaskFields
+        {
+            get { return MPPFields.HF_TASKS; }
+        }
+
         /// <summary>Every task read from the file, by unique ID.</summary>
         internal SortedList allTasks
         {

@@ -287,7 +287,7 @@ namespace Velvario.Web
             TimeSpan ts = edate.Subtract(sdate);
             double cntDays = Math.Ceiling(ts.Days * 1.0);
 
-			int pixMin=Utils.GetPixels(cdate,incrementor,sdate); //start date--> no extra stuff
+			int pixMin=Utils.GetPixels2(cdate,incrementor,sdate); //start date--> no extra stuff
 
 			this._hPages = 1;
             // One row is reserved for the header. For example, a height of 1000 gives floor((1000

@@ -678,6 +678,18 @@ namespace Velvario.Web
 			return pixelsPerDay;
 		}
 
+		/// <summary>The days (zoom 1 to 3) or months (zoom 4) a column of the zoom level's bottom
+		/// tier adds to a date (SetTimescaleParams: days, three days, weeks, months).</summary>
+		public static float GetIncrementorUnitToAdd(int zoom)
+		{
+			switch (zoom)
+			{
+				case 2: return 3;
+				case 3: return 7;
+				default: return 1;
+			}
+		}
+
 		/// <summary>Width of the chart from start to finish; on screen with 50 pixels to spare
 		/// at the right.</summary>
 		public static int GetWidthByRange(DateTime start, DateTime finish, float pixelsPerDay, int zoom, bool print)
