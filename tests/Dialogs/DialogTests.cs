@@ -187,6 +187,58 @@ namespace Velvario.Tests.Dialogs
 			finally { Close(main); }
 		}
 
+		// No sample holds an interactive filter (a row whose value is asked for, as the MPP reader
+		// reads them), so the test builds one: the name contains what the user types.
+		[Fact]
+		public void AnInteractiveFilterAsksForItsValueAndShowsTheRowsThatPass()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Filter filter = NameContains("Name contains...", null);
+				FilterValue prompt = (FilterValue)((Filter.Row)filter.Rows[0]).Values[0];
+				prompt.ValueType = FilterValue.ValueTypes.READ;
+				prompt.Text = "Name contains:";
+				main.mFile.Filters.Add(filter);
+				Answer(() => Menu(main, "menuProjectFilteredMore"), As<MoreFilters>(f =>
+				{
+					Choose(f, "listBoxFilters", "Name contains...");
+					// Apply asks for the value while the list is still open.
+					Answer(() => Click(f, "buttonApply"), As<FilterValues>(v =>
+					{
+						Assert.Contains("Name contains:", AllText(v));
+						v.Controls.OfType<TextBox>().Single().Text = "1a";
+						Shoot(v, "dialogs-filter-values");
+						((Button)v.AcceptButton).PerformClick();
+					}));
+				}));
+				ViewData view = main.activeView.View;
+				Assert.Same(filter, view.Filter);
+				Assert.Equal(new[] { "Related Task 1a" }, Names(view.m_allTasksViewsFilter));
+			}
+			finally { Close(main); }
+		}
+
+		[Fact]
+		public void MoreViewsSwitchesTheMainWindowToTheChosenView()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				Answer(() => Menu(main, "menuViewMoreViews"), As<MoreViews>(f =>
+				{
+					ListBox list = Find<ListBox>(f, "listBoxViews");
+					Assert.Equal(main.activeView.View.Name, list.SelectedItem);
+					Choose(f, "listBoxViews", "Resource Sheet");
+					Shoot(f, "dialogs-more-views");
+					Click(f, "buttonApply");
+				}));
+				Assert.Equal("Resource Sheet", main.activeView.View.Name);
+				Assert.Equal(ClassType.RESOURCE, main.activeView.View.ItemsType);
+			}
+			finally { Close(main); }
+		}
+
 		[Fact]
 		public void MoreGroupsGroupsTheViewByTheChosenGroup()
 		{
