@@ -531,13 +531,14 @@ namespace Velvario.Tests.Dialogs
 					Find<ComboBox>(f, "comboBoxValue1").Text = "1a";
 					Find<RadioButton>(f, "radioButtonOr").Checked = true;
 					Choose(f, "comboBoxTest2", "equals");
-					Choose(f, "comboBoxValue2", "First Task");
+					// (First Task has subtasks: a summary task's name is not in the value list)
+					Choose(f, "comboBoxValue2", "Third task");
 					Shoot(f, "dialogs-custom-autofilter");
 					Click(f, "buttonOK");
 				}));
 				Assert.True(view.AutoFilter.isActive(NameField));
 				List<string> shown = Names(view.m_allTasksViewsSortFilter);
-				Assert.Contains("First Task", shown);
+				Assert.Contains("Third task", shown);
 				Assert.Contains("Related Task 1a", shown);
 				Assert.DoesNotContain("Second Task", shown);
 				Assert.DoesNotContain("Related Task 1b", shown);

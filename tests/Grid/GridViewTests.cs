@@ -479,16 +479,18 @@ namespace Velvario.Tests.Grid
 				Assert.Equal(pages, PdfPages(pdf));
 				string text = Run("pdftotext", pdf + " -");
 				Assert.All(tasks, name => Assert.Contains(name, text));
-				// The bars print: right of the columns, First Task's row (50 days) is mostly blue.
+				// The bars print: right of the columns, Second Task's row (the project's length) is
+				// mostly blue (First Task above it is a summary task: its bar is black). The bar is
+				// patterned, so a column counts when one of the row's middle three pixels is blue.
 				string words = Run("pdftotext", "-bbox -f 1 -l 1 " + pdf + " -");
 				Func<string, Match> word = w => Regex.Match(words, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\" xMax=\"([0-9.]+)\" yMax=\"([0-9.]+)\">" + w + "<");
 				Func<Match, int, int> at = (m, i) => (int)float.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture);
-				int left = at(word("Finish"), 3) + 10, row = (at(word("First"), 2) + at(word("First"), 4)) / 2;
+				int left = at(word("Finish"), 3) + 10, row = (at(word("Second"), 2) + at(word("Second"), 4)) / 2;
 				string png = Path.Combine(Path.GetTempPath(), "gantt-print");
 				Run("pdftoppm", "-r 72 -png -f 1 -l 1 -singlefile " + pdf + " " + png);
 				using (Bitmap page = new Bitmap(png + ".png"))
 				{
-					int blue = Enumerable.Range(left, page.Width - 60 - left).Count(x => { Color c = page.GetPixel(x, row); return c.B - c.R > 15; });
+					int blue = Enumerable.Range(left, page.Width - 60 - left).Count(x => Enumerable.Range(row - 1, 3).Any(y => { Color c = page.GetPixel(x, y); return c.B - c.R > 15; }));
 					Assert.True(blue > (page.Width - 60 - left) / 2, blue + " blue pixels in the row");
 				}
 

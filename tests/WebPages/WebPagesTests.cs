@@ -131,7 +131,9 @@ namespace Velvario.Tests.WebPages
                 // the project starts in January 2003: the month opens on its first week
                 Assert.Contains("January 2003", calendar);
                 Assert.Matches("05 06 07 08 09 10 11 .*Assigned Task 1, 5 days", calendar);
-                Assert.Matches("26 27 28 29 30 31 February 01 First Task, 50 days Second Task, 100 days", calendar);
+                // summary tasks (First Task holds Second Task and Third task) are not shown
+                Assert.Matches("26 27 28 29 30 31 February 01 Second Task, 100 days", calendar);
+                Assert.DoesNotContain("First Task", calendar);
             }
         }
 
