@@ -92,17 +92,20 @@ namespace Velvario.Tests.Grid
 
 		private static void Screenshot(Form form, string name)
 		{
+			string folder = Environment.GetEnvironmentVariable("SCREENSHOTS");
+			if (string.IsNullOrEmpty(folder))
+				return;
 			form.Refresh();
 			Application.DoEvents();
 			try
 			{
-				Directory.CreateDirectory("/work/screens");
+				Directory.CreateDirectory(folder);
 				Rectangle shown = Rectangle.Intersect(form.Bounds, Screen.PrimaryScreen.Bounds);
 				using (Bitmap bitmap = new Bitmap(shown.Width, shown.Height))
 				{
 					using (Graphics g = Graphics.FromImage(bitmap))
 						g.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
-					bitmap.Save(Path.Combine("/work/screens", "grid-" + name + ".png"));
+					bitmap.Save(Path.Combine(folder, "grid-" + name + ".png"));
 				}
 			}
 			catch (Exception)

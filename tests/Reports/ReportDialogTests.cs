@@ -47,8 +47,8 @@ namespace Velvario.Tests.Reports
                 Assert.Equal("Budget Report", list.Items[1]);
                 dialog.Refresh();
                 Application.DoEvents();
-                string screens = Environment.GetEnvironmentVariable("VELVARIO_SCREENS") ?? "/work/screens";
-                if (Directory.Exists(screens))
+                string screens = Environment.GetEnvironmentVariable("SCREENSHOTS");
+                if (!string.IsNullOrEmpty(screens) && Directory.Exists(screens))
                     using (Bitmap shot = new Bitmap(dialog.Width, dialog.Height))
                     {
                         using (Graphics g = Graphics.FromImage(shot))

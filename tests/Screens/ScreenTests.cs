@@ -18,7 +18,7 @@ namespace Velvario.Tests.Screens
 	// main window behind the licence (the set-up the licence form does, then MainSolo with the file
 	// named on the command line). The sample files hold only some of these views, so a test adds
 	// the view it needs as a copy of one the file has, as the file would hold it, and switches to
-	// it. Each view is also saved as a screenshot in /work/screens.
+	// it. Each view is also saved as a screenshot in the folder SCREENSHOTS names.
 	[Collection("WinForms")]
 	public class ScreenTests
 	{
@@ -121,17 +121,20 @@ namespace Velvario.Tests.Screens
 
 		internal static void Screenshot(Form form, string name)
 		{
+			string folder = Environment.GetEnvironmentVariable("SCREENSHOTS");
+			if (string.IsNullOrEmpty(folder))
+				return;
 			form.Refresh();
 			Application.DoEvents();
 			try
 			{
-				Directory.CreateDirectory("/work/screens");
+				Directory.CreateDirectory(folder);
 				Rectangle shown = Rectangle.Intersect(form.Bounds, Screen.FromControl(form).Bounds);
 				using (Bitmap bitmap = new Bitmap(shown.Width, shown.Height))
 				{
 					using (Graphics g = Graphics.FromImage(bitmap))
 						g.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
-					bitmap.Save(Path.Combine("/work/screens", name + ".png"));
+					bitmap.Save(Path.Combine(folder, name + ".png"));
 				}
 			}
 			catch (Exception)
