@@ -100,6 +100,11 @@ namespace Velvario.Tests.Reader
                 Resource resource = file.getResourceByUniqueID(i);
                 Assert.NotNull(resource);
                 Assert.Equal("Resource " + i, resource.Name);
+                // Work, actual and remaining work in hours (raw values are thousandths of a
+                // minute), as the XML lists them: 80 each, 0, 20 and 40 done.
+                Assert.Equal(80.0, resource.Work.MppValueRaw / 60000);
+                Assert.Equal(20.0 * (i - 1), resource.ActualWork.MppValueRaw / 60000);
+                Assert.Equal(80.0 - 20.0 * (i - 1), resource.RemainingWork.MppValueRaw / 60000);
 
                 // Each task has one assignment, to the resource of the same number.
                 Assert.Single(task.ResourceAssignments);

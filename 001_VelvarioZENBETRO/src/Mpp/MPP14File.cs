@@ -223,6 +223,18 @@ namespace Velvario.ZENBETRO.Mpp
                 processAssignmentRPData(file, viewGroup);
             }
 
+            // Project 2013 writes no work or cost totals into its resource rows (see
+            // MPP9File.processResourceData): they are the sums of each resource's assignments.
+            if (file.IsFrom2013)
+            {
+                file.reprocessResourceData();
+                foreach (Resource resource in file.AllResources)
+                {
+                    resource.RegularWork = resource.Work - resource.OvertimeWork;
+                    resource.WorkVariance = resource.Work - resource.BaselineWork;
+                }
+            }
+
 
             #endregion
 

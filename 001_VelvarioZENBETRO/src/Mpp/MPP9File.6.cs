@@ -309,7 +309,9 @@ namespace Velvario.ZENBETRO.Mpp
                 if (data.Length < 188)
                 {
                     // The 2013 row, checked on the 2013 sample: its units, accrual and availability
-                    // go to their places in the older row; work, costs and rates are not in it.
+                    // go to their places in the older row; it holds no work or cost totals (MPP14File
+                    // sums them from the assignments), and the sample's rates are 0, so where they
+                    // stand is not known.
                     byte[] row = new byte[188];
                     Array.Copy(data, 0, row, 0, 8);
                     Array.Copy(data, 80, row, 12, 2);
