@@ -247,6 +247,63 @@ namespace Velvario.Tests.Grid
 		}
 
 		[Fact]
+		public void TrackingGanttDrawsProgressUpToThePercentCompleteAndBaselinesAtTheirDates()
+		{
+			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");
+			try
+			{
+				// Tasks 1 to 3 run from 2016-01-04 08:00 to 01-15 17:00, 0, 25 and 50 % complete.
+				// No sample file holds a baseline: task 1 gets one two days later, as a file holds it,
+				// and the view a bar style of a file's Tracking Gantt: baselines grey, in the bottom
+				// half of the row.
+				SGanttChart screen = Assert.IsType<SGanttChart>(Show(main, "Tracking Gantt", ScreenTypes.GANTT_CHART));
+				Task[] tasks = screen.View.AllTasks.Cast<Task>().ToArray();
+				Assert.Equal(new[] { 0m, 25m, 50m }, tasks.Select(t => t.PercentComplete.Percent));
+				tasks[0].BaselineStart = new MPPDate(main.mFile, new DateTime(2016, 1, 6, 8, 0, 0));
+				tasks[0].BaselineFinish = new MPPDate(main.mFile, new DateTime(2016, 1, 8, 17, 0, 0));
+				main.mFile.SetMetricsForTask(tasks[0]);
+				const int none = 65535;
+				screen.View.BarStyles.Add(new BarStyleGanttChart(0, 0, 0, 4, 1, 14, 0, 0, 0, none, none, none, none, none, "Baseline", BarStyleGanttChart.TYPE_NORMAL, 0, 43, 44, 15));
+				screen.ganttControl.panelTasks.Refresh();
+				Screenshot(main, "tracking-gantt-progress-baseline");
+
+				Timescale timescale = screen.View.Timescale;
+				float perDay = GanttUnit.GetStep(timescale.BottomTier.Units, timescale.Size, timescale.BottomTier.Count, timescale.Same, 100);
+				PanelDB panel = screen.ganttControl.panelTasks;
+				using (Bitmap chart = new Bitmap(panel.Width, panel.Height))
+				{
+					using (Graphics g = Graphics.FromImage(chart))
+						screen.ganttControl.gantt.Draw(g, panel.Height);
+					// The x of each pixel in the given colour on a line of a task's bar.
+					Func<Task, int, Color, int[]> line = (t, y, c) => Enumerable.Range(0, t.DrawFinish).Where(x => chart.GetPixel(t.DrawOffset.X + x, t.DrawOffset.Y + y).ToArgb() == c.ToArgb()).ToArray();
+
+					// The black progress bar along the middle runs from the bar's start over its
+					// % complete of the bar (rounding to whole days moves it by up to a third of a day).
+					Assert.Empty(line(tasks[0], tasks[0].DrawHeight / 2, Color.Black));
+					foreach (Task task in tasks.Skip(1))
+					{
+						int[] progress = line(task, task.DrawHeight / 2, Color.Black);
+						float share = task.DrawStart + (task.DrawFinish - task.DrawStart) * (float)task.PercentComplete.Percent / 100;
+						Assert.Equal(task.DrawStart, progress.First());
+						Assert.InRange(progress.Last(), share, share + perDay / 3);
+						Assert.Equal(progress.Last() - progress.First() + 1, progress.Length);
+					}
+
+					// Task 1's baseline covers the 6th to the 8th under its bar, which stays above it.
+					int[] baseline = line(tasks[0], tasks[0].DrawHeight - 2, Color.Gray);
+					Assert.Equal(new[] { (int)(2 * perDay), (int)(5 * perDay) }, new[] { baseline.First(), baseline.Last() });
+					Assert.Equal(baseline.Last() - baseline.First() + 1, baseline.Length);
+					Assert.Empty(line(tasks[0], 2, Color.Gray));
+					Assert.Empty(line(tasks[1], tasks[1].DrawHeight - 2, Color.Gray));
+				}
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void FilterAndAutoFilterLeaveTheRowsThatPass()
 		{
 			MainSolo main = Open("task-links-project2003-mpp9.mpp");
