@@ -92,17 +92,20 @@ namespace Velvario.Tests.Grid
 
 		private static void Screenshot(Form form, string name)
 		{
+			string folder = Environment.GetEnvironmentVariable("SCREENSHOTS");
+			if (string.IsNullOrEmpty(folder))
+				return;
 			form.Refresh();
 			Application.DoEvents();
 			try
 			{
-				Directory.CreateDirectory("/work/screens");
+				Directory.CreateDirectory(folder);
 				Rectangle shown = Rectangle.Intersect(form.Bounds, Screen.PrimaryScreen.Bounds);
 				using (Bitmap bitmap = new Bitmap(shown.Width, shown.Height))
 				{
 					using (Graphics g = Graphics.FromImage(bitmap))
 						g.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
-					bitmap.Save(Path.Combine("/work/screens", "grid-" + name + ".png"));
+					bitmap.Save(Path.Combine(folder, "grid-" + name + ".png"));
 				}
 			}
 			catch (Exception)
@@ -235,6 +238,63 @@ namespace Velvario.Tests.Grid
 					int y = 8 * rowHeight + rowHeight / 2;
 					Assert.True(Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y).ToArgb() == link.ToArgb()) > 250);
 					Assert.Equal(0, Enumerable.Range(60, 260).Count(x => chart.GetPixel(x, y + rowHeight).ToArgb() == link.ToArgb()));
+				}
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TrackingGanttDrawsProgressUpToThePercentCompleteAndBaselinesAtTheirDates()
+		{
+			MainSolo main = Open("assignment-assignments-project2003-mpp9.mpp");
+			try
+			{
+				// Tasks 1 to 3 run from 2016-01-04 08:00 to 01-15 17:00, 0, 25 and 50 % complete.
+				// No sample file holds a baseline: task 1 gets one two days later, as a file holds it,
+				// and the view a bar style of a file's Tracking Gantt: baselines grey, in the bottom
+				// half of the row.
+				SGanttChart screen = Assert.IsType<SGanttChart>(Show(main, "Tracking Gantt", ScreenTypes.GANTT_CHART));
+				Task[] tasks = screen.View.AllTasks.Cast<Task>().ToArray();
+				Assert.Equal(new[] { 0m, 25m, 50m }, tasks.Select(t => t.PercentComplete.Percent));
+				tasks[0].BaselineStart = new MPPDate(main.mFile, new DateTime(2016, 1, 6, 8, 0, 0));
+				tasks[0].BaselineFinish = new MPPDate(main.mFile, new DateTime(2016, 1, 8, 17, 0, 0));
+				main.mFile.SetMetricsForTask(tasks[0]);
+				const int none = 65535;
+				screen.View.BarStyles.Add(new BarStyleGanttChart(0, 0, 0, 4, 1, 14, 0, 0, 0, none, none, none, none, none, "Baseline", BarStyleGanttChart.TYPE_NORMAL, 0, 43, 44, 15));
+				screen.ganttControl.panelTasks.Refresh();
+				Screenshot(main, "tracking-gantt-progress-baseline");
+
+				Timescale timescale = screen.View.Timescale;
+				float perDay = GanttUnit.GetStep(timescale.BottomTier.Units, timescale.Size, timescale.BottomTier.Count, timescale.Same, 100);
+				PanelDB panel = screen.ganttControl.panelTasks;
+				using (Bitmap chart = new Bitmap(panel.Width, panel.Height))
+				{
+					using (Graphics g = Graphics.FromImage(chart))
+						screen.ganttControl.gantt.Draw(g, panel.Height);
+					// The x of each pixel in the given colour on a line of a task's bar.
+					Func<Task, int, Color, int[]> line = (t, y, c) => Enumerable.Range(0, t.DrawFinish).Where(x => chart.GetPixel(t.DrawOffset.X + x, t.DrawOffset.Y + y).ToArgb() == c.ToArgb()).ToArray();
+
+					// The black progress bar along the middle runs from the bar's start over its
+					// % complete of the bar (rounding to whole days moves it by up to a third of a day).
+					Assert.Empty(line(tasks[0], tasks[0].DrawHeight / 2, Color.Black));
+					foreach (Task task in tasks.Skip(1))
+					{
+						int[] progress = line(task, task.DrawHeight / 2, Color.Black);
+						float share = task.DrawStart + (task.DrawFinish - task.DrawStart) * (float)task.PercentComplete.Percent / 100;
+						Assert.Equal(task.DrawStart, progress.First());
+						Assert.InRange(progress.Last(), share, share + perDay / 3);
+						Assert.Equal(progress.Last() - progress.First() + 1, progress.Length);
+					}
+
+					// Task 1's baseline covers the 6th to the 8th under its bar, which stays above it.
+					int[] baseline = line(tasks[0], tasks[0].DrawHeight - 2, Color.Gray);
+					Assert.Equal(new[] { (int)(2 * perDay), (int)(5 * perDay) }, new[] { baseline.First(), baseline.Last() });
+					Assert.Equal(baseline.Last() - baseline.First() + 1, baseline.Length);
+					Assert.Empty(line(tasks[0], 2, Color.Gray));
+					Assert.Empty(line(tasks[1], tasks[1].DrawHeight - 2, Color.Gray));
 				}
 			}
 			finally
@@ -479,16 +539,18 @@ namespace Velvario.Tests.Grid
 				Assert.Equal(pages, PdfPages(pdf));
 				string text = Run("pdftotext", pdf + " -");
 				Assert.All(tasks, name => Assert.Contains(name, text));
-				// The bars print: right of the columns, First Task's row (50 days) is mostly blue.
+				// The bars print: right of the columns, Second Task's row (the project's length) is
+				// mostly blue (First Task above it is a summary task: its bar is black). The bar is
+				// patterned, so a column counts when one of the row's middle three pixels is blue.
 				string words = Run("pdftotext", "-bbox -f 1 -l 1 " + pdf + " -");
 				Func<string, Match> word = w => Regex.Match(words, "xMin=\"([0-9.]+)\" yMin=\"([0-9.]+)\" xMax=\"([0-9.]+)\" yMax=\"([0-9.]+)\">" + w + "<");
 				Func<Match, int, int> at = (m, i) => (int)float.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture);
-				int left = at(word("Finish"), 3) + 10, row = (at(word("First"), 2) + at(word("First"), 4)) / 2;
+				int left = at(word("Finish"), 3) + 10, row = (at(word("Second"), 2) + at(word("Second"), 4)) / 2;
 				string png = Path.Combine(Path.GetTempPath(), "gantt-print");
 				Run("pdftoppm", "-r 72 -png -f 1 -l 1 -singlefile " + pdf + " " + png);
 				using (Bitmap page = new Bitmap(png + ".png"))
 				{
-					int blue = Enumerable.Range(left, page.Width - 60 - left).Count(x => { Color c = page.GetPixel(x, row); return c.B - c.R > 15; });
+					int blue = Enumerable.Range(left, page.Width - 60 - left).Count(x => Enumerable.Range(row - 1, 3).Any(y => { Color c = page.GetPixel(x, y); return c.B - c.R > 15; }));
 					Assert.True(blue > (page.Width - 60 - left) / 2, blue + " blue pixels in the row");
 				}
 
