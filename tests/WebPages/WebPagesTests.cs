@@ -211,6 +211,22 @@ namespace Velvario.Tests.WebPages
         }
 
         [Fact]
+        public void NetworkDiagramPrintLaysOutEveryBoxAtTheViewsSize()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                // the print window of the view (no zoom given: the view's 100 %) shows NetworkDiagramPrint
+                string view = "Views/NetworkDiagramView.aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=Gantt+Chart";
+                View(browser, mppfile, "NetworkDiagramView", "Gantt Chart");
+                string window = browser.GetStringAsync("printsystem.aspx?spage=" + WebUtility.UrlEncode(view) + "&mppfile=" + WebUtility.UrlEncode(mppfile)).Result;
+                string page = WebUtility.HtmlDecode(Regex.Match(window, "name=\"frmPrintPage\" src=\"([^\"]*)\"").Groups[1].Value);
+                Assert.StartsWith("Views/NetworkDiagramPrint.aspx?", page);
+                string print = browser.GetStringAsync(page.Replace(" ", "%20")).Result;
+                Assert.Equal(22, Regex.Matches(print, "src=\"GenerateImage.aspx\\?What=ND\\w+&amp;Width=250&amp;Height=72&amp;[^\"]*&amp;Zoom=100&amp;").Count);
+            }
+        }
+
+        [Fact]
         public void SortOrdersTheViewByTheChosenField()
         {
             using (var browser = OpenSample(out string mppfile))

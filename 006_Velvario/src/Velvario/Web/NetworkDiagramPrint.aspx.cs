@@ -105,7 +105,7 @@ namespace Velvario.Web
 				if(ic)
 					AllTasks.Add(task);
 			}                                               
-			Zoom = int.Parse( (Request.QueryString["Zoom"] == null) ? "1" : Request.QueryString["Zoom"]);
+			Zoom = int.Parse( (Request.QueryString["Zoom"] == null) ? "100" : Request.QueryString["Zoom"]);
 			_pagesize = int.Parse(this.PaperSize);
 			_pagelayout = int.Parse(this.PaperOrientation);
 			string w = CustomWidth;
