@@ -565,6 +565,25 @@ namespace Velvario.Tests.Dialogs
 				Assert.NotEqual(2, view.Timescale.BottomTier.Count);
 			}
 			finally { Close(main); }
+
+			// A 2013 file holds the non-working colour as RGB; the dialog opens on it and shows
+			// the tiers as read, the colour that no list entry matches as Automatic.
+			main = Open("task-links-project2013-mpp14.mpp");
+			try
+			{
+				Timescale read = main.activeView.View.Timescale;
+				Assert.True(read.ColorRGB);
+				Answer(() => Menu(main, "menuFormatTimescale"), As<TimescaleDialog>(f =>
+				{
+					Assert.Equal(8 - (int)read.MiddleTier.Units, Find<ComboBox>(f, "comboBoxMUnits").SelectedIndex);
+					Assert.Equal(8 - (int)read.BottomTier.Units, Find<ComboBox>(f, "comboBoxBUnits").SelectedIndex);
+					Assert.Equal(read.BottomTier.Count, (int)Find<NumericUpDown>(f, "numericUpDownBCount").Value);
+					Assert.Equal(read.BottomTier.Align, Find<ComboBox>(f, "comboBoxBAlign").SelectedIndex);
+					Assert.Equal(0, Find<ComboBox>(f, "comboBoxNColor").SelectedIndex);
+					Click(f, "buttonMCancel");
+				}));
+			}
+			finally { Close(main); }
 		}
 
 		[Fact]

@@ -206,7 +206,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 				}
 			}
 			comboBoxNCalendar.SelectedIndex = CalSelIndx;
-			comboBoxNColor.SelectedIndex = mTimescale.Color;
+			// The clone holds the colour in this combo's numbering (Clone maps an RGB colour to it).
+			comboBoxNColor.SelectedIndex = mTimescaleClone.Color;
 			comboBoxNPattern.SelectedIndex = mTimescale.Pattern;
 			switch(mTimescale.Draw)
 			{
