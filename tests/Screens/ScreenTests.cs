@@ -261,6 +261,47 @@ namespace Velvario.Tests.Screens
 		}
 
 		[Fact]
+		public void AnMsProjectXmlProjectShowsABoxPerTaskAndRefusesToPrintAnEmptyView()
+		{
+			MainSolo main = Open("task-links-project2013-mspdi.xml");
+			try
+			{
+				// Its views are the default ones: a box for each of the 16 tasks under the
+				// project's summary task.
+				SNetworkDiagram screen = Assert.IsType<SNetworkDiagram>(Show(main, "Network Diagram", ScreenTypes.NETWORK_DIAGRAM, ClassType.TASK));
+				Assert.Equal(16, screen.networkDiagram.Tasks.Count);
+
+				// It has no resources: File > Print of the Resource Graph says there is no data
+				// to print, as Page Setup does, instead of opening the print dialog.
+				Show(main, "Resource Graph", ScreenTypes.RESOURCE_GRAPH, ClassType.RESOURCE);
+				Assert.True(main.PrinterAvailable, "the print tests' PDF queue");
+				ArrayList shown = new ArrayList();
+				using (Timer close = new Timer { Interval = 500 })
+				{
+					close.Tick += (o, e) =>
+					{
+						foreach (Form form in Application.OpenForms)
+							if (form.Modal)
+							{
+								// Mono's message box keeps its text in a field of its own.
+								System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+								shown.Add(text != null ? text.GetValue(form) : form.Text);
+								form.Close();
+								return;
+							}
+					};
+					close.Start();
+					main.menuFilePrint_Click(null, EventArgs.Empty);
+				}
+				Assert.Equal(new object[] { "There is no data to print." }, shown.ToArray());
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void CalendarPutsEachTaskOnTheWeeksItSpans()
 		{
 			MainSolo main = Open("sample.mpp");

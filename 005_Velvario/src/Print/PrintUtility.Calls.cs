@@ -41,7 +41,7 @@ namespace Velvario.Print
         /// <summary>
         /// Asks in the print dialog for printer, pages and copies, then prints doc with its page
         /// setup: the chosen pages, leaving out blank pages unless doc prints them. Without page
-        /// setup or printer errText is shown instead.
+        /// setup or printer errText is shown instead; without pages, that there is no data to print.
         /// </summary>
         public static void CallPrint2(IWin32Window owner, IPrintable doc, object aps, string errText, bool hppMode)
         {
@@ -54,6 +54,14 @@ namespace Velvario.Print
             }
 
             doc.PrintStart(PrintEngine.PrintEngine.GetUsefulAreaOfThePage(printer.DefaultPageSettings));
+            if (doc.NumberOfPages == 0)
+            {
+                // An empty view (no boxes, no resources) is refused as Page Setup refuses it.
+                doc.PrintEnd();
+                Lang lang = settings.mFile != null && settings.mFile.Lang != null ? settings.mFile.Lang : new Lang();
+                HMessageBox.Show(lang.ValueForKeyNewLine("kFRMMain_MessageNoDataPrint"), owner);
+                return;
+            }
             printer.MinimumPage = 1;
             printer.MaximumPage = doc.NumberOfPages;
             printer.FromPage = 1;
