@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Velvario.HPV_Solo;
 using Velvario.HPV_Solo.Utils;
@@ -24,8 +26,7 @@ namespace Velvario.Tests.Desktop
 			throw new FileNotFoundException(name);
 		}
 
-		[Fact]
-		public void MainWindowOpensTheProjectNamedOnTheCommandLine()
+		private static Lang StartBehindLicence()
 		{
 			string appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 			Global.mAppPath = appPath;
@@ -41,7 +42,13 @@ namespace Velvario.Tests.Desktop
 			rel.TaskPath = Global.TaskRelationshipPath;
 			rel.ResourcePath = Global.ResourceRelationshipPath;
 			rel.SetLang(lang);
+			return lang;
+		}
 
+		[Fact]
+		public void MainWindowOpensTheProjectNamedOnTheCommandLine()
+		{
+			Lang lang = StartBehindLicence();
 			string file = FindTestData("assignment-assignments-project2003-mpp9.mpp");
 			MainSolo.cmdFile = file;
 			MainSolo main = new MainSolo();
@@ -62,6 +69,46 @@ namespace Velvario.Tests.Desktop
 			finally
 			{
 				MainSolo.cmdFile = null;
+				main.Dispose();
+			}
+		}
+
+		private static void ClickViewBarItem(MainSolo main, string text)
+		{
+			SoloViewBar bar = (SoloViewBar)typeof(MainSolo).GetField("listViewShortcuts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+			ListViewItem item = null;
+			foreach (ListViewItem i in bar.Items)
+				if (i.Text == text)
+					item = i;
+			Rectangle r = item.Bounds;
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+			try
+			{
+				typeof(SoloViewBar).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { click });
+			}
+			catch (TargetInvocationException e)
+			{
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
+		}
+
+		[Fact]
+		public void ViewBarClickWithNoFileOpenSwitchesNothing()
+		{
+			StartBehindLicence();
+			MainSolo.cmdFile = null;
+			MainSolo main = new MainSolo();
+			try
+			{
+				main.Show();
+				Assert.False(main.mppIsOpen);
+				object before = main.activeView;
+				ClickViewBarItem(main, "Gantt Chart");
+				Assert.Null(main.mFile);
+				Assert.Same(before, main.activeView);
+			}
+			finally
+			{
 				main.Dispose();
 			}
 		}

@@ -6,7 +6,7 @@ namespace Velvario.HPV_Solo.Utils
 	/// <summary>
 	/// The view bar at the left of the main window: a column of views, each a large icon over its
 	/// name. The item under the mouse gets a frame, the selected one a filled box; a click on an
-	/// item reports its name and tag through ItemNameSelected.
+	/// item whose View menu entry is enabled reports its name and tag through ItemNameSelected.
 	/// </summary>
 	public class SoloViewBar : ListView
 	{
@@ -126,7 +126,9 @@ namespace Velvario.HPV_Solo.Utils
 			if (e.Button != MouseButtons.Left)
 				return;
 			ListViewItem item = GetItemAt(e.X, e.Y);
-			if (item != null && ItemNameSelected != null)
+			// An item tagged with a disabled View menu entry (no file open) does nothing, as the menu.
+			TD.SandBar.ToolbarItemBase menuItem = item == null ? null : item.Tag as TD.SandBar.ToolbarItemBase;
+			if (item != null && ItemNameSelected != null && (menuItem == null || menuItem.Enabled))
 				ItemNameSelected(item.Text, item.Tag);
 		}
 	}
