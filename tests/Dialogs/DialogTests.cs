@@ -584,6 +584,22 @@ namespace Velvario.Tests.Dialogs
 				}));
 			}
 			finally { Close(main); }
+
+			// A Project 98 file: the dialog opens on its Gantt Chart and shows its tiers as read.
+			main = Open("sample98.mpp");
+			try
+			{
+				Timescale read = main.activeView.View.Timescale;
+				Answer(() => Menu(main, "menuFormatTimescale"), As<TimescaleDialog>(f =>
+				{
+					Assert.Equal(8 - (int)read.MiddleTier.Units, Find<ComboBox>(f, "comboBoxMUnits").SelectedIndex);
+					Assert.Equal(8 - (int)read.BottomTier.Units, Find<ComboBox>(f, "comboBoxBUnits").SelectedIndex);
+					Assert.Equal(read.BottomTier.Count, (int)Find<NumericUpDown>(f, "numericUpDownBCount").Value);
+					Assert.Equal(read.BottomTier.Label, ((TimescaleSample)Find<ComboBox>(f, "comboBoxBLabels").SelectedItem).ID);
+					Click(f, "buttonMCancel");
+				}));
+			}
+			finally { Close(main); }
 		}
 
 		[Fact]

@@ -161,6 +161,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 			mProjectStart = mProjectStartDate;
 			mProjectFinish = mProjectFinishDate;
+			// Set before the units combos, whose handlers realign the preview on this date.
+			Date = mDate;
 			mDatePattern = mMPPDatePattern;
 			mCalendars = Calendars;
 
@@ -255,7 +257,6 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
                 tabControl.SelectedTab = tabPageMiddleTier;
 		
 
-			Date = mDate;
 			// The head panels of the three tier tabs share one DrawHeader and the background
 			// panels share one DrawBackground, all drawing from the clone. A change made on one
 			// tab therefore shows on every tab.
