@@ -11,7 +11,7 @@ using Velvario.Web;
 /// Bottom panel of the resource form, with schedule, work and cost grids for one resource's
 /// assignments, a notes tab and an objects tab, chosen through a drop-down.
 /// </summary>
-public class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
+public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
 {
     protected DropDownList ddlMainMenu;
     protected Panel pnlMenuPanel;

@@ -12,7 +12,7 @@ namespace Velvario.Web
    /// <summary>
    /// Summary description for Default.
    /// </summary>
-   public class Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+   public partial class Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
    {
       #region MemberVariables
       public Velvario.ZENBETRO.Mpp.Lang lang = new Velvario.ZENBETRO.Mpp.Lang();
@@ -38,21 +38,6 @@ namespace Velvario.Web
       public string sCancel;
       #endregion
 
-      #region Controls
-      protected System.Web.UI.WebControls.Label lblTrial;
-      protected System.Web.UI.WebControls.Label lblSessions;
-      protected System.Web.UI.WebControls.Label Label_Licence;
-      protected System.Web.UI.HtmlControls.HtmlInputButton registerbtn;
-      protected System.Web.UI.WebControls.Label Label_Password;
-      protected System.Web.UI.WebControls.TextBox TextBox_Password;
-      protected System.Web.UI.WebControls.Label Label_PasswordInfo;
-      protected System.Web.UI.HtmlControls.HtmlTable tblPassword;
-      protected System.Web.UI.HtmlControls.HtmlInputFile txtMPPFile;
-      protected System.Web.UI.HtmlControls.HtmlTable tblProject;
-      protected System.Web.UI.WebControls.Button btnCancel;
-      protected System.Web.UI.HtmlControls.HtmlInputSubmit cmdSubmit;
-      protected System.Web.UI.HtmlControls.HtmlForm frmDefault;
-      #endregion
 
       protected System.Web.Profile.DefaultProfile Profile
       {

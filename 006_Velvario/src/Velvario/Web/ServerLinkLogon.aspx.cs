@@ -12,21 +12,10 @@ namespace Velvario.Web
 	/// <summary>
 	/// Summary description for ServerLinkLogon.
 	/// </summary>
-	public class ServerLinkLogon : System.Web.UI.Page, IRequiresSessionState
+	public partial class ServerLinkLogon : System.Web.UI.Page, IRequiresSessionState
 	{
 		protected string Item;
 		protected string Title;
-		protected System.Web.UI.WebControls.Label labelPath;
-		protected System.Web.UI.WebControls.TextBox textPath;
-		protected System.Web.UI.WebControls.Label labelUser;
-		protected System.Web.UI.WebControls.TextBox textUser;
-		protected System.Web.UI.WebControls.Label labelPassword;
-		protected System.Web.UI.WebControls.TextBox textPassword;
-		protected System.Web.UI.WebControls.Label labelDomain;
-		protected System.Web.UI.WebControls.TextBox textDomain;
-		protected System.Web.UI.WebControls.Button buttonOK;
-		protected System.Web.UI.WebControls.Button buttonCancel;
-		protected System.Web.UI.HtmlControls.HtmlForm FormLogon;
 		protected Lang lang = new Lang();
 
 		protected void Page_Load(object sender, System.EventArgs e)
