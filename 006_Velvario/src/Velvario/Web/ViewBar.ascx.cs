@@ -6,7 +6,7 @@ namespace Velvario.Web
 	/// <summary>
 	///		Summary description for ViewBar.
 	/// </summary>
-	public partial class ViewBar : System.Web.UI.UserControl
+	public partial class ViewBar
 	{
 	}
 }

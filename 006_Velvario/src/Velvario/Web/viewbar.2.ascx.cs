@@ -15,7 +15,7 @@ namespace Velvario.Web
 	/// Side bar control for switching views; this class adds only typed Profile and
 	/// ApplicationInstance accessors to AbstractViewBar.
 	/// </summary>
-	public class ViewBar : AbstractViewBar
+	public partial class ViewBar : AbstractViewBar
 	{
 		/// <summary>
 		/// Hides the base Profile with a typed cast of the context profile, which throws if that
