@@ -245,5 +245,19 @@ namespace Velvario.Tests.WebPrint
                 Assert.Contains(">Page 2<", print);
             }
         }
+
+        // the main page header's Log Off (LogOff.aspx): the session ends, the browser goes to Default.aspx
+        // and the project the session had open is gone
+        [Fact]
+        public void LogOffEndsTheSessionAndGoesBackToDefault()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                var logoff = browser.GetAsync("LogOff.aspx").Result;
+                Assert.Equal(HttpStatusCode.Found, logoff.StatusCode);
+                Assert.EndsWith("Default.aspx", logoff.Headers.Location.OriginalString);
+                Assert.DoesNotContain("_OpenView(", PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}"));
+            }
+        }
     }
 }
