@@ -320,5 +320,53 @@ namespace Velvario.Tests.WebPages
                 Assert.Matches("21 Assigned Task 1 40 hrs 0 days 1/7/03 08:00 1/13/03 17:00", Text(resource));
             }
         }
+            // The value a select of a page has chosen.
+        static string Selected(string html, string id)
+        {
+            string select = Regex.Match(html, "<select[^>]*id=\"" + id + "\".*?</select>", RegexOptions.Singleline).Value;
+            return Regex.Match(select, "selected=\"selected\" value=\"([^\"]*)\"").Groups[1].Value;
+        }
+
+        // Format > Timescale: the dialog opens on the tiers the main page holds for the view (as
+        // views.js SetTimescale passes them); its OK opens the view again with the chosen tiers,
+        // which the view keeps: the next request of the view draws its header with them.
+        [Fact]
+        public void TimescaleDialogShowsTheViewsTiersAndItsChoiceStaysWithTheView()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string f = WebUtility.UrlEncode(mppfile);
+                var t = Regex.Match(PageMethod(browser, "OpenFile", "{\"mppfile\":\"" + mppfile + "\"}"),
+                    "AddTimescale\\( 'Gantt Chart', (\\d+), '(\\w)', (\\d+), '(\\w)', (\\d+), '(\\w)', (\\d+), (\\d+) \\)").Groups;
+                string dialog = browser.GetStringAsync("TimeScale.aspx?mppfile=" + f + "&TsSize=" + t[1] + "&NumTiers=" + t[8] + "&TopUnits=" + t[2] + "&TopCount=" + t[3]
+                    + "&MiddleUnits=" + t[4] + "&MiddleCount=" + t[5] + "&BottomUnits=" + t[6] + "&BottomCount=" + t[7]).Result;
+                Assert.Equal("w", Selected(dialog, "DropDownList_Middle_Units"));
+                Assert.Equal("d", Selected(dialog, "DropDownList_Bottom_Units"));
+                Assert.Equal("2", Selected(dialog, "DropDownList_Show"));
+                Assert.Equal("100", Selected(dialog, "DropDownList_Size"));
+
+                string view = "Views/TrackingGanttView1.aspx?mppfile=" + f + "&ViewName=Gantt+Chart";
+                browser.GetStringAsync(view + "&TsSize=150&NumTiers=3&TopUnits=y&TopCount=1&MiddleUnits=q&MiddleCount=1&BottomUnits=m&BottomCount=2").Wait();
+                Assert.Contains("&TsSize=150&NumTiers=3&TopUnits=y&TopCount=1&MiddleUnits=q&MiddleCount=1&BottomUnits=m&BottomCount=2&", browser.GetStringAsync(view).Result);
+            }
+        }
+
+        // View > Zoom on the task usage: the dialog offers the usage view's zooms; its OK opens
+        // the view at the chosen one, here columns of 28 days.
+        [Fact]
+        public void ZoomDialogOffersTheViewsZoomsAndItsChoiceZoomsTheView()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string f = WebUtility.UrlEncode(mppfile);
+                string dialog = browser.GetStringAsync("Views/Zoom.aspx?mppfile=" + f + "&View=TaskUsage").Result;
+                Assert.Matches("<select name=\"SelectZoomTaskUsage\"[^>]*>\\s*<option value=\"1\">1</option>\\s*<option value=\"2\">3</option>\\s*<option value=\"3\">7</option>\\s*<option value=\"4\">28</option>", dialog);
+                Assert.Matches("id=\"cmdOK3\"[^>]*value=\"OK\"", dialog);
+
+                PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}");
+                string usage = Text(browser.GetStringAsync("Views/TaskUsageView.aspx?mppfile=" + f + "&ViewName=Gantt+Chart&Zoom=4").Result);
+                Assert.Contains("Jan 5, 2003 Jul 20, 2003 1 First Task 500 hrs Work 184 h 200 h 116 h", usage);
+            }
+        }
     }
 }

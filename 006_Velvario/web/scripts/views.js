@@ -30,8 +30,17 @@ function SetSelectedTask(uniqueId)
 function SetTimescale()
 {
 	var main = MainPage();
-	if (main != null && main.new_window != null)
-		main.new_window('TimeScale.aspx?mppfile=' + main.mppf, 'TimeScale', 500, 400);
+	if (main == null || main.new_window == null) return;
+	// the dialog opens on the tiers of the view shown (TimeScale.aspx reads them)
+	var query = '';
+	for (var i = 0; i < main.Timescales.length; i++)
+	{
+		var t = main.Timescales[i];
+		if (t.ViewName == decodeURIComponent(main.LastViewName.replace(/\+/g, ' ')))
+			query = '&TsSize=' + t.Size + '&NumTiers=' + t.Show + '&TopUnits=' + t.TopUnits + '&TopCount=' + t.TopCount
+				+ '&MiddleUnits=' + t.MiddleUnits + '&MiddleCount=' + t.MiddleCount + '&BottomUnits=' + t.BottomUnits + '&BottomCount=' + t.BottomCount;
+	}
+	main.new_window('TimeScale.aspx?mppfile=' + main.mppf + query, 'TimeScale', 500, 400);
 }
 
 var SelectedResource = -1;
