@@ -44,12 +44,7 @@ namespace Velvario.Stubs.ProjectServer
             {
                 bool taken = Parameter(call, "username") == user && Parameter(call, "password") == password;
                 if (taken)
-                {
-                    string cookie = Guid.NewGuid().ToString("N");
-                    lock (cookies)
-                        cookies.Add(cookie);
-                    context.Response.AppendCookie(new Cookie("pjauth", cookie, "/"));
-                }
+                    NewSession(context.Response);
                 result = taken ? "true" : "false";
             }
             else if (service == "project.asmx" && Authorized(context.Request))
@@ -92,6 +87,15 @@ namespace Velvario.Stubs.ProjectServer
                 if (node.LocalName == name)
                     return node.InnerText;
             return "";
+        }
+
+        // A session cookie, which Authorized then takes.
+        private void NewSession(HttpListenerResponse response)
+        {
+            string cookie = Guid.NewGuid().ToString("N");
+            lock (cookies)
+                cookies.Add(cookie);
+            response.AppendCookie(new Cookie("pjauth", cookie, "/"));
         }
 
         private bool Authorized(HttpListenerRequest request)

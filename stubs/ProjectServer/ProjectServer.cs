@@ -6,7 +6,8 @@
 // hands the database to the client, whose ODBC driver named "SQL Server" is the SQLite driver
 // (.ci/setup-odbc.sh).
 // 2007: the PSI LoginForms.Login (a session cookie) and Project.ReadProjectStatus / ReadProject,
-// which answer a ProjectDataSet built from the same tables.
+// which answer a ProjectDataSet built from the same tables; in this mode it also answers as Project
+// Online: the sign-in service and the client object model (ProjectServer.Online.cs).
 // Windows logon (LgnIntAu.asp, LoginWindows.asmx) is always refused.
 // Start: mono ProjectServer.exe PORT DATABASE USER PASSWORD [2007]
 namespace Velvario.Stubs.ProjectServer
@@ -118,7 +119,15 @@ namespace Velvario.Stubs.ProjectServer
         private void Answer(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
-            if (psi)
+            if (psi && path.EndsWith("/signin"))
+            {
+                SignIn(context);
+            }
+            else if (psi && path.EndsWith("/_vti_bin/client.svc/processquery"))
+            {
+                AnswerOnline(context);
+            }
+            else if (psi)
             {
                 AnswerPsi(context, path);
             }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml;
 using Velvario.HPV_Solo;
@@ -806,30 +804,39 @@ namespace Velvario.Tests.Dialogs
 		[Fact]
 		public void OpenFromProjectServerOpensTheProjectChosenOnTheServer()
 		{
+			OpenFromProjectServer("alice", false, "dialogs-project-server");
+		}
+
+		[Fact]
+		public void OpenFromProjectOnlineOpensTheProjectChosenOnTheServer()
+		{
+			OpenFromProjectServer("pm@contoso.example", true, "dialogs-project-online");
+		}
+
+		// File > Open MS Project Server on the stand-in (a 2003 server, or with psi a 2007 one,
+		// which is Project Online to a user name with "@"). The logon is done first: the logon
+		// pages of a Project Server 2003 cannot be shown here (no web browser control on this
+		// system), and the desktop asks for no password itself.
+		static void OpenFromProjectServer(string user, bool psi, string picture)
+		{
 			string db = Velvario.Tests.Sources.SourcesData.CreateSmallProject();
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			Velvario.Stubs.ProjectServer.ProjectServer server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, "alice", "secret", false);
-			server.Start();
+			Velvario.Stubs.ProjectServer.ProjectServer server = Velvario.Tests.Sources.ProjectServerTests.StartServer(db, user, psi);
+			MsOnlineClaimsHelper.SignInUrl = server.Url + "/signin";
 			MainSolo main = Open("sample.mpp");
 			try
 			{
-				// The logon pages of a Project Server 2003 cannot be shown here (no web browser
-				// control on this system), so the logon they do is done first.
 				Recent settings = main.AppSettings;
 				settings.CollaborateMethodIndex = 0;
 				settings.CollaborateURL = server.Url;
 				string error;
 				Assert.Equal(MPPCentral.PS_VALID, settings.CollaborateMPP.TestConnection(server.Url, true));
-				Assert.True(settings.CollaborateMPP.LogonToProjectServer(server.Url, false, "alice", "secret", out error));
+				Assert.True(settings.CollaborateMPP.LogonToPS(server.Url, false, user, "secret", out error), error);
 				Answer(() => Menu(main, "menuFileOpenProject"), As<OpenCentral>(f =>
 				{
 					ListView projects = Find<ListView>(f, "listViewProjects");
 					Assert.Equal(new[] { "Small" }, projects.Items.Cast<ListViewItem>().Select(i => i.Text));
 					projects.Items[0].Selected = true;
-					Shoot(f, "dialogs-project-server");
+					Shoot(f, picture);
 					Click(f, "buttonOpen");
 				}));
 				Assert.Equal("Small", main.mFile.mFileName);

@@ -17,12 +17,19 @@ namespace Velvario.Tests.Sources
 
         private void StartServer(bool psi)
         {
+            server = StartServer(db, "alice", psi);
+        }
+
+        // The stand-in on a free port, serving the database to the account user (password "secret").
+        internal static Velvario.Stubs.ProjectServer.ProjectServer StartServer(string db, string user, bool psi)
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, "alice", "secret", psi);
+            Velvario.Stubs.ProjectServer.ProjectServer server = new Velvario.Stubs.ProjectServer.ProjectServer(port, db, user, "secret", psi);
             server.Start();
+            return server;
         }
 
         public void Dispose()
@@ -32,7 +39,7 @@ namespace Velvario.Tests.Sources
             File.Delete(db);
         }
 
-        private static void AssertSmallProject(MPPCentral central)
+        internal static void AssertSmallProject(MPPCentral central)
         {
             Assert.Single(central.GetProjects());
             Assert.Equal("Small", central.GetProjectName(1));

@@ -17,10 +17,8 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Text;
 
-#if PROJECT_ONLINE
 using Microsoft.ProjectServer.Client;
 using Microsoft.SharePoint.Client;
-#endif
 using System.Collections.Generic;
 
 using System.Security;
@@ -219,12 +217,10 @@ namespace Velvario.ZENBETRO.Mpp
 				WSWinProj.CookieContainer = cookies;
 			}
 		}
-#if PROJECT_ONLINE
         public void SetCookie(ProjectContext projOnline) {
             mCookie = ((ClientContext)projOnline).ServerVersion.ToString();
             CSOMProject = projOnline;
         }
-#endif
 
 		public bool LogonPS2007(Boolean useWinLogon, string baseUrl, string userName, string password)
 		{
@@ -288,7 +284,6 @@ namespace Velvario.ZENBETRO.Mpp
 			return IsConnected;
 		}
 
-#if PROJECT_ONLINE
 		public bool LogonPSOnline(bool useWinLogon, string baseUrl, string userName, string password, out string msgErr)
 		{
 			IsOnline = true;
@@ -344,15 +339,6 @@ namespace Velvario.ZENBETRO.Mpp
 
 			return rVal;
 		}
-#else
-		// Project Online (CSOM) is not in this build: a logon to it fails with this message.
-		public bool LogonPSOnline(bool useWinLogon, string baseUrl, string userName, string password, out string msgErr)
-		{
-			IsOnline = true;
-			msgErr = "Project Online is not supported by this build.";
-			return false;
-		}
-#endif
 
 		public bool LogonToPS(string URL, bool WindowsMode, string Username, string Password, out string msgErr)
 		{
@@ -878,7 +864,6 @@ namespace Velvario.ZENBETRO.Mpp
 			}
 		}
 
-#if PROJECT_ONLINE
         private void GetProjectsOnline() {
             CSOMProject.Load<ProjectCollection>(CSOMProject.Projects);
 			CSOMProject.ExecuteQuery();
@@ -891,9 +876,6 @@ namespace Velvario.ZENBETRO.Mpp
 			}
         
 		}
-#else
-		private void GetProjectsOnline() { }
-#endif
 
 		private void GetProjectBinary(Project p)
 		{
@@ -980,6 +962,15 @@ namespace Velvario.ZENBETRO.Mpp
 				Type = GetInt32(row.Row, "PROJ_TYPE");
 				LastModified = GetDateTime(row.Row, "PROJ_LAST_SAVED");
 				Checkedout = GetGuid(row.Row, "PROJ_CHECKOUTBY") != Guid.Empty;
+			}
+
+			// A published project of the client object model's project list, numbered by the caller.
+			internal Project(PublishedProject p, int id)
+			{
+				ID = id;
+				UID = p.Id;
+				Name = p.Name;
+				LastModified = p.LastSavedDate;
 			}
 		}
 		#endregion

@@ -38,9 +38,7 @@ namespace Velvario.ZENBETRO.Mpp
           {
             if (IsOnline)
             {
-#if PROJECT_ONLINE
               ProcessOnline(file, _ProjectID);
-#endif
             }
             else
             { // process on premises
@@ -73,10 +71,8 @@ namespace Velvario.ZENBETRO.Mpp
         private Velvario.ZENBETRO.PSIResource.Resource WSResource;
         private WinProj WSWinProj;
 
-
-#if PROJECT_ONLINE
+      
         private Microsoft.ProjectServer.Client.ProjectContext CSOMProject;
-#endif
 
     }
 }
