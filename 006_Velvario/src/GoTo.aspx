@@ -9,14 +9,14 @@
 		<meta name="vs_targetSchema" content="http://schemas.microsoft.com/intellisense/ie5">
 		<LINK href="<%=Session["sThemePath"]%>theme.css" type="text/css" rel="stylesheet">
 		<LINK href="<%=Session["sThemePath"]%>selectlink.css" type="text/css" rel="stylesheet">
-		<script language="javascript" src="Scripts/Util.js"></script>
+		<script language="javascript" src="scripts/util.js"></script>
 		<script language="javascript">
 		function GoToTask(index, PageIndex)
 		{
 			if(PageIndex!=null && PageIndex > 0)
 			{
-				//prima serve cambiare pagina
-				self.location.href="tableandgantt.aspx?PagIndex=" + PageIndex + "&DoGoto=" + escape("GoToTask(" + index + ");");
+				//prima serve cambiare pagina: the main page's view opens that page, then shows the task
+				DoGoToTask(index, <%= TaskYOffsetInPage%>, PageIndex);
 				return ;
 			}
 			DoGoToTask(index, <%= TaskYOffsetInPage%>);

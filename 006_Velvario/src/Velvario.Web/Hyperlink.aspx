@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Hyperlink.aspx.cs" Inherits="Hyperlink" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Hyperlink" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
@@ -13,7 +13,7 @@
     <script language="javascript" type="text/javascript">
     function cmdYes_Click()
     {
-        window.open("<%=HyperLink%>");
+        window.open("<%=HttpUtility.JavaScriptStringEncode(HyperLink)%>");
         window.close();
     }
     function cmdNo_Click()

@@ -1,4 +1,4 @@
-<%@ Page Language="cs" ResponseEncoding="UTF-8" ResponseHeaders="Cache-control: no-cache, no-store" ErrorPage="ErrorPage.aspx" compilerOptions="/d:PROJECTWEB /d:WINWORD /d:DEBUG /d:TRACE /optimize- /warnaserror-" Inherits="Velvario.Web.MoreTables" %>
+<%@ Page Language="cs" ResponseEncoding="UTF-8" ErrorPage="ErrorPage.aspx" compilerOptions="/d:PROJECTWEB /d:WINWORD /d:DEBUG /d:TRACE /optimize- /warnaserror-" Inherits="Velvario.Web.MoreTables" %>
 <%@ Import Namespace="Velvario.ZENBETRO.Mpp" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>

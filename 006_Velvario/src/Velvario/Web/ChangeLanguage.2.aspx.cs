@@ -137,6 +137,7 @@ namespace Velvario.Web
                 if (!filter.RequestValues)
                 {
                     CView.Filter = filter;
+                    CView.FilterName = filter.Name;
                     CView.Highlight = true;
                 }
                 CView.NewFilter = filter;
@@ -144,8 +145,8 @@ namespace Velvario.Web
             }
 
 			// The client script posts back the opener page, so the view is redrawn with the new
-			// filter.
-			this.Page.RegisterStartupScript("Postback", "<SCRIPT LANGUAGE=\"JavaScript\">_Submit();</Script>");
+			// filter; an interactive filter first asks for its values (_Prompt).
+			this.Page.RegisterStartupScript("Postback", "<SCRIPT LANGUAGE=\"JavaScript\">" + (filter != null && filter.RequestValues ? "_Prompt();" : "_Submit();") + "</Script>");
 		}
 
 		protected void buttonApply_Click(object sender, System.EventArgs e)
@@ -164,6 +165,7 @@ namespace Velvario.Web
                 if (!filter.RequestValues)
                 {
                     CView.Filter = filter;
+                    CView.FilterName = filter.Name;
                     // Apply keeps the view's own highlight setting instead of forcing highlight on
                     // as the Highlight button does.
                     CView.Highlight = CView.HighlightFilter;
@@ -172,7 +174,7 @@ namespace Velvario.Web
                 CView.NewHighlight = CView.HighlightFilter;
             }
 
-			this.Page.RegisterStartupScript("Postback", "<SCRIPT LANGUAGE=\"JavaScript\">_Submit();</Script>");
+			this.Page.RegisterStartupScript("Postback", "<SCRIPT LANGUAGE=\"JavaScript\">" + (filter != null && filter.RequestValues ? "_Prompt();" : "_Submit();") + "</Script>");
 		}
 
 		private void ConstructList()
