@@ -4,7 +4,10 @@
 // menu (index menuView) lists the project's views and is written again when a file is opened.
 var animMenu = [
 	[null, '<%=Value("kFile")%>', null, null, null,
-		[null, '<%=isHidden("kFile_OpenODBC")%><%=Value("kFile_OpenODBC")%>', 'javascript:OpenODBC();', null, null]
+		[null, '<%=isHidden("kFile_OpenODBC")%><%=Value("kFile_OpenODBC")%>', 'javascript:OpenODBC();', null, null],
+		[null, '<%=isHidden("kFile_OpenODBC")%><%=Value("kFRMODBC")%>...', 'javascript:OdbcDataSource();', null, null],
+		[null, '<%=Value("kFRMMSP")%>...', 'javascript:ProjectServer();', null, null],
+		[null, '<%=isHidden("kFile_ServerLink")%><%=Value("kFile_ServerLink")%>...', 'javascript:ServerLink();', null, null]
 	],
 	[null, '<%=Value("kEdit")%>', null, null, null],
 	[null, '<%=Value("kView")%>', null, null, null,

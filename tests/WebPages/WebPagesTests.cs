@@ -13,17 +13,20 @@ namespace Velvario.Tests.WebPages
 {
     // The web viewer as the Web tests serve it (start-web.sh), with an ODBC data source: a user
     // DSN of unixODBC (ODBCINI) naming an SQLite database of MSP_* tables with one project. The
-    // DSN lists come from the Windows registry, empty here, so only the served web.config's
-    // ODBC_USE=yes (any data source name) lets a site use one; the tests set it. No licence
+    // DSN lists come from the Windows registry (Mono's, at MONO_REGISTRY_PATH, where the fixture
+    // names the data source as a system DSN); the served web.config's ODBC_USE=yes (any data
+    // source name) lets a site use one; the tests set it. No licence
     // key is installed: the tests drive the page methods and pages that the main page's script
     // calls, as the Web tests do.
     // The Project Server stand-in serves the same database, named in the MSPCentral settings.
+    // The site's server folder (ServerLink1) holds a copy of sample.mpp.
     public sealed class WebPagesHost : IDisposable
     {
         public const string Dsn = "VelvarioProjects";
         public readonly WebHost Web;
-        readonly Velvario.Stubs.ProjectServer.ProjectServer server;
-        readonly string database, ini, config, servedConfig;
+        internal readonly Velvario.Stubs.ProjectServer.ProjectServer server;
+        internal readonly string Share;
+        readonly string database, ini, config, servedConfig, registry;
 
         public WebPagesHost()
         {
@@ -37,12 +40,22 @@ namespace Velvario.Tests.WebPages
             probe.Stop();
             server = new Velvario.Stubs.ProjectServer.ProjectServer(port, database, "alice", "secret");
             server.Start();
+            Share = Path.Combine(Path.GetTempPath(), "webpages-share-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Share, "Plans"));
+            File.Copy(Path.Combine(SourcesData.Repo, "tests", "data", "sample.mpp"), Path.Combine(Share, "Plans", "sample.mpp"));
+            registry = Share + "-registry";
+            string dsns = Path.Combine(registry, "LocalMachine", "software", "odbc", "odbc.ini", "odbc data sources");
+            Directory.CreateDirectory(dsns);
+            File.WriteAllText(Path.Combine(dsns, "values.xml"), "<values><value name=\"" + Dsn + "\" type=\"string\">SQLite3</value></values>");
             config = Path.Combine(SourcesData.Repo, "006_Velvario", "bin", "web", "web.config");
             servedConfig = File.ReadAllText(config);
             File.WriteAllText(config, servedConfig.Replace("key=\"ODBC_USE\" value=\"no\"", "key=\"ODBC_USE\" value=\"yes\"")
                 .Replace("key=\"MSPCentral_Link\" value=\"\"", "key=\"MSPCentral_Link\" value=\"" + server.Url + "\"")
-                .Replace("key=\"MSPCentral_Connection\" value=\"\"", "key=\"MSPCentral_Connection\" value=\"" + SourcesData.ConnectionString(database) + "\""));
+                .Replace("key=\"MSPCentral_Connection\" value=\"\"", "key=\"MSPCentral_Connection\" value=\"" + SourcesData.ConnectionString(database) + "\"")
+                .Replace("<!-- server link -->", "<!-- server link -->\n    <add key=\"ServerLink1\" value=\"" + Share + "\" />"));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Web = new WebHost();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
         }
 
         public void Dispose()
@@ -53,6 +66,8 @@ namespace Velvario.Tests.WebPages
             Environment.SetEnvironmentVariable("ODBCINI", null);
             File.Delete(ini);
             File.Delete(database);
+            Directory.Delete(Share, true);
+            Directory.Delete(registry, true);
         }
     }
 
@@ -62,7 +77,7 @@ namespace Velvario.Tests.WebPages
         public WebPagesTests(WebPagesHost pages) { host = pages.Web; }
 
         // The value of a form's input (written before or after its name).
-        static string Field(string html, string name)
+        internal static string Field(string html, string name)
         {
             var input = Regex.Match(html, "<input[^>]*name=\"" + name + "\"[^>]*>");
             var m = Regex.Match(input.Value, "value=\"([^\"]*)\"");
@@ -70,7 +85,7 @@ namespace Velvario.Tests.WebPages
         }
 
         // A form's postback: its page state and the given fields.
-        static HttpResponseMessage Post(HttpClient browser, string url, string form, params string[] fields)
+        internal static HttpResponseMessage Post(HttpClient browser, string url, string form, params string[] fields)
         {
             var values = new List<KeyValuePair<string, string>>();
             foreach (var name in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
@@ -81,7 +96,7 @@ namespace Velvario.Tests.WebPages
             return answer;
         }
 
-        static string PageMethod(HttpClient browser, string method, string json)
+        internal static string PageMethod(HttpClient browser, string method, string json)
         {
             var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
@@ -91,7 +106,7 @@ namespace Velvario.Tests.WebPages
         }
 
         // The text of a page without its tags and scripts.
-        static string Text(string html)
+        internal static string Text(string html)
         {
             html = Regex.Replace(html, "<script.*?</script>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")), @"\s+", " ");
@@ -99,7 +114,8 @@ namespace Velvario.Tests.WebPages
 
         // sample.mpp uploaded and opened as the main page's script opens it, its default view
         // (Gantt Chart) prepared; the browser and the name the pages know the file by.
-        HttpClient OpenSample(out string mppfile)
+        HttpClient OpenSample(out string mppfile) => OpenSample(host, out mppfile);
+        internal static HttpClient OpenSample(WebHost host, out string mppfile)
         {
             var browser = host.Browser();
             string form = browser.GetStringAsync("Default.aspx?upload=1").Result;

@@ -39,6 +39,12 @@
 			text.value = '';
 		}
 		function RemovePath() { var l = document.getElementById('listMPPPath'); if (l.selectedIndex >= 0) l.remove(l.selectedIndex); }
+		// the chosen server folder (or the one typed) tried by TestConnection.aspx
+		function TestPath()
+		{
+			var l = document.getElementById('listMPPPath'), path = (l.selectedIndex >= 0) ? l.options[l.selectedIndex].value : document.getElementById('textMPPPath').value;
+			if (path != '') window.open('TestConnection.aspx?type=SL&path=' + encodeURIComponent(path), 'TestConnection', 'width=350,height=150');
+		}
 		</SCRIPT>
 	</HEAD>
 	<BODY>
@@ -92,7 +98,7 @@
 		</table></fieldset>
 		<fieldset><legend><%=TabNames[5]%></legend><table class="Content">
 			<tr title="<%=HttpUtility.HtmlAttributeEncode(ShortDescriptions[30].ToolTip)%>"><td><asp:Label id="labelMPPPath" runat="server" /><br /><asp:ListBox id="listMPPPath" runat="server" Rows="5" Width="300px" /></td></tr>
-			<tr><td><asp:TextBox id="textMPPPath" runat="server" Width="300px" /> <input type="button" value="<%=lblAdd%>" onclick="AddPath();" /> <input type="button" value="<%=lblRemove%>" onclick="RemovePath();" /></td></tr>
+			<tr><td><asp:TextBox id="textMPPPath" runat="server" Width="300px" /> <input type="button" value="<%=lblAdd%>" onclick="AddPath();" /> <input type="button" value="<%=lblRemove%>" onclick="RemovePath();" /> <input type="button" value="<%=lblTestConnection%>" onclick="TestPath();" /></td></tr>
 		</table>
 		<asp:TextBox id="textServerLink" runat="server" style="DISPLAY:none" /></fieldset>
 		<fieldset><legend><%=TabNames[6]%></legend><table class="Content">

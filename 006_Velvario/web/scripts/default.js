@@ -154,3 +154,10 @@ function DisplayTrial()
 	var div = document.getElementById('divTrial');
 	if (div && typeof TrialMessage != 'undefined') div.innerHTML = TrialMessage;
 }
+
+// the pages of the File menu that open projects from elsewhere: an ODBC data source
+// (odbcdatasource.aspx), Project Server (MSPCentralLogin.aspx) and the server folders
+// (ServerLink.aspx, the list of the folders at Item=/); each opens the chosen project here
+function OdbcDataSource() { new_window('odbcdatasource.aspx', 'OdbcDataSource', 500, 400); }
+function ProjectServer() { new_window('MSPCentralLogin.aspx', 'ProjectServer', 400, 250); }
+function ServerLink() { new_window('ServerLink.aspx?Item=/', 'ServerLink', 450, 350); }

@@ -261,9 +261,9 @@ namespace Velvario.Web
 					
 				/// controld del NAME
 				mColBrowser = new TableCell();
-				// Only the text after the last backslash is shown, cut to fit the name column
+				// Only the text after the last path separator is shown, cut to fit the name column
 				// width.
-				mColBrowser.Text = Utils.TruncatedString(_name.Substring(_name.LastIndexOf("\\") + 1), mColFilename, false);
+				mColBrowser.Text = Utils.TruncatedString(_name.Substring(_name.LastIndexOfAny(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }) + 1), mColFilename, false);
 				mColBrowser.Attributes.Add("UNSELECTABLE","on");
 				mRow.Cells.Add(mColBrowser);
 				

@@ -84,6 +84,10 @@ namespace Velvario.Web
 			Session["SMTP"] = Setting("SMTPServerName", "");
 			Session["Sender"] = Setting("MailSender", "");
 			Session["EmailLocation"] = Setting("emailAddressFrom", "");
+			// the session's connection to Project Server, as the desktop keeps one in its settings:
+			// MSPCentralLogon logs it on (MSPCentralLogin puts its logged-on one in its place),
+			// MSPCentralProjects lists its projects and the main page opens one through it
+			Session["MSPCentral"] = new Velvario.ZENBETRO.Mpp.MPPCentral();
 			if (IsOn("Session_UseTimeout", false))
 				Session.Timeout = Number("Session_Timeout", Session.Timeout);
 		}

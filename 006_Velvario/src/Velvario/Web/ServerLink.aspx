@@ -1,7 +1,7 @@
 <%@ Page trace="false" Inherits="Velvario.Web.ServerLink" language="C#" codebehind="ServerLink.aspx.cs" %>
 <%@ import Namespace="Velvario.ZENBETRO.Mpp" %>
-<%@ import Namespace="PrintEngine" %>
-<%@ import Namespace="ABCpdf" %>
+<%@ import Namespace="Velvario.PrintEngine" %>
+<%@ import Namespace="WebSupergoo.ABCpdf5" %>
 <%@ import Namespace="Velvario.Web" %>
 <html>
 	<head>
@@ -12,6 +12,28 @@
 		<script language="javascript" type="text/javascript">
 		
 		var lng = '<%=HttpUtility.JavaScriptStringEncode(Request["lng"])%>';
+		var selected = -1;
+		// a row of the list (a server folder, a folder or a project file): selected, or opened;
+		// a folder shows its contents, a file opens in the main page (OpenFile), a folder that
+		// refuses this account asks for its logon (ServerLinkLogon.aspx)
+		function SelectRow(n) {
+			if (selected >= 0) document.getElementById('Row' + selected).style.backgroundColor = '';
+			selected = n;
+			document.getElementById('Row' + n).style.backgroundColor = '<%=Session["menu_backcolor"].ToString()%>';
+		}
+		function Submit(path, n) {
+			var accessType = <%=AccessType%>;
+			if (accessType != null && accessType[n] == 1)
+				window.open('ServerLinkLogon.aspx?Item=' + path, 'ServerLinkLogon', 'width=400,height=220');
+			else
+				location.href = 'ServerLink.aspx?Item=' + path + '&lng=' + lng;
+		}
+		function Open_Click() { if (selected >= 0) document.getElementById('Row' + selected).ondblclick(); }
+		function Workspace_Back() { history.back(); }
+		function OpenFile(name) {
+			window.opener.location.href = 'Views.aspx?mppfile=' + encodeURIComponent(name);
+			window.close();
+		}
 		function Loaded() {
 			var accessType = <%=AccessType%>;
 			document.getElementById('buttonBack').disabled = ('<%=Item%>');

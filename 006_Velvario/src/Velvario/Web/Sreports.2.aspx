@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Sreports.aspx.cs" Inherits="Velvario.Web.sreports" %>
+<%@ Page Language="C#" Inherits="Velvario.Web.sreports" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <html xmlns="http://www.w3.org/1999/xhtml">
 	<head>
@@ -23,10 +23,13 @@
 			}
 			MM_reloadPage(true);
 
-		function OpenReport(msg,msg2)
+		// the report n (1 to 6) of the category: its page Reports/rep_<category>_<n>.aspx where it has
+		// one, otherwise the print of the report by its name
+		var ReportPages = { '1_1': 1, '1_2': 1, '2_1': 1, '2_3': 1, '2_4': 1, '4_1': 1 };
+		function OpenReport(msg,msg2,n)
 		{
-		    mWindow3 = window.open('repwaitingpage.aspx?RepName='+msg2,'ReportWaitingPageWindow','status=yes,menubar=no,width=350,height=125,screenX=' + ((screen.width-350)/2) + ',screenY=' + ((screen.height-125)/2))
-		    mWindow =window.open('PrintReports.aspx?RepName=' + msg,'ReportWindow','status=yes,menubar=no,toolbar=yes,left=0,top=0,width=' + (screen.availWidth-30)  + ',height=' + (screen.availHeight-90));
+		    var page = '<%=ReportID%>_' + n, file = '<%=HttpUtility.UrlEncode(mppfile).Replace("'", "%27")%>';
+		    mWindow =window.open(ReportPages[page] ? 'Reports/rep_' + page + '.aspx?mppfile=' + file : 'print/prepare.aspx?mppfile=' + file + '&Report=true&ReportName=' + msg2,'ReportWindow','status=yes,menubar=no,toolbar=yes,left=0,top=0,width=' + (screen.availWidth-30)  + ',height=' + (screen.availHeight-90));
 		    if (mWindow == null)
 		    {
 		        alert(popupBlockerMsg);
@@ -34,8 +37,6 @@
 		    }
 		    mWindow.moveTo(0, 0);
 		    mWindow.resizeTo(screen.availWidth,screen.availHeight);
-		    timerID = setInterval("OnTimer()", 500);
-		    thread_rsm = 2;
 		}
 		
 		var repToDoList = '<%=Velvario.Web.Utils.LangValueAp(lang, "kFRMRep_ToDoList")%>';
@@ -98,7 +99,7 @@
 	                <%if (ReportsDetails[ReportID, 0] != "")
     { 
 						%>
-					                <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 0]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 0])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_1.gif" width="94" height="74" border="0" /></a>
+					                <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 0]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 0])%>',1);"><img alt="" src="RepImages/rep_<%=ReportID%>_1.gif" width="94" height="74" border="0" /></a>
 					                <%
 												}
 												else
@@ -112,7 +113,7 @@
 						                <%if (ReportsDetails[ReportID, 1] != "")
         { 
 						%>
-						                <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 1]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 1])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_2.gif" width="94" height="74" border="0" /></a>
+						                <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 1]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 1])%>',2);"><img alt="" src="RepImages/rep_<%=ReportID%>_2.gif" width="94" height="74" border="0" /></a>
 					                <%
 												}
 												else
@@ -126,7 +127,7 @@
 					                    <%if (ReportsDetails[ReportID, 2] != "")
         { 
 						%>
-					                    <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 2]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 2])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_3.gif" width="94" height="74" border="0" /></a>
+					                    <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 2]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 2])%>',3);"><img alt="" src="RepImages/rep_<%=ReportID%>_3.gif" width="94" height="74" border="0" /></a>
 					                    <%
 												}
 												else
@@ -148,7 +149,7 @@
 	                                        <%if (ReportsDetails[ReportID, 3] != "")
         {
 						%>
-	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 3]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 3])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_4.gif" width="94" height="74" border="0" /></a>
+	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 3]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 3])%>',4);"><img alt="" src="RepImages/rep_<%=ReportID%>_4.gif" width="94" height="74" border="0" /></a>
 	                                        <%
 												}
 												else
@@ -162,7 +163,7 @@
 	                                        <%if (ReportsDetails[ReportID, 4] != "")
         {
 						%>
-	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 4]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 4])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_5.gif" width="94" height="74" border="0" /></a>
+	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 4]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 4])%>',5);"><img alt="" src="RepImages/rep_<%=ReportID%>_5.gif" width="94" height="74" border="0" /></a>
 	                                        <%
 												}
 												else
@@ -176,7 +177,7 @@
 	                                        <%if (ReportsDetails[ReportID, 5] != "")
         {
 						%>
-	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 5]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 5])%>');"><img alt="" src="RepImages/rep_<%=ReportID%>_6.gif" width="94" height="74" border="0" /></a>
+	                                        <a href="javascript:OpenReport('<%=ReportsDetails[ReportID, 5]%>','<%=HttpUtility.UrlEncode(ReportsDetails[ReportID, 5])%>',6);"><img alt="" src="RepImages/rep_<%=ReportID%>_6.gif" width="94" height="74" border="0" /></a>
 	                                        <%
 												}
 												else

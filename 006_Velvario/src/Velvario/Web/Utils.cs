@@ -235,7 +235,7 @@ namespace Velvario.Web
 			try
 			{
 				string path = session["AbsolutePath"] as string;
-				if (path == null && !mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase))
+				if (path == null && !mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase) && !mppfile.StartsWith("MSPCID=(", StringComparison.OrdinalIgnoreCase))
 				{
 					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
 					if (name == "")
@@ -258,6 +258,14 @@ namespace Velvario.Web
 					mpp = new MPPFile("", 0, lang);
 					mpp.OptionsViewDate = new OptionsViewDate(lang);
 					mpp.LoadODBC(connection, odbcProject);
+				}
+				else if (mppfile.StartsWith("MSPCID=(", StringComparison.OrdinalIgnoreCase))
+				{
+					// a project of Project Server (MSPCentralProjects: "MSPCID=(ID)"), through the
+					// session's logged-on connection
+					mpp = new MPPFile("", 0, lang);
+					mpp.OptionsViewDate = new OptionsViewDate(lang);
+					mpp.LoadMSPCentral((MPPCentral)session["MSPCentral"], int.Parse(mppfile.Substring(8, mppfile.IndexOf(')') - 8)));
 				}
 				else
 				{
@@ -309,10 +317,14 @@ namespace Velvario.Web
 			return EscapeURL(HttpUtility.UrlEncode(connection));
 		}
 
-		/// <summary>Logs on to the Project Server at url with its own (forms) account.</summary>
+		/// <summary>Logs on to the Project Server at url with its own (forms) account; the logged-on
+		/// connection becomes the session's (Session["MSPCentral"]: MSPCentralProjects).</summary>
 		public static bool MSP_ProjectAuth(string url, string username, string password)
 		{
-			return new MPPCentral().LogonToProjectServer(url, false, username, password);
+			MPPCentral central = new MPPCentral();
+			if (!central.LogonToProjectServer(url, false, username, password)) return false;
+			HttpContext.Current.Session["MSPCentral"] = central;
+			return true;
 		}
 
 		/// <summary>The project the main page shows while none is open: the language's start

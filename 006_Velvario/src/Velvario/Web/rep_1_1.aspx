@@ -5,7 +5,7 @@
 		<title>Project Viewer - "<%=Server.HtmlEncode(txtProject)%>"</title>
 		<meta http-equiv="Content-Type" content="text/html; charset=iso-8859-1">
 		<meta http-equiv="Content-Language" content="en-us">
-		<link rel="stylesheet" type="text/css" href="<%=Session["sThemePath"]%>epc.css">
+		<link rel="stylesheet" type="text/css" href="../<%=Session["sThemePath"]%>epc.css">
 	</HEAD>
 	<body>
 		<form method="post" runat="server">

@@ -4,15 +4,17 @@
 <%@ Import Namespace="Velvario.ZENBETRO" %>
 <%@ Import Namespace="Velvario.Web" %>
 <%@ Import Namespace="Velvario.Print" %> 
-<%@ Import Namespace="ABCpdf" %>
+<%@ Import Namespace="WebSupergoo.ABCpdf5" %>
 
-<%@ Page Language = "C#" Trace="false" Debug = "true" AutoEventWireup="true" Inherits="Velvario.Web.CustomReports" %>
+<%@ Page Language = "C#" Trace="false" Debug = "true" AutoEventWireup="true" Inherits="CustomReports" %>
 
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <html xmlns="http://www.w3.org/1999/xhtml">
 	<head>
 		<title><%= lang.ValueForKeyJS("kFRMReports_Custom") %></title>
 		<link rel="StyleSheet" href="<%=Session["sThemePath"]%>epc.css" type="text/css" />
+		<script type="text/javascript" src="scripts/jquery.min.js"></script>
+		<script type="text/javascript" src="scripts/default.js"></script>
 		
 		<script language="javascript">
 		  var kPopupBlockerMsg = '<%=lang.ValueForKey("kPrintPreview_PopupBlockerMsg")%>';
@@ -23,14 +25,14 @@
 		  function printpreview(isOpenXml)
 		  {
 			var mReport = $('#lstReports option[value="'+ $('#lstReports').val() +'"]').text();
-			var s = 'Print/Prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>' + '&lng=' + '<%=lang.Language%>' + '&Report=true&ReportName=' + mReport;
+			var s = 'print/prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>' + '&lng=' + '<%=lang.Language%>' + '&Report=true&ReportName=' + mReport;
 			new_window( s, "preview", '' ); 
 		  }
 		  
 		  function pagesetup()
 		  {
 		    var mReport = document.getElementById('lstReports').options[document.getElementById('lstReports').selectedIndex].text;
-			var s = 'Print/Prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>&lng=<%=lang.Language%>&Report=true&ReportName=' + mReport + '&redirect=PageSetup';
+			var s = 'print/prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>&lng=<%=lang.Language%>&Report=true&ReportName=' + mReport + '&redirect=PageSetup';
 			new_window( s, "pagesetup", <%=Velvario.Web.Print.PageSetup.RequiredWindowSize%> );
 		}
 		
@@ -38,7 +40,7 @@
 		{
 			var listbox = document.getElementById('lstReports');
 	        var mReport = listbox.options[listbox.selectedIndex].text;
-			var s = (IncludePath?'Print/':'') + 'Prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>&lng=<%=lang.Language%>';
+			var s = (IncludePath?'print/':'') + 'prepare.aspx?mppfile=<%=System.Web.HttpUtility.JavaScriptStringEncode(mppfile)%>&lng=<%=lang.Language%>';
 			if(document.getElementById('ddlResources').selectedIndex > 0)
 			{
 				// Apply resource date filter

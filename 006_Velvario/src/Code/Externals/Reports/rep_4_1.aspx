@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="rep_4_1.aspx.cs" Inherits="Reports_rep_4_1" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Reports_rep_4_1" %>
 
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 
