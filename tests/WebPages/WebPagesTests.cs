@@ -13,17 +13,20 @@ namespace Velvario.Tests.WebPages
 {
     // The web viewer as the Web tests serve it (start-web.sh), with an ODBC data source: a user
     // DSN of unixODBC (ODBCINI) naming an SQLite database of MSP_* tables with one project. The
-    // DSN lists come from the Windows registry, empty here, so only the served web.config's
-    // ODBC_USE=yes (any data source name) lets a site use one; the tests set it. No licence
+    // DSN lists come from the Windows registry (Mono's, at MONO_REGISTRY_PATH, where the fixture
+    // names the data source as a system DSN); the served web.config's ODBC_USE=yes (any data
+    // source name) lets a site use one; the tests set it. No licence
     // key is installed: the tests drive the page methods and pages that the main page's script
     // calls, as the Web tests do.
     // The Project Server stand-in serves the same database, named in the MSPCentral settings.
+    // The site's server folder (ServerLink1) holds a copy of sample.mpp.
     public sealed class WebPagesHost : IDisposable
     {
         public const string Dsn = "VelvarioProjects";
         public readonly WebHost Web;
-        readonly Velvario.Stubs.ProjectServer.ProjectServer server;
-        readonly string database, ini, config, servedConfig;
+        internal readonly Velvario.Stubs.ProjectServer.ProjectServer server;
+        internal readonly string Share;
+        readonly string database, ini, config, servedConfig, registry;
 
         public WebPagesHost()
         {
@@ -37,12 +40,22 @@ namespace Velvario.Tests.WebPages
             probe.Stop();
             server = new Velvario.Stubs.ProjectServer.ProjectServer(port, database, "alice", "secret");
             server.Start();
+            Share = Path.Combine(Path.GetTempPath(), "webpages-share-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Share, "Plans"));
+            File.Copy(Path.Combine(SourcesData.Repo, "tests", "data", "sample.mpp"), Path.Combine(Share, "Plans", "sample.mpp"));
+            registry = Share + "-registry";
+            string dsns = Path.Combine(registry, "LocalMachine", "software", "odbc", "odbc.ini", "odbc data sources");
+            Directory.CreateDirectory(dsns);
+            File.WriteAllText(Path.Combine(dsns, "values.xml"), "<values><value name=\"" + Dsn + "\" type=\"string\">SQLite3</value></values>");
             config = Path.Combine(SourcesData.Repo, "006_Velvario", "bin", "web", "web.config");
             servedConfig = File.ReadAllText(config);
             File.WriteAllText(config, servedConfig.Replace("key=\"ODBC_USE\" value=\"no\"", "key=\"ODBC_USE\" value=\"yes\"")
                 .Replace("key=\"MSPCentral_Link\" value=\"\"", "key=\"MSPCentral_Link\" value=\"" + server.Url + "\"")
-                .Replace("key=\"MSPCentral_Connection\" value=\"\"", "key=\"MSPCentral_Connection\" value=\"" + SourcesData.ConnectionString(database) + "\""));
+                .Replace("key=\"MSPCentral_Connection\" value=\"\"", "key=\"MSPCentral_Connection\" value=\"" + SourcesData.ConnectionString(database) + "\"")
+                .Replace("<!-- server link -->", "<!-- server link -->\n    <add key=\"ServerLink1\" value=\"" + Share + "\" />"));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             Web = new WebHost();
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
         }
 
         public void Dispose()
@@ -53,6 +66,8 @@ namespace Velvario.Tests.WebPages
             Environment.SetEnvironmentVariable("ODBCINI", null);
             File.Delete(ini);
             File.Delete(database);
+            Directory.Delete(Share, true);
+            Directory.Delete(registry, true);
         }
     }
 
