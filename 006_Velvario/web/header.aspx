@@ -10,10 +10,21 @@
 	{
 		if (top.frames.length > 1) { top.frames[1].focus(); top.frames[1].print(); } else window.print();
 	}
+	function new_window(url, name, width, height)
+	{
+		var w = window.open(url, name, 'width=' + width + ',height=' + height + ',resizable=yes,scrollbars=yes');
+		if (w) w.focus();
+		return w;
+	}
+	// the page setup of this print window (PageSetup.aspx), with its file and its Gantt page range
+	function PrintArg(name)
+	{
+		var m = top.location.search.match(new RegExp('[?&]' + name + '=([^&]*)'));
+		return m ? m[1] : '';
+	}
 	function PageSetup()
 	{
-		if (top.opener != null && top.opener.new_window != null)
-			top.opener.new_window("PageSetup.aspx?mppfile=" + top.opener.LastMpp + "&type=PageSetup", 'PageSetup', '400', '300');
+		new_window("PageSetup.aspx?mppfile=" + PrintArg('mppfile') + "&type=PageSetup&r=" + PrintArg('r') + "&s=" + PrintArg('s') + "&f=" + PrintArg('f'), 'PageSetup', '520', '330');
 	}
 	function Back()
 	{

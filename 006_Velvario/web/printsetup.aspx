@@ -34,7 +34,7 @@
 			SetCookie('PageMarginRight', parseFloat(getdiv('txtRight').value) * inches);
 			SetCookie('PageMarginTop', parseFloat(getdiv('txtTop').value) * inches);
 			SetCookie('PageMarginBottom', parseFloat(getdiv('txtBottom').value) * inches);
-			var query = 'spage=' + encodeURIComponent('<%=HttpUtility.JavaScriptStringEncode(URL ?? "")%>') + '&Zoom2=<%=Zoom2%>&mppfile=<%=HttpUtility.JavaScriptStringEncode(mppfile ?? "")%>';
+			var query = 'spage=' + encodeURIComponent('<%=HttpUtility.JavaScriptStringEncode(URL ?? "")%>') + '&Zoom2=<%=Zoom2%>&mppfile=<%=HttpUtility.JavaScriptStringEncode(mppfile ?? "")%>&r=0&s=0&f=0';
 			if( getdiv('RadioButton_TaskRange_Selected') != null && getdiv('RadioButton_TaskRange_Selected').checked )
 				query += '&TaskRangeFrom=' + getdiv('DropDownList_TaskRange_From').value + '&TaskRangeTo=' + getdiv('DropDownList_TaskRange_To').value;
 			if( getdiv('RadioButton_DateRange_Selected') != null && getdiv('RadioButton_DateRange_Selected').checked )

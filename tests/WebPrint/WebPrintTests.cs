@@ -30,11 +30,11 @@ namespace Velvario.Tests.WebPrint
         // A browser that has opened the sample project in the main page, with the Page Setup
         // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
         // more than one page).
-        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart")
+        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null)
         {
             string mppfile = project + "-print.mpp";
             File.Copy(Path.Combine(host.Root, "tests", "data", project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
-            var cookies = new CookieContainer();
+            cookies = cookies ?? new CookieContainer();
             var site = new Uri(host.BaseUrl);
             // the page's script writes the size with its comma escaped
             foreach (var c in new[] { "HPVPageSize=559%2C793", "HPVPageOrientationLanscape=false", "HPVPageUnitsCentimeters=false",
@@ -63,6 +63,154 @@ namespace Velvario.Tests.WebPrint
         }
 
         static int Number(string page, string name) => int.Parse(Regex.Match(page, "var " + name + " = (\\d+);").Groups[1].Value);
+
+        // The print preview window of the main page's view (print/printframes.aspx lays the view out
+        // in pages) and the preview in its frame (printpages.aspx).
+        static string Preview(HttpClient browser, string query)
+        {
+            string window = browser.GetStringAsync("print/printframes.aspx?" + query).Result;
+            Assert.Contains("src=\"printpages.aspx?" + query + "\"", window);
+            return browser.GetStringAsync("print/printpages.aspx?" + query).Result;
+        }
+
+        static Bitmap Image(HttpClient browser, string url)
+        {
+            var image = browser.GetAsync(url).Result;
+            Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+            return new Bitmap(image.Content.ReadAsStreamAsync().Result);
+        }
+
+        // the page images a preview page of the frame shows
+        static int[] PageImages(HttpClient browser, string url) => Regex.Matches(browser.GetStringAsync(url).Result, "src=\"PrintPage\\.aspx\\?index=(\\d+)\"")
+            .Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+
+        // Page Setup (print/pagesetup.aspx at url): posts the form as it stands with the changes
+        // given and the button pressed; the answer is the script that closes the window.
+        static string PostPageSetup(HttpClient browser, string url, string button, params (string name, string value)[] changes)
+        {
+            string form = browser.GetStringAsync(url).Result;
+            var values = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/?>"))
+                if (!input.Value.Contains("type=\"submit\"") && (!input.Value.Contains("type=\"radio\"") && !input.Value.Contains("type=\"checkbox\"") || input.Value.Contains("checked")))
+                    values[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
+            foreach (var change in changes)
+                values[change.name] = change.value;
+            values[button] = "OK";
+            return browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        // the top of the table's title row (its gray top line) in the middle of a page image
+        static int TitleRowTop(Bitmap page) => Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).ToArgb() == Color.Gray.ToArgb());
+
+        // The preview window: its buttons call what its script (updown.js) defines; the frame below
+        // them shows one page, turned page by page, zoomed, or all pages, each the image PrintPage
+        // draws, as the script asks the preview's pages for them.
+        [Fact]
+        public void PreviewShowsItsPagesTurnedZoomedOrAllTogether()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string preview = Preview(browser, query);
+                int pages = Number(preview, "numberofpages");
+                Assert.True(pages > 1);
+                string script = browser.GetStringAsync("print/updown.js").Result + preview;
+                foreach (Match handler in Regex.Matches(preview, "on\\w+=\"([^\"]*)\""))
+                    foreach (Match call in Regex.Matches(handler.Groups[1].Value, "(?<![.\\w])(\\w+)\\("))
+                        Assert.Contains("function " + call.Groups[1].Value + "(", script);
+                foreach (Match gif in Regex.Matches(preview, "src=\"(\\w+\\.gif)\""))
+                    Assert.Equal(HttpStatusCode.OK, browser.GetAsync("print/" + gif.Groups[1].Value).Result.StatusCode);
+
+                Assert.Contains("<IFRAME id=\"preview\"", preview);
+                Assert.Contains("src=\"printonepage.aspx?" + query + "&amp;index=1\"", preview);
+                string frame(string page, int index) => "print/" + page + "?" + query + "&index=" + index + "&numberofpages=" + pages + "&columns=1&width=100&height=60";
+                var images = Enumerable.Range(1, pages).Select(i =>
+                {
+                    Assert.Equal(new[] { i }, PageImages(browser, frame("printonepage.aspx", i)));
+                    using (var page = Image(browser, "print/PrintPage.aspx?index=" + i))
+                        return Enumerable.Range(0, page.Height).Select(y => page.GetPixel(page.Width / 3, y).ToArgb()).ToArray();
+                }).ToArray();
+                Assert.NotEqual(images[0], images[1]);
+                Assert.Equal(new[] { 2 }, PageImages(browser, frame("printzoom.aspx", 2)));
+                Assert.Equal(Enumerable.Range(1, pages), PageImages(browser, frame("PrintMultiplePages.aspx", 1)));
+            }
+        }
+
+        // The preview's Page Setup: the paper, orientation and header chosen lay the next preview
+        // out (the page's script keeps the paper in cookies; NewPageSetup lays the preview out again).
+        [Fact]
+        public void PageSetupChoiceLaysOutTheNextPreview()
+        {
+            var cookies = new CookieContainer();
+            using (var browser = OpenProject(out string query, cookies: cookies))
+            {
+                string preview = Preview(browser, query);
+                Assert.Equal(2, Number(preview, "numberofpages"));
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
+                    Assert.Equal(0, TitleRowTop(page));
+
+                string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result.Headers.Location.OriginalString;
+                string letter = Regex.Match(browser.GetStringAsync(url).Result, "<option value=\"([^\"]*)\">Letter<").Groups[1].Value;
+                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"),
+                    ("Orientation", "RadioButtonOrientationLandscape"), ("DropDownListPaperSize", letter));
+                Assert.Contains("window.opener.NewPageSetup()", saved);
+                foreach (var c in new[] { "HPVPageSize=" + letter.Replace(",", "%2C"), "HPVPageOrientationLanscape=true", "HPVMarginsTop=1", "HPVMarginsBottom=1" })
+                    cookies.SetCookies(new Uri(host.BaseUrl), c);
+
+                preview = Preview(browser, query);
+                // Letter, landscape, less an inch all round
+                Assert.Equal(11 * 96 - 2 * 96, Number(preview, "pagewidth"));
+                Assert.Equal((int)(8.5 * 96) - 2 * 96, Number(preview, "pageheight"));
+                Assert.Equal(1, Number(preview, "numberofpages"));
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
+                {
+                    // the header's line of text above the table
+                    int top = TitleRowTop(page);
+                    Assert.InRange(top, 10, 40);
+                    Assert.Contains(Enumerable.Range(0, 60), x => page.GetPixel(x, top / 2).GetBrightness() < 0.5f);
+                }
+            }
+        }
+
+        // The preview's Print: the print dialog (printform.aspx) knows the pages, asks Actions.aspx
+        // for their number for the timescale chosen, and prints the pages chosen (printimages.aspx).
+        [Fact]
+        public void PrintDialogPrintsThePagesChosen()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=printform&preparephase2=true").Result.Headers.Location.OriginalString;
+                string form = browser.GetStringAsync(url).Result;
+                Assert.Contains("var totalpages = 2;", form);
+                string search = url.Substring(url.IndexOf('?'));
+                Assert.StartsWith("2", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("0,0,2024,1,1,2024,2,1")).Result);
+                Assert.StartsWith("The dates must be consecutive.", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("1,0,2024,3,1,2024,2,1")).Result);
+
+                string print = browser.GetStringAsync("print/printimages.aspx" + search + "&pages=2-2&totalpages=2&copies=1&collate=1").Result;
+                Assert.Contains("var pages = [ 2 ];", print);
+                Image(browser, "print/PrintPage.aspx?index=2").Dispose();
+            }
+        }
+
+        // The preview's Send by E-mail (emailaddress.aspx) goes on to the PDF only with an address.
+        [Fact]
+        public void EmailWindowGoesOnOnlyWithAnAddress()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string url = "print/emailaddress.aspx?" + query;
+                string form = browser.GetStringAsync(url).Result;
+                string Send(string address)
+                {
+                    var values = Regex.Matches(form, "<input[^>]*name=\"(__\\w+)\"[^>]*value=\"([^\"]*)\"").Cast<Match>()
+                        .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+                    values["email"] = address;
+                    values["ButtonOK"] = "ButtonOK";
+                    return browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+                }
+                Assert.DoesNotContain("SendEmail();</Script>", Send(""));
+                Assert.Contains("SendEmail();</Script>", Send("pm@example.org"));
+            }
+        }
 
         [Fact]
         public void ViewIsPreparedInPagesWhoseImagesThePreviewShows()
@@ -210,14 +358,7 @@ namespace Velvario.Tests.WebPrint
                 Assert.Contains("value=\"&amp;[Project Title]\"", form);
                 Assert.Equal(2, Regex.Matches(form, "value=\"&amp;\\[Page\\]\"").Count);
 
-                var values = new System.Collections.Generic.Dictionary<string, string>();
-                foreach (Match input in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/?>"))
-                    if (!input.Value.Contains("type=\"submit\"") && (!input.Value.Contains("type=\"radio\"") && !input.Value.Contains("type=\"checkbox\"") || input.Value.Contains("checked")))
-                        values[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
-                values["TextBoxScaling"] = "60";
-                values["TextAreaHeaderLeft"] = "&[Page] of &[Pages]";
-                values["ButtonOk"] = "OK";
-                string saved = browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextBoxScaling", "60"), ("TextAreaHeaderLeft", "&[Page] of &[Pages]"));
                 Assert.Contains("window.opener.NewPageSetup()", saved);
 
                 string again = WebUtility.HtmlDecode(browser.GetStringAsync(url).Result);

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="PrintOnePage.aspx.cs" AutoEventWireup="false" Inherits="Velvario.Web.Print.PrintOnePage" EnableSessionState="true" %>
+<%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.PrintOnePage" EnableSessionState="true" %>
 <SCRIPT language="javascript" type="text/javascript">
 <!--
 	r = 0;
@@ -10,6 +10,17 @@
 </SCRIPT>
 <HTML>
   <head>
+	<script language="javascript" type="text/javascript">
+	// one page of the print preview (the frame of print/printpages.aspx): the page image fits the frame's height
+	function zoom() { parent.zoom(); }
+	function resizewindow()
+	{
+		var img = document.getElementById('page');
+		img.height = Math.max(50, document.body.clientHeight - 110);
+		img.width = Math.round(img.height * parent.pagewidth / parent.pageheight);
+		document.getElementById('divcover').style.width = (img.width + 46) + 'px';
+	}
+	</script>
   </head>
   <body ondblclick="zoom();" bgcolor="#c0c0c0" leftmargin="0" rightmargin="0" topmargin="0" bottommargin="0" marginheight="0" marginwidth="0" onresize="resizewindow();">
 		<FORM  id="Form1" method="post" runat="server">
@@ -17,17 +28,17 @@
 	  <TABLE height="100%" width="316" border="0">    
 		    <TR>
 			    <TD align="middle" bgcolor="#000000" height="32" width="22"><IMG id="topleftarrow" src="disuppernew.gif"></TD>
-			    <TD align="middle" bgcolor="#000000" height="32" width="270"><IMG id="topimg" src="disupper.gif"></TD>
+			    <TD align="middle" bgcolor="#000000" height="32" width="270"><IMG id="topimg" src="disupper.gif" onclick="parent.goup();"></TD>
 			    <TD align="middle" bgcolor="#000000" height="32" width="22"><IMG id="toprightarrow" src="disupper.gif"></TD>
 		    </TR>
 		    <TR>
-			    <TD bgcolor="#000000" height="100%" width="22"><IMG id="leftimg" src="disleft.gif"></TD>
-			    <TD height="100%" width="270" id="previewcell"></TD>
-			    <TD align="right" bgcolor="#000000" height="100%" width="22"><IMG id="rightimg" src="disright.gif"></TD>
+			    <TD bgcolor="#000000" height="100%" width="22"><IMG id="leftimg" src="disleft.gif" onclick="parent.goleft();"></TD>
+			    <TD height="100%" width="270" id="previewcell"><IMG id="page" src="PrintPage.aspx?index=<%=Velvario.Web.Print.PageSetup.intParse(Request["index"], 1)%>" width="270" onload="resizewindow();"></TD>
+			    <TD align="right" bgcolor="#000000" height="100%" width="22"><IMG id="rightimg" src="disright.gif" onclick="parent.goright();"></TD>
 		    </TR>
 		    <TR>
 			    <TD align="middle" bgcolor="#000000" height="22" width="22"><IMG id="leftbottomarrow" src="dismidlowernew.gif"></TD>
-			    <TD align="middle" bgcolor="#000000" height="22" width="155"><IMG id="bottomimg" src="dismidlower.gif"></TD>
+			    <TD align="middle" bgcolor="#000000" height="22" width="155"><IMG id="bottomimg" src="dismidlower.gif" onclick="parent.godown();"></TD>
 			    <TD align="middle" bgcolor="#000000" height="22" width="22"><IMG id="rightbottomarrow" src="dismidlower.gif"></TD>
 		    </TR>
 	  </TABLE>

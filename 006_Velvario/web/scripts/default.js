@@ -154,3 +154,16 @@ function DisplayTrial()
 	var div = document.getElementById('divTrial');
 	if (div && typeof TrialMessage != 'undefined') div.innerHTML = TrialMessage;
 }
+
+// Print chain (print/pagesetup.aspx calls these on the window that opened it): after the Page
+// Setup's OK the settings are kept on the server and in the page cookies; Print Preview opens the
+// preview window (print/printframes.aspx), Print the print dialog (print/prepare.aspx?redirect=printform),
+// of the main page's view or of the report named.
+function PrintChainQuery(report) { return 'mppfile=' + mppf + (report != null ? '&Report=true&ReportName=' + encodeURIComponent(report) : ''); }
+function PrintChainWindow(url, name, size) { var wh = size.split(','); return new_window(url, name, wh[0], wh[1]); }
+function NewPageSetup() { }
+function NewPageSetupReport(name) { }
+function NewPageSetupPrintPreview() { PrintChainWindow('print/printframes.aspx?' + PrintChainQuery(null), 'PrintPreview', screen.availWidth + ',' + screen.availHeight); }
+function NewPageSetupPrintPreviewReport(name) { PrintChainWindow('print/printframes.aspx?' + PrintChainQuery(name), 'PrintPreview', screen.availWidth + ',' + screen.availHeight); }
+function NewPageSetupAndPrintForm() { PrintChainWindow('print/prepare.aspx?' + PrintChainQuery(null) + '&redirect=printform', 'Print', PrintFormWindowSize); }
+function NewPageSetupAndPrintFormReport(name) { PrintChainWindow('print/prepare.aspx?' + PrintChainQuery(name) + '&redirect=printform', 'Print', PrintFormWindowSize); }

@@ -1,9 +1,11 @@
 <%@ Page language="c#" AutoEventWireup="true" Inherits="Velvario.Web.Print.PrintTop" 
 EnableSessionState="true" %>
+<HTML>
+<HEAD>
     <title>Print Preview</title>
 	</HEAD>
 	<body bgcolor="silver">
-		<LINK href="<%=Session["sThemePath"]%>printpreview.css" type="text/css" rel="Stylesheet">
+		<LINK href="../<%=Session["sThemePath"]%>printpreview.css" type="text/css" rel="Stylesheet">
 		<SCRIPT language="javascript" type="text/javascript" src="updown.js"></SCRIPT>
 		<SCRIPT language="javascript" type="text/javascript">
 		var lines = <%=Lines%>;
@@ -168,7 +170,7 @@ EnableSessionState="true" %>
 		<SCRIPT language="javascript" type="text/javascript">setFontSizes();</SCRIPT>
 		
 		<!-- FRAME -->
-		<IFRAME width="100%" height="100%" scrolling="no" src="printprev.aspx" frameborder="0"></IFRAME>
+		<IFRAME id="preview" width="100%" height="100%" scrolling="no" src="printonepage.aspx?<%=HttpUtility.HtmlAttributeEncode(Request.QueryString.ToString())%>&amp;index=1" frameborder="0"></IFRAME>
 		
 		<FORM id="Form1" method="post" runat="server">
 		</FORM>

@@ -129,7 +129,7 @@ namespace Velvario.Web
                                 screenControl.PageSettings.TimescaleFinish = tfinishi;
                                 print.ResetPagesCounters();
                                 result = print.NumberOfPages.ToString();
-                                Print.AbstractPrintFrames.CleanMyCacheFiles(Server,true,Session.SessionID); //cleans  cache
+                                Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false,Session.SessionID); //cleans  cache (Actions.aspx sits beside Files/)
                             }
                             else
                             {
@@ -142,7 +142,7 @@ namespace Velvario.Web
                             screenControl.PageSettings.PrintLeftColumnOfPagesOnly = (newvalues[1] == "1" ? true : false);
                             print.ResetPagesCounters();
                             result = print.NumberOfPages.ToString();
-                            Print.AbstractPrintFrames.CleanMyCacheFiles(Server,true, Session.SessionID);
+                            Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false, Session.SessionID);
                         }
                     }
                     catch (Exception e)
@@ -154,7 +154,7 @@ namespace Velvario.Web
                         screenControl.PageSettings.Timescale = timescale;
                         print.ResetPagesCounters();
                         int pageCount = print.NumberOfPages;
-                        Print.AbstractPrintFrames.CleanMyCacheFiles(Server,true, Session.SessionID);
+                        Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false, Session.SessionID);
                     }
                     Response.Write(result);
                     OnLoadJS();

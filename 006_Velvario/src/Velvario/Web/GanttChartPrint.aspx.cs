@@ -424,7 +424,7 @@ namespace Velvario.Web
                 d1 = cdate;
                 d2 = d1.AddDays(this._pagewidth / ppd);
 
-                bool BarFormat = Request["BarFormat"].ToLower() != "false";
+                bool BarFormat = Request["BarFormat"] != null ? Request["BarFormat"].ToLower() != "false" : true;
 
                 Table phantom_of_the_opera = new Table();
                 int page_number = 0;

@@ -200,10 +200,8 @@ namespace Velvario.Web
 				txtBottom.Text = Convert.ToSingle(Session["MgBottom"]).ToString();
 
 				URL = Server.HtmlDecode(Request.QueryString["URL"]);
-				URL = URL.Replace("GanttChart","GanttChartView1Print");
-		        URL = URL.Replace("TrackingGantt","TrackingGanttView1Print");
-				URL = URL.Replace("NetworkDiagramView","NetworkDiagramView1Print");
-				URL = URL.Replace("ResourceGraphView.aspx","ResourceGraphViewPrint.aspx");
+				// the Gantt charts, network diagram and resource graph keep their view URL: printsystem.aspx
+				// maps it to their print page (GanttChartPrint, NetworkDiagramPrint, ResourceGraphPrint)
 					URL = URL.Replace("TasksView","TasksViewPrint");
 				Zoom2 = Request.QueryString["Zoom2"]==null ?"1" : Request.QueryString["Zoom2"];
 				DisplayAutomatic ="none";

@@ -33,6 +33,8 @@ namespace Velvario.Web.Print
 		private int rowsPerPage = 1;
 		private int pages;
 		private const int RowHeight = 18;
+		// the useful size of the page PrintStart laid the pages out for
+		private RectangleF pageSize;
 
 		public void Fill(MPPFile mFile, string ViewName)
 		{
@@ -55,6 +57,11 @@ namespace Velvario.Web.Print
 		#region IPrintable
 		public void PrintStart(RectangleF UsefullPageSize)
 		{
+			pageSize = UsefullPageSize;
+			// the page setup's header and footer take their height from the page
+			SizeF size = UsefullPageSize.Size;
+			PageSettings.PrintStart(ref size);
+			UsefullPageSize.Height = size.Height;
 			rowsPerPage = Math.Max(1, (int)UsefullPageSize.Height / RowHeight - 1);
 			pages = Math.Max(1, (items.Count + rowsPerPage - 1) / rowsPerPage);
 		}
@@ -63,7 +70,7 @@ namespace Velvario.Web.Print
 
 		public bool HasDataToPrint { get { return items.Count > 0; } }
 
-		public void ResetPagesCounters() { pages = 0; }
+		public void ResetPagesCounters() { PrintStart(pageSize); }
 
 		public int NumberOfPages { get { return pages; } }
 
@@ -79,6 +86,8 @@ namespace Velvario.Web.Print
 
 		public void PrintPage(PrintPageEventArgs e, int index, bool isActualPrinting = false)
 		{
+			// the page setup's header, footer and border; the rows go between header and footer
+			PageSettings.PrintPage(ref e, this, index, isActualPrinting);
 			Graphics g = e.Graphics;
 			Rectangle area = e.MarginBounds;
 			ArrayList columns = View.Table != null ? View.Table.Columns : null;
