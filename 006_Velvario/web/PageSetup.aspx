@@ -23,6 +23,17 @@
 			getdiv(GetCookie('PageOrientation') == 'p' ? 'portrait' : 'landscape').checked = true;
 			for (var i = 0; i < margins.length; i++)
 				getdiv('margin' + margins[i]).value = GetCookie('PageMargin' + margins[i]) || '1';
+			Range();
+		}
+		// the Gantt chart's pages for this paper (PageSetupRange.aspx: o1 height, o2 width, o3-o6 the
+		// left, right, top and bottom margins in inches, o10 the notes), and the range chosen
+		function Range()
+		{
+			var size = papers[getdiv('paper').value], landscape = getdiv('landscape').checked;
+			window.frames['range'].location.href = 'PageSetupRange.aspx?mppfile=<%=HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Request["mppfile"] ?? ""))%>&T=1' +
+				'&R=<%=Velvario.Web.Print.PageSetup.intParse(Request["r"], 0)%>&S=<%=Velvario.Web.Print.PageSetup.intParse(Request["s"], 0)%>&F=<%=Velvario.Web.Print.PageSetup.intParse(Request["f"], 0)%>' +
+				'&o1=' + size[landscape ? 0 : 1] + '&o2=' + size[landscape ? 1 : 0] + '&o3=' + getdiv('marginLeft').value + '&o4=' + getdiv('marginRight').value +
+				'&o5=' + getdiv('marginTop').value + '&o6=' + getdiv('marginBottom').value + '&o10=' + (GetCookie('PrintNotes') || '');
 		}
 		function Arg(query, name, value)
 		{
@@ -60,17 +71,16 @@
 	<form id="FormPageSetup" method="post" runat="server">
 		<TABLE cellspacing="3" cellpadding="0" border="0" style="FONT-SIZE: 8pt; FONT-FAMILY: Verdana">
 			<TR><TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_PaperSize")%></TD>
-				<TD colspan="3"><SELECT id="paper"><OPTION>A3</OPTION><OPTION>A4</OPTION><OPTION>A5</OPTION><OPTION selected>Letter</OPTION><OPTION>Legal</OPTION><OPTION>Tabloid</OPTION></SELECT></TD></TR>
+				<TD colspan="3"><SELECT id="paper" onchange="Range();"><OPTION>A3</OPTION><OPTION>A4</OPTION><OPTION>A5</OPTION><OPTION selected>Letter</OPTION><OPTION>Legal</OPTION><OPTION>Tabloid</OPTION></SELECT></TD></TR>
 			<TR><TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_Orientation")%></TD>
-				<TD colspan="3"><INPUT type="radio" name="orientation" id="portrait"><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_Portait")%>
-					<INPUT type="radio" name="orientation" id="landscape"><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_Landscape")%></TD></TR>
+				<TD colspan="3"><INPUT type="radio" name="orientation" id="portrait" onclick="Range();"><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_Portait")%>
+					<INPUT type="radio" name="orientation" id="landscape" onclick="Range();"><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Page_Landscape")%></TD></TR>
 			<TR><TD colspan="4"><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins")%> (<%=Velvario.Web.Utils.LangValue(lang, "kFRMUnits_Inches")%>)</TD></TR>
-			<TR><TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Top")%> <INPUT id="marginTop" size="4"></TD>
-				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Left")%> <INPUT id="marginLeft" size="4"></TD>
-				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Right")%> <INPUT id="marginRight" size="4"></TD>
-				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Bottom")%> <INPUT id="marginBottom" size="4"></TD></TR>
-			<TR><TD colspan="4"><IFRAME name="range" frameborder="0" width="100%" height="70"
-				src="PageSetupRange.aspx?mppfile=<%=HttpUtility.UrlEncode(Request["mppfile"] ?? "")%>&amp;T=1&amp;R=<%=Velvario.Web.Print.PageSetup.intParse(Request["r"], 0)%>&amp;S=<%=Velvario.Web.Print.PageSetup.intParse(Request["s"], 0)%>&amp;F=<%=Velvario.Web.Print.PageSetup.intParse(Request["f"], 0)%>"></IFRAME></TD></TR>
+			<TR><TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Top")%> <INPUT id="marginTop" size="4" onchange="Range();"></TD>
+				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Left")%> <INPUT id="marginLeft" size="4" onchange="Range();"></TD>
+				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Right")%> <INPUT id="marginRight" size="4" onchange="Range();"></TD>
+				<TD><%=Velvario.Web.Utils.LangValue(lang, "kFRMPageSetup_Margins_Bottom")%> <INPUT id="marginBottom" size="4" onchange="Range();"></TD></TR>
+			<TR><TD colspan="4"><IFRAME name="range" frameborder="0" width="100%" height="70"></IFRAME></TD></TR>
 			<TR><TD colspan="4" align="center">
 				<INPUT type="button" value="<%=Velvario.Web.Utils.LangValue(lang, "kOK", 1, false)%>" onclick="OK();">
 				<INPUT type="button" value="<%=Velvario.Web.Utils.LangValue(lang, "kCancel", 1, false)%>" onclick="window.close();"></TD></TR>

@@ -30,10 +30,10 @@ namespace Velvario.Tests.WebPrint
         // A browser that has opened the sample project in the main page, with the Page Setup
         // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
         // more than one page).
-        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null)
+        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null, string extension = ".mpp")
         {
             string mppfile = project + "-print.mpp";
-            File.Copy(Path.Combine(host.Root, "tests", "data", project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
+            File.Copy(Path.Combine(host.Root, "tests", "data", project + extension), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
             cookies = cookies ?? new CookieContainer();
             var site = new Uri(host.BaseUrl);
             // the page's script writes the size with its comma escaped
@@ -101,6 +101,54 @@ namespace Velvario.Tests.WebPrint
 
         // the top of the table's title row (its gray top line) in the middle of a page image
         static int TitleRowTop(Bitmap page) => Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).ToArgb() == Color.Gray.ToArgb());
+
+        // The HTML print of each view as the main page starts it: printsetup.aspx with the URL of the
+        // view the main page's frame shows; its OK opens printsystem.aspx, which frames the view's
+        // print page with the view's rows (the network diagram: a box for each task).
+        [Fact]
+        public void EachViewPrintsItsRowsThroughPrintSetup()
+        {
+            using (var browser = OpenProject(out string query, "assignment-assignments-project2013-mspdi", extension: ".xml"))
+                foreach (var (view, page, print, row) in new[] {
+                    ("Gantt Chart", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
+                    ("Tracking Gantt", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
+                    ("Network Diagram", "NetworkDiagramView", "NetworkDiagramPrint", "taskid=3\""),
+                    ("Resource Sheet", "ResourceSheetView", "ResourceSheetPrint", ">Resource 3<") })
+                {
+                    Assert.Contains("_OpenView(", PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}"));
+                    string url = "Views/" + page + ".aspx?" + query + "&ViewName=" + Uri.EscapeDataString(view);
+                    browser.GetStringAsync(url).Wait();
+                    string setup = browser.GetStringAsync("printsetup.aspx?" + query + "&URL=" + WebUtility.UrlEncode(url)).Result;
+                    string spage = Regex.Unescape(Regex.Match(setup, "encodeURIComponent\\('([^']*)'\\)").Groups[1].Value);
+                    Assert.Equal(url, spage);
+                    string printed = PrintPage(browser, spage, "r=0&s=0&f=0&" + query);
+                    Assert.StartsWith("Views/" + print + ".aspx?", printed);
+                    Assert.Contains(row, WebUtility.HtmlDecode(browser.GetStringAsync(printed).Result));
+                }
+        }
+
+        // The print window's Page Setup (header.aspx opens PageSetup.aspx with the window's file and
+        // page range): the Gantt chart's pages on the paper chosen (PageSetupRange.aspx), and the
+        // print window laid out again prints the range chosen.
+        [Fact]
+        public void PrintWindowPageSetupPrintsTheGanttPagesChosen()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string setup = browser.GetStringAsync("PageSetup.aspx?" + query + "&type=PageSetup&r=0&s=0&f=0").Result;
+                Assert.Contains("'PageSetupRange.aspx?" + query + "&T=1'", setup);
+                string range = browser.GetStringAsync("PageSetupRange.aspx?" + query + "&T=1&R=0&S=0&F=0&o1=8.27&o2=5.83&o3=1&o4=1&o5=1&o6=1&o10=").Result;
+                int pages = Number(range, "PagesCount");
+                Assert.True(pages > 2);
+                Assert.Contains("var Finish = " + pages + ";", range);
+
+                string view = "Views/TrackingGantt.aspx?" + query + "&ViewName=Gantt+Chart";
+                int[] Printed(string r) => Regex.Matches(browser.GetStringAsync(PrintPage(browser, view, r + "&" + query)).Result, ">Page (\\d+)<")
+                    .Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).Distinct().ToArray();
+                Assert.Equal(1, Printed("r=0&s=0&f=0")[0]);
+                Assert.Equal(new[] { 2 }, Printed("r=2&s=2&f=2"));
+            }
+        }
 
         // The preview window: its buttons call what its script (updown.js) defines; the frame below
         // them shows one page, turned page by page, zoomed, or all pages, each the image PrintPage

@@ -1112,7 +1112,7 @@ namespace Velvario.Web {
             DateTime cd = c.AddDays(_pagewidth / ppd);
 
             // create new 'page'
-            bool drawTasks = Request["BarFormat"].ToLower() != "false";
+            bool drawTasks = Request["BarFormat"] != null ? Request["BarFormat"].ToLower() != "false" : true;
 
             Table tableMain = new Table();
             int vp = 0;
