@@ -393,11 +393,13 @@ namespace Velvario.Tests.WebPrint
         }
 
         // The Page Setup of the image print (print/prepare.aspx?redirect=PageSetup): its lists of
-        // header and footer fields, and OK keeps what the form holds for the print.
+        // header and footer fields, the header as it prints (headerpreview.aspx draws the texts the
+        // page's script keeps in cookies), and OK keeps what the form holds for the print.
         [Fact]
         public void PageSetupListsItsFieldsAndKeepsTheSettings()
         {
-            using (var browser = OpenProject(out string query))
+            var cookies = new CookieContainer();
+            using (var browser = OpenProject(out string query, cookies: cookies))
             {
                 var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result;
                 string url = prepared.Headers.Location.OriginalString;
@@ -405,6 +407,12 @@ namespace Velvario.Tests.WebPrint
                 string form = browser.GetStringAsync(url).Result;
                 Assert.Contains("value=\"&amp;[Project Title]\"", form);
                 Assert.Equal(2, Regex.Matches(form, "value=\"&amp;\\[Page\\]\"").Count);
+                Assert.Contains("<IMG id=\"HeaderPreview\" src=\"headerpreview.aspx?part=header\">", form);
+                cookies.SetCookies(new Uri(host.BaseUrl), "HPVRtfHeader_Left=Plan%20for%20review");
+                var header = browser.GetAsync("print/headerpreview.aspx?part=header").Result;
+                Assert.Equal("image/jpeg", header.Content.Headers.ContentType.MediaType);
+                using (var picture = new Bitmap(header.Content.ReadAsStreamAsync().Result))
+                    Assert.Contains(Enumerable.Range(0, 100), x => Enumerable.Range(0, picture.Height).Any(y => picture.GetPixel(x, y).GetBrightness() < 0.5f));
 
                 string saved = PostPageSetup(browser, url, "ButtonOk", ("TextBoxScaling", "60"), ("TextAreaHeaderLeft", "&[Page] of &[Pages]"));
                 Assert.Contains("window.opener.NewPageSetup()", saved);

@@ -26,7 +26,17 @@
 			getdiv(GetCookie('HPVPageUnitsCentimeters') == 'true' ? 'RadioButtonUnitsCentimeters' : 'RadioButtonUnitsInches').checked = true;
 			for (var i = 0; i < margins.length; i++)
 				getdiv('TextBoxMargins' + margins[i]).value = GetCookie('HPVMargins' + margins[i]) || '1';
+			PreviewHF('Header');
+			PreviewHF('Footer');
 			loaded = true;
+		}
+		// the header or footer as it prints (headerpreview.aspx draws the texts it reads from cookies)
+		function PreviewHF(part)
+		{
+			var sides = ['Left', 'Center', 'Right'];
+			for (var i = 0; i < sides.length; i++)
+				SetCookie('HPVRtf' + part + '_' + sides[i], getdiv('TextArea' + part + sides[i]).value);
+			getdiv(part + 'Preview').src = 'headerpreview.aspx?part=' + part.toLowerCase() + '&rnd=' + Math.random();
 		}
 		function SaveCookies()
 		{
@@ -59,16 +69,18 @@
 	<asp:RadioButton id="RadioButtonBordersNone" GroupName="Borders" runat="server" />
 </fieldset>
 <fieldset><legend>Header</legend>
-	<textarea id="TextAreaHeaderLeft" rows="2" runat="server"></textarea> <textarea id="TextAreaHeaderCenter" rows="2" runat="server"></textarea>
-	<textarea id="TextAreaHeaderRight" rows="2" runat="server"></textarea><br>
+	<textarea id="TextAreaHeaderLeft" rows="2" runat="server" onchange="PreviewHF('Header');"></textarea> <textarea id="TextAreaHeaderCenter" rows="2" runat="server" onchange="PreviewHF('Header');"></textarea>
+	<textarea id="TextAreaHeaderRight" rows="2" runat="server" onchange="PreviewHF('Header');"></textarea><br>
 	<asp:Label id="LabelHeaderGeneral" runat="server" /> <asp:DropDownList id="DropDownHeaderGeneral" runat="server" />
-	<asp:Label id="LabelHeaderProjectFields" runat="server" /> <asp:DropDownList id="DropDownHeaderProjectFields" runat="server" />
+	<asp:Label id="LabelHeaderProjectFields" runat="server" /> <asp:DropDownList id="DropDownHeaderProjectFields" runat="server" /><br>
+	<IMG id="HeaderPreview" src="headerpreview.aspx?part=header">
 </fieldset>
 <fieldset><legend>Footer</legend>
-	<textarea id="TextAreaFooterLeft" rows="2" runat="server"></textarea> <textarea id="TextAreaFooterCenter" rows="2" runat="server"></textarea>
-	<textarea id="TextAreaFooterRight" rows="2" runat="server"></textarea><br>
+	<textarea id="TextAreaFooterLeft" rows="2" runat="server" onchange="PreviewHF('Footer');"></textarea> <textarea id="TextAreaFooterCenter" rows="2" runat="server" onchange="PreviewHF('Footer');"></textarea>
+	<textarea id="TextAreaFooterRight" rows="2" runat="server" onchange="PreviewHF('Footer');"></textarea><br>
 	<asp:Label id="LabelFooterGeneral" runat="server" /> <asp:DropDownList id="DropDownFooterGeneral" runat="server" />
-	<asp:Label id="LabelFooterProjectFields" runat="server" /> <asp:DropDownList id="DropDownFooterProjectFields" runat="server" />
+	<asp:Label id="LabelFooterProjectFields" runat="server" /> <asp:DropDownList id="DropDownFooterProjectFields" runat="server" /><br>
+	<IMG id="FooterPreview" src="headerpreview.aspx?part=footer">
 </fieldset>
 <fieldset><legend>Legend</legend>
 	<asp:RadioButton id="RadioButtonLegendEveryPage" GroupName="Legend" runat="server" />
