@@ -30,11 +30,11 @@ namespace Velvario.Tests.WebPrint
         // A browser that has opened the sample project in the main page, with the Page Setup
         // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
         // more than one page).
-        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart")
+        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null, string extension = ".mpp")
         {
             string mppfile = project + "-print.mpp";
-            File.Copy(Path.Combine(host.Root, "tests", "data", project + ".mpp"), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
-            var cookies = new CookieContainer();
+            File.Copy(Path.Combine(host.Root, "tests", "data", project + extension), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
+            cookies = cookies ?? new CookieContainer();
             var site = new Uri(host.BaseUrl);
             // the page's script writes the size with its comma escaped
             foreach (var c in new[] { "HPVPageSize=559%2C793", "HPVPageOrientationLanscape=false", "HPVPageUnitsCentimeters=false",
@@ -63,6 +63,202 @@ namespace Velvario.Tests.WebPrint
         }
 
         static int Number(string page, string name) => int.Parse(Regex.Match(page, "var " + name + " = (\\d+);").Groups[1].Value);
+
+        // The print preview window of the main page's view (print/printframes.aspx lays the view out
+        // in pages) and the preview in its frame (printpages.aspx).
+        static string Preview(HttpClient browser, string query)
+        {
+            string window = browser.GetStringAsync("print/printframes.aspx?" + query).Result;
+            Assert.Contains("src=\"printpages.aspx?" + query + "\"", window);
+            return browser.GetStringAsync("print/printpages.aspx?" + query).Result;
+        }
+
+        static Bitmap Image(HttpClient browser, string url)
+        {
+            var image = browser.GetAsync(url).Result;
+            Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
+            return new Bitmap(image.Content.ReadAsStreamAsync().Result);
+        }
+
+        // the page images a preview page of the frame shows
+        static int[] PageImages(HttpClient browser, string url) => Regex.Matches(browser.GetStringAsync(url).Result, "src=\"PrintPage\\.aspx\\?index=(\\d+)\"")
+            .Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+
+        // Page Setup (print/pagesetup.aspx at url): posts the form as it stands with the changes
+        // given and the button pressed; the answer is the script that closes the window.
+        static string PostPageSetup(HttpClient browser, string url, string button, params (string name, string value)[] changes)
+        {
+            string form = browser.GetStringAsync(url).Result;
+            var values = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/?>"))
+                if (!input.Value.Contains("type=\"submit\"") && (!input.Value.Contains("type=\"radio\"") && !input.Value.Contains("type=\"checkbox\"") || input.Value.Contains("checked")))
+                    values[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
+            foreach (var change in changes)
+                values[change.name] = change.value;
+            values[button] = "OK";
+            return browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        // the top of the table's title row (its gray top line) in the middle of a page image
+        static int TitleRowTop(Bitmap page) => Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).ToArgb() == Color.Gray.ToArgb());
+
+        // The HTML print of each view as the main page starts it: printsetup.aspx with the URL of the
+        // view the main page's frame shows; its OK opens printsystem.aspx, which frames the view's
+        // print page with the view's rows (the network diagram: a box for each task).
+        [Fact]
+        public void EachViewPrintsItsRowsThroughPrintSetup()
+        {
+            using (var browser = OpenProject(out string query, "assignment-assignments-project2013-mspdi", extension: ".xml"))
+                foreach (var (view, page, print, row) in new[] {
+                    ("Gantt Chart", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
+                    ("Tracking Gantt", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
+                    ("Network Diagram", "NetworkDiagramView", "NetworkDiagramPrint", "taskid=3\""),
+                    ("Resource Sheet", "ResourceSheetView", "ResourceSheetPrint", ">Resource 3<") })
+                {
+                    Assert.Contains("_OpenView(", PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}"));
+                    string url = "Views/" + page + ".aspx?" + query + "&ViewName=" + Uri.EscapeDataString(view);
+                    browser.GetStringAsync(url).Wait();
+                    string setup = browser.GetStringAsync("printsetup.aspx?" + query + "&URL=" + WebUtility.UrlEncode(url)).Result;
+                    string spage = Regex.Unescape(Regex.Match(setup, "encodeURIComponent\\('([^']*)'\\)").Groups[1].Value);
+                    Assert.Equal(url, spage);
+                    string printed = PrintPage(browser, spage, "r=0&s=0&f=0&" + query);
+                    Assert.StartsWith("Views/" + print + ".aspx?", printed);
+                    Assert.Contains(row, WebUtility.HtmlDecode(browser.GetStringAsync(printed).Result));
+                }
+        }
+
+        // The print window's Page Setup (header.aspx opens PageSetup.aspx with the window's file and
+        // page range): the Gantt chart's pages on the paper chosen (PageSetupRange.aspx), and the
+        // print window laid out again prints the range chosen.
+        [Fact]
+        public void PrintWindowPageSetupPrintsTheGanttPagesChosen()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string setup = browser.GetStringAsync("PageSetup.aspx?" + query + "&type=PageSetup&r=0&s=0&f=0").Result;
+                Assert.Contains("'PageSetupRange.aspx?" + query + "&T=1'", setup);
+                string range = browser.GetStringAsync("PageSetupRange.aspx?" + query + "&T=1&R=0&S=0&F=0&o1=8.27&o2=5.83&o3=1&o4=1&o5=1&o6=1&o10=").Result;
+                int pages = Number(range, "PagesCount");
+                Assert.True(pages > 2);
+                Assert.Contains("var Finish = " + pages + ";", range);
+
+                string view = "Views/TrackingGantt.aspx?" + query + "&ViewName=Gantt+Chart";
+                int[] Printed(string r) => Regex.Matches(browser.GetStringAsync(PrintPage(browser, view, r + "&" + query)).Result, ">Page (\\d+)<")
+                    .Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).Distinct().ToArray();
+                Assert.Equal(1, Printed("r=0&s=0&f=0")[0]);
+                Assert.Equal(new[] { 2 }, Printed("r=2&s=2&f=2"));
+            }
+        }
+
+        // The preview window: its buttons call what its script (updown.js) defines; the frame below
+        // them shows one page, turned page by page, zoomed, or all pages, each the image PrintPage
+        // draws, as the script asks the preview's pages for them.
+        [Fact]
+        public void PreviewShowsItsPagesTurnedZoomedOrAllTogether()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string preview = Preview(browser, query);
+                int pages = Number(preview, "numberofpages");
+                Assert.True(pages > 1);
+                string script = browser.GetStringAsync("print/updown.js").Result + preview;
+                foreach (Match handler in Regex.Matches(preview, "on\\w+=\"([^\"]*)\""))
+                    foreach (Match call in Regex.Matches(handler.Groups[1].Value, "(?<![.\\w])(\\w+)\\("))
+                        Assert.Contains("function " + call.Groups[1].Value + "(", script);
+                foreach (Match gif in Regex.Matches(preview, "src=\"(\\w+\\.gif)\""))
+                    Assert.Equal(HttpStatusCode.OK, browser.GetAsync("print/" + gif.Groups[1].Value).Result.StatusCode);
+
+                Assert.Contains("<IFRAME id=\"preview\"", preview);
+                Assert.Contains("src=\"printonepage.aspx?" + query + "&amp;index=1\"", preview);
+                string frame(string page, int index) => "print/" + page + "?" + query + "&index=" + index + "&numberofpages=" + pages + "&columns=1&width=100&height=60";
+                var images = Enumerable.Range(1, pages).Select(i =>
+                {
+                    Assert.Equal(new[] { i }, PageImages(browser, frame("printonepage.aspx", i)));
+                    using (var page = Image(browser, "print/PrintPage.aspx?index=" + i))
+                        return Enumerable.Range(0, page.Height).Select(y => page.GetPixel(page.Width / 3, y).ToArgb()).ToArray();
+                }).ToArray();
+                Assert.NotEqual(images[0], images[1]);
+                Assert.Equal(new[] { 2 }, PageImages(browser, frame("printzoom.aspx", 2)));
+                Assert.Equal(Enumerable.Range(1, pages), PageImages(browser, frame("PrintMultiplePages.aspx", 1)));
+            }
+        }
+
+        // The preview's Page Setup: the paper, orientation and header chosen lay the next preview
+        // out (the page's script keeps the paper in cookies; NewPageSetup lays the preview out again).
+        [Fact]
+        public void PageSetupChoiceLaysOutTheNextPreview()
+        {
+            var cookies = new CookieContainer();
+            using (var browser = OpenProject(out string query, cookies: cookies))
+            {
+                string preview = Preview(browser, query);
+                Assert.Equal(2, Number(preview, "numberofpages"));
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
+                    Assert.Equal(0, TitleRowTop(page));
+
+                string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result.Headers.Location.OriginalString;
+                string letter = Regex.Match(browser.GetStringAsync(url).Result, "<option value=\"([^\"]*)\">Letter<").Groups[1].Value;
+                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"),
+                    ("Orientation", "RadioButtonOrientationLandscape"), ("DropDownListPaperSize", letter));
+                Assert.Contains("window.opener.NewPageSetup()", saved);
+                foreach (var c in new[] { "HPVPageSize=" + letter.Replace(",", "%2C"), "HPVPageOrientationLanscape=true", "HPVMarginsTop=1", "HPVMarginsBottom=1" })
+                    cookies.SetCookies(new Uri(host.BaseUrl), c);
+
+                preview = Preview(browser, query);
+                // Letter, landscape, less an inch all round
+                Assert.Equal(11 * 96 - 2 * 96, Number(preview, "pagewidth"));
+                Assert.Equal((int)(8.5 * 96) - 2 * 96, Number(preview, "pageheight"));
+                Assert.Equal(1, Number(preview, "numberofpages"));
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
+                {
+                    // the header's line of text above the table
+                    int top = TitleRowTop(page);
+                    Assert.InRange(top, 10, 40);
+                    Assert.Contains(Enumerable.Range(0, 60), x => page.GetPixel(x, top / 2).GetBrightness() < 0.5f);
+                }
+            }
+        }
+
+        // The preview's Print: the print dialog (printform.aspx) knows the pages, asks Actions.aspx
+        // for their number for the timescale chosen, and prints the pages chosen (printimages.aspx).
+        [Fact]
+        public void PrintDialogPrintsThePagesChosen()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=printform&preparephase2=true").Result.Headers.Location.OriginalString;
+                string form = browser.GetStringAsync(url).Result;
+                Assert.Contains("var totalpages = 2;", form);
+                string search = url.Substring(url.IndexOf('?'));
+                Assert.StartsWith("2", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("0,0,2024,1,1,2024,2,1")).Result);
+                Assert.StartsWith("The dates must be consecutive.", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("1,0,2024,3,1,2024,2,1")).Result);
+
+                string print = browser.GetStringAsync("print/printimages.aspx" + search + "&pages=2-2&totalpages=2&copies=1&collate=1").Result;
+                Assert.Contains("var pages = [ 2 ];", print);
+                Image(browser, "print/PrintPage.aspx?index=2").Dispose();
+            }
+        }
+
+        // The preview's Send by E-mail (emailaddress.aspx) goes on to the PDF only with an address.
+        [Fact]
+        public void EmailWindowGoesOnOnlyWithAnAddress()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                string url = "print/emailaddress.aspx?" + query;
+                string form = browser.GetStringAsync(url).Result;
+                string Send(string address)
+                {
+                    var values = Regex.Matches(form, "<input[^>]*name=\"(__\\w+)\"[^>]*value=\"([^\"]*)\"").Cast<Match>()
+                        .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+                    values["email"] = address;
+                    values["ButtonOK"] = "ButtonOK";
+                    return browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+                }
+                Assert.DoesNotContain("SendEmail();</Script>", Send(""));
+                Assert.Contains("SendEmail();</Script>", Send("pm@example.org"));
+            }
+        }
 
         [Fact]
         public void ViewIsPreparedInPagesWhoseImagesThePreviewShows()
@@ -197,11 +393,13 @@ namespace Velvario.Tests.WebPrint
         }
 
         // The Page Setup of the image print (print/prepare.aspx?redirect=PageSetup): its lists of
-        // header and footer fields, and OK keeps what the form holds for the print.
+        // header and footer fields, the header as it prints (headerpreview.aspx draws the texts the
+        // page's script keeps in cookies), and OK keeps what the form holds for the print.
         [Fact]
         public void PageSetupListsItsFieldsAndKeepsTheSettings()
         {
-            using (var browser = OpenProject(out string query))
+            var cookies = new CookieContainer();
+            using (var browser = OpenProject(out string query, cookies: cookies))
             {
                 var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result;
                 string url = prepared.Headers.Location.OriginalString;
@@ -209,15 +407,14 @@ namespace Velvario.Tests.WebPrint
                 string form = browser.GetStringAsync(url).Result;
                 Assert.Contains("value=\"&amp;[Project Title]\"", form);
                 Assert.Equal(2, Regex.Matches(form, "value=\"&amp;\\[Page\\]\"").Count);
+                Assert.Contains("<IMG id=\"HeaderPreview\" src=\"headerpreview.aspx?part=header\">", form);
+                cookies.SetCookies(new Uri(host.BaseUrl), "HPVRtfHeader_Left=Plan%20for%20review");
+                var header = browser.GetAsync("print/headerpreview.aspx?part=header").Result;
+                Assert.Equal("image/jpeg", header.Content.Headers.ContentType.MediaType);
+                using (var picture = new Bitmap(header.Content.ReadAsStreamAsync().Result))
+                    Assert.Contains(Enumerable.Range(0, 100), x => Enumerable.Range(0, picture.Height).Any(y => picture.GetPixel(x, y).GetBrightness() < 0.5f));
 
-                var values = new System.Collections.Generic.Dictionary<string, string>();
-                foreach (Match input in Regex.Matches(form, "<input[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"[^>]*/?>"))
-                    if (!input.Value.Contains("type=\"submit\"") && (!input.Value.Contains("type=\"radio\"") && !input.Value.Contains("type=\"checkbox\"") || input.Value.Contains("checked")))
-                        values[input.Groups[1].Value] = WebUtility.HtmlDecode(input.Groups[2].Value);
-                values["TextBoxScaling"] = "60";
-                values["TextAreaHeaderLeft"] = "&[Page] of &[Pages]";
-                values["ButtonOk"] = "OK";
-                string saved = browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextBoxScaling", "60"), ("TextAreaHeaderLeft", "&[Page] of &[Pages]"));
                 Assert.Contains("window.opener.NewPageSetup()", saved);
 
                 string again = WebUtility.HtmlDecode(browser.GetStringAsync(url).Result);
