@@ -28,7 +28,7 @@ namespace Velvario.Tests.Io
             }
         }
 
-        private static byte[] ReadAll(DirectoryEntry dir, string name)
+        internal static byte[] ReadAll(DirectoryEntry dir, string name)
         {
             DocumentInputStream stream = new DocumentInputStream((DocumentEntry) dir.getEntry(name));
             byte[] data = new byte[stream.Length];

@@ -62,7 +62,7 @@ namespace Velvario.Tests.WebPages
         public WebPagesTests(WebPagesHost pages) { host = pages.Web; }
 
         // The value of a form's input (written before or after its name).
-        static string Field(string html, string name)
+        internal static string Field(string html, string name)
         {
             var input = Regex.Match(html, "<input[^>]*name=\"" + name + "\"[^>]*>");
             var m = Regex.Match(input.Value, "value=\"([^\"]*)\"");
@@ -70,7 +70,7 @@ namespace Velvario.Tests.WebPages
         }
 
         // A form's postback: its page state and the given fields.
-        static HttpResponseMessage Post(HttpClient browser, string url, string form, params string[] fields)
+        internal static HttpResponseMessage Post(HttpClient browser, string url, string form, params string[] fields)
         {
             var values = new List<KeyValuePair<string, string>>();
             foreach (var name in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
@@ -81,7 +81,7 @@ namespace Velvario.Tests.WebPages
             return answer;
         }
 
-        static string PageMethod(HttpClient browser, string method, string json)
+        internal static string PageMethod(HttpClient browser, string method, string json)
         {
             var answer = browser.PostAsync("Views.aspx/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
@@ -91,7 +91,7 @@ namespace Velvario.Tests.WebPages
         }
 
         // The text of a page without its tags and scripts.
-        static string Text(string html)
+        internal static string Text(string html)
         {
             html = Regex.Replace(html, "<script.*?</script>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", " ")), @"\s+", " ");

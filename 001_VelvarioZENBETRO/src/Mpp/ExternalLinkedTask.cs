@@ -49,11 +49,12 @@ namespace Velvario.ZENBETRO.Mpp
         /// Adds a link. localTask is this project's copy of the external task, externalTask the
         /// task in the other file (null when that file could not be read), relation the link
         /// between LinkedTask and the copy. newLink takes the link date from the external task
-        /// rather than from the copy.
+        /// rather than from the copy. The link's differences are found as it is added.
         /// </summary>
         public ExternalLink addExternalLink(Task localTask, Task externalTask, MPPRelation relation, LinkType type, bool newLink)
         {
             ExternalLink link = new ExternalLink(m_linkedTask, localTask, externalTask, relation, type, newLink);
+            link.FindDifferences();
             m_links.Add(link);
             return link;
         }

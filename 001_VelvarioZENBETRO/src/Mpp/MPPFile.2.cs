@@ -670,6 +670,7 @@ namespace Velvario.ZENBETRO.Mpp
                 }
                 // Re-process mRPFile (RPFile)
                 ResourcePool.RPFile.Reprocess();
+                ResourcePool.IsResourcePoolLoaded = true;
                 // The project's dates only ever widen here; the pool never makes the project's
                 // range narrower.
                 if (this.ProjectHeader.StartDate > this.ResourcePool.RPFile.ProjectHeader.StartDate)

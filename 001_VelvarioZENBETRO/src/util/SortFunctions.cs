@@ -21,7 +21,8 @@ namespace Velvario.ZENBETRO.util
 
 		/// <summary>
 		/// Task views: sorts the view's AllTasks and puts the result in AllTasks and
-		/// AllItemsSorted. Resource views: sorts the file's resources into AllItemsSorted.
+		/// AllItemsSorted. Resource views: sorts the file's resources (its resource pool's, once
+		/// the pool is loaded, as the views take them) into AllItemsSorted.
 		/// </summary>
 		public void Sort(ViewData view)
 		{
@@ -42,7 +43,8 @@ namespace Velvario.ZENBETRO.util
 			}
 			else
 			{
-				view.AllItemsSorted = sort.SortList(mFile.AllResources);
+				bool pool = mFile.HasResourcePool && mFile.ResourcePool != null && mFile.ResourcePool.RPFile != null;
+				view.AllItemsSorted = sort.SortList(pool ? mFile.ResourcePool.RPFile.AllResources : mFile.AllResources);
 			}
 		}
 	}

@@ -84,6 +84,9 @@ namespace Velvario.Web
 			Session["SMTP"] = Setting("SMTPServerName", "");
 			Session["Sender"] = Setting("MailSender", "");
 			Session["EmailLocation"] = Setting("emailAddressFrom", "");
+			// a project with a resource pool asks to open it (OpenResourcePool.aspx) until the
+			// session answers "do not open"
+			Session["OpenResourcePool"] = true;
 			if (IsOn("Session_UseTimeout", false))
 				Session.Timeout = Number("Session_Timeout", Session.Timeout);
 		}

@@ -190,7 +190,7 @@ namespace Velvario.Web
                 
                 if (this.Request["licenseexceeded"] != null)
                 {
-                    this.Response.Redirect("LicenseExceeded.aspx");
+                    this.Response.Redirect("License.aspx");
                 }
 
                 this.DefaultLanguage = Request.Cookies["lng"] != null ? Request.Cookies["lng"].Value.ToLower() : Session["Language"].ToString();

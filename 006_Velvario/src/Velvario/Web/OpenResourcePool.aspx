@@ -1,9 +1,14 @@
-<%@ Page EnableViewState="false" EnableSessionState="true" Language="c#" CodeFile="OpenResourcePool.aspx.cs" Inherits="Velvario.Web.OpenResourcePool"%>
+<%@ Page EnableViewState="false" EnableSessionState="true" Language="c#" Inherits="Velvario.Web.OpenResourcePool"%>
 <HTML>
 	<HEAD>
 		<title>Resource Pool</title>
 		<LINK href="<%=Session["sThemePath"]%>StyleSheet.css" type="text/css" rel="styleSheet">
 		<script language='javascript' src='Include/utils.js'></script>
+		<script type="text/javascript">
+			// the pool is loaded: the main page opens the project again, its resources the pool's
+			function Open(url) { window.opener.location.href = url; window.close(); }
+			function DoNotOpen() { window.close(); }
+		</script>
 	</HEAD>
 	<BODY onkeydown="return PreventKeyDown();" MS_POSITIONING="FlowLayout" bgcolor="#fffee8">
 		<SCRIPT Language="JavaScript">

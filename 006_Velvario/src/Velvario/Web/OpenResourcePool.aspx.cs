@@ -147,8 +147,8 @@ namespace Velvario.Web
 		void OpenRP(string sResPoolFile)
 		{
 			mpp.LoadResourcePool( sResPoolFile);
-			System.IO.FileInfo f = new System.IO.FileInfo( sResPoolFile);
-			string URL = "Views.aspx?mppfile="+f.Name;	
+			// the main page opens the project again (not the pool), with the pool loaded
+			string URL = "Views.aspx?mppfile="+Server.UrlEncode(mppfile);	
 			RegisterClientScriptBlock("Open", "<SCRIPT lang=\"JavaScript\"> Open( \""+URL+"\" ); </SCRIPT>" );
 		}			
 		

@@ -376,7 +376,8 @@ namespace Velvario.Web
 		}
 
 		/// <summary>Drops the views whose screen no page shows (the screens of
-		/// Views.NameOfScreenType_get are shown).</summary>
+		/// Views.NameOfScreenType_get are shown, but for the Task Name Form, whose page is another
+		/// product's): as the desktop leaves them out of its View menu.</summary>
 		public static void RemoveUnknownViews(Dictionary<string, ViewData> views)
 		{
 			List<string> unknown = new List<string>();
@@ -392,7 +393,6 @@ namespace Velvario.Web
 					case ScreenTypes.RESOURCE_USAGE:
 					case ScreenTypes.TASK_SHEET:
 					case ScreenTypes.TASK_USAGE:
-					case ScreenTypes.TASK_NAME_FORM:
 					case ScreenTypes.TASK_FORM:
 					case ScreenTypes.TASK_DETAILS_FORM:
 					case ScreenTypes.RESOURCE_NAME_FORM:

@@ -112,7 +112,7 @@
 			if ( fileError == 'true' )
 			{
 				alert('<%=lang.ValueForKey("kException_InvalidFile").Replace("\n","\\n").Replace("'","\\'")%>' + '\n\n' + '<%=HttpUtility.JavaScriptStringEncode(Request.QueryString["url"])%>');
-				location.href = 'Login.aspx?sid=<%=Session.SessionID%>';
+				location.href = 'Default.aspx?sid=<%=Session.SessionID%>';
 			}
 			OVContextMenu = CreateContextMenu();
 			OVContextMenu.width = 150;

@@ -4,7 +4,6 @@
 <%@ Import Namespace="Velvario.ZENBETRO" %>
 <%@ Import Namespace="Velvario.Web" %>
 <%@ Import Namespace="Velvario.Print" %> 
-<%@ Import Namespace="ABCpdf" %>
 <%@ Page Language = "C#" Trace="false" Debug = "true" AutoEventWireup="true" Inherits="Velvario.Web.OpenSubproject" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
@@ -13,6 +12,13 @@
 		<LINK type="text/css" rel="stylesheet" href="<%=Session["sThemePath"]%>epc.css">
 		<SCRIPT language="javascript">
 		
+		// the sub-project is loaded: the main page shows the view again with its tasks
+		function RefreshView()
+		{
+			var main = window.opener || window.parent;
+			if (main && main != window && main.RefreshView) main.RefreshView();
+			if (window.opener) window.close();
+		}
 		function names()
 		{
 			document.getElementById('cmdOpen').value = '<%=kOpen%>';
@@ -25,7 +31,7 @@
 		<TABLE id="tblPassword" cellSpacing="1" cellPadding="1" border="0" width="395" runat="server">
 			<TR>
 					<TD>
-						<IMG src="Images/pix.gif" width="52" height="10"><asp:Label id="Label_Password" ForeColor=Black Runat="server" font-Size=XSmall visible="False"><%= TypePassword%></asp:Label>
+						<IMG src="Images/pix.gif" width="52" height="10"><asp:Label id="Label_Password" ForeColor=Black Runat="server" font-Size=XSmall visible="False"></asp:Label>
 						<asp:TextBox id="TextBox_Password" visible="False" Runat="server" Width="154" TextMode="Password"></asp:TextBox>
 						<asp:Label id="Label_PasswordInfo" ForeColor=Red Runat="server" Visible="False"></asp:Label>
 					</TD>
