@@ -88,6 +88,9 @@ namespace Velvario.Web
 			// MSPCentralLogon logs it on (MSPCentralLogin puts its logged-on one in its place),
 			// MSPCentralProjects lists its projects and the main page opens one through it
 			Session["MSPCentral"] = new Velvario.ZENBETRO.Mpp.MPPCentral();
+			// a project with a resource pool asks to open it (OpenResourcePool.aspx) until the
+			// session answers "do not open"
+			Session["OpenResourcePool"] = true;
 			if (IsOn("Session_UseTimeout", false))
 				Session.Timeout = Number("Session_Timeout", Session.Timeout);
 		}
