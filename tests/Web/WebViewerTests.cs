@@ -93,7 +93,7 @@ namespace Velvario.Tests.Web
             return m.Success ? WebUtility.UrlDecode(m.Groups[1].Value) : null;
         }
 
-        static string PageMethod(HttpClient browser, string page, string method, string json)
+        internal static string PageMethod(HttpClient browser, string page, string method, string json)
         {
             var answer = browser.PostAsync(page + "/" + method, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);

@@ -71,7 +71,9 @@ namespace Velvario.Web
 				}
 			}
 			html.Append("<td class='" + (Fixed ? "GridFixed" : "GridCell") + "' id='cell_" + index + "_" + Index + "' height='" + height + "' align='" + Align(Column.AlignData) + "' nowrap='nowrap'>");
-			html.Append("<div style='width:" + Width + "px;overflow:hidden;padding-left:" + indent + "px" + (bold ? ";font-weight:bold" : "") + "'>" + HttpUtility.HtmlEncode(text ?? "") + "</div></td>");
+			// a summary task's outline symbol shows or hides its subtasks (views.js ModifyTask)
+			string symbol = bold ? "<img id='outline_" + task.UniqueID + "' src='../Images/" + (task.Collapsed ? "plus" : "minus") + ".gif' onclick='ModifyTask(" + task.UniqueID + ");' style='cursor:pointer' /> " : "";
+			html.Append("<div style='width:" + Width + "px;overflow:hidden;padding-left:" + indent + "px" + (bold ? ";font-weight:bold" : "") + "'>" + symbol + HttpUtility.HtmlEncode(text ?? "") + "</div></td>");
 		}
 
 		/// <summary>The title cell, for the tables of the print pages.</summary>

@@ -215,6 +215,7 @@
 		                </div>
 		            </div>
 					</td>
+					<td id="tdViews" valign="top" width="100%"></td>
 				</tr>
 				<tr>
 					<td valign="bottom">

@@ -814,6 +814,7 @@ namespace Velvario.Web
 						jsCM_MoreViews.Append("null ],\n");
 					}
                    	jsCM_MoreViews.Append("[null,'Table',null,null,null],\n");
+                   	jsCM_MoreViews.Append("[null,'" + lang.HPVDictionary["kView_Reports"].ToString().Replace("'","\\'") + "...','javascript:ReportsForm();',null,null],\n");
 
                     jsCM_MoreViews.Append("_cmSplit,\n");
 
