@@ -13,7 +13,8 @@ using Xunit;
 namespace Velvario.Tests.Web
 {
     // The web viewer as the Web tests serve it, with two menu switches of web.config off (View >
-    // More Views, Project > Sort > by Priority) and the sample project among its files.
+    // More Views, Project > Sort > by Priority), one resource a page, and the sample project
+    // among its files.
     public sealed class WebClientHost : IDisposable
     {
         public const string File = "webclient-sample.mpp";
@@ -25,7 +26,8 @@ namespace Velvario.Tests.Web
             config = Path.Combine(SourcesData.Repo, "006_Velvario", "bin", "web", "web.config");
             served = System.IO.File.ReadAllText(config);
             System.IO.File.WriteAllText(config, served.Replace("key=\"kView_MoreViews\" value=\"true\"", "key=\"kView_MoreViews\" value=\"false\"")
-                .Replace("key=\"kProject_Sort_Priority\" value=\"true\"", "key=\"kProject_Sort_Priority\" value=\"false\""));
+                .Replace("key=\"kProject_Sort_Priority\" value=\"true\"", "key=\"kProject_Sort_Priority\" value=\"false\"")
+                .Replace("key=\"Pagination_ResourcesPageSize\" value=\"150\"", "key=\"Pagination_ResourcesPageSize\" value=\"1\""));
             Web = new WebHost();
             System.IO.File.Copy(SourcesData.Data("sample.mpp"), Path.Combine(Web.AppDir, "Files", "Mpp", File), true);
         }
@@ -191,26 +193,32 @@ namespace Velvario.Tests.Web
         }
 
         // Sort, filter, table and a column's context menu (here: hide Resource Name) go through
-        // MenuAction and show the view again; Window > Split shows the selected task in the lower view, which follows the
-        // selection until the split is removed.
+        // MenuAction and show the view again; the resource sheet's pages are the toolbar's;
+        // Window > Split shows the selected task in the lower view, which follows the selection
+        // until the split is removed.
         [Fact]
-        public void ViewChangesAndTheLowerViewFollowTheMenus()
+        public void ViewChangesPagesAndTheLowerViewFollowTheMenus()
         {
             string[] notes = Browse("Project>Sort>by Cost", "Project>Filtered for>All Tasks", "View>Table>Entry", "View>Resource Sheet",
-                "contextmenu:td[oncontextmenu*='ContextColumn( event,2 )']", "click:#contextMenu div", "text:#tableRes",
+                "contextmenu:td[oncontextmenu*='ContextColumn( event,2 )']", "click:#contextMenu div", "text:#tableRes", "click:#toolPages a", "text:#tableRes",
                 "View>Gantt Chart", Task23, "Window>Split", "text:#txtTaskName", "click:[onclick*='SetSelectedTask(24)']", "text:#txtTaskName", "Window>Remove Split");
             Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Sort\",\"SubAction\":\"Cost\"} -> RefreshView();", notes[1]);
             Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Filter\",\"SubAction\":\"All Tasks\"} -> RefreshView();", notes[2]);
             Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Table\",\"SubAction\":\"Entry\"} -> RefreshView();", notes[3]);
             foreach (string n in notes.Skip(1).Take(3)) Assert.Contains("post Views.aspx/PrepareView {\"ViewName\":\"Gantt Chart\"} -> _OpenView('Gantt Chart');", n);
             Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Hide\",\"SubAction\":\"2\"} -> RefreshView();", notes[6]);
+            Assert.Contains("tool All Resources\n1 2", notes[7]);
             Assert.Contains("TypeMaterial LabelInitials", notes[7]);
+            Assert.Contains("1WorkFR", notes[7]);
             Assert.DoesNotContain("First Resource", notes[7]);
-            Assert.Contains("post Views.aspx/PrepareLowerView {\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":23,\"ItemType\":\"task\"} -> _OpenLowerView('Gantt Chart');", notes[10]);
-            Assert.Contains("lower Views/TaskFormView.aspx?" + Query + "&ViewType=lower&ViewName=Gantt%20Chart", notes[10]);
-            Assert.Contains("text Assigned Task 1", notes[11]);
-            Assert.Contains("text Assigned Task 2", notes[13]);
-            Assert.Contains("lower \n", notes[14]);
+            Assert.DoesNotContain("2WorkSR", notes[7]);
+            Assert.Contains("view Views/ResourceSheetView.aspx?" + Query + "&ViewName=Resource%20Sheet&PagIndex=1&PagPage=1", notes[9]);
+            Assert.Contains("2WorkSR", notes[9]);
+            Assert.Contains("post Views.aspx/PrepareLowerView {\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":23,\"ItemType\":\"task\"} -> _OpenLowerView('Gantt Chart');", notes[12]);
+            Assert.Contains("lower Views/TaskFormView.aspx?" + Query + "&ViewType=lower&ViewName=Gantt%20Chart", notes[12]);
+            Assert.Contains("text Assigned Task 1", notes[13]);
+            Assert.Contains("text Assigned Task 2", notes[15]);
+            Assert.Contains("lower \n", notes[16]);
         }
 
         // Names of the functions a script defines: function declarations, functions and values
@@ -237,9 +245,9 @@ namespace Velvario.Tests.Web
             return onMain.Concat(bare).Distinct().Select(f => name + ": " + f);
         }
 
-        // The main page's markup, menus and page methods' answers, and the pages it frames and
-        // opens (with ScreenView's script in the views) call only functions that the scripts of
-        // their window define.
+        // The main page's markup, menus (with a file and without) and page methods' answers, and
+        // the pages it frames and opens (with ScreenView's script in the views) call only
+        // functions that the scripts of their window define.
         [Fact]
         public void EveryFunctionThePagesAndAnswersCallIsDefined()
         {
@@ -252,6 +260,11 @@ namespace Velvario.Tests.Web
                 var missing = new List<string>();
                 Get("Default.aspx?upload=1");
                 missing.AddRange(Undefined("Views.aspx", ScriptOf(markup), main, main));
+                // without a file the main page holds the empty project, whose menus open one
+                Answer("OpenFile", "{\"mppfile\":\"\"}");
+                string empty = Get("jsmenu.aspx?mppfile=");
+                Assert.Contains("'javascript:OpenFileForm();'", empty);
+                missing.AddRange(Undefined("jsmenu.aspx", empty, main, main));
                 missing.AddRange(Undefined("OpenFile", Answer("OpenFile", "{\"mppfile\":\"" + WebClientHost.File + "\"}"), main, main));
                 missing.AddRange(Undefined("jsmenu.aspx", Get("jsmenu.aspx?" + Query), main, main));
                 // a page: the functions of its scripts (served ones too) are its own

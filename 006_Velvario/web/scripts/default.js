@@ -294,16 +294,16 @@ function SortMenu(p)
 	DrawMenu();
 }
 
-// a part of the toolbar (td#tool): its filter list, the pages of the view
+// a part of the toolbar (td#tool): its filter list (first), the pages of the view
 function ToolbarPart(id)
 {
-	var part = document.getElementById(id);
+	var part = document.getElementById(id), tool = document.getElementById('tool');
 	if (part == null)
 	{
 		part = document.createElement('span');
 		part.id = id;
 		part.style.marginRight = '12px';
-		document.getElementById('tool').appendChild(part);
+		tool.insertBefore(part, id == 'toolFilters' ? tool.firstChild : null);
 	}
 	return part;
 }

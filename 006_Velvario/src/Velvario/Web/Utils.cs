@@ -230,7 +230,9 @@ namespace Velvario.Web
 			HttpSessionState session = context.Session;
 			if (mppfile == null) mppfile = "";
 			MPPFile open = session["MPP"] as MPPFile;
-			if (open != null && mppfile != "" && mppfile == (string)session["mppfile"])
+			// no file named: the project the main page put in the session (the empty project of a
+			// main page without a file, whose menus jsmenu.aspx writes)
+			if (open != null && (mppfile == "" || mppfile == (string)session["mppfile"]))
 				return open;
 			try
 			{

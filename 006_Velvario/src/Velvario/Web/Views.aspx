@@ -18,7 +18,7 @@
 	<script language="javascript" src="scripts/jquery.min.js"></script>
 	<script language="javascript" src="scripts/default.js"></script>
 	<script language="JavaScript" type="text/javascript" src="scripts/animframes.js"></script>
-	<% if (mppfile != "") { %><script language="javascript" src="jsmenu.aspx?mppfile=<%=HttpUtility.UrlEncode(mppfile)%>"></script><% } %>
+	<script language="javascript" src="jsmenu.aspx?mppfile=<%=HttpUtility.UrlEncode(mppfile)%>"></script>
 	<iframe name="frmOpen" src="Open.aspx?lang=<%=DefaultLanguage%>&mppfile=<%=mppfile%>" style="height:0;width:0;border-width:0px;" border="0" frameborder="0" framespacing="0" scrolling="no" noresize='noresize' hspace='0' vspace='0' marginwidth='0' marginheight='0'></iframe>
 	<script language="javascript" type="text/javascript">
 		mppf = '<%=strEscapedFileName%>'; 
