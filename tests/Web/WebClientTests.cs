@@ -174,7 +174,6 @@ namespace Velvario.Tests.Web
                 "Project>Outline>Outdent", "click:#outline_22", "text:#TasksHolder", "click:[onclick*='SetSelectedTask(22)']",
                 "Project>Outline>Show Subtasks", "text:#TasksHolder", "Project>Show>Outline Level 1", "text:#TasksHolder");
             Assert.Contains("post Views/TasksView.aspx/Link?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[3]);
-            Assert.Contains("Assigned Task 2", notes[4]);
             Assert.Matches("Assigned Task 2.*21Second Resource", notes[4]);
             Assert.Contains("post Views/TasksView.aspx/Unlink?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[5]);
             Assert.DoesNotMatch("Assigned Task 2.*21Second Resource", notes[6]);
@@ -192,33 +191,34 @@ namespace Velvario.Tests.Web
             Assert.DoesNotContain("Second Task", notes[16]);
         }
 
-        // Sort, filter, table and a column's context menu (here: hide Resource Name) go through
-        // MenuAction and show the view again; the resource sheet's pages are the toolbar's;
-        // Window > Split shows the selected task in the lower view, which follows the selection
-        // until the split is removed.
+        // Sort (by cost, by status), filter, table and a column's context menu (here: hide
+        // Resource Name) go through MenuAction and show the view again; the resource sheet's
+        // pages are the toolbar's; Window > Split shows the selected task in the lower view, which
+        // follows the selection until the split is removed.
         [Fact]
         public void ViewChangesPagesAndTheLowerViewFollowTheMenus()
         {
-            string[] notes = Browse("Project>Sort>by Cost", "Project>Filtered for>All Tasks", "View>Table>Entry", "View>Resource Sheet",
+            string[] notes = Browse("Project>Sort>by Cost", "Project>Sort>Status", "Project>Filtered for>All Tasks", "View>Table>Entry", "View>Resource Sheet",
                 "contextmenu:td[oncontextmenu*='ContextColumn( event,2 )']", "click:#contextMenu div", "text:#tableRes", "click:#toolPages a", "text:#tableRes",
                 "View>Gantt Chart", Task23, "Window>Split", "text:#txtTaskName", "click:[onclick*='SetSelectedTask(24)']", "text:#txtTaskName", "Window>Remove Split");
             Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Sort\",\"SubAction\":\"Cost\"} -> RefreshView();", notes[1]);
-            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Filter\",\"SubAction\":\"All Tasks\"} -> RefreshView();", notes[2]);
-            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Table\",\"SubAction\":\"Entry\"} -> RefreshView();", notes[3]);
-            foreach (string n in notes.Skip(1).Take(3)) Assert.Contains("post Views.aspx/PrepareView {\"ViewName\":\"Gantt Chart\"} -> _OpenView('Gantt Chart');", n);
-            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Hide\",\"SubAction\":\"2\"} -> RefreshView();", notes[6]);
-            Assert.Contains("tool All Resources\n1 2", notes[7]);
-            Assert.Contains("TypeMaterial LabelInitials", notes[7]);
-            Assert.Contains("1WorkFR", notes[7]);
-            Assert.DoesNotContain("First Resource", notes[7]);
-            Assert.DoesNotContain("2WorkSR", notes[7]);
-            Assert.Contains("view Views/ResourceSheetView.aspx?" + Query + "&ViewName=Resource%20Sheet&PagIndex=1&PagPage=1", notes[9]);
-            Assert.Contains("2WorkSR", notes[9]);
-            Assert.Contains("post Views.aspx/PrepareLowerView {\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":23,\"ItemType\":\"task\"} -> _OpenLowerView('Gantt Chart');", notes[12]);
-            Assert.Contains("lower Views/TaskFormView.aspx?" + Query + "&ViewType=lower&ViewName=Gantt%20Chart", notes[12]);
-            Assert.Contains("text Assigned Task 1", notes[13]);
-            Assert.Contains("text Assigned Task 2", notes[15]);
-            Assert.Contains("lower \n", notes[16]);
+            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Sort\",\"SubAction\":\"Status\"} -> RefreshView();", notes[2]);
+            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Filter\",\"SubAction\":\"All Tasks\"} -> RefreshView();", notes[3]);
+            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Table\",\"SubAction\":\"Entry\"} -> RefreshView();", notes[4]);
+            foreach (string n in notes.Skip(1).Take(4)) Assert.Contains("post Views.aspx/PrepareView {\"ViewName\":\"Gantt Chart\"} -> _OpenView('Gantt Chart');", n);
+            Assert.Contains("post Views.aspx/MenuAction {\"Action\":\"Hide\",\"SubAction\":\"2\"} -> RefreshView();", notes[7]);
+            Assert.Contains("tool All Resources\n1 2", notes[8]);
+            Assert.Contains("TypeMaterial LabelInitials", notes[8]);
+            Assert.Contains("1WorkFR", notes[8]);
+            Assert.DoesNotContain("First Resource", notes[8]);
+            Assert.DoesNotContain("2WorkSR", notes[8]);
+            Assert.Contains("view Views/ResourceSheetView.aspx?" + Query + "&ViewName=Resource%20Sheet&PagIndex=1&PagPage=1", notes[10]);
+            Assert.Contains("2WorkSR", notes[10]);
+            Assert.Contains("post Views.aspx/PrepareLowerView {\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":23,\"ItemType\":\"task\"} -> _OpenLowerView('Gantt Chart');", notes[13]);
+            Assert.Contains("lower Views/TaskFormView.aspx?" + Query + "&ViewType=lower&ViewName=Gantt%20Chart", notes[13]);
+            Assert.Contains("text Assigned Task 1", notes[14]);
+            Assert.Contains("text Assigned Task 2", notes[16]);
+            Assert.Contains("lower \n", notes[17]);
         }
 
         // Names of the functions a script defines: function declarations, functions and values
