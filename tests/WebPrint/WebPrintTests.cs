@@ -104,7 +104,8 @@ namespace Velvario.Tests.WebPrint
 
         // The HTML print of each view as the main page starts it: printsetup.aspx with the URL of the
         // view the main page's frame shows; its OK opens printsystem.aspx, which frames the view's
-        // print page with the view's rows (the network diagram: a box for each task).
+        // print page with the view's rows (the network diagram: a box for each task; the resource
+        // graph: the first resource's peak units a day, 100 % on the days it works).
         [Fact]
         public void EachViewPrintsItsRowsThroughPrintSetup()
         {
@@ -113,14 +114,16 @@ namespace Velvario.Tests.WebPrint
                     ("Gantt Chart", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
                     ("Tracking Gantt", "TrackingGantt", "GanttChartPrint", ">Task 3<"),
                     ("Network Diagram", "NetworkDiagramView", "NetworkDiagramPrint", "taskid=3\""),
-                    ("Resource Sheet", "ResourceSheetView", "ResourceSheetPrint", ">Resource 3<") })
+                    ("Resource Sheet", "ResourceSheetView", "ResourceSheetPrint", ">Resource 3<"),
+                    ("Resource Graph", "ResourceGraphView", "ResourceGraphPrint", ">100<"),
+                    ("Task Sheet", "TasksView", "TasksViewPrint", ">Task 3<") })
                 {
                     Assert.Contains("_OpenView(", PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}"));
                     string url = "Views/" + page + ".aspx?" + query + "&ViewName=" + Uri.EscapeDataString(view);
                     browser.GetStringAsync(url).Wait();
                     string setup = browser.GetStringAsync("printsetup.aspx?" + query + "&URL=" + WebUtility.UrlEncode(url)).Result;
                     string spage = Regex.Unescape(Regex.Match(setup, "encodeURIComponent\\('([^']*)'\\)").Groups[1].Value);
-                    Assert.Equal(url, spage);
+                    Assert.Equal(url.Replace("TasksView", print), spage);
                     string printed = PrintPage(browser, spage, "r=0&s=0&f=0&" + query);
                     Assert.StartsWith("Views/" + print + ".aspx?", printed);
                     Assert.Contains(row, WebUtility.HtmlDecode(browser.GetStringAsync(printed).Result));

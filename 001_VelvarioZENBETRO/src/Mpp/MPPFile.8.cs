@@ -188,6 +188,7 @@ namespace Velvario.ZENBETRO.Mpp
                 IsXML = true;
                 if (!new XMLConvertor(this).Import(stream))
                     throw new MPXException(Lang.ValueForKeyNewLine("kException_InvalidFile"));
+                updateStructure();
             }
             else
             {

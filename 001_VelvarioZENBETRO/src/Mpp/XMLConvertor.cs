@@ -684,6 +684,15 @@ namespace Velvario.ZENBETRO.Mpp
                 t.Priority = (int)getInnerText(mFile, curElement, "Priority", GetFieldType.MPPType.INT);
                 t.Start = (MPPDate)getInnerText(mFile, curElement, "Start", GetFieldType.MPPType.MPPDate);
                 t.Finish = (MPPDate)getInnerText(mFile, curElement, "Finish", GetFieldType.MPPType.MPPDate);
+                // The project spans its tasks, as the other readers set it (a header date before
+                // 1980 is unset): the file's StartDate may be later than its tasks' start.
+                if (t.UniqueID >= 0 && !t.IsNull)
+                {
+                    if (mFile.ProjectHeader.StartDate.Year < 1980 || t.Start.Date < mFile.ProjectHeader.StartDate)
+                        mFile.ProjectHeader.StartDate = t.Start.Date;
+                    if (mFile.ProjectHeader.FinishDate.Year < 1980 || t.Finish.Date > mFile.ProjectHeader.FinishDate)
+                        mFile.ProjectHeader.FinishDate = t.Finish.Date;
+                }
                 t.Work = (MPPWork)getInnerText(mFile, curElement, "Work", GetFieldType.MPPType.MPPWork);
                 t.Stop = (MPPDate)getInnerText(mFile, curElement, "Stop", GetFieldType.MPPType.MPPDate);
                 t.Resume = (MPPDate)getInnerText(mFile, curElement, "Resume", GetFieldType.MPPType.MPPDate);

@@ -398,6 +398,8 @@ namespace Velvario.Web
                         row = new TableRow();
                         row.ID = "item_0";
                         row.Height = Unit.Parse(notesHeight.ToString() + "px");
+                        foreach (TColumn column in columns)
+                            row.Cells.Add(column.Title_ToCell());
                         tasksTable.Rows.Add(row);
                     }
 				}
@@ -500,6 +502,8 @@ namespace Velvario.Web
                         }
 
                         Format Taskstyle = (Format)Tasks[i].Styles[TextSource.TaskName];
+                        foreach (TColumn column in columns)
+                            row.Cells.Add(column.Data_ToCell(Tasks[i], i));
 
                         tasksTable.Rows.Add(row);
                     }//~for
