@@ -18,8 +18,8 @@
 		{
 			var rows = parseInt(document.getElementById('Text1').value, 10), main = window.opener;
 			if (isNaN(rows) || rows < 1) return;
-			if (main != null && main.ViewFrame != null)
-				main.ViewFrame('frmViews').src = 'Views/' + main.LastPage + '.aspx?mppfile=' + main.mppf + (main.pass ? '&pass=' + main.pass : '') + '&ViewName=' + main.LastViewName + '&PagIndex=0&PagPage=' + rows;
+			var p = (main != null && main.ViewPagination != null) ? main.ViewPagination() : null;
+			if (p != null) { p.PerPage = rows; p.PageIndex = 0; main._OpenView(main.ViewName()); }
 			window.close();
 		}
 		</SCRIPT>

@@ -831,14 +831,20 @@ namespace Velvario.Tests.Dialogs
 				string error;
 				Assert.Equal(MPPCentral.PS_VALID, settings.CollaborateMPP.TestConnection(server.Url, true));
 				Assert.True(settings.CollaborateMPP.LogonToPS(server.Url, false, user, "secret", out error), error);
-				Answer(() => Menu(main, "menuFileOpenProject"), As<OpenCentral>(f =>
+				Action<Form> list = As<OpenCentral>(f =>
 				{
 					ListView projects = Find<ListView>(f, "listViewProjects");
 					Assert.Equal(new[] { "Small" }, projects.Items.Cast<ListViewItem>().Select(i => i.Text));
 					projects.Items[0].Selected = true;
 					Shoot(f, picture);
 					Click(f, "buttonOpen");
-				}));
+				});
+				// the logon dialog tests the server as a Project Server 2003, which a 2007 one does
+				// not answer: it says so, then the session already open lists the projects
+				if (psi)
+					Answer(() => Menu(main, "menuFileOpenProject"), Message("The connection to the server failed."), list);
+				else
+					Answer(() => Menu(main, "menuFileOpenProject"), list);
 				Assert.Equal("Small", main.mFile.mFileName);
 				Assert.Contains(main.mFile.AllTasks.Cast<Task>(), t => t.Name == "Build");
 			}

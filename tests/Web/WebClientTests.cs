@@ -294,9 +294,11 @@ namespace Velvario.Tests.Web
                     missing.AddRange(Undefined("PrepareLowerView", Answer("PrepareLowerView", "{\"ViewName\":\"" + name + "\",\"ItemUniqueId\":23,\"ItemType\":\"task\"}"), main, main));
                     Page("Views/" + lower.Split(':')[1] + ".aspx?" + Query + "&ViewType=lower&ViewName=" + Uri.EscapeDataString(name));
                 }
-                foreach (string dialog in new[] { "Open.aspx", "MoreViews.aspx", "Views/Zoom.aspx", "TimeScale.aspx", "HideColumn.aspx", "Sort.aspx" })
+                foreach (string dialog in new[] { "Open.aspx", "MoreViews.aspx", "Views/Zoom.aspx", "TimeScale.aspx", "HideColumn.aspx", "Sort.aspx", "FindTask.aspx", "GoTo.aspx",
+                    "MoreTables.aspx", "MoreFilters.aspx", "ColumnDefinition.aspx", "Layout.aspx", "ProjectInformation.aspx", "ExternalLinks.aspx", "ChangeLanguage.aspx",
+                    "About.aspx", "reports.aspx", "print/emailaddress.aspx" })
                     Page(dialog + "?" + Query);
-                Assert.Empty(missing);
+                Assert.True(missing.Count == 0, string.Join("; ", missing));
             }
         }
     }

@@ -208,7 +208,7 @@ namespace Velvario.Tests.WebPages
             {
                 string dialog = browser.GetStringAsync("PaginationPageSize.aspx?PerPage=150&Units=resources").Result;
                 Assert.Equal("150", Field(dialog, "Text1"));
-                Assert.Contains("&PagIndex=0&PagPage=' + rows", dialog);
+                Assert.Contains("p.PerPage = rows; p.PageIndex = 0; main._OpenView(main.ViewName());", dialog);
                 PageMethod(browser, "PrepareView", "{\"ViewName\":\"Resource Sheet\"}");
                 string page = browser.GetStringAsync("Views/ResourceSheetView.aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=Resource+Sheet&PagIndex=0&PagPage=1").Result;
                 Assert.Contains("First Resource", page);

@@ -45,6 +45,9 @@ namespace Velvario.Tests.WebPages
                 Assert.Contains("var page = '2_' + n, file = '" + f + "';", current);
                 string costs = Text(Get(browser, WebUtility.HtmlDecode(categories[2].Groups[1].Value)));
                 Assert.Contains("Budget Report Overbudget Tasks Overbudget Resources Earned Value", costs);
+                string assignments = Get(browser, WebUtility.HtmlDecode(categories[3].Groups[1].Value));
+                Assert.Contains("javascript:OpenReport('Who Does What When','Who+Does+What+When',2);", assignments);
+                Assert.Contains("'4_2': '4_1'", assignments);
             }
         }
 

@@ -545,11 +545,10 @@ function ServerLink() { new_window('ServerLink.aspx?Item=/', 'ServerLink', 450, 
 // Setup's OK the settings are kept on the server and in the page cookies; Print Preview opens the
 // preview window (print/printframes.aspx), Print the print dialog (print/prepare.aspx?redirect=printform),
 // of the main page's view or of the report named.
-function PrintChainQuery(report) { return 'mppfile=' + mppf + (report != null ? '&Report=true&ReportName=' + encodeURIComponent(report) : ''); }
-function PrintChainWindow(url, name, size) { var wh = size.split(','); return new_window(url, name, wh[0], wh[1]); }
+function PrintChainQuery(report) { return FileQuery() + (report != null ? '&Report=true&ReportName=' + encodeURIComponent(report) : ''); }
 function NewPageSetup() { }
 function NewPageSetupReport(name) { }
-function NewPageSetupPrintPreview() { PrintChainWindow('print/printframes.aspx?' + PrintChainQuery(null), 'PrintPreview', screen.availWidth + ',' + screen.availHeight); }
-function NewPageSetupPrintPreviewReport(name) { PrintChainWindow('print/printframes.aspx?' + PrintChainQuery(name), 'PrintPreview', screen.availWidth + ',' + screen.availHeight); }
-function NewPageSetupAndPrintForm() { PrintChainWindow('print/prepare.aspx?' + PrintChainQuery(null) + '&redirect=printform', 'Print', PrintFormWindowSize); }
-function NewPageSetupAndPrintFormReport(name) { PrintChainWindow('print/prepare.aspx?' + PrintChainQuery(name) + '&redirect=printform', 'Print', PrintFormWindowSize); }
+function NewPageSetupPrintPreview() { new_window('print/printframes.aspx?' + PrintChainQuery(null), 'PrintPreview', screen.availWidth, screen.availHeight); }
+function NewPageSetupPrintPreviewReport(name) { new_window('print/printframes.aspx?' + PrintChainQuery(name), 'PrintPreview', screen.availWidth, screen.availHeight); }
+function NewPageSetupAndPrintForm() { new_window('print/prepare.aspx?' + PrintChainQuery(null) + '&redirect=printform', 'Print', PrintFormWindowSize); }
+function NewPageSetupAndPrintFormReport(name) { new_window('print/prepare.aspx?' + PrintChainQuery(name) + '&redirect=printform', 'Print', PrintFormWindowSize); }

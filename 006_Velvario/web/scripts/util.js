@@ -11,7 +11,8 @@ function DoGoToTask(index, y, page)
 	if (page != null && page > 0)
 	{
 		frame.onload = function () { frame.onload = null; DoGoToTask(index, y); };
-		frame.src = 'Views/' + main.LastPage + '.aspx?mppfile=' + main.mppf + (main.pass ? '&pass=' + main.pass : '') + '&ViewName=' + main.LastViewName + '&PagIndex=' + (page - 1);
+		main.ViewPagination().PageIndex = page - 1;
+		main._OpenView(main.ViewName());
 		return;
 	}
 	// the Gantt chart shows its task sheet in a frame of its own

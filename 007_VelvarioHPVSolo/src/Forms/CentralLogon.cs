@@ -155,9 +155,8 @@ namespace Velvario.HPV_Solo.Forms
 
 		/// <summary>
 		/// Sets LogonNeeded only when a URL is configured, the server test succeeds, the machine is
-		/// not set offline, and no cookie is held yet. A held cookie (a session already open, e.g.
-		/// to Project Online, whose server does not answer this Project Server 2003 test) skips the
-		/// test. Every other path leaves it false after showing a message.
+		/// not set offline, and no cookie is held yet. Every other path leaves it false after
+		/// showing a message.
 		/// </summary>
 		private void CheckPreconditions()
 		{
@@ -173,10 +172,6 @@ namespace Velvario.HPV_Solo.Forms
 				|| Global.app.AppSettings.CollaborateURL == string.Empty)
 			{
 				MessageBox.Show(mNoUrl, Global.app.Text);
-				return;
-			}
-			if (Global.app.AppSettings.CollaborateMPP.mCookie != string.Empty)
-			{
 				return;
 			}
 			pResult = Global.app.AppSettings.CollaborateMPP.TestConnection(Global.app.AppSettings.CollaborateURL, pKey);

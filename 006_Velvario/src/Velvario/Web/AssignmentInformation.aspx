@@ -6,6 +6,7 @@
 	<title><%=Title%></title>
 	<META http-equiv="Content-Type" content="text/html; charset=unicode">
 	<link href="http://<%=Request.ServerVariables["SERVER_NAME"].ToString()%><%=Request.ApplicationPath%>/Themes/base/epc.css" type="text/css" rel="stylesheet">
+	<script type="text/javascript" src="Include/utils.js"></script>
 	<script type="text/javascript">
 	function btnCancel_Click() {
 		window.parent.returnValue = -1;

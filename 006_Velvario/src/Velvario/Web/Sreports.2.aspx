@@ -23,13 +23,13 @@
 			}
 			MM_reloadPage(true);
 
-		// the report n (1 to 6) of the category: its page Reports/rep_<category>_<n>.aspx where it has
-		// one, otherwise the print of the report by its name
-		var ReportPages = { '1_1': 1, '1_2': 1, '2_1': 1, '2_3': 1, '2_4': 1, '4_1': 1 };
+		// the report n (1 to 6) of the category: its page in Reports/ where it has one (Who Does What
+		// When, report 2 of the assignments, is rep_4_1), otherwise the print of the report by its name
+		var ReportPages = { '1_1': '1_1', '1_2': '1_2', '2_1': '2_1', '2_3': '2_3', '2_4': '2_4', '4_2': '4_1' };
 		function OpenReport(msg,msg2,n)
 		{
 		    var page = '<%=ReportID%>_' + n, file = '<%=HttpUtility.UrlEncode(mppfile).Replace("'", "%27")%>';
-		    mWindow =window.open(ReportPages[page] ? 'Reports/rep_' + page + '.aspx?mppfile=' + file : 'print/prepare.aspx?mppfile=' + file + '&Report=true&ReportName=' + msg2,'ReportWindow','status=yes,menubar=no,toolbar=yes,left=0,top=0,width=' + (screen.availWidth-30)  + ',height=' + (screen.availHeight-90));
+		    mWindow =window.open(ReportPages[page] ? 'Reports/rep_' + ReportPages[page] + '.aspx?mppfile=' + file : 'print/prepare.aspx?mppfile=' + file + '&Report=true&ReportName=' + msg2,'ReportWindow','status=yes,menubar=no,toolbar=yes,left=0,top=0,width=' + (screen.availWidth-30)  + ',height=' + (screen.availHeight-90));
 		    if (mWindow == null)
 		    {
 		        alert(popupBlockerMsg);
