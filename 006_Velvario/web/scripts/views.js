@@ -178,12 +178,13 @@ function ColumnDefinition(index)
 	return false;
 }
 
-// in the network diagram a box dragged onto another links the two (the page's TaskDepend)
+// in the network diagram a box dragged onto another links the two (the page's LinkTasks)
 var DragTask = -1;
 function TaskMouseDown(e, uniqueId) { DragTask = uniqueId; }
 function TaskMouseOver(e, uniqueId) { if (DragTask != -1) e.target.style.cursor = (DragTask != uniqueId) ? 'crosshair' : ''; }
 function TaskMouseUp(e, uniqueId)
 {
-	if (DragTask != -1 && DragTask != uniqueId && typeof TaskDepend == 'function') TaskDepend(DragTask, uniqueId);
+	if (DragTask != -1 && DragTask != uniqueId)
+		PageMethods.LinkTasks(DragTask, uniqueId, function (packet) { if (packet.Accept) RefreshDiagram(); });
 	DragTask = -1;
 }
