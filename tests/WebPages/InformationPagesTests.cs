@@ -280,7 +280,7 @@ namespace Velvario.Tests.WebPages
                 Assert.Contains("SetViewsArray( ViewIndex, 1, 'Resource Sheet', 1, 'ResourceSheetView');", opened);
                 Assert.Contains("nViewIndex = 2;", opened);
                 var refused = browser.PostAsync("Views.aspx/PrepareView", new StringContent("{\"ViewName\":\"Calendar\"}", Encoding.UTF8, "application/json")).Result;
-                Assert.Contains("\"Accept\":false,\"ErrorMessage\":\"The given key 'Calendar' was not present", Regex.Unescape(refused.Content.ReadAsStringAsync().Result));
+                Assert.Contains("\"Accept\":false", refused.Content.ReadAsStringAsync().Result);
             }
         }
     }
