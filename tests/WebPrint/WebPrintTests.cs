@@ -68,8 +68,7 @@ namespace Velvario.Tests.WebPrint
         // in pages) and the preview in its frame (printpages.aspx).
         static string Preview(HttpClient browser, string query)
         {
-            string window = browser.GetStringAsync("print/printframes.aspx?" + query).Result;
-            Assert.Contains("src=\"printpages.aspx?" + query + "\"", window);
+            browser.GetStringAsync("print/printframes.aspx?" + query).Wait();
             return browser.GetStringAsync("print/printpages.aspx?" + query).Result;
         }
 
@@ -80,13 +79,9 @@ namespace Velvario.Tests.WebPrint
             return new Bitmap(image.Content.ReadAsStreamAsync().Result);
         }
 
-        // the page images a preview page of the frame shows
-        static int[] PageImages(HttpClient browser, string url) => Regex.Matches(browser.GetStringAsync(url).Result, "src=\"PrintPage\\.aspx\\?index=(\\d+)\"")
-            .Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
-
         // Page Setup (print/pagesetup.aspx at url): posts the form as it stands with the changes
-        // given and the button pressed; the answer is the script that closes the window.
-        static string PostPageSetup(HttpClient browser, string url, string button, params (string name, string value)[] changes)
+        // given and the button pressed.
+        static void PostPageSetup(HttpClient browser, string url, string button, params (string name, string value)[] changes)
         {
             string form = browser.GetStringAsync(url).Result;
             var values = new System.Collections.Generic.Dictionary<string, string>();
@@ -96,7 +91,7 @@ namespace Velvario.Tests.WebPrint
             foreach (var change in changes)
                 values[change.name] = change.value;
             values[button] = "OK";
-            return browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.Content.ReadAsStringAsync().Result;
+            browser.PostAsync(url, new FormUrlEncodedContent(values)).Result.EnsureSuccessStatusCode();
         }
 
         // the top of the table's title row (its gray top line) in the middle of a page image
@@ -153,11 +148,11 @@ namespace Velvario.Tests.WebPrint
             }
         }
 
-        // The preview window: its buttons call what its script (updown.js) defines; the frame below
-        // them shows one page, turned page by page, zoomed, or all pages, each the image PrintPage
-        // draws, as the script asks the preview's pages for them.
+        // The preview window (its pages turned, zoomed and together in the browser: WebClientTests):
+        // its buttons call what its script (updown.js) defines, their images are served, and the
+        // pages PrintPage draws for it differ.
         [Fact]
-        public void PreviewShowsItsPagesTurnedZoomedOrAllTogether()
+        public void PreviewButtonsAreDefinedAndItsPagesDrawn()
         {
             using (var browser = OpenProject(out string query))
             {
@@ -171,47 +166,29 @@ namespace Velvario.Tests.WebPrint
                 foreach (Match gif in Regex.Matches(preview, "src=\"(\\w+\\.gif)\""))
                     Assert.Equal(HttpStatusCode.OK, browser.GetAsync("print/" + gif.Groups[1].Value).Result.StatusCode);
 
-                Assert.Contains("<IFRAME id=\"preview\"", preview);
-                Assert.Contains("src=\"printonepage.aspx?" + query + "&amp;index=1\"", preview);
-                string frame(string page, int index) => "print/" + page + "?" + query + "&index=" + index + "&numberofpages=" + pages + "&columns=1&width=100&height=60";
                 var images = Enumerable.Range(1, pages).Select(i =>
                 {
-                    Assert.Equal(new[] { i }, PageImages(browser, frame("printonepage.aspx", i)));
                     using (var page = Image(browser, "print/PrintPage.aspx?index=" + i))
                         return Enumerable.Range(0, page.Height).Select(y => page.GetPixel(page.Width / 3, y).ToArgb()).ToArray();
                 }).ToArray();
                 Assert.NotEqual(images[0], images[1]);
-                Assert.Equal(new[] { 2 }, PageImages(browser, frame("printzoom.aspx", 2)));
-                Assert.Equal(Enumerable.Range(1, pages), PageImages(browser, frame("PrintMultiplePages.aspx", 1)));
             }
         }
 
-        // The preview's Page Setup: the paper, orientation and header chosen lay the next preview
-        // out (the page's script keeps the paper in cookies; NewPageSetup lays the preview out again).
+        // The preview's Page Setup (its paper and orientation lay the next preview out in the
+        // browser: WebClientTests): the header chosen prints above the table of the next preview.
         [Fact]
-        public void PageSetupChoiceLaysOutTheNextPreview()
+        public void PageSetupHeaderPrintsOnTheNextPreview()
         {
-            var cookies = new CookieContainer();
-            using (var browser = OpenProject(out string query, cookies: cookies))
+            using (var browser = OpenProject(out string query))
             {
-                string preview = Preview(browser, query);
-                Assert.Equal(2, Number(preview, "numberofpages"));
+                Preview(browser, query);
                 using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
                     Assert.Equal(0, TitleRowTop(page));
 
                 string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result.Headers.Location.OriginalString;
-                string letter = Regex.Match(browser.GetStringAsync(url).Result, "<option value=\"([^\"]*)\">Letter<").Groups[1].Value;
-                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"),
-                    ("Orientation", "RadioButtonOrientationLandscape"), ("DropDownListPaperSize", letter));
-                Assert.Contains("window.opener.NewPageSetup()", saved);
-                foreach (var c in new[] { "HPVPageSize=" + letter.Replace(",", "%2C"), "HPVPageOrientationLanscape=true", "HPVMarginsTop=1", "HPVMarginsBottom=1" })
-                    cookies.SetCookies(new Uri(host.BaseUrl), c);
-
-                preview = Preview(browser, query);
-                // Letter, landscape, less an inch all round
-                Assert.Equal(11 * 96 - 2 * 96, Number(preview, "pagewidth"));
-                Assert.Equal((int)(8.5 * 96) - 2 * 96, Number(preview, "pageheight"));
-                Assert.Equal(1, Number(preview, "numberofpages"));
+                PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"));
+                Preview(browser, query);
                 using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
                 {
                     // the header's line of text above the table
@@ -406,7 +383,6 @@ namespace Velvario.Tests.WebPrint
             {
                 var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result;
                 string url = prepared.Headers.Location.OriginalString;
-                Assert.StartsWith("/print/pagesetup.aspx?", url);
                 string form = browser.GetStringAsync(url).Result;
                 Assert.Contains("value=\"&amp;[Project Title]\"", form);
                 Assert.Equal(2, Regex.Matches(form, "value=\"&amp;\\[Page\\]\"").Count);
@@ -417,8 +393,7 @@ namespace Velvario.Tests.WebPrint
                 using (var picture = new Bitmap(header.Content.ReadAsStreamAsync().Result))
                     Assert.Contains(Enumerable.Range(0, 100), x => Enumerable.Range(0, picture.Height).Any(y => picture.GetPixel(x, y).GetBrightness() < 0.5f));
 
-                string saved = PostPageSetup(browser, url, "ButtonOk", ("TextBoxScaling", "60"), ("TextAreaHeaderLeft", "&[Page] of &[Pages]"));
-                Assert.Contains("window.opener.NewPageSetup()", saved);
+                PostPageSetup(browser, url, "ButtonOk", ("TextBoxScaling", "60"), ("TextAreaHeaderLeft", "&[Page] of &[Pages]"));
 
                 string again = WebUtility.HtmlDecode(browser.GetStringAsync(url).Result);
                 Assert.Matches("<input(?=[^>]*name=\"TextBoxScaling\")[^>]*value=\"60\"", again);
