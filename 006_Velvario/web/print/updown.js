@@ -102,9 +102,10 @@ function printform() { openwindow('prepare.aspx?' + printquery() + '&redirect=pr
 function EmailAddressForm() { openwindow('emailaddress.aspx?' + printquery(), 'SendEmail', '465,170'); }
 
 // the page setup's callbacks (print/pagesetup.aspx): the preview lays the pages out anew
+// (those of a report, given its name, do the same)
 function NewPageSetup() { top.location.reload(); }
-function NewPageSetupReport(name) { top.location.reload(); }
-function NewPageSetupPrintPreview() { top.location.reload(); }
-function NewPageSetupPrintPreviewReport(name) { top.location.reload(); }
 function NewPageSetupAndPrintForm() { printform(); top.location.reload(); }
-function NewPageSetupAndPrintFormReport(name) { printform(); top.location.reload(); }
+var NewPageSetupReport = NewPageSetup;
+var NewPageSetupPrintPreview = NewPageSetup;
+var NewPageSetupPrintPreviewReport = NewPageSetup;
+var NewPageSetupAndPrintFormReport = NewPageSetupAndPrintForm;

@@ -114,8 +114,9 @@ function RefreshView()
 	CallPageMethod('PrepareView', { ViewName: ViewName() });
 }
 
-// the name of the view shown (LastViewName may come URL-encoded)
+// the name of the view shown, of the lower view (they may come URL-encoded)
 function ViewName() { return decodeURIComponent(LastViewName.replace(/\+/g, ' ')); }
+function LowerViewName() { return decodeURIComponent(LastLowerViewName.replace(/\+/g, ' ')); }
 
 // the file of the main page in a query
 function FileQuery() { return 'mppfile=' + mppf + (pass ? '&pass=' + pass : ''); }
@@ -160,7 +161,7 @@ function _OpenLowerView(viewName)
 }
 
 function _OpenLastView() { RefreshView(); }
-function _OpenLastLowerView() { _OpenLowerView(decodeURIComponent(LastLowerViewName.replace(/\+/g, ' '))); }
+function _OpenLastLowerView() { _OpenLowerView(LowerViewName()); }
 
 // ----- the menus as the view shown allows them
 // ScreenView's script of each view page resets the flags, sets those of its commands and has
@@ -239,11 +240,13 @@ function MenuText(name)
 // the state of an entry from a page method's answer: '0' disabled
 function MenuState(state) { return state == '0' ? 0 : null; }
 
-// an entry of a list (the names come escaped for a script text) that calls a function with its name
+// a name of a page method's list (escaped for a script text) as HTML
+function NameHtml(name) { return name.replace(/\\(.)/g, '$1').replace(/&/g, '&amp;').replace(/"/g, '&quot;').replace(/</g, '&lt;'); }
+
+// an entry of a list that calls a function with its name
 function MenuNameEntry(name, selected, call)
 {
-	var text = name.replace(/\\(.)/g, '$1').replace(/&/g, '&amp;').replace(/</g, '&lt;');
-	return [selected ? '&#10003;' : null, text, 'javascript:' + call + '(\'' + name + '\');', null, null];
+	return [selected ? '&#10003;' : null, NameHtml(name), 'javascript:' + call + '(\'' + name + '\');', null, null];
 }
 
 // puts a sub-menu where test finds its entry
@@ -314,19 +317,22 @@ function FilterToolbar(p)
 	var names = p.FilterCount > 0 ? p.FilterNames.split('%,%') : [], html = '<select id="toolFilter" onchange="MenuFilter(this.value);">';
 	for (var i = 0; i < names.length; i++)
 	{
-		var name = names[i].replace(/\\(.)/g, '$1').replace(/&/g, '&amp;').replace(/"/g, '&quot;').replace(/</g, '&lt;');
+		var name = NameHtml(names[i]);
 		html += '<option value="' + name + '"' + (i == p.SelectedFilterIndex ? ' selected' : '') + '>' + name + '</option>';
 	}
 	ToolbarPart('toolFilters').innerHTML = html + '</select>';
 }
 
 // ----- pagination: the pages of the view shown (the view pages report their items)
-function ViewPagination()
+// the entry of a list (Pagination, Timescales) for the view shown
+function OfViewShown(list)
 {
 	var name = ViewName();
-	for (var i = 0; i < Pagination.length; i++) if (Pagination[i].ViewName == name) return Pagination[i];
+	for (var i = 0; i < list.length; i++) if (list[i].ViewName == name) return list[i];
 	return null;
 }
+
+function ViewPagination() { return OfViewShown(Pagination); }
 
 function SetPageSizes(viewType, total)
 {
@@ -352,12 +358,7 @@ function PageQuery()
 	return p ? '&PagIndex=' + (p.PageIndex + 1) + '&PagPerPage=' + p.PerPage : '';
 }
 
-function ViewTimescale()
-{
-	var name = ViewName();
-	for (var i = 0; i < Timescales.length; i++) if (Timescales[i].ViewName == name) return Timescales[i];
-	return null;
-}
+function ViewTimescale() { return OfViewShown(Timescales); }
 
 // ----- the tasks and resources selected in the views; the lower view of a split window
 // shows the one selected last
@@ -384,7 +385,7 @@ function OpenLowerView(type, uniqueId)
 		LastLowerViewName = LastViewName;
 		LastLowerPage = /^Resource/.test(LastPage) ? 'ResourceFormView' : 'TaskFormView';
 	}
-	CallPageMethod('PrepareLowerView', { ViewName: decodeURIComponent(LastLowerViewName.replace(/\+/g, ' ')), ItemUniqueId: uniqueId, ItemType: type });
+	CallPageMethod('PrepareLowerView', { ViewName: LowerViewName(), ItemUniqueId: uniqueId, ItemType: type });
 }
 
 // Window > Split, Remove Split
@@ -547,8 +548,9 @@ function ServerLink() { new_window('ServerLink.aspx?Item=/', 'ServerLink', 450, 
 // of the main page's view or of the report named.
 function PrintChainQuery(report) { return FileQuery() + (report != null ? '&Report=true&ReportName=' + encodeURIComponent(report) : ''); }
 function NewPageSetup() { }
-function NewPageSetupReport(name) { }
-function NewPageSetupPrintPreview() { new_window('print/printframes.aspx?' + PrintChainQuery(null), 'PrintPreview', screen.availWidth, screen.availHeight); }
-function NewPageSetupPrintPreviewReport(name) { new_window('print/printframes.aspx?' + PrintChainQuery(name), 'PrintPreview', screen.availWidth, screen.availHeight); }
-function NewPageSetupAndPrintForm() { new_window('print/prepare.aspx?' + PrintChainQuery(null) + '&redirect=printform', 'Print', PrintFormWindowSize); }
-function NewPageSetupAndPrintFormReport(name) { new_window('print/prepare.aspx?' + PrintChainQuery(name) + '&redirect=printform', 'Print', PrintFormWindowSize); }
+function NewPageSetupPrintPreview(report) { new_window('print/printframes.aspx?' + PrintChainQuery(report), 'PrintPreview', screen.availWidth, screen.availHeight); }
+function NewPageSetupAndPrintForm(report) { new_window('print/prepare.aspx?' + PrintChainQuery(report) + '&redirect=printform', 'Print', PrintFormWindowSize); }
+// a report's page setup calls them with the report's name
+var NewPageSetupReport = NewPageSetup;
+var NewPageSetupPrintPreviewReport = NewPageSetupPrintPreview;
+var NewPageSetupAndPrintFormReport = NewPageSetupAndPrintForm;

@@ -237,7 +237,8 @@ namespace Velvario.Web
 			try
 			{
 				string path = session["AbsolutePath"] as string;
-				if (path == null && !mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase) && !mppfile.StartsWith("MSPCID=(", StringComparison.OrdinalIgnoreCase))
+				int odbcProject = ServerProject(mppfile, "DSN="), centralProject = ServerProject(mppfile, "MSPCID=");
+				if (path == null && odbcProject < 0 && centralProject < 0)
 				{
 					string name = Path.GetFileName(mppfile.Replace('\\', '/'));
 					if (name == "")
@@ -252,22 +253,21 @@ namespace Velvario.Web
 					session["lang"] = lang;
 				}
 				MPPFile mpp;
-				int odbcProject;
-				string connection = OdbcProject(mppfile, out odbcProject);
-				if (connection != null)
+				if (odbcProject >= 0)
 				{
-					// a project of an ODBC database (DSNProjects, odbcdatasource)
+					// a project of an ODBC database (DSNProjects, odbcdatasource): the connection
+					// string is the rest after "DSN=(ID)"
 					mpp = new MPPFile("", 0, lang);
 					mpp.OptionsViewDate = new OptionsViewDate(lang);
-					mpp.LoadODBC(connection, odbcProject);
+					mpp.LoadODBC("DSN=" + mppfile.Substring(mppfile.IndexOf(')') + 1), odbcProject);
 				}
-				else if (mppfile.StartsWith("MSPCID=(", StringComparison.OrdinalIgnoreCase))
+				else if (centralProject >= 0)
 				{
 					// a project of Project Server (MSPCentralProjects: "MSPCID=(ID)"), through the
 					// session's logged-on connection
 					mpp = new MPPFile("", 0, lang);
 					mpp.OptionsViewDate = new OptionsViewDate(lang);
-					mpp.LoadMSPCentral((MPPCentral)session["MSPCentral"], int.Parse(mppfile.Substring(8, mppfile.IndexOf(')') - 8)));
+					mpp.LoadMSPCentral((MPPCentral)session["MSPCentral"], centralProject);
 				}
 				else
 				{
@@ -300,17 +300,14 @@ namespace Velvario.Web
 		}
 
 		/// <summary>
-		/// The connection string and project ID of a project of an ODBC database, as the database
-		/// pages name it: the connection string with "(ID)" after "DSN=" ("DSN=(7)Plans;UID=x" is
-		/// project 7 of "DSN=Plans;UID=x"); null for a project file.
+		/// The ID of a project of a database or server, as its pages name it: "(ID)" after the
+		/// prefix ("DSN=(7)Plans;UID=x" is project 7 of the ODBC connection "DSN=Plans;UID=x",
+		/// "MSPCID=(7)" project 7 of Project Server); -1 for a project file.
 		/// </summary>
-		static string OdbcProject(string mppfile, out int project)
+		static int ServerProject(string mppfile, string prefix)
 		{
-			project = -1;
-			if (!mppfile.StartsWith("DSN=(", StringComparison.OrdinalIgnoreCase)) return null;
-			int close = mppfile.IndexOf(')');
-			project = int.Parse(mppfile.Substring(5, close - 5));
-			return "DSN=" + mppfile.Substring(close + 1);
+			if (!mppfile.StartsWith(prefix + "(", StringComparison.OrdinalIgnoreCase)) return -1;
+			return int.Parse(mppfile.Substring(prefix.Length + 1, mppfile.IndexOf(')') - prefix.Length - 1));
 		}
 
 		/// <summary>A connection string as the database pages pass it to the main page in mppfile.</summary>
