@@ -62,8 +62,10 @@ namespace Velvario.Tests.WebPages
                 string f = "?mppfile=" + WebUtility.UrlEncode(mppfile);
                 string summary = Text(Get(browser, "Reports/rep_1_1.aspx" + f));
                 Assert.Contains("Start: 1/7/03 08:00 Finish: 3/18/03 08:00", summary);
-                Assert.Contains("Work: 500 hrs", summary);
-                Assert.Contains("Cost: £3,526.25", summary);
+                // the project's totals, from its summary task (which the session's file leaves
+                // out of its tasks), not First Task's 500 hrs and £3,526.25
+                Assert.Contains("Work: 580 hrs", summary);
+                Assert.Contains("Cost: £4,171.25", summary);
                 Assert.Contains("Total tasks: 22 Work resources: 2 Overallocated resources: 0 Material resources: 0 Total resources: 2", summary);
                 string top = Text(Get(browser, "Reports/rep_1_2.aspx" + f));
                 Assert.Matches("1 First Task 50 days .* 4 Recurring Task 21 days .* 7 Task Relationships 5 days 1/7/03 08:00 1/14/03 08:00 0% £645.00 80 hrs", top);

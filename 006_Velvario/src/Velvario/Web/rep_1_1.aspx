@@ -3,7 +3,7 @@
 <HTML>
 	<HEAD>
 		<title>Project Viewer - "<%=Server.HtmlEncode(txtProject)%>"</title>
-		<meta http-equiv="Content-Type" content="text/html; charset=iso-8859-1">
+		<meta http-equiv="Content-Type" content="text/html; charset=utf-8">
 		<meta http-equiv="Content-Language" content="en-us">
 		<link rel="stylesheet" type="text/css" href="../<%=Session["sThemePath"]%>epc.css">
 	</HEAD>

@@ -99,10 +99,11 @@ namespace Velvario.Web
                 txtProject = mpp.ProjectHeader.ProjectTab;
 
                 System.Collections.ArrayList alltasks = mpp.AllTasks;
-                // The figures are read from the first task in AllTasks only. With no tasks, every
-                // date, duration, work and cost field stays an empty string.
-                if (alltasks.Count > 0) {
-                    Task task = (Task)alltasks[0];
+                // The figures are read from the project summary task (unique ID 0), which
+                // Utils.OpenMppFile leaves out of AllTasks when the file does not show it. Without
+                // one, every date, duration, work and cost field stays an empty string.
+                Task task = mpp.getTaskByUniqueID(0);
+                if (task != null) {
                     mDates_Start 			= task.Start.ToString();
                     mDates_Finish 			= task.Finish.ToString();
 
