@@ -249,6 +249,19 @@ namespace Velvario.Tests.Web
             Assert.Contains("src=\"PrintPage.aspx?index=2\" width=\"601\" height=\"367\"", notes[16]);
         }
 
+        // View > Reports, Overview: a report without a page of its own opens its print preview
+        // (print/prepare.aspx goes on to it): Working Days in two pages, one for each base calendar
+        // of the file; Critical Tasks has nothing to show, as the file holds no Critical filter.
+        [Fact]
+        public void ReportWithoutAPageOpensItsPrintPreview()
+        {
+            const string Reports = "win:Reports:", Report = "win:ReportWindow:";
+            string[] notes = Browse("View>Reports...", Reports + "click:a", Reports + "click:a[href*=\"OpenReport('Working\"]", Report + "text:#divTop",
+                Reports + "click:a[href*=\"OpenReport('Critical\"]", Report + "text:script");
+            Assert.Contains("text 1 / 2 pages", notes[4]);
+            Assert.Contains("alert(' There is no data to print. ' );window.close();", notes[6]);
+        }
+
         // Names of the functions a script defines: function declarations, functions and values
         // assigned to a name.
         static HashSet<string> Defined(string script) => new HashSet<string>(Regex.Matches(script,

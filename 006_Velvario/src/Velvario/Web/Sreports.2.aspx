@@ -24,11 +24,16 @@
 			MM_reloadPage(true);
 
 		// the report n (1 to 6) of the category: its page in Reports/ where it has one (Who Does What
-		// When, report 2 of the assignments, is rep_4_1), otherwise the print of the report by its name
+		// When, report 2 of the assignments, is rep_4_1), otherwise the print preview of the report by
+		// its name, with the values its filter asks for (Value1, Value2): the resource of the To Do
+		// List, the dates of Tasks Starting Soon and of Should Have Started Tasks, from the boxes below
 		var ReportPages = { '1_1': '1_1', '1_2': '1_2', '2_1': '2_1', '2_3': '2_3', '2_4': '2_4', '4_2': '4_1' };
 		function OpenReport(msg,msg2,n)
 		{
 		    var page = '<%=ReportID%>_' + n, file = '<%=HttpUtility.UrlEncode(mppfile).Replace("'", "%27")%>';
+		    var values = msg == repToDoList ? ['ddlResources'] : msg == repTasksStartingSoon ? ['txtStartAfter', 'txtStartBefore'] : msg == repShouldHaveStartedTasks ? ['txtStartBy'] : [];
+		    for (var i = 0; i < values.length; i++)
+		        msg2 += '&Value' + (i + 1) + '=' + encodeURIComponent(document.getElementById(values[i]).value);
 		    mWindow =window.open(ReportPages[page] ? 'Reports/rep_' + ReportPages[page] + '.aspx?mppfile=' + file : 'print/prepare.aspx?mppfile=' + file + '&Report=true&ReportName=' + msg2,'ReportWindow','status=yes,menubar=no,toolbar=yes,left=0,top=0,width=' + (screen.availWidth-30)  + ',height=' + (screen.availHeight-90));
 		    if (mWindow == null)
 		    {

@@ -256,6 +256,8 @@ namespace Velvario.Web.HReports
 
             if (RereportsType != ReportsStandardEnum.Unknown)
             {
+                // the report classes read their texts and column titles from this language
+                Velvario.HReports.Global.lang = file.Lang;
                 if (FromCache)
                 {
                     // The cached report is reused as stored, whatever type it was built for. The

@@ -183,11 +183,15 @@ namespace Velvario.Web.HReports
 				return false;
 			}
 		}
+		/// <summary>
+		/// As in the desktop's report catalogue: a report whose table or filter the project does
+		/// not hold (a file keeps only those its views use) has nothing to show.
+		/// </summary>
 		public bool HasDataToPrint
 		{
 			get
 			{
-				return Computations.NumberOfRows > 0;
+				return mTable != null && mFilter != null && Computations.NumberOfRows > 0;
 			}
 		}
 		

@@ -45,7 +45,10 @@ namespace Velvario.Web.Print
 			string redirectTo = Request["redirect"];
 			string newQS = "";
 
-			// Without a redirect parameter, phase two does nothing.
+			// Without a redirect parameter, a report goes on to its print preview (the reports
+			// pages open it so), and anything else does nothing in phase two.
+			if( redirectTo == null && Request["Report"] != null )
+				Response.Redirect("printframes.aspx?" + Request.QueryString, true);
 			if( redirectTo != null )
 			{
 				redirectTo = redirectTo.ToLower();
