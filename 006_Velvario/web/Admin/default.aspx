@@ -19,8 +19,22 @@
 			document.getElementById('textHide').value = Join('listMenuDisabled', '-', '');
 			document.getElementById('textServerLink').value = Join('listMPPPath', '*', '');
 			document.getElementById('textAllow').value = Join('listODBCAllow', '', ',');
-			alert('<%=HttpUtility.JavaScriptStringEncode(AlertMessage)%>');
+			// no entry is sent chosen: the server knows only the entries it listed (it fails on the others)
+			var lists = ['listMenuEnabled', 'listMenuDisabled', 'listMPPPath', 'listODBCAllow', 'listODBCDeny'];
+			for (var i = 0; i < lists.length; i++) document.getElementById(lists[i]).selectedIndex = -1;
 			return true;
+		}
+		// the ODBC tab: all data sources (ODBC_USE yes), or those allowed (ODBC_ALLOWED_DSN_LIST) and the others
+		function ShowDSN(all)
+		{
+			var lists = { listODBCAllow: all ? <%=AllDSNList%> : <%=AllowDSNList%>, listODBCDeny: all ? [] : <%=DenyDSNList%> };
+			for (var id in lists)
+			{
+				var list = document.getElementById(id);
+				list.options.length = 0;
+				for (var i = 0; i < lists[id].length; i++) list.options.add(new Option(lists[id][i], lists[id][i]));
+				list.disabled = all;
+			}
 		}
 		// moves the selected entries of one list to another
 		function Move(from, to)
@@ -102,12 +116,13 @@
 		</table>
 		<asp:TextBox id="textServerLink" runat="server" style="DISPLAY:none" /></fieldset>
 		<fieldset><legend><%=TabNames[6]%></legend><table class="Content">
-			<tr title="<%=HttpUtility.HtmlAttributeEncode(ShortDescriptions[31].ToolTip)%>"><td colspan="3"><asp:RadioButton id="radioAllDSN" runat="server" GroupName="radioDSN" /> <asp:RadioButton id="radioAllowedDSN" runat="server" GroupName="radioDSN" /></td></tr>
+			<tr title="<%=HttpUtility.HtmlAttributeEncode(ShortDescriptions[31].ToolTip)%>"><td colspan="3"><asp:RadioButton id="radioAllDSN" runat="server" GroupName="radioDSN" onclick="ShowDSN(true);" /> <asp:RadioButton id="radioAllowedDSN" runat="server" GroupName="radioDSN" onclick="ShowDSN(false);" /></td></tr>
 			<tr><td><asp:Label id="labelAlow" runat="server" /><br /><asp:ListBox id="listODBCAllow" runat="server" SelectionMode="Multiple" Rows="6" /></td>
 				<td><input type="button" value="&gt;" onclick="Move('listODBCAllow', 'listODBCDeny');" /><br /><input type="button" value="&lt;" onclick="Move('listODBCDeny', 'listODBCAllow');" /></td>
 				<td><asp:Label id="labelDeny" runat="server" /><br /><asp:ListBox id="listODBCDeny" runat="server" SelectionMode="Multiple" Rows="6" /></td></tr>
 		</table>
 		<asp:TextBox id="textAllow" runat="server" style="DISPLAY:none" /></fieldset>
+		<SCRIPT type="text/javascript">document.getElementById(<%=radioDSNAll%> ? 'radioAllDSN' : 'radioAllowedDSN').checked = true; ShowDSN(<%=radioDSNAll%>);</SCRIPT>
 		<fieldset><legend><%=TabNames[7]%></legend><table class="Content">
 			<tr title="<%=HttpUtility.HtmlAttributeEncode(ShortDescriptions[32].ToolTip)%>"><td><asp:Label id="labelSharePointUserName" runat="server" /></td><td><asp:TextBox id="textSharePointUserName" runat="server" /></td></tr>
 			<tr><td><asp:Label id="labelSharePointPassword" runat="server" /></td><td><asp:TextBox id="textSharePointPassword" runat="server" TextMode="Password" /></td></tr>

@@ -432,7 +432,7 @@ namespace Velvario.Web
 		{
 			string setting = ConfigurationManager.AppSettings["LoadSubprojects"];
 			MPPFile mpp = session["MPP"] as MPPFile;
-			if (mpp == null || setting == null || setting.ToLower() != "true")
+			if (mpp == null || setting == null || setting.ToLower() != "yes")
 				return;
 			SortedList passwords = new SortedList();
 			bool loaded = false;

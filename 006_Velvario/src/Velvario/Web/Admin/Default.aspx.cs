@@ -195,6 +195,7 @@ namespace Velvario.Web.Admin
             this.Title = Utils.LangValue(mLang, "kAdmin");
             // Buttons
             mOk = Utils.LangValue(mLang, "kApply_na");
+            btnOK.Text = mOk;
             mCancel = Utils.LangValue(mLang, "kCancel_na");
             // Restart server alert message
             AlertMessage = Utils.LangValue(mLang, "kAdmin_Alert");
@@ -837,6 +838,8 @@ namespace Velvario.Web.Admin
             SetLanguage();
 
             LoadValues();
+            // the settings are saved: say so
+            ClientScript.RegisterStartupScript(GetType(), "Saved", "alert('" + System.Web.HttpUtility.JavaScriptStringEncode(AlertMessage) + "');", true);
         }
 
         private void InitializeComponent()
