@@ -2,8 +2,8 @@
 # Serves the web viewer (006) on 127.0.0.1 with Apache and mod_mono from Debian's packages
 # (apache2, libapache2-mod-mono, mono-apache-server4; .ci/setup-web.sh installs them).
 # xsp4 crashes at start with this Mono, so mod-mono-server4 is started here on a Unix socket for
-# the application folder, and an Apache of its own (own config and run folder, listening on
-# 127.0.0.1:PORT, MonoRunXSP False) hands every request to it.
+# the application folder (and again whenever it ends), and an Apache of its own (own config and
+# run folder, listening on 127.0.0.1:PORT, MonoRunXSP False) hands every request to it.
 #   usage: start-web.sh [APPDIR] [PORT]     (APPDIR: the folder the build lays out, bin/web)
 #          start-web.sh --stop
 set -euo pipefail
@@ -26,10 +26,17 @@ stop
 mkdir -p "$run" "$app/Files/Mpp" "$app/Files/Cache"
 sock=$run/mod_mono.sock
 export MONO_IOMAP=all
-nohup mod-mono-server4 --filename "$sock" --applications "/:$app" --nonstop >"$run/mono.log" 2>&1 &
+# mod-mono-server4 ends when the application must start again (on a change of web.config, which
+# the admin page's save writes): it is started again at once, its socket made writable for Apache
+nohup bash -c 'trap "kill \$m; exit" TERM
+  while :; do
+    rm -f "$1"; mod-mono-server4 --filename "$1" --applications "/:$2" --nonstop & m=$!
+    for _ in $(seq 100); do [ -S "$1" ] && break; sleep 0.2; done
+    chmod 666 "$1"; wait $m
+  done' restart "$sock" "$app" >"$run/mono.log" 2>&1 &
 echo $! >"$run/mono.pid"
 for _ in $(seq 100); do [ -S "$sock" ] && break; sleep 0.2; done
-[ -S "$sock" ] || { echo "start-web.sh: mod-mono-server4 did not start (see $run/mono.log)" >&2; exit 1; }
+[ -S "$sock" ] || { echo "start-web.sh: mod-mono-server4 did not start (see $run/mono.log)" >&2; stop; exit 1; }
 chmod 666 "$sock"
 mods=/usr/lib/apache2/modules
 user=$(id -un); group=$(id -gn); [ "$(id -u)" = 0 ] && user=www-data && group=www-data
