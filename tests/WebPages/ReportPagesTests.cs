@@ -132,7 +132,7 @@ namespace Velvario.Tests.WebPages
         }
 
         // The administrator's page keeps to the licence; its tests of a server folder and of
-        // Project Server post back to TestConnection.aspx
+        // Project Server post back to TestConnection.aspx, which answers in two lines
         [Fact]
         public void AdminPageKeepsToTheLicenceAndItsConnectionTestsTryTheServers()
         {
@@ -146,12 +146,39 @@ namespace Velvario.Tests.WebPages
                     string url = "Admin/TestConnection.aspx?type=" + type + "&path=" + WebUtility.UrlEncode(path);
                     string wait = Get(browser, url);
                     Assert.Contains("document.frmTest.submit();", wait);
-                    return Regex.Match(Post(browser, url, wait).Content.ReadAsStringAsync().Result, "<span id=\"labelTest\"[^>]*>([^<]*)").Groups[1].Value;
+                    return Regex.Match(Post(browser, url, wait).Content.ReadAsStringAsync().Result, "<span id=\"labelTest\"[^>]*>(.*?)</span>").Groups[1].Value;
                 }
-                Assert.StartsWith("The folder can be reached.", Test("SL", pages.Share));
-                Assert.StartsWith("The folder could not be reached.", Test("SL", pages.Share + "-missing"));
-                Assert.StartsWith("The connection to Project Server works.", Test("PC", pages.server.Url + "/"));
-                Assert.StartsWith("The connection to Project Server failed.", Test("PC", "http://127.0.0.1:1/"));
+                Assert.Equal("The folder can be reached.<BR>The settings can be saved.", Test("SL", pages.Share));
+                Assert.StartsWith("The folder could not be reached.<BR>", Test("SL", pages.Share + "-missing"));
+                Assert.StartsWith("The connection to Project Server works.<BR>", Test("PC", pages.server.Url + "/"));
+                Assert.StartsWith("The connection to Project Server failed.<BR>", Test("PC", "http://127.0.0.1:1/"));
+            }
+        }
+
+        // The administrator's save writes web.config (here the log-off page of its General tab),
+        // which makes the application start again: the site goes on answering, with the setting
+        // saved; so it does when web.config is put back
+        [Fact]
+        public void SiteGoesOnAnsweringWithTheSettingsSavedInWebConfig()
+        {
+            string config = Path.Combine(host.AppDir, "web.config"), served = File.ReadAllText(config);
+            string LogOffTo(string expected)
+            {
+                string location = null;
+                for (var until = DateTime.Now.AddMinutes(2); location != expected && DateTime.Now < until; System.Threading.Thread.Sleep(500))
+                    using (var browser = host.Browser())
+                        location = browser.GetAsync("LogOff.aspx").Result.Headers.Location?.OriginalString;
+                return location;
+            }
+            try
+            {
+                File.WriteAllText(config, served.Replace("key=\"LogOff_RedirectTo\" value=\"Default.aspx\"", "key=\"LogOff_RedirectTo\" value=\"Default.aspx?upload=1\""));
+                Assert.Equal("/Default.aspx?upload=1", LogOffTo("/Default.aspx?upload=1"));
+            }
+            finally
+            {
+                File.WriteAllText(config, served);
+                Assert.Equal("/Default.aspx", LogOffTo("/Default.aspx"));
             }
         }
 
