@@ -48,14 +48,18 @@
 			document.getElementById('preview').innerHTML = '<%=kFRMTimescale_Preview%>: ' + Select(tier + '_Units').options[Select(tier + '_Units').selectedIndex].text + ' x ' + Select(tier + '_Count').value
 				+ ' = ' + Math.round(perDay * parseInt(Select(tier + '_Count').value) * parseInt(Select('Size').value) / 100) + ' px';
 		}
-		// the view of the main page again, with these tiers
+		// the view of the main page again, with these tiers, which the main page keeps for the view
 		function _Submit()
 		{
-			var main = window.opener;
+			var main = window.opener, t = (main != null && main.ViewTimescale != null) ? main.ViewTimescale() : null;
 			var query = '&TsSize=' + Select('Size').value + '&NumTiers=' + Select('Show').value;
 			var names = ['Top', 'Middle', 'Bottom'];
+			if (t != null) { t.Size = parseInt(Select('Size').value); t.Show = parseInt(Select('Show').value); }
 			for (var i = 0; i < names.length; i++)
+			{
 				query += '&' + names[i] + 'Units=' + Select(names[i] + '_Units').value + '&' + names[i] + 'Count=' + Select(names[i] + '_Count').value;
+				if (t != null) { t[names[i] + 'Units'] = Select(names[i] + '_Units').value; t[names[i] + 'Count'] = parseInt(Select(names[i] + '_Count').value); }
+			}
 			if (main != null && main.ViewFrame != null)
 				main.ViewFrame('frmViews').src = 'Views/' + main.LastPage + '.aspx?mppfile=' + main.mppf + (main.pass ? '&pass=' + main.pass : '') + '&ViewName=' + main.LastViewName + query;
 			window.close();

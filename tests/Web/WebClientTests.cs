@@ -163,6 +163,27 @@ namespace Velvario.Tests.Web
             Assert.Contains("entries Column...|Hide Column...", notes[12]);
         }
 
+        // Format > Timescale: its tabs and Show list name the tiers; a tier's units smaller than
+        // those of the tier below are refused (the bottom tier's, then with three tiers the
+        // middle's); OK shows the view in the tiers chosen, and the dialog opens on them again.
+        [Fact]
+        public void TimescaleRefusesAWrongTierOrderAndOpensAgainOnTheTiersChosen()
+        {
+            const string Dialog = "win:TimeScale:";
+            string[] notes = Browse("Format>Timescale...", Dialog + "text:tr:has(> td > #toptab_lnk)", Dialog + "text:td:has(> #DropDownList_Show)",
+                Dialog + "click:#DropDownList_Bottom_Units option[value='m']", Dialog + "click:#DropDownList_Show option[value='3']",
+                Dialog + "click:#DropDownList_Middle_Units option[value='q']", Dialog + "click:#DropDownList_Bottom_Count option[value='2']",
+                Dialog + "click:input[value='OK']", "Format>Timescale...");
+            Assert.Contains("text Top Tier Middle Tier Bottom Tier", Regex.Replace(notes[2], "\\s+", " "));
+            Assert.Contains("One tier (Middle) Two tiers (Middle, Bottom) Three tiers (Top, Middle, Bottom)", Regex.Replace(notes[3], "\\s+", " "));
+            string mismatch = "alert Tier size mismatch: An upper tier has less time per tick than one of the tiers below it.";
+            Assert.Contains(mismatch, notes[4]);
+            Assert.Contains(mismatch, notes[6]);
+            string tiers = "&TsSize=100&NumTiers=3&TopUnits=m&TopCount=1&MiddleUnits=w&MiddleCount=1&BottomUnits=d&BottomCount=2";
+            Assert.Contains("view Views/TrackingGantt.aspx?" + Query + "&ViewName=Gantt+Chart" + tiers, notes[8]);
+            Assert.Contains("TimeScale.aspx?" + Query + tiers + " 200", notes[9]);
+        }
+
         // Link, Unlink, Indent and Outdent go to the task sheet's page methods with the tasks
         // selected (Ctrl adds one), which then draws its rows again; a summary task's outline
         // symbol and Project > Outline hide and show its subtasks, Project > Show an outline level.

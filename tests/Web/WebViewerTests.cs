@@ -109,6 +109,8 @@ namespace Velvario.Tests.Web
             using (var browser = host.Browser())
             {
                 string form = browser.GetStringAsync("Default.aspx?upload=1").Result;
+                // before an upload the page tells no error
+                Assert.Contains("<TD>If a file does not open, the reason is shown here. </TD>", form);
                 string main = MainPage(Post(browser, form, Sample("task-links-project98-mpp8.mpp"), null));
                 string mppfile = Query(main, "mppfile");
                 Assert.True(File.Exists(Path.Combine(host.AppDir, "Files", "Mpp", mppfile)));

@@ -77,14 +77,16 @@ namespace Velvario.Tests.WebPages
             }
         }
 
-        // Edit > Go To: the task of the ID typed, selected in the view; an ID that is no number is refused.
+        // Edit > Go To: the task of the ID typed, selected in the view; an ID that no task has, or
+        // that is no number, is refused.
         [Fact]
-        public void GoToShowsTheTaskOfTheIdAndRefusesAnIdThatIsNoNumber()
+        public void GoToShowsTheTaskOfTheIdAndRefusesAnIdOfNoTaskOrNoNumber()
         {
             using (var browser = OpenSample(host, out string mppfile))
             {
                 string url = "GoTo.aspx?mppfile=" + WebUtility.UrlEncode(mppfile);
                 Assert.Contains("GoToTask(7, -1);", PostText(browser, url, "TextBox_ID", "8", "btnOk", "OK"));
+                Assert.Contains("alert('There is no task with this ID.');", PostText(browser, url, "TextBox_ID", "99", "btnOk", "OK"));
                 Assert.Contains("alert('The ID must be a number.');", PostText(browser, url, "TextBox_ID", "abc", "btnOk", "OK"));
             }
         }
