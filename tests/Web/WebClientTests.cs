@@ -231,6 +231,7 @@ namespace Velvario.Tests.Web
             Assert.Contains("tool All Resources\n1 2", notes[8]);
             Assert.Contains("TypeMaterial LabelInitials", notes[8]);
             Assert.Contains("1WorkFR", notes[8]);
+            Assert.Contains("£10.00/hr", notes[8]);
             Assert.DoesNotContain("First Resource", notes[8]);
             Assert.DoesNotContain("2WorkSR", notes[8]);
             Assert.Contains("view Views/ResourceSheetView.aspx?" + Query + "&ViewName=Resource%20Sheet&PagIndex=1&PagPage=1", notes[10]);

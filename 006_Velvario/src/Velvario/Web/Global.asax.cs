@@ -95,6 +95,13 @@ namespace Velvario.Web
 				Session.Timeout = Number("Session_Timeout", Session.Timeout);
 		}
 
+		// the pages are written in web.config's responseEncoding (UTF-8); Mono names it in the
+		// Content-Type only once the response's Charset is set
+		protected void Application_BeginRequest(object sender, EventArgs e)
+		{
+			Response.Charset = Response.ContentEncoding.WebName;
+		}
+
 		protected void Session_End(object sender, EventArgs e)
 		{
 			Users.RemoveUser(Session.SessionID);
