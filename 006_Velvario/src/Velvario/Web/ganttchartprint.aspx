@@ -17,7 +17,7 @@
     cursor:pointer;
 }
 </style>
-		<STYLE type="text/css">@import url("<%=Session["sThemePath"]%>style.css");</STYLE>
+		<STYLE type="text/css">@import url("../<%=Session["sThemePath"]%>style.css");</STYLE>
 		<script>
 			var timeToWait = 20000;
 			function PingServer()
