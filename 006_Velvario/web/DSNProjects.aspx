@@ -29,7 +29,7 @@
 			// sorts the list by a column; a second click on the same column reverses it
 			function SortBy(field)
 			{
-				var f = document.frmOpenODBC;
+				var f = document.getElementById('frmOpenODBC');
 				f.SortByType.value = (f.SortByField.value == field && f.SortByType.value != 'DESC') ? 'DESC' : 'ASC';
 				f.SortByField.value = field;
 				f.Operation.value = 'SORT';
@@ -42,9 +42,9 @@
 					alert( '<%=Utils.LangValueAp(lang, "kFRMODBC_CP_Alert")%>' );
 					return;
 				}
-				document.frmOpenODBC.Operation.value = "OPEN";
-				document.frmOpenODBC.ProjectID.value = iSelRow;
-				document.frmOpenODBC.submit();
+				document.getElementById('Operation').value = "OPEN";
+				document.getElementById('ProjectID').value = iSelRow;
+				document.getElementById('frmOpenODBC').submit();
 			}
 		</SCRIPT>
 	</HEAD>

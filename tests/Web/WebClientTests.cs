@@ -52,14 +52,16 @@ namespace Velvario.Tests.Web
         // What the main page did at its start and at each step, as lines: "open URL STATUS",
         // "post URL BODY -> JSToInvoke (or the answer's HTML)", "entries a|-disabled|---",
         // "text ...", "alert ...", and the view frames' pages, the toolbar's text. No script
-        // error may happen in any of its frames.
-        string[] Browse(params string[] steps)
+        // error may happen in any of its frames. The sample project, or the project of the query given.
+        string[] Browse(params string[] steps) => Browse(host, Query, steps);
+
+        internal static string[] Browse(WebHost host, string query, params string[] steps)
         {
             string page = "webclient-" + Guid.NewGuid().ToString("N") + ".html";
             System.IO.File.Copy(Path.Combine(host.Root, "tests", "Web", "mainpage.html"), Path.Combine(host.AppDir, page));
             try
             {
-                string url = host.BaseUrl + page + "?" + Query + "&steps=" + Uri.EscapeDataString(string.Join("|", steps));
+                string url = host.BaseUrl + page + "?" + query + "&steps=" + Uri.EscapeDataString(string.Join("|", steps));
                 var start = new ProcessStartInfo("chromium-headless-shell", "--no-sandbox --enable-logging=stderr --v=0 --virtual-time-budget="
                     + (steps.Length + 3) * 4000 + " --dump-dom \"" + url + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
                 using (var chromium = Process.Start(start))

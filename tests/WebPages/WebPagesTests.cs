@@ -303,6 +303,17 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // File > Open via ODBC in the browser, on a project of the data source: a click on a column
+        // of the data source's projects sorts them by it
+        [Fact]
+        public void OdbcProjectsSortByTheColumnClickedInTheBrowser()
+        {
+            const string Odbc = "win:ODBC:";
+            string[] notes = WebClientTests.Browse(host, "mppfile=" + Uri.EscapeDataString("Dsn=(1)" + WebPagesHost.Dsn), "File>Open via ODBC...",
+                Odbc + "click:input[value='" + WebPagesHost.Dsn + "']", Odbc + "click:#btnOk", Odbc + "click:#colProjectName", Odbc + "text:#colProjectName");
+            Assert.Contains("text Project Name /\\", notes[5]);
+        }
+
         [Fact]
         public void ProjectServerLoginFindsTheAccountLoggedOn()
         {

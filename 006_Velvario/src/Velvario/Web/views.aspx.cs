@@ -221,11 +221,11 @@ namespace Velvario.Web
 				HViews = mFile.Views;
 				ConstructViews();
 
-				if( mFile.DefaultViewName == "" || AllViews[mFile.DefaultViewName] == null )
+				if( string.IsNullOrEmpty(mFile.DefaultViewName) || AllViews[mFile.DefaultViewName] == null )
 				{
 					mFile.DefaultViewName = lang.ValueForKey("kView_Gantt_Chart");
 				}
-				if( mFile.DefaultViewBottomName == "" || AllViews[mFile.DefaultViewBottomName] == null )
+				if( string.IsNullOrEmpty(mFile.DefaultViewBottomName) || AllViews[mFile.DefaultViewBottomName] == null )
 				{
 					mFile.DefaultViewBottomName = lang.ValueForKey("kView_Task_Form");
 				}
