@@ -52,14 +52,16 @@ namespace Velvario.Tests.Web
         // What the main page did at its start and at each step, as lines: "open URL STATUS",
         // "post URL BODY -> JSToInvoke (or the answer's HTML)", "entries a|-disabled|---",
         // "text ...", "alert ...", and the view frames' pages, the toolbar's text. No script
-        // error may happen in any of its frames.
-        string[] Browse(params string[] steps)
+        // error may happen in any of its frames. The sample project, or the project of the query given.
+        string[] Browse(params string[] steps) => Browse(host, Query, steps);
+
+        internal static string[] Browse(WebHost host, string query, params string[] steps)
         {
             string page = "webclient-" + Guid.NewGuid().ToString("N") + ".html";
             System.IO.File.Copy(Path.Combine(host.Root, "tests", "Web", "mainpage.html"), Path.Combine(host.AppDir, page));
             try
             {
-                string url = host.BaseUrl + page + "?" + Query + "&steps=" + Uri.EscapeDataString(string.Join("|", steps));
+                string url = host.BaseUrl + page + "?" + query + "&steps=" + Uri.EscapeDataString(string.Join("|", steps));
                 var start = new ProcessStartInfo("chromium-headless-shell", "--no-sandbox --enable-logging=stderr --v=0 --virtual-time-budget="
                     + (steps.Length + 3) * 4000 + " --dump-dom \"" + url + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
                 using (var chromium = Process.Start(start))
@@ -163,6 +165,27 @@ namespace Velvario.Tests.Web
             Assert.Contains("entries Column...|Hide Column...", notes[12]);
         }
 
+        // Format > Timescale: its tabs and Show list name the tiers; a tier's units smaller than
+        // those of the tier below are refused (the bottom tier's, then with three tiers the
+        // middle's); OK shows the view in the tiers chosen, and the dialog opens on them again.
+        [Fact]
+        public void TimescaleRefusesAWrongTierOrderAndOpensAgainOnTheTiersChosen()
+        {
+            const string Dialog = "win:TimeScale:";
+            string[] notes = Browse("Format>Timescale...", Dialog + "text:tr:has(> td > #toptab_lnk)", Dialog + "text:td:has(> #DropDownList_Show)",
+                Dialog + "click:#DropDownList_Bottom_Units option[value='m']", Dialog + "click:#DropDownList_Show option[value='3']",
+                Dialog + "click:#DropDownList_Middle_Units option[value='q']", Dialog + "click:#DropDownList_Bottom_Count option[value='2']",
+                Dialog + "click:input[value='OK']", "Format>Timescale...");
+            Assert.Contains("text Top Tier Middle Tier Bottom Tier", Regex.Replace(notes[2], "\\s+", " "));
+            Assert.Contains("One tier (Middle) Two tiers (Middle, Bottom) Three tiers (Top, Middle, Bottom)", Regex.Replace(notes[3], "\\s+", " "));
+            string mismatch = "alert Tier size mismatch: An upper tier has less time per tick than one of the tiers below it.";
+            Assert.Contains(mismatch, notes[4]);
+            Assert.Contains(mismatch, notes[6]);
+            string tiers = "&TsSize=100&NumTiers=3&TopUnits=m&TopCount=1&MiddleUnits=w&MiddleCount=1&BottomUnits=d&BottomCount=2";
+            Assert.Contains("view Views/TrackingGantt.aspx?" + Query + "&ViewName=Gantt+Chart" + tiers, notes[8]);
+            Assert.Contains("TimeScale.aspx?" + Query + tiers + " 200", notes[9]);
+        }
+
         // Link, Unlink, Indent and Outdent go to the task sheet's page methods with the tasks
         // selected (Ctrl adds one), which then draws its rows again; a summary task's outline
         // symbol and Project > Outline hide and show its subtasks, Project > Show an outline level.
@@ -210,6 +233,7 @@ namespace Velvario.Tests.Web
             Assert.Contains("tool All Resources\n1 2", notes[8]);
             Assert.Contains("TypeMaterial LabelInitials", notes[8]);
             Assert.Contains("1WorkFR", notes[8]);
+            Assert.Contains("£10.00/hr", notes[8]);
             Assert.DoesNotContain("First Resource", notes[8]);
             Assert.DoesNotContain("2WorkSR", notes[8]);
             Assert.Contains("view Views/ResourceSheetView.aspx?" + Query + "&ViewName=Resource%20Sheet&PagIndex=1&PagPage=1", notes[10]);
