@@ -12,12 +12,13 @@ var isWindowSplit = false, HPPMode = false, TasksCount = 0, ResourcesCount = 0;
 var SelectedTasks = new Array(), SelectedResource = -1;
 
 // a window of its own; the size may also come as one 'width,height' text (the *WindowSize
-// values of the main page), none opens it full size
+// values of the main page), none opens it full size. The URL is the main page's: resolved here,
+// as window.open would resolve it against the view page (Views/) that calls this.
 function new_window(url, name, width, height)
 {
 	if (typeof width == 'string' && width.indexOf(',') > 0) { height = width.split(',')[1]; width = width.split(',')[0]; }
 	var size = width ? 'width=' + width + ',height=' + height + ',' : '';
-	var w = window.open(url, (name || '').replace(/\W/g, ''), size + 'resizable=yes,scrollbars=yes');
+	var w = window.open(new URL(url, location.href).href, (name || '').replace(/\W/g, ''), size + 'resizable=yes,scrollbars=yes');
 	if (w) w.focus();
 	return w;
 }
