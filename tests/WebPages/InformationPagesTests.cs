@@ -264,6 +264,8 @@ namespace Velvario.Tests.WebPages
                     Assert.Contains("<option selected=\"selected\" value=\"English\">English</option>", form);
                     Assert.Contains("SetLanguage();", Post(browser, url, form, "dropDownListLanguages", "Testish", "buttonOK", "OK").Content.ReadAsStringAsync().Result);
                     Assert.Contains("Date de début", Text(browser.GetStringAsync("ProjectInformation.aspx?mppfile=info-sample.mpp").Result));
+                    // the project read again keeps its views' tables: the main page shows its view
+                    Assert.Contains("_OpenView('Gantt Chart')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}"));
                 }
             }
             finally { File.Delete(testish); }

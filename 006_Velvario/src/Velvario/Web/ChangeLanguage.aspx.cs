@@ -98,7 +98,7 @@ namespace Velvario.Web
 			MPPFile mpp2 = new MPPFile(path,0,lang);
 			mpp2.PasswordProtection = mpp.PasswordProtection;
 			mpp2.Reprocess();
-			mpp2.RemoveProjectSummary(); //force any project summary task removal
+			Utils.AfterRead(mpp2);
 			mpp2.OptionsViewDate = new OptionsViewDate(lang);
 			Session["MPP"] = mpp2;
 			mpp2 = null;

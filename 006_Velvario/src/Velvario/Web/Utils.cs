@@ -277,12 +277,7 @@ namespace Velvario.Web
 						mpp.PasswordProtection = password;
 					mpp.Reprocess();
 				}
-				mpp.RemoveProjectSummary();
-				RemoveUnknownViews(mpp.Views);
-				// bind the single views to the file: their table, filter, group, sort and timescale
-				foreach (ViewData view in mpp.Views.Values)
-					if (view.Layout == ViewData.LayoutType.SingleView)
-						view.SetRel(mpp);
+				AfterRead(mpp);
 				session["MPP"] = mpp;
 				session["mppfile"] = mppfile;
 				session["TasksPasswords"] = null;
@@ -297,6 +292,18 @@ namespace Velvario.Web
 				mError += ex.Message.Replace("\n", "<BR>") + "<BR><BR>";
 				throw;
 			}
+		}
+
+		/// <summary>What follows each read of a project (here and Tools > Language): the project
+		/// summary task and the views no page shows are dropped, and the single views bound to the
+		/// file: their table, filter, group, sort and timescale.</summary>
+		public static void AfterRead(MPPFile mpp)
+		{
+			mpp.RemoveProjectSummary();
+			RemoveUnknownViews(mpp.Views);
+			foreach (ViewData view in mpp.Views.Values)
+				if (view.Layout == ViewData.LayoutType.SingleView)
+					view.SetRel(mpp);
 		}
 
 		/// <summary>
