@@ -143,12 +143,12 @@ namespace Velvario.Tests.Web
         // The menus follow the view shown: its tables, filters and sort entries come from the
         // page methods, the commands its page does not allow (ScreenView's script) are disabled,
         // and the switches of web.config hide an entry or disable it. The toolbar lists the
-        // view's filters.
+        // view's filters, and its pages while it has them.
         [Fact]
         public void MenusFollowTheViewShownAndTheSwitches()
         {
             string[] notes = Browse("?View", "?View>Table", "?Project>Sort", "?Project>Filtered for", "?Project>Outline",
-                "View>Calendar", "?View", "?Project>Outline", "?Insert", "View>Resource Sheet", "?Project>Sort", "?Insert");
+                "View>Calendar", "?View", "?Project>Outline", "?Insert", "View>Resource Sheet", "?Project>Sort", "?Insert", "View>Calendar");
             Assert.Contains("tool All Tasks", notes[0]);
             Assert.Contains("entries Calendar|Gantt Chart|---|Resource Sheet|---|Table|Reports...|---|Zoom...", notes[1]);
             Assert.Contains("entries Entry|---|More Tables...", notes[2]);
@@ -161,6 +161,8 @@ namespace Velvario.Tests.Web
             Assert.Contains("entries -Column...|-Hide Column...", notes[9]);
             Assert.Contains("entries by Cost|by Name|by ID|---|Sort by...", notes[11]);
             Assert.Contains("entries Column...|Hide Column...", notes[12]);
+            Assert.Contains("tool All Resources\n1 2", notes[12]);
+            Assert.DoesNotContain("tool All Tasks\n1 2", notes[13]);
         }
 
         // Link, Unlink, Indent and Outdent go to the task sheet's page methods with the tasks

@@ -149,9 +149,11 @@ function Resize()
 	if (lower) lower.style.height = Math.round(height * 0.4) + 'px';
 }
 
+// a view without pages (Calendar, ...) leaves no pages of the view before in the toolbar
 function _OpenView(viewName)
 {
 	var p = ViewPagination(), t = ViewTimescale();
+	if (p == null) ToolbarPart('toolPages').innerHTML = '';
 	ViewFrame('frmViews').src = 'Views/' + LastPage + '.aspx?' + FileQuery() + '&ViewName=' + encodeURIComponent(viewName)
 		+ (p ? '&PagIndex=' + p.PageIndex + '&PagPage=' + p.PerPage : '') + (t ? '&NumTiers=' + t.Show : '');
 }
