@@ -197,6 +197,8 @@ namespace Velvario.Tests.WebPages
                 Assert.Equal("1/8/03 08:00", Field(page, "txtStart"));
                 Assert.Equal("3.2", Field(page, "txtWBS"));
                 Assert.Contains("ID Task Name Type Lag 8 Related Task 1a Finish-to-Start (FS) 0 days", Text(page));
+                // no resource: the file's placeholder assignment is not listed
+                Assert.Contains("Resource Name Assignment Owner Units Cost Name:", Text(page));
             }
         }
 

@@ -66,9 +66,11 @@ namespace Velvario.Web
 				if (task.Predecessors != null)
 					foreach (MPPRelation relation in task.Predecessors)
 						Row(tblPredeccesors, relation.RelTask.ID.ToString(), relation.RelTask.Name, relation.FullTypeString, relation.Duration != null ? relation.Duration.ToString(lang) : "");
+				// the file's placeholder assignments (resource unique ID 0) are no resource's
 				if (task.ResourceAssignments != null)
 					foreach (ResourceAssignment assignment in task.ResourceAssignments)
-						Row(tblResources, assignment.ResourceName, "", assignment.Units != null ? assignment.Units.ToString() : "", assignment.Cost != null ? assignment.Cost.ToString() : "");
+						if (assignment.ResourceUniqueID > 0)
+							Row(tblResources, assignment.ResourceName, "", assignment.Units != null ? assignment.Units.ToString() : "", assignment.Cost != null ? assignment.Cost.ToString() : "");
 				txtDeadline.Text = Date(task.Deadline);
 				txtType.Text = task.ConstraintType != null ? task.ConstraintType.ToString(lang) : "";
 				txtDate.Text = Date(task.ConstraintDate);
