@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using Velvario.ZENBETRO.Mpp;
@@ -262,6 +263,7 @@ namespace Velvario.Tests.Reader
             MPPFile file = Open("assignment-assignments-project2007-mpp12.mpp");
             Task task1 = FindTask(file, "Task 1", 1);
             Task task2 = FindTask(file, "Task 2", 2);
+            Task task3 = FindTask(file, "Task 3", 3);
 
             // As the web viewer's link page does it. Linking alone moves the successor (the
             // page's list form does no more); reading a file does not (see the XML tests).
@@ -275,8 +277,13 @@ namespace Velvario.Tests.Reader
             Assert.Equal(monday, task2.Start.Date);
             Assert.Equal(new DateTime(2016, 1, 29, 17, 0, 0), task2.Finish.Date);
             Assert.NotNull(task2.Predecessors.RelationForTask(task1));
-            file.UnlinkTasks(task1, task2);
+            // Unlink (the editing command's list, in any order) moves the successor back to the
+            // project's start, and no task of a pair without a link
+            file.UnlinkTasks(new ArrayList { task2, task3 });
+            Assert.Equal(monday, task2.Start.Date);
+            file.UnlinkTasks(new ArrayList { task2, task1 });
             Assert.Null(task2.Predecessors.RelationForTask(task1));
+            Assert.Equal(file.ProjectHeader.StartDate, task2.Start.Date);
         }
     }
 }

@@ -166,8 +166,9 @@ namespace Velvario.Tests.Web
         }
 
         // Link, Unlink, Indent and Outdent go to the task sheet's page methods with the tasks
-        // selected (Ctrl adds one), which then draws its rows again; a summary task's outline
-        // symbol and Project > Outline hide and show its subtasks, Project > Show an outline level.
+        // selected (Ctrl adds one), which then draws its rows again (the successor unlinked is
+        // back at the project's start); a summary task's outline symbol and Project > Outline
+        // hide and show its subtasks, Project > Show an outline level.
         [Fact]
         public void TaskCommandsChangeTheTasksThroughTheTaskSheet()
         {
@@ -178,7 +179,7 @@ namespace Velvario.Tests.Web
             Assert.Contains("post Views/TasksView.aspx/Link?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[3]);
             Assert.Matches("Assigned Task 2.*21Second Resource", notes[4]);
             Assert.Contains("post Views/TasksView.aspx/Unlink?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[5]);
-            Assert.DoesNotMatch("Assigned Task 2.*21Second Resource", notes[6]);
+            Assert.Contains("text 22Assigned Task 25 days1/7/03 08:001/10/03 17:00Second Resource", notes[6]);
             Assert.Contains("post Views/TasksView.aspx/Indent?ViewName=Gantt%20Chart {\"UniqueIds\":\"24\"} -> True", notes[8]);
             Assert.Matches("class='24' >(<td.*?</td>){2}<td[^>]*><div [^>]*padding-left:36px", notes[8]);
             Assert.Contains("post Views/TasksView.aspx/Outdent?ViewName=Gantt%20Chart {\"UniqueIds\":\"24\"} -> True", notes[9]);

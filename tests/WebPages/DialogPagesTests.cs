@@ -89,7 +89,8 @@ namespace Velvario.Tests.WebPages
             }
         }
 
-        // Edit > Link: Assigned Task 2 follows Assigned Task 1 and moves after it; Unlink parts them.
+        // Edit > Link: Assigned Task 2 follows Assigned Task 1 and moves after it; Unlink parts them,
+        // and it moves back to the project's start.
         [Fact]
         public void LinkMakesTheSecondTaskFollowTheFirstAndUnlinkPartsThem()
         {
@@ -99,7 +100,7 @@ namespace Velvario.Tests.WebPages
                 Assert.Contains("_Submit();</Script>", browser.GetStringAsync(url + "&task_start=23&task_end=24").Result);
                 Assert.Contains("22 Assigned Task 2 5 days 1/14/03 08:00 1/17/03 17:00 21 Second Resource", Sheet(browser, mppfile));
                 browser.GetStringAsync(url + "&uids=23,24&unlink=true").Wait();
-                Assert.Contains("22 Assigned Task 2 5 days 1/14/03 08:00 1/17/03 17:00 Second Resource", Sheet(browser, mppfile));
+                Assert.Contains("22 Assigned Task 2 5 days 1/7/03 08:00 1/10/03 17:00 Second Resource", Sheet(browser, mppfile));
             }
         }
 

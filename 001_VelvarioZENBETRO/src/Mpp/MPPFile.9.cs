@@ -75,31 +75,42 @@ namespace Velvario.ZENBETRO.Mpp
             Edited = true;
         }
 
-        /// <summary>Removes the links between each task of the list and the one after it.</summary>
+        /// <summary>Removes the links between each task of the list and the one after it (the
+        /// editing command), either way; the successor of each moves back (RemoveLink).</summary>
         public void UnlinkTasks(ArrayList tasks)
         {
             for (int i = 0; i + 1 < tasks.Count; i++)
-                UnlinkTasks((Task)tasks[i], (Task)tasks[i + 1]);
+            {
+                RemoveLink((Task)tasks[i], (Task)tasks[i + 1]);
+                RemoveLink((Task)tasks[i + 1], (Task)tasks[i]);
+            }
         }
 
-        /// <summary>Removes the link and lets the successor move back to the date its other predecessors allow.</summary>
+        /// <summary>Removes the link, if there is one, and lets the successor move back to the date
+        /// its other predecessors allow, without any to the project start.</summary>
         public void RemoveLink(Task predecessor, Task successor)
         {
+            if (predecessor == null || successor == null || !RemoveRelation(successor.Predecessors, predecessor))
+                return;
             UnlinkTasks(predecessor, successor);
-            if (successor != null)
-                ScheduleFromPredecessors(successor, new Hashtable());
+            MoveTaskToNewStart(successor, ProjectHeader.StartDate);
         }
 
-        private static void RemoveRelation(MPPRelationList list, Task task)
+        private static bool RemoveRelation(MPPRelationList list, Task task)
         {
             if (list == null)
-                return;
+                return false;
+            bool removed = false;
             for (int i = list.Count - 1; i >= 0; i--)
             {
                 MPPRelation rel = list[i];
                 if (rel.RelTask != null && rel.RelTask.UniqueID == task.UniqueID)
+                {
                     list.remove(rel);
+                    removed = true;
+                }
             }
+            return removed;
         }
 
         /// <summary>True when one task is a summary above the other: such tasks are not linked.</summary>
