@@ -184,19 +184,29 @@ namespace Velvario.Tests.WebPages
             }
         }
 
-        // Format > Layout: OK keeps the links and bar height on the Gantt chart.
+        // Format > Layout: OK keeps the links and bar height on the Gantt chart, which draws the
+        // links in the style chosen: sample.mpp's L-shaped (down onto the successor's bar, a mark
+        // above it), S-shaped (into its start), none.
         [Fact]
         public void LayoutKeepsTheChosenLinksAndBarHeightOnTheView()
         {
             using (var browser = OpenSample(host, out string mppfile))
             {
                 string url = "Layout.aspx?mppfile=" + WebUtility.UrlEncode(mppfile);
+                string Chart() => View(browser, mppfile, "TrackingGanttView1", "Gantt Chart");
+                const string Link = "background-color:#0000ff", MarkAbove = "width:5px;height:4px";
+                Assert.Contains(MarkAbove, Chart());
                 string form = browser.GetStringAsync(url).Result;
                 Assert.Equal("12", Selected(form, "ddlBarHeight"));
                 Assert.Contains("op.RefreshView();", Post(browser, url, form, "rblLinks", "2", "ddlDateFormat", Selected(form, "ddlDateFormat"), "ddlBarHeight", "24", "btnOk", "OK").Content.ReadAsStringAsync().Result);
                 string again = browser.GetStringAsync(url).Result;
                 Assert.Equal("24", Selected(again, "ddlBarHeight"));
                 Assert.Contains("value=\"2\" checked=\"checked\"", again);
+                string chart = Chart();
+                Assert.Contains(Link, chart);
+                Assert.DoesNotContain(MarkAbove, chart);
+                Post(browser, url, again, "rblLinks", "0", "ddlDateFormat", Selected(again, "ddlDateFormat"), "ddlBarHeight", "24", "btnOk", "OK");
+                Assert.DoesNotContain(Link, Chart());
             }
         }
 

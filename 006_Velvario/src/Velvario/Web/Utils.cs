@@ -842,12 +842,14 @@ namespace Velvario.Web
 		/// Draws the links between the bars of the page (the tasks from startLocation, count of
 		/// them, with their locations) as lines of the chart: from the end (finish) or the start
 		/// of the predecessor's bar to the start or the end of the successor's, as the type of
-		/// the link says, with a mark at the successor.
+		/// the link says, with a mark at the successor. The view's layout (Format > Layout) gives
+		/// their style, as in the print's Gantt chart: none, or finish-to-start links L-shaped
+		/// (down onto the successor's row) or S-shaped (into its start).
 		/// </summary>
 		public static void HtmlForGanttLinks(MPPFile mpp, ArrayList tasks, DateTime start, DateTime finish, GanttLocation[] locations, float pixelsPerDay, int startLocation, int count, StringBuilder html, int left, ViewData view, int zoom)
 		{
 			int end = Math.Min(locations.Length, startLocation + count);
-			if (startLocation >= end) return;
+			if (startLocation >= end || view.GLayout.LinkType == LinkTypeEnum.None) return;
 			GanttLocation last = locations[end - 1];
 			int pageHeight = last == null ? 0 : last.Y + last.Height;
 			html.Append("<tr style='height:0'><td colspan='2' style='position:relative;height:0'>");
@@ -867,6 +869,19 @@ namespace Velvario.Web
 					int x1 = left + 1 + (toStart ? successor.X1 : successor.X2);
 					int y0 = predecessor.Y + predecessor.Height / 2 - pageHeight;
 					int y1 = successor.Y + successor.Height / 2 - pageHeight;
+					// where the successor starts little before the predecessor's finish (L) or well
+					// after it (S); else round, as the other links
+					if (relation.Type == RelationEnum.FINISH_START && view.GLayout.LinkType == LinkTypeEnum.LShaped && x1 - x0 > -12)
+					{
+						bool down = successor.Y > predecessor.Y;
+						int xL = Math.Max(x0, x1) + 3, yL = successor.Y - pageHeight + (down ? 3 : successor.Height - 3);
+						LinkLine(html, x0, y0, xL, y0);
+						LinkLine(html, xL, y0, xL, yL);
+						html.Append("<div style='position:absolute;overflow:hidden;background-color:#0000ff;left:" + (xL - 2) + "px;top:" + (yL - (down ? 4 : 0)) + "px;width:5px;height:4px'></div>");
+						continue;
+					}
+					if (relation.Type == RelationEnum.FINISH_START && view.GLayout.LinkType == LinkTypeEnum.SShaped && x1 - x0 > 12)
+						xElbow = x1 - 6;
 					LinkLine(html, x0, y0, xElbow, y0);
 					LinkLine(html, xElbow, y0, xElbow, y1);
 					LinkLine(html, xElbow, y1, x1, y1);
