@@ -188,7 +188,7 @@ namespace Velvario.Web
                                     if (pattern.ToLower()[0] == 'd')
                                         currentTopText = currentX.ToString("ddd")+ "," + currentX.ToString("dd") + " " + currentX.ToString("MMM").Replace(".", "");
                                     else
-                                        currentTopText = currentX.ToString("ddd")+ "," + currentX.ToString("MMM") + " " + currentX.ToString("").Replace(".", "");
+                                        currentTopText = currentX.ToString("ddd")+ "," + currentX.ToString("MMM") + " " + currentX.ToString("dd").Replace(".", "");
                                         break;
                                 case UnitsTypes.Weeks:
                                     drawTopLine = (currentX.Hour == 0 && ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays / 7) % mTopCount == 0));
@@ -216,7 +216,7 @@ namespace Velvario.Web
                                     break;
                                 case UnitsTypes.Months:
                                     drawTopLine = (currentX.Hour == 0 && currentX.Day == 1);
-                                    currentTopText = currentX.ToString("MMM") + currentX.ToString("");
+                                    currentTopText = currentX.ToString("MMM") + " " + currentX.ToString("yyyy");
                                     if (drawTopLine)
                                     {
                                         if (mTopMinorCount % mTopCount != 0)
@@ -264,7 +264,7 @@ namespace Velvario.Web
                                     if (pattern.ToLower()[0] == 'd')
                                         currentMiddleText = currentX.ToString("ddd") + "," + currentX.ToString("dd") + " " + currentX.ToString("MMM").Replace(".", "");
                                     else
-                                        currentMiddleText = currentX.ToString("ddd") + "," + currentX.ToString("MMM") + " " + currentX.ToString("").Replace(".", "");
+                                        currentMiddleText = currentX.ToString("ddd") + "," + currentX.ToString("MMM") + " " + currentX.ToString("dd").Replace(".", "");
                                     break;
                                 case UnitsTypes.Weeks:
                                     drawMiddleLine = (currentX.Hour == 0 && ((int)currentX.DayOfWeek == uPWSD && ((int)currentSpan.TotalDays / 7) % mMiddleCount == 0));
@@ -294,7 +294,7 @@ namespace Velvario.Web
                                     if ((mBottomUnits == UnitsTypes.Days && mBottomCount == 3))
                                         currentMiddleText = currentX.ToString("MMMMM") + currentX.ToString("yyyy");
                                     else
-                                        currentMiddleText = currentX.ToString("MMM") + currentX.ToString("");
+                                        currentMiddleText = currentX.ToString("MMM") + " " + currentX.ToString("yyyy");
                                     if (drawMiddleLine)
                                     {
                                         if (mMiddleMinorCount % mMiddleCount != 0)
