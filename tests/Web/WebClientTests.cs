@@ -145,12 +145,12 @@ namespace Velvario.Tests.Web
         // The menus follow the view shown: its tables, filters and sort entries come from the
         // page methods, the commands its page does not allow (ScreenView's script) are disabled,
         // and the switches of web.config hide an entry or disable it. The toolbar lists the
-        // view's filters.
+        // view's filters, and its pages while it has them.
         [Fact]
         public void MenusFollowTheViewShownAndTheSwitches()
         {
             string[] notes = Browse("?View", "?View>Table", "?Project>Sort", "?Project>Filtered for", "?Project>Outline",
-                "View>Calendar", "?View", "?Project>Outline", "?Insert", "View>Resource Sheet", "?Project>Sort", "?Insert");
+                "View>Calendar", "?View", "?Project>Outline", "?Insert", "View>Resource Sheet", "?Project>Sort", "?Insert", "View>Calendar");
             Assert.Contains("tool All Tasks", notes[0]);
             Assert.Contains("entries Calendar|Gantt Chart|---|Resource Sheet|---|Table|Reports...|---|Zoom...", notes[1]);
             Assert.Contains("entries Entry|---|More Tables...", notes[2]);
@@ -163,6 +163,8 @@ namespace Velvario.Tests.Web
             Assert.Contains("entries -Column...|-Hide Column...", notes[9]);
             Assert.Contains("entries by Cost|by Name|by ID|---|Sort by...", notes[11]);
             Assert.Contains("entries Column...|Hide Column...", notes[12]);
+            Assert.Contains("tool All Resources\n1 2", notes[12]);
+            Assert.DoesNotContain("tool All Tasks\n1 2", notes[13]);
         }
 
         // Format > Timescale: its tabs and Show list name the tiers; a tier's units smaller than
@@ -187,8 +189,9 @@ namespace Velvario.Tests.Web
         }
 
         // Link, Unlink, Indent and Outdent go to the task sheet's page methods with the tasks
-        // selected (Ctrl adds one), which then draws its rows again; a summary task's outline
-        // symbol and Project > Outline hide and show its subtasks, Project > Show an outline level.
+        // selected (Ctrl adds one), which then draws its rows again (the successor unlinked is
+        // back at the project's start); a summary task's outline symbol and Project > Outline
+        // hide and show its subtasks, Project > Show an outline level.
         [Fact]
         public void TaskCommandsChangeTheTasksThroughTheTaskSheet()
         {
@@ -199,7 +202,7 @@ namespace Velvario.Tests.Web
             Assert.Contains("post Views/TasksView.aspx/Link?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[3]);
             Assert.Matches("Assigned Task 2.*21Second Resource", notes[4]);
             Assert.Contains("post Views/TasksView.aspx/Unlink?ViewName=Gantt%20Chart {\"UniqueIds\":\"23,24\"} -> ", notes[5]);
-            Assert.DoesNotMatch("Assigned Task 2.*21Second Resource", notes[6]);
+            Assert.Contains("text 22Assigned Task 25 days1/7/03 08:001/10/03 17:00Second Resource", notes[6]);
             Assert.Contains("post Views/TasksView.aspx/Indent?ViewName=Gantt%20Chart {\"UniqueIds\":\"24\"} -> True", notes[8]);
             Assert.Matches("class='24' >(<td.*?</td>){2}<td[^>]*><div [^>]*padding-left:36px", notes[8]);
             Assert.Contains("post Views/TasksView.aspx/Outdent?ViewName=Gantt%20Chart {\"UniqueIds\":\"24\"} -> True", notes[9]);

@@ -197,6 +197,8 @@ namespace Velvario.Tests.WebPages
                 Assert.Equal("1/8/03 08:00", Field(page, "txtStart"));
                 Assert.Equal("3.2", Field(page, "txtWBS"));
                 Assert.Contains("ID Task Name Type Lag 8 Related Task 1a Finish-to-Start (FS) 0 days", Text(page));
+                // no resource: the file's placeholder assignment is not listed
+                Assert.Contains("Resource Name Assignment Owner Units Cost Name:", Text(page));
             }
         }
 
@@ -264,6 +266,8 @@ namespace Velvario.Tests.WebPages
                     Assert.Contains("<option selected=\"selected\" value=\"English\">English</option>", form);
                     Assert.Contains("SetLanguage();", Post(browser, url, form, "dropDownListLanguages", "Testish", "buttonOK", "OK").Content.ReadAsStringAsync().Result);
                     Assert.Contains("Date de début", Text(browser.GetStringAsync("ProjectInformation.aspx?mppfile=info-sample.mpp").Result));
+                    // the project read again keeps its views' tables: the main page shows its view
+                    Assert.Contains("_OpenView('Gantt Chart')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"Gantt Chart\"}"));
                 }
             }
             finally { File.Delete(testish); }
