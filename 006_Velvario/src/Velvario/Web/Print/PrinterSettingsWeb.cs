@@ -57,17 +57,14 @@ namespace Velvario.Web.Print
             //Automatically determine the name of this page size.
             this.PageSizeName = "";
             bool knownHeight = false;
-            // The last size with a matching width wins the name, but the height must also match
-            // some entry with that width, or the constructor throws below.
+            // The size of the same width and height names the page (Letter and Legal share their
+            // width), or the constructor throws below.
             foreach (PageSize ps in PageSetup.GetPageSizes(null))
             {
-                if (ps.SizePixels.Width == this.UsefulSizePixels.Width)
+                if (ps.SizePixels.Width == this.UsefulSizePixels.Width && ps.SizePixels.Height == this.UsefulSizePixels.Height)
                 {
                     this.PageSizeName = ps.Name;
-                    if (ps.SizePixels.Height == this.UsefulSizePixels.Height)
-                    {
-                        knownHeight = true;
-                    }
+                    knownHeight = true;
                 }
             }
 
