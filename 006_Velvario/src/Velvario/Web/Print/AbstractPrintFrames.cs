@@ -220,8 +220,9 @@ namespace Velvario.Web.Print
         {
             if (!IsValidFileNamePart(SessionID))
                 throw new ArgumentException("Invalid SessionID", "SessionID");
-            // ImageFormat.ToString gives its name, e.g. "*.Gif", together with "*.tiff".
-            string[] pttrns = new string[] { "*." + ImageFormat, "*.tiff" };
+            // ImageFormat.ToString gives its name, as the pages are written: "*.Gif" and "*.Tiff"
+            // (the PDF's), which a file system that tells case apart matches only so.
+            string[] pttrns = new string[] { "*." + ImageFormat, "*." + ImageFormat.Tiff };
             foreach (string s in pttrns)
             {
                 DirectoryInfo di = new DirectoryInfo(server.MapPath(AddParentPath ? RelativePath : RelativePathNoParent));
@@ -236,7 +237,7 @@ namespace Velvario.Web.Print
         public static void CleanOldCacheFiles(HttpServerUtility server)
         {
             DateTime dt = System.DateTime.Now;
-            string[] pttrns = new string[] { "*." + ImageFormat, "*.tiff" };
+            string[] pttrns = new string[] { "*." + ImageFormat, "*." + ImageFormat.Tiff };
             foreach (string s in pttrns)
             {
                 DirectoryInfo di = new DirectoryInfo(server.MapPath(RelativePath));
