@@ -682,7 +682,7 @@ namespace Velvario.Web
                                                 hawaii.Font.Italic = tstyle.Italic;
                                                 hawaii.Font.Underline = tstyle.Underline;
                                                 hawaii.Font.Name = tstyle.FontName;
-                                                hawaii.Font.Size = new FontUnit(tstyle.FontSize.ToString());
+                                                hawaii.Font.Size = new FontUnit(tstyle.FontSize.ToString() + "pt");
                                                 hawaii.ForeColor = tstyle.CellColor;
                                                 hawaii.Style.Add("border-right", "1px outset");
 

@@ -1305,7 +1305,7 @@ namespace Velvario.Web {
                                                 tdT.Font.Italic = style.Italic;
                                                 tdT.Font.Underline = style.Underline;
                                                 tdT.Font.Name = style.FontName;
-                                                tdT.Font.Size = new FontUnit(style.FontSize.ToString());
+                                                tdT.Font.Size = new FontUnit(style.FontSize.ToString() + "pt");
                                                 tdT.ForeColor = style.CellColor;
 
                                                 r.Cells.Add(tdT);
@@ -1628,11 +1628,11 @@ namespace Velvario.Web {
                                     TableCell td = new TableCell();
                                     td.Width = new Unit("30");
                                     td.Text = (i == 0) ? Tasks[k].VisibleID.ToString() : "";
-                                    td.Font.Size = new FontUnit("8");
+                                    td.Font.Size = new FontUnit("8pt");
                                     noteRow.Cells.Add(td);
                                     td = new TableCell();
                                     td.Text = HttpUtility.HtmlEncode(ln[i] as string);
-                                    td.Font.Size = new FontUnit("8");
+                                    td.Font.Size = new FontUnit("8pt");
                                     if (i == 0)
                                         td.Font.Bold = true;
                                     noteRow.Cells.Add(td);

@@ -260,7 +260,7 @@ namespace Velvario.Web
 				tableCell.Font.Italic		                = HeaderStyle.Italic;
 				tableCell.Font.Underline	                = HeaderStyle.Underline;	
 				tableCell.Font.Name			                = HeaderStyle.FontName;
-				tableCell.Font.Size			                = new FontUnit( HeaderStyle.FontSize.ToString() );
+				tableCell.Font.Size			                = new FontUnit( HeaderStyle.FontSize.ToString() + "pt" );
 				tableCell.ForeColor			                = HeaderStyle.CellColor;
 				tableCell.HorizontalAlign	                = (System.Web.UI.WebControls.HorizontalAlign) c.AlignTitle;
 				// A column width unit becomes 6.3 pixels here, for example width 10 gives 63 px.
@@ -456,7 +456,7 @@ namespace Velvario.Web
 						tableCell.Font.Italic		    =	CurrentStyle.Italic; 
 						tableCell.Font.Underline	    =	CurrentStyle.Underline;
 						tableCell.Font.Name			    =	CurrentStyle.FontName;
-						tableCell.Font.Size			    =	new FontUnit( CurrentStyle.FontSize.ToString() );
+						tableCell.Font.Size			    =	new FontUnit( CurrentStyle.FontSize.ToString() + "pt" );
 						tableCell.ForeColor			    =	CurrentStyle.CellColor;
 					}
 					tableCell.Height			=	row.Height;
@@ -537,7 +537,7 @@ namespace Velvario.Web
 							tableCell.Font.Italic		    =	CurrentStyle.Italic; 
 							tableCell.Font.Underline	    =	CurrentStyle.Underline;
 							tableCell.Font.Name			    =	CurrentStyle.FontName;
-							tableCell.Font.Size			    =	new FontUnit( CurrentStyle.FontSize.ToString() );
+							tableCell.Font.Size			    =	new FontUnit( CurrentStyle.FontSize.ToString() + "pt" );
 							tableCell.ForeColor			    =	CurrentStyle.CellColor;
 						}
 

@@ -447,7 +447,7 @@ namespace Velvario.Web
 						cll.Font.Underline=tsTitles.Underline;					
 						cll.Font.Name=tsTitles.FontName;
 
-						cll.Font.Size= new System.Web.UI.WebControls.FontUnit(tsTitles.FontSize.ToString());
+						cll.Font.Size= new System.Web.UI.WebControls.FontUnit(tsTitles.FontSize.ToString() + "pt");
 
 						cll.ForeColor=tsTitles.CellColor;
 
@@ -481,7 +481,7 @@ namespace Velvario.Web
 							cll.Font.Italic = ts.Italic;
 							cll.Font.Underline = ts.Underline;					
 							cll.Font.Name = ts.FontName;
-							cll.Font.Size = new System.Web.UI.WebControls.FontUnit(ts.FontSize.ToString());
+							cll.Font.Size = new System.Web.UI.WebControls.FontUnit(ts.FontSize.ToString() + "pt");
 							cll.ForeColor = ts.CellColor;
 
 							string TaskData=t.GetTaskFieldText(col.FieldType,this.CView.mFile.OptionsViewDate.Default,this.lang);

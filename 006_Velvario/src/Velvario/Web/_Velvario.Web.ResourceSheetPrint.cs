@@ -412,7 +412,7 @@ namespace Velvario.Web
 						Cell.Font.Italic = T.Italic;
 						Cell.Font.Underline = T.Underline;
 						Cell.Font.Name = T.FontName ;
-						Cell.Font.Size = new FontUnit(Convert.ToString(T.FontSize));
+						Cell.Font.Size = new FontUnit(Convert.ToString(T.FontSize) + "pt");
 						Cell.ForeColor = T.CellColor;
 						Cell.HorizontalAlign = (HorizontalAlign)Column.AlignTitle;
 						
@@ -448,7 +448,7 @@ namespace Velvario.Web
 								Cell.Font.Italic = T.Italic;
 								Cell.Font.Underline = T.Underline;
 								Cell.Font.Name = T.FontName ;
-								Cell.Font.Size = new FontUnit(Convert.ToString(T.FontSize));
+								Cell.Font.Size = new FontUnit(Convert.ToString(T.FontSize) + "pt");
 								Cell.ForeColor = T.CellColor;
 							}
 							
