@@ -222,7 +222,7 @@ namespace Velvario.Tests.Web
         }
 
         // File > Print Preview in its window (print/printframes.aspx): its Page Setup's OK (landscape
-        // A5, kept by the page's script) lays it out again, in two pages; its buttons show the next
+        // A5, kept by the page's script) lays it out again, in twice the pages; its buttons show the next
         // and previous page in the frame below them, the page zoomed, and all pages together.
         [Fact]
         public void PrintPreviewTurnsZoomsAndFollowsItsPageSetup()
@@ -230,17 +230,17 @@ namespace Velvario.Tests.Web
             const string Preview = "win:preview:", Setup = "win:PageSetup:";
             string[] notes = Browse("File>Print Preview", Preview + "text:#divTop", Preview + "text:#page", Preview + "click:td[onclick='pagesetupform();']",
                 Setup + "click:#RadioButtonOrientationLandscape", Setup + "click:option[value='559,793']", Setup + "click:#ButtonOk", Preview + "text:#divTop",
-                Preview + "click:#bottomimg", Preview + "text:#page", Preview + "click:#topimg", Preview + "text:#page",
+                Preview + "click:#rightimg", Preview + "text:#page", Preview + "click:#leftimg", Preview + "text:#page",
                 Preview + "click:td[onclick='zoom();']", Preview + "text:#page", Preview + "click:td[onclick='multiplepage();']", Preview + "text:img[title='2']");
             bool Landscape(string note)
             {
                 var size = Regex.Match(note, "width=\"(\\d+)\".* height=\"(\\d+)\"");
                 return int.Parse(size.Groups[1].Value) > int.Parse(size.Groups[2].Value);
             }
-            Assert.Contains("text 1 / 1 pages", notes[2]);
+            Assert.Contains("text 1 / 4 pages", notes[2]);
             Assert.Contains("src=\"PrintPage.aspx?index=1\"", notes[3]);
             Assert.False(Landscape(notes[3]));
-            Assert.Contains("text 1 / 2 pages", notes[8]);
+            Assert.Contains("text 1 / 8 pages", notes[8]);
             Assert.Contains("src=\"PrintPage.aspx?index=2\"", notes[10]);
             Assert.True(Landscape(notes[10]));
             Assert.Contains("src=\"PrintPage.aspx?index=1\"", notes[12]);

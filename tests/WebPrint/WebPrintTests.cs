@@ -28,16 +28,16 @@ namespace Velvario.Tests.WebPrint
         const string Project = "task-links-project98-mpp8";
 
         // A browser that has opened the sample project in the main page, with the Page Setup
-        // cookies of A5 paper, portrait, 3-inch top and bottom margins (so the 16 tasks need
-        // more than one page).
-        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null, string extension = ".mpp")
+        // cookies of A5 paper (or the paper given), portrait, 3-inch top and bottom margins (so
+        // the 16 tasks need more than one page).
+        HttpClient OpenProject(out string query, string project = Project, string view = "Gantt Chart", CookieContainer cookies = null, string extension = ".mpp", string paper = "559%2C793")
         {
             string mppfile = project + "-print.mpp";
             File.Copy(Path.Combine(host.Root, "tests", "data", project + extension), Path.Combine(host.AppDir, "Files", "Mpp", mppfile), true);
             cookies = cookies ?? new CookieContainer();
             var site = new Uri(host.BaseUrl);
             // the page's script writes the size with its comma escaped
-            foreach (var c in new[] { "HPVPageSize=559%2C793", "HPVPageOrientationLanscape=false", "HPVPageUnitsCentimeters=false",
+            foreach (var c in new[] { "HPVPageSize=" + paper, "HPVPageOrientationLanscape=false", "HPVPageUnitsCentimeters=false",
                 "HPVMarginsTop=3", "HPVMarginsBottom=3", "HPVMarginsLeft=1", "HPVMarginsRight=1" })
                 cookies.SetCookies(site, c);
             var browser = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = false })
@@ -95,7 +95,13 @@ namespace Velvario.Tests.WebPrint
         }
 
         // the top of the table's title row (its gray top line) in the middle of a page image
-        static int TitleRowTop(Bitmap page) => Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).ToArgb() == Color.Gray.ToArgb());
+        static int TitleRowTop(Bitmap page) => Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).GetBrightness() is float b && b > 0.5f && b < 0.9f);
+
+        // whether a part of a page image holds a Gantt bar's blue, or dark text and lines
+        static bool Any(Bitmap page, Rectangle part, Func<Color, bool> test) =>
+            Enumerable.Range(part.Left, part.Width).Any(x => Enumerable.Range(part.Top, part.Height).Any(y => test(page.GetPixel(x, y))));
+        static bool Bar(Color c) => c.B > 150 && c.R < 150 && c.G < 150;
+        static bool Dark(Color c) => c.GetBrightness() < 0.5f;
 
         // The HTML print of each view as the main page starts it: printsetup.aspx with the URL of the
         // view the main page's frame shows; its OK opens printsystem.aspx, which frames the view's
@@ -176,19 +182,23 @@ namespace Velvario.Tests.WebPrint
         }
 
         // The preview's Page Setup (its paper and orientation lay the next preview out in the
-        // browser: WebClientTests): the header chosen prints above the table of the next preview.
+        // browser: WebClientTests): the header chosen prints above the table of the next preview,
+        // and the timescale prints the dates chosen (two days, beside the table: a page a band of
+        // rows, where the whole timescale took more).
         [Fact]
-        public void PageSetupHeaderPrintsOnTheNextPreview()
+        public void PageSetupHeaderAndDatesPrintOnTheNextPreview()
         {
             using (var browser = OpenProject(out string query))
             {
-                Preview(browser, query);
+                Assert.True(Number(Preview(browser, query), "numberofpages") > 2);
                 using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
                     Assert.Equal(0, TitleRowTop(page));
 
                 string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=PageSetup&preparephase2=true").Result.Headers.Location.OriginalString;
-                PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"));
-                Preview(browser, query);
+                PostPageSetup(browser, url, "ButtonOk", ("TextAreaHeaderLeft", "Plan for review"), ("Timescale", "RadioButtonTimescaleDates"),
+                    ("DropDownListTimescaleFromMonths", "10"), ("TextBoxTimescaleFromDay", "20"), ("TextBoxTimescaleFromYear", "2014"),
+                    ("DropDownListTimescaleToMonths", "10"), ("TextBoxTimescaleToDay", "22"), ("TextBoxTimescaleToYear", "2014"));
+                Assert.Equal(2, Number(Preview(browser, query), "numberofpages"));
                 using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
                 {
                     // the header's line of text above the table
@@ -200,7 +210,9 @@ namespace Velvario.Tests.WebPrint
         }
 
         // The preview's Print: the print dialog (printform.aspx) knows the pages, asks Actions.aspx
-        // for their number for the timescale chosen, and prints the pages chosen (printimages.aspx).
+        // for their number for the timescale chosen (the Gantt chart's pages beside the table and
+        // after it; two days fit beside it), and prints the pages chosen (printimages.aspx), each
+        // on a sheet of its own (the page breaks of the stylesheet it links).
         [Fact]
         public void PrintDialogPrintsThePagesChosen()
         {
@@ -208,14 +220,17 @@ namespace Velvario.Tests.WebPrint
             {
                 string url = browser.GetAsync("print/prepare.aspx?" + query + "&redirect=printform&preparephase2=true").Result.Headers.Location.OriginalString;
                 string form = browser.GetStringAsync(url).Result;
-                Assert.Contains("var totalpages = 2;", form);
+                Assert.Contains("var totalpages = 4;", form);
                 string search = url.Substring(url.IndexOf('?'));
-                Assert.StartsWith("2", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("0,0,2024,1,1,2024,2,1")).Result);
+                Assert.StartsWith("2", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("1,0,2014,10,20,2014,10,22")).Result);
+                Assert.StartsWith("4", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("0,0,2024,1,1,2024,2,1")).Result);
                 Assert.StartsWith("The dates must be consecutive.", browser.GetStringAsync("Actions.aspx" + search + "&action=querynumberofpages&timescale=" + WebUtility.UrlEncode("1,0,2024,3,1,2024,2,1")).Result);
 
-                string print = browser.GetStringAsync("print/printimages.aspx" + search + "&pages=2-2&totalpages=2&copies=1&collate=1").Result;
-                Assert.Contains("var pages = [ 2 ];", print);
+                string print = browser.GetStringAsync("print/printimages.aspx" + search + "&pages=2-3&totalpages=4&copies=1&collate=1").Result;
+                Assert.Contains("var pages = [ 2, 3 ];", print);
                 Image(browser, "print/PrintPage.aspx?index=2").Dispose();
+                string css = browser.GetStringAsync(new Uri(new Uri(host.BaseUrl + "print/"), Regex.Match(print, "<link[^>]*href=\"([^\"]+)\"").Groups[1].Value)).Result;
+                Assert.Matches(@"\.imgpdfnormal\s*\{[^}]*display:\s*block;[^}]*page-break-after:\s*always", css);
             }
         }
 
@@ -258,21 +273,28 @@ namespace Velvario.Tests.WebPrint
                 Assert.Equal(559 - 2 * 96, Number(preview, "pagewidth"));
                 Assert.Equal(793 - 6 * 96, Number(preview, "pageheight"));
 
-                var image = browser.GetAsync("print/PrintPage.aspx?index=2").Result;
-                Assert.Equal("image/gif", image.Content.Headers.ContentType.MediaType);
-                using (var page = new Bitmap(image.Content.ReadAsStreamAsync().Result))
+                // the first page holds the first tasks' rows and their bars beside them (the view's
+                // sheet is half the page), the second the timescale that goes on and the bars under it
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
                 {
                     Assert.Equal(new Size(559 - 2 * 96, 793 - 6 * 96), page.Size);
-                    // the second page holds the table's titles and the tasks that follow the first page's
-                    Assert.Contains(Enumerable.Range(0, page.Width), x => page.GetPixel(x, 5).GetBrightness() < 0.5f);
+                    Assert.True(Any(page, new Rectangle(0, 40, page.Width / 2, 60), Dark));
+                    Assert.True(Any(page, new Rectangle(page.Width / 2, 40, page.Width / 2, 60), Bar));
+                }
+                using (var page = Image(browser, "print/PrintPage.aspx?index=2"))
+                {
+                    Assert.True(Any(page, new Rectangle(0, 0, page.Width, 30), Dark));
+                    Assert.True(Any(page, new Rectangle(0, 40, page.Width, 60), Bar));
                 }
             }
         }
 
+        // The HTML print of the Gantt chart: its rows, in the points of the view's text styles
+        // (Mono reads a size without its unit as pixels, and refuses a fraction), and their bars.
         [Fact]
         public void GanttChartPrintsAsHtmlPagesWithEveryTaskAndItsBars()
         {
-            using (var browser = OpenProject(out string query))
+            using (var browser = OpenProject(out string query, "sample"))
             {
                 // the print window of the view the main page shows: its header and the view's print page
                 string view = "Views/TrackingGantt.aspx?" + query + "&ViewName=Gantt+Chart&BarFormat=true";
@@ -281,10 +303,11 @@ namespace Velvario.Tests.WebPrint
                 Assert.StartsWith("Views/GanttChartPrint.aspx?", page);
 
                 string print = WebUtility.HtmlDecode(browser.GetStringAsync(page).Result);
-                // a row of the sheet for each of the 16 tasks (rows item_0 to item_15)
-                Assert.Contains("id=\"item_15\"", print);
-                Assert.Equal(8, Regex.Matches(print, ">Task 2<").Count);
-                Assert.Contains(">3FS+1 day<", print);
+                // a row of the sheet for each of the 22 tasks (rows item_0 to item_21)
+                Assert.Contains("id=\"item_21\"", print);
+                Assert.Contains(">Related Task 1a<", print);
+                Assert.Contains(">Assigned Task 2<", print);
+                Assert.Contains("font-size:8pt", print);
                 var bar = Regex.Match(print, "src=\"(GenerateTaskBar.aspx[^\"]*)\"");
                 Assert.True(bar.Success);
                 var image = browser.GetAsync("Views/" + bar.Groups[1].Value.Replace(" ", "%20")).Result;
@@ -292,6 +315,9 @@ namespace Velvario.Tests.WebPrint
             }
         }
 
+        // The e-mail window sends the address to prepare.aspx, which makes the PDF of every page on
+        // the paper chosen (Letter), then sendemail.aspx mails it; the next PDF of the session (of
+        // the Resource Sheet) holds its own view's pages.
         [Fact]
         public void PrintIsMadeIntoAPdfAndMailedToTheAddressGiven()
         {
@@ -300,36 +326,44 @@ namespace Velvario.Tests.WebPrint
             config.LoadXml(web);
             int port = int.Parse(config.SelectSingleNode("//system.net/mailSettings/smtp/network/@port").Value);
             using (var smtp = new SmtpServer(port))
-            using (var browser = OpenProject(out string query))
+            using (var browser = OpenProject(out string query, "sample", paper: "816%2C1056"))
             {
-                // the e-mail window sends the address to prepare.aspx, which makes the PDF of every page
-                var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&emailaddress=" + WebUtility.UrlEncode("pm@example.org") + "&redirect=emailform&preparephase2=true").Result;
-                string pdfPage = prepared.Headers.Location.OriginalString;
-                Assert.StartsWith("/print/createpdf.aspx?", pdfPage);
-                string print = browser.GetStringAsync("print/printpages.aspx?" + query).Result;
-                string created = browser.GetStringAsync(pdfPage + "&create=true").Result;
-                string pdfFile = Regex.Match(created, "&PDFFileName=([^\"]*)\"").Groups[1].Value;
-                Assert.StartsWith(Project + "-print.mpp - Gantt Chart - ", pdfFile);
-
-                byte[] pdf = browser.GetByteArrayAsync("Files/Cache/" + Uri.EscapeDataString(pdfFile)).Result;
-                using (var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+                (string page, string file, byte[] pdf) Pdf(string view)
                 {
-                    Assert.Equal(Number(print, "numberofpages"), document.PageCount);
-                    PdfPage page = document.Pages[0];
-                    // A5 in points, the page image inside the margins
-                    Assert.Equal(420, (int)page.Width.Point);
-                    Assert.Equal(595, (int)page.Height.Point);
-                    var images = page.Resources.Elements.GetDictionary("/XObject");
-                    var picture = (PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)images.Elements.Values.Single()).Value;
-                    Assert.Equal(559 - 2 * 96, picture.Elements.GetInteger("/Width"));
+                    Assert.Contains("_OpenView('" + view + "')", PageMethod(browser, "PrepareView", "{\"ViewName\":\"" + view + "\"}"));
+                    var prepared = browser.GetAsync("print/prepare.aspx?" + query + "&emailaddress=" + WebUtility.UrlEncode("pm@example.org") + "&redirect=emailform&preparephase2=true").Result;
+                    string pdfPage = prepared.Headers.Location.OriginalString;
+                    Assert.StartsWith("/print/createpdf.aspx?", pdfPage);
+                    string created = browser.GetStringAsync(pdfPage + "&create=true").Result;
+                    string pdfFile = Regex.Match(created, "&PDFFileName=([^\"]*)\"").Groups[1].Value;
+                    Assert.StartsWith("sample-print.mpp - " + view + " - ", pdfFile);
+                    return (pdfPage, pdfFile, browser.GetByteArrayAsync("Files/Cache/" + Uri.EscapeDataString(pdfFile)).Result);
+                }
+                // the picture of the first page, which is the page image inside the margins on Letter,
+                // in a PDF of as many pages as the preview
+                byte[] FirstPage(byte[] pdf)
+                {
+                    using (var document = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import))
+                    {
+                        Assert.Equal(Number(browser.GetStringAsync("print/printpages.aspx?" + query).Result, "numberofpages"), document.PageCount);
+                        PdfPage page = document.Pages[0];
+                        Assert.Equal(612, (int)page.Width.Point);
+                        Assert.Equal(792, (int)page.Height.Point);
+                        var images = page.Resources.Elements.GetDictionary("/XObject");
+                        var picture = (PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)images.Elements.Values.Single()).Value;
+                        Assert.Equal(816 - 2 * 96, picture.Elements.GetInteger("/Width"));
+                        return picture.Stream.Value;
+                    }
                 }
 
+                var (pdfPage, pdfFile, pdf) = Pdf("Gantt Chart");
+                byte[] gantt = FirstPage(pdf);
                 string sent = browser.GetStringAsync("print/sendemail.aspx" + pdfPage.Substring(pdfPage.IndexOf('?')) + "&PDFFileName=" + Uri.EscapeDataString(pdfFile)).Result;
                 Assert.DoesNotContain("could not be sent", sent);
                 SmtpMessage mail = smtp.Messages.Single();
                 Assert.Contains("pm@example.org", mail.Recipients);
                 var message = MimeKit.MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(mail.Data)));
-                Assert.Equal("HPV - " + Project + " - Gantt Chart", message.Subject);
+                Assert.Equal("HPV - sample2 - Gantt Chart", message.Subject);
                 var attachment = (MimeKit.MimePart)message.Attachments.Single();
                 Assert.Equal(pdfFile, attachment.FileName);
                 var received = new MemoryStream();
@@ -340,6 +374,8 @@ namespace Velvario.Tests.WebPrint
                 string refused = browser.GetStringAsync("print/sendemail.aspx" + pdfPage.Substring(pdfPage.IndexOf('?')) + "&PDFFileName=" + Uri.EscapeDataString("../../web.config")).Result;
                 Assert.Contains("The PDF file name is not valid.", refused);
                 Assert.Single(smtp.Messages);
+
+                Assert.NotEqual(gantt, FirstPage(Pdf("Resource Sheet").pdf));
             }
         }
 

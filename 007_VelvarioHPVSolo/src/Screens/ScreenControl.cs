@@ -374,7 +374,8 @@ namespace Velvario.HPV_Solo.Screens
 				if (View.mFile == null)
 					throw new Exception("ScreenControl.Fill: View.mFile is null");
 
-				if (Global.app.PrinterAvailable )
+				// the web's print fills a screen without the main window, on the page settings it gave
+				if (Global.app != null && Global.app.PrinterAvailable )
 					PageSettings = new AdvancedPrintSettings(SettingType.NONE_Pages, View.ScreenType, View);
 			}
 
@@ -397,7 +398,8 @@ namespace Velvario.HPV_Solo.Screens
 			
 			//MyAllTasks is necessary in order to call the SortFunctions sort function
 
-			if (Global.app.SwitchFill == true)
+			// without the main window (the web's print) the view holds the lists its pages made
+			if (Global.app != null && Global.app.SwitchFill == true)
 			{
 				//from whatever to highlighted view
 				if (View.HighlightFilter == true)

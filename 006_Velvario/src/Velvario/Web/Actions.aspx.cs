@@ -107,8 +107,10 @@ namespace Velvario.Web
 
                 case "querynumberofpages":
                     string result = "";
-                    Print.ScreenControl screenControl = (Print.ScreenControl)Session["ScreenControl"];
+                    HPV_Solo.Screens.ScreenControl screenControl = (HPV_Solo.Screens.ScreenControl)Session["ScreenControl"];
                     IPrintable print = (IPrintable)screenControl;
+                    // the desktop's screens lay their pages out again at PrintStart, on the print's page
+                    Print.PrinterSettingsWeb settings;
                     DateTime tstart = screenControl.PageSettings.TimescaleStart;
                     DateTime tfinish = screenControl.PageSettings.TimescaleFinish;
                     
@@ -127,7 +129,7 @@ namespace Velvario.Web
                                 screenControl.PageSettings.PrintLeftColumnOfPagesOnly = (newvalues[1]=="1"?true:false);
                                 screenControl.PageSettings.TimescaleStart = tstarti;
                                 screenControl.PageSettings.TimescaleFinish = tfinishi;
-                                print.ResetPagesCounters();
+                                Print.AbstractPrintFrames.InitializeDataAfterEngine(this, out settings);
                                 result = print.NumberOfPages.ToString();
                                 Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false,Session.SessionID); //cleans  cache (Actions.aspx sits beside Files/)
                             }
@@ -140,7 +142,7 @@ namespace Velvario.Web
                         {
                             screenControl.PageSettings.Timescale = Velvario.Print.TimescaleType.All;
                             screenControl.PageSettings.PrintLeftColumnOfPagesOnly = (newvalues[1] == "1" ? true : false);
-                            print.ResetPagesCounters();
+                            Print.AbstractPrintFrames.InitializeDataAfterEngine(this, out settings);
                             result = print.NumberOfPages.ToString();
                             Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false, Session.SessionID);
                         }
@@ -152,7 +154,7 @@ namespace Velvario.Web
                         screenControl.PageSettings.TimescaleStart = tstart;
                         screenControl.PageSettings.TimescaleFinish = tfinish;
                         screenControl.PageSettings.Timescale = timescale;
-                        print.ResetPagesCounters();
+                        Print.AbstractPrintFrames.InitializeDataAfterEngine(this, out settings);
                         int pageCount = print.NumberOfPages;
                         Print.AbstractPrintFrames.CleanMyCacheFiles(Server,false, Session.SessionID);
                     }

@@ -640,7 +640,8 @@ namespace Velvario.HPV_Solo.Screens.Common {
                     if (b == null) {
                         b = System.Drawing.Brushes.White;
                     }
-                    if (PRow.Highlighted && Global.app.AppSettings.ShowHighlight) {
+                    // without the main window (the web's print) highlighting is on, as the setting's default
+                    if (PRow.Highlighted && (Global.app == null || Global.app.AppSettings.ShowHighlight)) {
                         g.FillRectangle(print ? b : new SolidBrush(XPTheme.SystemColors_CellBackground), rectangle);
                     }
                     else if (Focused == false || print) {

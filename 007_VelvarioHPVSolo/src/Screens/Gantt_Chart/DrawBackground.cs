@@ -96,8 +96,9 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 		private void DrawLines(System.Drawing.Graphics g, System.Drawing.Point mStartPoint, System.DateTime mStartDate, bool DrawNW, int xZoom, int mUnitSize, System.Drawing.Size AreaSize) 
 		{
 			// The split state picks which window's view supplies the gridline colours. The current
-			// view is kept if the chosen one has none.
-			bool IsWindowSplit = Global.app.IsWindowSplit;
+			// view is kept if the chosen one has none, or when there is no main window (the web's
+			// print).
+			bool IsWindowSplit = Global.app != null && Global.app.IsWindowSplit;
 
 			// find out if in split mode so that we know which view were using
 			if (IsWindowSplit)
@@ -113,7 +114,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 						mView = Global.app.upperView.View;
 				}
 			}
-			else
+			else if (Global.app != null)
 			{
 				if (Global.app.activeView.View != null)
 					mView = Global.app.activeView.View;
@@ -170,7 +171,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 			// With no active view, every marker pen stays transparent and the middle-tier pen
 			// stays a dotted silver line.
-			if (Global.app.activeView.View != null)
+			if ((Global.app != null ? Global.app.activeView.View : mView) != null)
 			{
 				penUnitLine = ScreenGantt.GetPen(mView.GGridlines.BottomTierColumn.Color, mView.GGridlines.BottomTierColumn.Type, mView.GGridlines.ColorRGB);
 				penYear		= ScreenGantt.GetPen(mView.GGridlines.MiddleTierColumn.Color, mView.GGridlines.MiddleTierColumn.Type, mView.GGridlines.ColorRGB);
@@ -292,7 +293,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		private void DrawBack(System.Drawing.Graphics g, System.Drawing.Point mStartPoint, System.DateTime mStartDate, bool DrawNW, int xZoom, int mUnitSize, System.Drawing.Size AreaSize) 
 		{
-			bool IsWindowSplit = Global.app.IsWindowSplit;
+			bool IsWindowSplit = Global.app != null && Global.app.IsWindowSplit;
 
 			int							iStart=0;
 			System.DateTime 			mStartTemp=mStartDate;
@@ -314,9 +315,11 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			HatchBrush hbBrush = ScreenGantt.GetHatchBrush(mTimescale.Pattern, ref pen, ref back);
 
 			Velvario.ZENBETRO.Mpp.MPXCalendar rk = null;
-			if (mTimescale != null && Global.app.mFile != null)
+			// the main window's file, or without one (the web's print) the view's
+			Velvario.ZENBETRO.Mpp.MPPFile file = Global.app != null ? Global.app.mFile : (mView != null ? mView.mFile : null);
+			if (mTimescale != null && file != null)
 			{
-				rk = Global.app.mFile.getCalendarByUniqueID(mTimescale.Calendar);
+				rk = file.getCalendarByUniqueID(mTimescale.Calendar);
 			}
 
 

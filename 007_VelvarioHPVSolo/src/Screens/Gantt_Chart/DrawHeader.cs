@@ -63,7 +63,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		private void Draw(System.Drawing.Graphics g, System.Drawing.Point mStartPoint, System.DateTime mStartDate, bool DrawNW, int xZoom, int mTierHeight, int mUnitSize) 
 		{
-			bool IsWindowSplit = Global.app.IsWindowSplit;
+			bool IsWindowSplit = Global.app != null && Global.app.IsWindowSplit;
 
 			// A zero zoom is rejected outright, while any value from 1 to 9 is raised to 10.
 			if (xZoom == 0) 

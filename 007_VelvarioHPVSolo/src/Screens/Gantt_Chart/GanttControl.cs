@@ -158,7 +158,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 				gantt = null;
 			
-				DatePattern = new MPPDatePattern(Global.app.Lang);
+				// without the main window (the web's print) the file's pattern comes with Init(file)
+				DatePattern = Global.app != null ? new MPPDatePattern(Global.app.Lang) : null;
 
 				mBackground = new DrawBackground(View, mTimescale, Date, start, finish, DatePattern, panelTasks, -1);
 			}

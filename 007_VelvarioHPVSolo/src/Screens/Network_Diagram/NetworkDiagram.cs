@@ -52,15 +52,17 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
                     float origLineWidth = ForePen.Width;
                     ForePen.Width = Math.Max(1, ForePen.Width * Zoom / 100);
 
-                    // A task highlighted in the active view is drawn with box style 13's colours
-                    // instead. A colour value of 255 leaves the normal colour in place.
-                    bool Highlighted = mTask.Highlighted.Contains(Velvario.HPV_Solo.Global.app.activeView.View.Name);
+                    // A task highlighted in the active view (without the main window, the web's
+                    // print: the file's) is drawn with box style 13's colours instead. A colour
+                    // value of 255 leaves the normal colour in place.
+                    ViewData activeView = Velvario.HPV_Solo.Global.app != null ? Velvario.HPV_Solo.Global.app.activeView.View : mTask.ParentFile.ActiveViewData;
+                    bool Highlighted = mTask.Highlighted.Contains(activeView.Name);
                     SolidBrush OrigBackBrush = BackBrush;
                     Pen OrigForePen = ForePen;
                     if (Highlighted)
                     {
                         Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram mbox =
-                            (Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram)Velvario.HPV_Solo.Global.app.activeView.View.BoxStyles[13];
+                            (Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram)activeView.BoxStyles[13];
                         if (mbox.BackgroundColor != 255)
                         {
                             BackBrush = new SolidBrush(Velvario.ZENBETRO.Mpp.DrawShape.ScreenGantt.GetColor(mbox.BackgroundColor));
@@ -302,13 +304,13 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
                         // The pen is cloned so that width and colour changes here do not touch the
                         // shared shape pen.
                         Pen p1 = (Pen)Shapes[(int)taskType].ForePen.Clone();
-                        bool Highlighted = mTask.Highlighted.Contains(
-                            Velvario.HPV_Solo.Global.app.activeView.View.Name);
+                        ViewData activeView = Velvario.HPV_Solo.Global.app != null ? Velvario.HPV_Solo.Global.app.activeView.View : mTask.ParentFile.ActiveViewData;
+                        bool Highlighted = mTask.Highlighted.Contains(activeView.Name);
 
                         if (Highlighted)
                         {
                             Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram mbox =
-                                (Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram)Velvario.HPV_Solo.Global.app.activeView.View.BoxStyles[13];
+                                (Velvario.ZENBETRO.Mpp.BoxStyleNetworkDiagram)activeView.BoxStyles[13];
                             if (mbox.Color != 255)
                             {
                                 p1 = new Pen(Velvario.ZENBETRO.Mpp.DrawShape.ScreenGantt.GetColor(mbox.Color));
@@ -708,7 +710,9 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 
             this.mFile = _mFile;
             this.panel = _panel;
-            this.allTasks = Velvario.HPV_Solo.Global.app.activeView.View.AllTasks;
+            // the main window's view's tasks; without it (the web's print) the caller gives them
+            if (Velvario.HPV_Solo.Global.app != null)
+                this.allTasks = Velvario.HPV_Solo.Global.app.activeView.View.AllTasks;
 
         }
         public void SaveSettings()
@@ -864,7 +868,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 						// Progress is reported about every tenth task, rising in steps of 10 and
 						// never below 10. The first test avoids a modulo by zero when there are
 						// fewer than 10 tasks.
-						if (MppTasks.Count / 10 != 0 & i % (MppTasks.Count / 10) == 0)
+						if (MppTasks.Count / 10 != 0 && i % (MppTasks.Count / 10) == 0)
 						{
 							OnFillProgressChanged( Math.Max( 10, i / ( MppTasks.Count / 10 ) * 10 )  );
 						}

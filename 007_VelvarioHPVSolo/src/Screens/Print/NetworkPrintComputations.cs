@@ -287,6 +287,12 @@ namespace Velvario.HPV_Solo.Screens.Print
 
 				// --- DRAW THIS PAGES TASKS ---
 
+				// The boxes' text in the font of the print's zoom, as NetworkDiagram.Draw sets it
+				// for the screen (a diagram never shown, as the web prints it, has none).
+				if (NetworkDiagram.Tasks.Count > 0)
+					Velvario.HPV_Solo.Screens.Network_Diagram.NetworkDiagram.NetworkTask.font = Velvario.HPV_Solo.Screens.Network_Diagram.NetworkDiagram.FontForHeight(e.Graphics,
+						((Velvario.HPV_Solo.Screens.Network_Diagram.NetworkDiagram.NetworkTask)NetworkDiagram.Tasks[0]).SizePixels(pin.Zoom.X).Height / 4.5f, pin.Zoom.X, false);
+
 				foreach (Velvario.HPV_Solo.Screens.Network_Diagram.NetworkDiagram.NetworkTask NetworkTask in pin.Tasks)
 				{
 					NetworkTask.Draw(e.Graphics, Position, pin.Zoom.X);

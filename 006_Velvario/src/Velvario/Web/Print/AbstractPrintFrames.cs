@@ -7,6 +7,7 @@ using Velvario.PrintEngine;
 using System.IO;
 using Velvario.Web.HReports;
 using Velvario.HReports;
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web.Print
@@ -123,8 +124,9 @@ namespace Velvario.Web.Print
                 scr.Fill(mpp, vd.Name);
                 // the page settings of the print, as HReports.GetReport keeps them for a report
                 page.Session["PrinterSettingsWeb"] = new PrinterSettingsWeb(page, mpp, scr);
-                IPrintable ipr = (IPrintable)scr;
-                if (ipr.HasDataToPrint == false)
+                // the usage views print nothing, as on the desktop
+                IPrintable ipr = scr as IPrintable;
+                if (ipr == null || ipr.HasDataToPrint == false)
                     throw (new Exception(mpp.Lang.ValueForKey("kFRMMain_MessageNoDataPrint")));
             }
 

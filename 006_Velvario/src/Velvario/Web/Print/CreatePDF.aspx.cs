@@ -40,7 +40,7 @@ namespace Velvario.Web.Print
 			if (printerSettings.isReport)
 				printData = (IPrintable)printerSettings.rb;
 			else
-				printData = printerSettings.sc;
+				printData = (IPrintable)printerSettings.sc;
 			string[] split = mppfile.Split("\\".ToCharArray());
 			split = split[split.Length-1].Split("/".ToCharArray());
 			mppfile = split[split.Length-1];

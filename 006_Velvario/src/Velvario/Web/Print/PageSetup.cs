@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Web.UI.WebControls;
 using Velvario.HReports;
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web.Print

@@ -25,7 +25,7 @@ namespace Velvario.Web.Print
 			string path = PageFileName(page, index, format);
 			if (InCache(page, index, format))
 				return path;
-			IPrintable printable = settings.isReport ? (IPrintable)settings.rb : settings.sc;
+			IPrintable printable = settings.isReport ? (IPrintable)settings.rb : (IPrintable)settings.sc;
 			Size size = settings.UsefulSizePixels;
 			if (image != null)
 				image.Dispose();

@@ -1,5 +1,6 @@
 using System;
 using System.Web.UI;
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 using Velvario.PrintEngine;
 using Velvario.Web.HReports;
