@@ -7,6 +7,7 @@ using Velvario.PrintEngine;
 using System.IO;
 using Velvario.Web.HReports;
 using Velvario.HReports;
+using Velvario.HPV_Solo.Screens;
 using Velvario.ZENBETRO.Mpp;
 
 namespace Velvario.Web.Print
@@ -123,8 +124,9 @@ namespace Velvario.Web.Print
                 scr.Fill(mpp, vd.Name);
                 // the page settings of the print, as HReports.GetReport keeps them for a report
                 page.Session["PrinterSettingsWeb"] = new PrinterSettingsWeb(page, mpp, scr);
-                IPrintable ipr = (IPrintable)scr;
-                if (ipr.HasDataToPrint == false)
+                // the usage views print nothing, as on the desktop
+                IPrintable ipr = scr as IPrintable;
+                if (ipr == null || ipr.HasDataToPrint == false)
                     throw (new Exception(mpp.Lang.ValueForKey("kFRMMain_MessageNoDataPrint")));
             }
 
@@ -220,8 +222,9 @@ namespace Velvario.Web.Print
         {
             if (!IsValidFileNamePart(SessionID))
                 throw new ArgumentException("Invalid SessionID", "SessionID");
-            // ImageFormat.ToString gives its name, e.g. "*.Gif", together with "*.tiff".
-            string[] pttrns = new string[] { "*." + ImageFormat, "*.tiff" };
+            // ImageFormat.ToString gives its name, as the pages are written: "*.Gif" and "*.Tiff"
+            // (the PDF's), which a file system that tells case apart matches only so.
+            string[] pttrns = new string[] { "*." + ImageFormat, "*." + ImageFormat.Tiff };
             foreach (string s in pttrns)
             {
                 DirectoryInfo di = new DirectoryInfo(server.MapPath(AddParentPath ? RelativePath : RelativePathNoParent));
@@ -236,7 +239,7 @@ namespace Velvario.Web.Print
         public static void CleanOldCacheFiles(HttpServerUtility server)
         {
             DateTime dt = System.DateTime.Now;
-            string[] pttrns = new string[] { "*." + ImageFormat, "*.tiff" };
+            string[] pttrns = new string[] { "*." + ImageFormat, "*." + ImageFormat.Tiff };
             foreach (string s in pttrns)
             {
                 DirectoryInfo di = new DirectoryInfo(server.MapPath(RelativePath));
