@@ -157,13 +157,17 @@ namespace Velvario.Tests.WebPages
             }
         }
 
-        // The administrator's save writes web.config (here the log-off page of its General tab),
-        // which makes the application start again: the site goes on answering, with the setting
-        // saved; so it does when web.config is put back
+        // The administrator's page, for a session behind the licence (tests/WebPages/licensed.aspx
+        // leaves the session as a licensed site's start does): each tab shows web.config's values;
+        // Apply (the form as the page's Collect() sends it, with a check box, the log-off page, a
+        // second server folder and the allowed data sources changed) writes them to web.config,
+        // which makes the application start again: the site goes on answering, with the settings saved
         [Fact]
-        public void SiteGoesOnAnsweringWithTheSettingsSavedInWebConfig()
+        public void AdminPageShowsAndSavesWebConfigsSettingsAndTheSiteGoesOnAnswering()
         {
             string config = Path.Combine(host.AppDir, "web.config"), served = File.ReadAllText(config);
+            string licensed = Path.Combine(host.AppDir, "licensed.aspx");
+            File.Copy(Path.Combine(host.Root, "tests", "WebPages", "licensed.aspx"), licensed, true);
             string LogOffTo(string expected)
             {
                 string location = null;
@@ -174,11 +178,42 @@ namespace Velvario.Tests.WebPages
             }
             try
             {
-                File.WriteAllText(config, served.Replace("key=\"LogOff_RedirectTo\" value=\"Default.aspx\"", "key=\"LogOff_RedirectTo\" value=\"Default.aspx?upload=1\""));
+                using (var browser = host.Browser())
+                {
+                    Get(browser, "licensed.aspx");
+                    string admin = Get(browser, "Admin/default.aspx");
+                    Assert.Contains("id=\"checkLoadSubprojects\" type=\"checkbox\" name=\"checkLoadSubprojects\" checked=\"checked\"", admin);
+                    Assert.DoesNotContain("name=\"checkShowLinkOnTop\" checked", admin);
+                    Assert.Equal("Default.aspx", Field(admin, "textExitRedirect"));
+                    Assert.Contains("<option value=\"" + pages.Share + "\">", admin);
+                    // ODBC_USE=yes: all data sources, from the registry
+                    Assert.Contains("document.getElementById(true ? 'radioAllDSN' : 'radioAllowedDSN').checked = true; ShowDSN(true);", admin);
+                    Assert.Contains("listODBCAllow: all ? ['" + WebPagesHost.Dsn + "'] : []", admin);
+
+                    // the form as the browser sends it: its text boxes and checked boxes, then the changes
+                    var fields = new Dictionary<string, string>();
+                    foreach (Match input in Regex.Matches(admin, "<input[^>]*type=\"(text|checkbox)\"[^>]*name=\"([^\"]*)\"[^>]*>"))
+                        if (input.Groups[1].Value == "text" || input.Value.Contains("checked"))
+                            fields[input.Groups[2].Value] = Field(input.Value, input.Groups[2].Value) ?? "on";
+                    string Options(string list, string before, string separator) => string.Join(separator, Regex.Matches(Regex.Match(admin, "<select name=\"" + list + "\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*value=\"([^\"]*)\"").Cast<Match>().Select(o => before + o.Groups[1].Value));
+                    var changes = new[] { "checkShowLinkOnTop", "on", "textExitRedirect", "Default.aspx?upload=1",
+                        "textShow", Options("listMenuEnabled", "-", ""), "textHide", "",
+                        "textServerLink", Options("listMPPPath", "*", "") + "*" + pages.Share + "-2",
+                        "radioDSN", "radioAllowedDSN", "textAllow", WebPagesHost.Dsn,
+                        "DropListDefaultLanuage", "English", "DropListThemes", "XPSilver", "btnOK", "Apply" };
+                    for (int i = 0; i < changes.Length; i += 2) fields[changes[i]] = changes[i + 1];
+                    var answer = Post(browser, "Admin/default.aspx", admin, fields.SelectMany(f => new[] { f.Key, f.Value }).ToArray());
+                    Assert.Contains("alert('The settings have been saved.');", answer.Content.ReadAsStringAsync().Result);
+                }
+                string saved = File.ReadAllText(config);
+                foreach (var setting in new[] { "\"ShowLinkOnTop\" value=\"Yes\"", "\"LoadSubprojects\" value=\"Yes\"", "\"ServerLink2\" value=\"" + pages.Share + "-2\"",
+                    "\"ODBC_USE\" value=\"No\"", "\"ODBC_ALLOWED_DSN_LIST\" value=\"" + WebPagesHost.Dsn + "\"", "\"kView_Zoom\" value=\"true\"" })
+                    Assert.Contains("key=" + setting, saved);
                 Assert.Equal("/Default.aspx?upload=1", LogOffTo("/Default.aspx?upload=1"));
             }
             finally
             {
+                File.Delete(licensed);
                 File.WriteAllText(config, served);
                 Assert.Equal("/Default.aspx", LogOffTo("/Default.aspx"));
             }

@@ -756,8 +756,16 @@ namespace Velvario.Web.Admin
                 {
                     mAppSettings.Set("ODBC_ALLOWED_DSN_LIST", textAllow.Text);
                 }
-                mAppSettings.Save();
             }
+        }
+
+        /// <summary>
+        /// Writes the settings to web.config once the answer has gone (Render): the write starts the
+        /// application again, which ends the requests under way.
+        /// </summary>
+        private void WriteValues()
+        {
+            mAppSettings.Save();
             // Tab Share Point
             {
                 XmlDocument Doc = new XmlDocument();
@@ -840,6 +848,18 @@ namespace Velvario.Web.Admin
             LoadValues();
             // the settings are saved: say so
             ClientScript.RegisterStartupScript(GetType(), "Saved", "alert('" + System.Web.HttpUtility.JavaScriptStringEncode(AlertMessage) + "');", true);
+            mWrite = true;
+        }
+
+        private bool mWrite;
+        protected override void Render(System.Web.UI.HtmlTextWriter writer)
+        {
+            base.Render(writer);
+            if (mWrite)
+            {
+                Response.Flush();
+                WriteValues();
+            }
         }
 
         private void InitializeComponent()
