@@ -457,6 +457,30 @@ namespace Velvario.Tests.WebPrint
             }
         }
 
+        // Custom > Task (Entry table, All Tasks filter, both of which sample.mpp holds): the print
+        // the Custom page's preview opens (prepare.aspx with the report's name, as
+        // ReportPagesTests.CustomReportsListTheReportsAndOpenTheirPrint finds it) goes on to the
+        // print preview (printframes.aspx, which answers "There is no data to print." for a report
+        // whose table or filter the file lacks), whose page holds the column titles and the file's
+        // 22 tasks (a line under each row, seen in the empty indicators column)
+        [Fact]
+        public void CustomTaskReportPreviewsTheFilesTasks()
+        {
+            using (var browser = OpenProject(out string query, "sample", paper: "1122%2C1587"))
+            {
+                query += "&lng=English&Report=true&ReportName=Task";
+                string frames = browser.GetAsync("print/prepare.aspx?" + query + "&preparephase2=true").Result.Headers.Location.OriginalString;
+                Assert.StartsWith("/print/printframes.aspx?" + query, frames);
+                Assert.DoesNotContain("There is no data to print.", browser.GetStringAsync(frames).Result);
+                Assert.Equal(1, Number(browser.GetStringAsync("print/printpages.aspx?" + query).Result, "numberofpages"));
+                using (var page = Image(browser, "print/PrintPage.aspx?index=1"))
+                {
+                    bool Line(int y) => page.GetPixel(85, y).GetBrightness() < 0.9f;
+                    Assert.Equal(1 + 22, Enumerable.Range(1, page.Height - 1).Count(y => Line(y) && !Line(y - 1)));
+                }
+            }
+        }
+
         // the main page header's Log Off (LogOff.aspx): the session ends, the browser goes to Default.aspx
         // and the project the session had open is gone
         [Fact]

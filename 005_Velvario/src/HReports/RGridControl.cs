@@ -34,10 +34,10 @@ namespace Velvario.HReports
             Lang = mFile.Lang;
             DatePattern = mFile.OptionsViewDate.Default;
             // The filter is looked up once, so the values a filter asks for are kept between
-            // refreshes.
-            SimpleReport simple = _Report as SimpleReport;
-            if (simple != null && _Report.mFilter == null)
-                _Report.mFilter = _Report.GetFilterByName(simple.Definition.Filter);
+            // refreshes. Both simple reports, this library's and the web's
+            // (Velvario.Web.HReports.SimpleReport), name it in their Definition.
+            if (_Report.mFilter == null)
+                _Report.mFilter = _Report.GetFilterByName((string)((dynamic)_Report).Definition.Filter);
             NeedsRefresh = true;
         }
 
