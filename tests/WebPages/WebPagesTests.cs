@@ -161,8 +161,8 @@ namespace Velvario.Tests.WebPages
             {
                 string sheet = Text(View(browser, mppfile, "ResourceSheetView", "Resource Sheet"));
                 Assert.Contains("Resource Name Type Material Label Initials Group Max. Units Std. Rate", sheet);
-                Assert.Contains("1 First Resource Work FR 100% £10.00/hr £20.00/day £30.00 Prorated Standard", sheet);
-                Assert.Contains("2 Second Resource Work SR 100% £5.00/hr £10.00/day £15.00 Prorated Night Shift", sheet);
+                Assert.Contains("1 First Resource Work FR 100% £10.00/hr £20.00/hr £30.00 Prorated Standard", sheet);
+                Assert.Contains("2 Second Resource Work SR 100% £5.00/hr £10.00/hr £15.00 Prorated Night Shift", sheet);
             }
         }
 

@@ -1185,7 +1185,7 @@ internal sealed class MPP8File
 					resource.Objects = 0;
 					resource.Overallocated = new MPPBool(file, false);
 					resource.OvertimeCost = new MPPCost(file, MPPUtility.getLong6(data, 138));
-					resource.OvertimeRate = new MPPRate(file, (double)MPPUtility.getDecimal(data, 44), TimeUnitDefaultsType.HOURS);
+					resource.OvertimeRate = new MPPRate(file, (double)MPPUtility.getDecimal(data, 44), (int)TimeUnitsEnum.HOURS);
 					resource.OvertimeWork = new MPPWork(file, MPPUtility.getLong6(data, 74), resource);
 					resource.Peak = new MPPPercent(file, (MPPUtility.getInt(data, 110) / 100));
 					resource.RegularWork = new MPPWork(file, MPPUtility.getLong6(data, 92), resource);

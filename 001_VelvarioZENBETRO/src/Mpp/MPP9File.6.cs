@@ -340,7 +340,7 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.AvailableFrom = new MPPDate(file, MPPUtility.getTimestamp(data, 20));
                 resource.AvailableTo = new MPPDate(file, MPPUtility.getTimestamp(data, 24));
                 resource.StandardRate = new MPPRate(file, MPPUtility.getDouble(data, 28), resource.Type.ResourceType != MPPResourceTypeEnum.MATERIAL);
-                resource.OvertimeRate = new MPPRate(file, MPPUtility.getDouble(data, 36), TimeUnitDefaultsType.HOURS);
+                resource.OvertimeRate = new MPPRate(file, MPPUtility.getDouble(data, 36), (int)TimeUnitsEnum.HOURS);
                 // Units are stored in hundredths of a percent: 10000 is 100%.
                 resource.MaxUnits = new MPPPercent(file, MPPUtility.getDouble(data, 44) / 100.0);
                 resource.Peak = new MPPPercent(file, MPPUtility.getDouble(data, 124) / 100.0);
