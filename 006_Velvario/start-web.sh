@@ -55,6 +55,9 @@ TypesConfig /etc/mime.types
 DocumentRoot "$app"
 MonoUnixSocket default $sock
 MonoRunXSP default False
+# one request at a time: Mono's InProc session store now and then gives a request of a live
+# session a new, empty session while other requests of that browser run beside it
+MonoMaxActiveRequests default 1
 <Location />
   SetHandler mono
   Require all granted
