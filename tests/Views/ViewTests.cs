@@ -175,6 +175,22 @@ namespace Velvario.Tests.Views
         }
 
         [Fact]
+        public void PreviousMonthAutoFilterEndsBeforeThisMonth()
+        {
+            MPPFile file = Open(LanguageFileTests.LoadEnglish());
+            ArrayList tasks = Tasks(file).GetRange(0, 2);
+            DateTime first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            ((Task)tasks[0]).Start = new MPPDate(file, first);
+            ((Task)tasks[1]).Start = new MPPDate(file, first.AddDays(-1).AddHours(17));
+            AutoFilter autoFilter = new AutoFilter(file);
+            AutoFilterListItem previousMonth = AutoFilterListItemValueTag.AutoFilterListSpecific(file, 11, StartField, ClassType.TASK);
+            autoFilter.AddColumn(StartField, new ColumnAutoFilter(file, previousMonth, StartField, ClassType.TASK, ScreenTypes.GANTT_CHART));
+
+            // The first day of this month is not in the previous month; its last day is.
+            Assert.Equal(new[] { 2 }, IDs(autoFilter.AutoFilterList(tasks, "Views test")));
+        }
+
+        [Fact]
         public void ColumnTitlesAndRelationshipsUseTheLanguageFile()
         {
             Lang lang = LanguageFileTests.LoadEnglish();

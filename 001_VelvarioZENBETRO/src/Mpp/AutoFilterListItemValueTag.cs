@@ -128,7 +128,8 @@ namespace Velvario.ZENBETRO.Mpp
                     break;
 
                 // Week and month ranges are closed intervals: both the first and the last day
-                // match, because both bounds use the "or equal" tests.
+                // match. The previous-month range ends just before the first day of the current
+                // month; the others use the "or equal" tests on both bounds.
                 case 5:
                     if (AutoFilterListAllSpecificList[Index] == null)
                     {
@@ -178,7 +179,7 @@ namespace Velvario.ZENBETRO.Mpp
                 case 11:
                     if (AutoFilterListAllSpecificList[Index] == null)
                     {
-                        AutoFilterListAllSpecificList[Index] = new AutoFilterListItemValueTag(mFiledType, mClassType, mFile.Lang.ValueForKey("kAutoFilter_Previous_Month"), AutoFilter.FilterType.FilterTypesEnum.IS_GREATER_THAN_OR_EQUAL_TO, MPPDate.GetFirstDayOfThePreviousMonth(mFile), AutoFilter.AndOrEnum.AND, AutoFilter.FilterType.FilterTypesEnum.IS_LESS_THAN_OR_EQUAL_TO, MPPDate.GetToday(mFile));
+                        AutoFilterListAllSpecificList[Index] = new AutoFilterListItemValueTag(mFiledType, mClassType, mFile.Lang.ValueForKey("kAutoFilter_Previous_Month"), AutoFilter.FilterType.FilterTypesEnum.IS_GREATER_THAN_OR_EQUAL_TO, MPPDate.GetFirstDayOfThePreviousMonth(mFile), AutoFilter.AndOrEnum.AND, AutoFilter.FilterType.FilterTypesEnum.IS_LESS_THAN, MPPDate.GetFirstDayOfTheCurrentMonth(mFile));
                     }
                     break;
 
