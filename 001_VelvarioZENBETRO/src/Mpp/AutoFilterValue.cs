@@ -71,7 +71,10 @@ namespace Velvario.ZENBETRO.Mpp
         }
         public void Add(object Value)
         {
-            Values[this.Index] = Value;
+            if (Value is AutoFilterItemValue)
+                Values[this.Index] = Value;
+            else
+                (Values[this.Index] as AutoFilterItemValue).Value = Value;
             // The index stops at the last slot, so a third Add overwrites the second value instead
             // of growing the list.
             this.Index = Math.Min(this.Index + 1, Values.Count - 1);
