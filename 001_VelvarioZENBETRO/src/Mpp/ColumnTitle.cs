@@ -133,7 +133,7 @@ namespace Velvario.ZENBETRO.Mpp
 				}
 				else // has no custom name
 				{
-					DisplayName = Name;
+					DisplayName = Name ?? string.Empty;
 				}
 			}
 		}
