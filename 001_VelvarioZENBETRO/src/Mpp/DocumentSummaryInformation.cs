@@ -157,7 +157,15 @@ namespace Velvario.ZENBETRO.Mpp
                 
                 for (int i = 0; i < 7; i++)
                 {
+                    if (index < 0 || index > map[0].Length - 5)
+                    {
+                        break;
+                    }
                     count = MPPUtility.getInt(map[0], index);
+                    if (count < 0 || count > map[0].Length - index - 4)
+                    {
+                        break;
+                    }
                     size[i, 0] = MPPUtility.getString (map[0], index + 4);
                     index += count + 16;
                 }
@@ -170,7 +178,15 @@ namespace Velvario.ZENBETRO.Mpp
                 
                 for (int i = 0; i < 7; i++)
                 {
+                    if (index < 0 || index > map[0].Length - 5)
+                    {
+                        break;
+                    }
                     count = MPPUtility.getInt(map[0], index);
+                    if (count < 0 || count > map[0].Length - index - 4)
+                    {
+                        break;
+                    }
                     size[i, 1] = MPPUtility.getString (map[0], index + 4);
                     index += count + 4;
                 }
