@@ -236,12 +236,14 @@ namespace Velvario.ZENBETRO.Mpp
 			externalTask = sourceFile.getTaskByID(localTask.ExternalTask_ID);
 			if (externalTask != null)
 			{
-				// The stored date is refreshed from the external finish regardless of link type.
-				this.date = externalTask.Finish;
+				// The stored date is refreshed from the external start for a successor link and
+				// from the external finish otherwise.
+				this.date = type == Mpp.LinkType.Successor ? externalTask.Start : externalTask.Finish;
 				this.completed = externalTask.PercentComplete;
 			}
 			// A fresh list replaces the old one so earlier differences are not reported twice.
 			differences = new ArrayList();
+			hasVisibleDifferences = false;
 
 			FindDifferences();
 		}
@@ -435,7 +437,7 @@ namespace Velvario.ZENBETRO.Mpp
 				if (difference.IsAccepted == false)
 				{
 					hasVisibleDifferences = true;
-					break;
+					continue;
 				}
 			}
 		}
