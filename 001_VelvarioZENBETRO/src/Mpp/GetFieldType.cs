@@ -55,8 +55,10 @@ namespace Velvario.ZENBETRO.Mpp
             if (Item is MPPAccrueAt) return MPPType.MPPAccrueAt;
             if (Item is MPPCostRateTable) return MPPType.MPPCostRateTable;
             if (Item is MPPWorkgroup) return MPPType.MPPWorkgroup;
+            if (Item is MPPWorkContour) return MPPType.MPPWorkContour;
             if (Item is MPPResourceType) return MPPType.MPPResourceType;
             if (Item is MPPStatus) return MPPType.MPPStatus;
+            if (Item is MPPTaskMode) return MPPType.MPPTaskMode;
             // Reached for null and for every type without a test above. Callers get NONE rather
             // than an exception.
             return MPPType.NONE;
