@@ -442,10 +442,11 @@ namespace Velvario.ZENBETRO.Mpp
                                 }
                                 break;
                         }
+                        var upperField = mField;
                         Normalize(ref mField, ref compareValue);
                         matched = MPPTypes.Compare(mField, compareValue) == -1;
-                        Normalize(ref mField, ref upperValue);
-                        matched = MPPTypes.Compare(mField, upperValue) == 1 ? true : matched;
+                        Normalize(ref upperField, ref upperValue);
+                        matched = MPPTypes.Compare(upperField, upperValue) == 1 ? true : matched;
                     }
                     break;
 
@@ -486,10 +487,11 @@ namespace Velvario.ZENBETRO.Mpp
                                 }
                                 break;
                         }
+                        var upperField = mField;
                         Normalize(ref mField, ref compareValue);
                         matched = MPPTypes.Compare(mField, compareValue) != -1;
-                        Normalize(ref mField, ref upperValue);
-                        matched = MPPTypes.Compare(mField, upperValue) == 1 ? false : matched;
+                        Normalize(ref upperField, ref upperValue);
+                        matched = MPPTypes.Compare(upperField, upperValue) == 1 ? false : matched;
                     }
                     break;
 
