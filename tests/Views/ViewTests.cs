@@ -94,6 +94,35 @@ namespace Velvario.Tests.Views
             Assert.Equal(IDs(view.m_allTasksViewsFilter), IDs(grouped.GetRange(1, 8)));
         }
 
+        [Fact]
+        public void AGroupOnDateIntervalsKeepsTheViewsTasks()
+        {
+            MPPFile file = Open(LanguageFileTests.LoadEnglish());
+            ViewData view = new ViewData();
+            view.Name = "Views test";
+            view.ItemsType = ClassType.TASK;
+            view.ScreenType = ScreenTypes.GANTT_CHART;
+            view.SetRel(file);
+            view.Filter = NameEquals("Task 2");
+            Group group = new Group();
+            group.Type = ClassType.TASK;
+            group.Name = "By start day";
+            Group.GroupBy by = new Group.GroupBy();
+            by.FieldName = StartField;
+            by.FieldType = (int)ClassType.TASK;
+            by.Order = true;
+            by.Interval = new Group.GroupInterval();
+            by.Interval.GroupOn = Group.GroupOn.GroupOnDateDay;
+            group.Rows.Add(by);
+            view.Group = group;
+
+            view.Fill(file, view.Name);
+
+            // No grouping is drawn for date intervals, but the filter's tasks stay in the view.
+            Assert.Equal(8, view.m_allTasksViewsFilter.Count);
+            Assert.Equal(IDs(view.m_allTasksViewsFilter), IDs(view.m_allTasksViewsSortFilter));
+        }
+
         [Theory]
         [InlineData("task-links-project98-mpp8.mpp")]
         [InlineData("sample.mpp")]

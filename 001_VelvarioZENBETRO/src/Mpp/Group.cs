@@ -534,10 +534,10 @@ namespace Velvario.ZENBETRO.Mpp
 							{
 								groups[i] = ((string)groups[i]).Remove(0, 1);
 							}
-							if (!mGroupBy.Order)
-							{
-								groups.Reverse();
-							}
+						}
+						if (!mGroupBy.Order)
+						{
+							groups.Reverse();
 						}
 
 						foreach (string s in groups)
@@ -721,6 +721,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 						break;
 					}
+					rc = (ArrayList)mItems.Clone();
 					break;
 				case GroupOn.GroupOnPct1_99:
 					ArrayList[] hashGroup = new ArrayList[3];
@@ -847,6 +848,9 @@ namespace Velvario.ZENBETRO.Mpp
 
 						break;
 					}
+				default:
+					rc = (ArrayList)mItems.Clone();
+					break;
 			}
 			return rc;
 		}
@@ -1056,6 +1060,7 @@ namespace Velvario.ZENBETRO.Mpp
 				Rows = this.Rows != null ? (ArrayList)this.Rows.Clone() : null,
 				ShowInMenu = this.ShowInMenu,
 				ShowSummaryTasks = this.ShowSummaryTasks,
+				GroupAssignments = this.GroupAssignments,
 				Type = this.Type
 			};
 		}
