@@ -79,6 +79,8 @@ namespace Velvario.ZENBETRO.Mpp
 			try
 			{
 				// With no resolver, external DTDs and entities are not fetched.
+				if (this.mXMLFile == null)
+					this.mXMLFile = new XmlDocument();
 				this.mXMLFile.XmlResolver = null;
 				this.mXMLFile.Load(this.PathToLangFile);
 				this.LangFileLoaded = true;
