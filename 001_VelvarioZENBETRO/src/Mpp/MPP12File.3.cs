@@ -101,8 +101,9 @@ namespace Velvario.ZENBETRO.Mpp
 				// Get the Meta data
 				metaData = mTaskFixedMeta1.getByteArrayValue(taskOffset);
 				// Records shorter than 8 bytes produce no task at all. The ID read at offset 4
-				// needs 4 bytes starting there.
-				if (mFixedDataTask.Length >= MPP12File.MINIMUM_EXPECTED_TASK_SIZE || mFixedDataTask.Length >= 8)
+				// needs 4 bytes starting there. A shorter record that is neither a null row nor of
+				// the 2010 layout is skipped too, as the 2007 layout reads up to byte 240.
+				if (mFixedDataTask.Length >= MPP12File.MINIMUM_EXPECTED_TASK_SIZE || (mFixedDataTask.Length >= 8 && (metaData[0] == MPP12File.FLAGS.NULL || mFixedDataTask.Length == 206 || (mFile.IsFrom2010 && mFixedDataTask.Length > 206))))
 				{ 
 					task = mFile.addTask();
 					task.UniqueID = taskID;
@@ -165,9 +166,9 @@ namespace Velvario.ZENBETRO.Mpp
 						if (mFixedDataTask.Length == 206 || mFile.IsFrom2010 && mFixedDataTask.Length > 206) 
 						{
 							MPP14File.processTask14(mFile, task, mFixedDataTask, null, metaData, null, mTaskVarData1, taskID);
-							// taskCalendar here still holds the value from the last 2007-layout
-							// record, or null if there was none. It is not recalculated for this
-							// task.
+							// taskCalendar is set from this task's calendar, or the project
+							// calendar when the task has none.
+							taskCalendar = (task.TaskCalendar != null) ? task.TaskCalendar : mpxCalendar;
 							task.FinishVariance = new MPPDurationVariance(mFile, task.Finish, task.BaselineFinish, taskCalendar, MPPDurationVarianceEnum.WEEKS);
 							task.StartVariance = new MPPDurationVariance(mFile, task.Start, task.BaselineStart, taskCalendar, MPPDurationVarianceEnum.WEEKS);
 							
@@ -382,10 +383,10 @@ namespace Velvario.ZENBETRO.Mpp
 							task.EarnedValueMethod = new MPPEarnedValueMethod(mFile, MPPEarnedValueMethodEnum.PERCENT_COMPLETE);
 							task.EffortDriven = new MPPBool(mFile, (metaData[11] & MPP12File.ASSIGNMENT_FINISH) != 0);
 							task.ExternalTask_ID = mTaskVarData1.getInt(taskID, MPP12File.TASK_EXTERNAL_ID);
-							// The low 8 bits of this value are the external task UID. The bits
+							// The low 22 bits of this value are the external task UID. The bits
 							// from 22 up, minus 1, are the external project ID. For example,
 							// 0x00C00005 gives a UID of 5 and a project ID of 3 - 1 = 2.
-							task.ExternalTask_UID = mTaskVarData1.getInt(taskID, MPP12File.TASK_EXTERNAL_UID) & 0xFF;
+							task.ExternalTask_UID = mTaskVarData1.getInt(taskID, MPP12File.TASK_EXTERNAL_UID) & 0x3FFFFF;
 							task.ExternalProject_ID = (mTaskVarData1.getInt(taskID, MPP12File.TASK_EXTERNAL_UID) >> 22) - 1;
 							// A project ID of 0 or less (stored bits 0 or 1) means the task is not
 							// external.

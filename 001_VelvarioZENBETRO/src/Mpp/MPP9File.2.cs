@@ -213,6 +213,7 @@ namespace Velvario.ZENBETRO.Mpp
                             // The MPP14 reader is given the same fixed and var data, and the name
                             // and start/finish variances are then filled in here.
                             task.Name = varData.getUnicodeString(offset, 26);
+                            taskCalendar = (task.TaskCalendar != null) ? task.TaskCalendar : projectCalendar;
                             task.FinishVariance = new MPPDurationVariance(mFile, task.Finish, task.BaselineFinish, taskCalendar, -1);
                             task.StartVariance = new MPPDurationVariance(mFile, task.Start, task.BaselineStart, taskCalendar, -1);
                         }
@@ -537,12 +538,12 @@ namespace Velvario.ZENBETRO.Mpp
                                     }
                                 }
                             }
-                            // The external UID is the low 8 bits of the stored int. The external
+                            // The external UID is the low 22 bits of the stored int. The external
                             // project ID is the bits from 22 up, minus 1. For example, 0x00C00005
                             // gives UID 5 and project ID (3 - 1) = 2. A value below 1 << 22 gives
                             // -1, and only IDs above 0 mark the task as external.
                             task.ExternalTask_ID = varData.getInt(offset, TASK_EXTERNAL_ID);
-                            task.ExternalTask_UID = varData.getInt(offset, TASK_EXTERNAL_UID) & 0xFF;
+                            task.ExternalTask_UID = varData.getInt(offset, TASK_EXTERNAL_UID) & 0x3FFFFF;
                             task.ExternalProject_ID = (varData.getInt(offset, TASK_EXTERNAL_UID) >> 22) - 1;
                             bool external = task.ExternalProject_ID > 0;
                             // The path is taken from the first matching entry. If none matches,
