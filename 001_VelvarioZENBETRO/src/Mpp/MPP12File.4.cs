@@ -49,9 +49,9 @@ namespace Velvario.ZENBETRO.Mpp
             for (int row = 0; row < itemCount; row++)
             {
                 data = tableFixedData.getByteArrayValue(row);
-                // The metadata index trails the data row by the number of nameless tables skipped
-                // so far, so each skip shifts every later metadata lookup back by one.
-                metaData = fixedMetaSrc1.getByteArrayValue(row - NameMissing);
+                // The metadata index matches the data row, whether or not nameless tables were
+                // skipped earlier.
+                metaData = fixedMetaSrc1.getByteArrayValue(row);
                 if (data != null && data.Length > 0)
                 {
                     MPPUtility.Decrypt(file, data, true);
