@@ -2268,7 +2268,10 @@ namespace Velvario.ZENBETRO.Mpp
                                                 }
                                                 text2.colorRGB = true;
                                                 text2.FontName = styleFont;
-                                                text2.FontSize = float.Parse(styleSize);
+                                                float parsedSize;
+                                                if (float.TryParse(styleSize, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out parsedSize)) {
+                                                    text2.FontSize = parsedSize;
+                                                }
                                             }
                                         }
                                     }
