@@ -131,7 +131,6 @@ namespace Velvario.ZENBETRO.Mpp
                             {
                                 if (data.Length >= 8)
                                 {
-                                    MPPUtility.Decrypt(file, data, true);
                                     int uniqueID = MPPUtility.getInt(data, 0);
                                     int rscUniqueID = MPPUtility.getInt(data, 4);
 
@@ -295,7 +294,7 @@ namespace Velvario.ZENBETRO.Mpp
                     t.Type = new MPPTaskType(0);
                     t.BaselineCost = t.Cost = new MPPCost(mFile, 0L);
                     t.ExternalTask = new MPPBool(mFile, false);
-                    nullTasks.Add(nullID, t);
+                    nullTasks[nullID] = t;
 
 
                     // Both maps keep the first task seen for a key; later tasks with the same ID
