@@ -221,10 +221,10 @@ namespace Velvario.ZENBETRO.Mpp
             task.EarnedValueMethod = new MPPEarnedValueMethod(mFile, MPPEarnedValueMethodEnum.PERCENT_COMPLETE);
             task.EffortDriven = new MPPBool(mFile, (metaData[11] & ASSIGNMENT_FINISH) != 0x00);
             task.ExternalTask_ID = TaskVarData.getInt(uniqueID, TASK_EXTERNAL_ID);
-            // The external UID is the low 8 bits of the stored int. The project ID is the bits
+            // The external UID is the low 22 bits of the stored int. The project ID is the bits
             // from 22 upward, minus one. For example, a raw value of 0x00C00005 gives UID 5,
             // project ID 3 - 1 = 2, and a raw value of 0 gives project ID -1.
-            task.ExternalTask_UID = TaskVarData.getInt(uniqueID, TASK_EXTERNAL_UID) & 0xFF;
+            task.ExternalTask_UID = TaskVarData.getInt(uniqueID, TASK_EXTERNAL_UID) & 0x3FFFFF;
             task.ExternalProject_ID = (TaskVarData.getInt(uniqueID, TASK_EXTERNAL_UID) >> 22) - 1;
             // Only a project ID above zero marks the task as external, so both 0 and -1 count as
             // local.
