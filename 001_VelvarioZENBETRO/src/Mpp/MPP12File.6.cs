@@ -432,7 +432,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                             if (assignment.Resource.IsWork())
                             {
-                                assignment.TPDList.Add(new TPD((System.Int32) (assignment.Work.Work * 60), (System.Int32) (assignment.Work.Work * 60), 0, 0, 1.0, false, cal, assignment, assignment.Resource));
+                                assignment.TPDList.Add(new TPD((System.Int32) (assignment.Work.Work * 60), (System.Int32) (assignment.Work.Work * 60), 0, 0, 1.0, false, assignment.Calendar, assignment, assignment.Resource));
                             }
                         }
                     }

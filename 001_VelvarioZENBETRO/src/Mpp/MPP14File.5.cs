@@ -184,7 +184,7 @@ namespace Velvario.ZENBETRO.Mpp {
 
         private void processHyperlinkData(Task task, byte[] data) {
             if (data != null) {
-                Regex r = new Regex(@"((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\)|())+[\w\d:#@%/;$()~_?\+-=\\\.&]*)");
+                Regex r = new Regex(@"^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\)|())+[\w\d:#@%/;$()~_?\+-=\\\.&]*)");
                 int index = ASSIGNMENT_START;
                 index += ASSIGNMENT_START;
                 String str1 = MPPUtility.getUnicodeString(data, index);
@@ -228,7 +228,7 @@ namespace Velvario.ZENBETRO.Mpp {
         /// </summary>
         private void processHyperlinkData(Resource resource, byte[] data) {
             if (data != null) {
-                Regex r = new Regex(@"((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\)|())+[\w\d:#@%/;$()~_?\+-=\\\.&]*)");
+                Regex r = new Regex(@"^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\)|())+[\w\d:#@%/;$()~_?\+-=\\\.&]*)");
                 int index = ASSIGNMENT_START;
                 index += ASSIGNMENT_START;
                 String str1 = MPPUtility.getUnicodeString(data, index);
@@ -461,7 +461,7 @@ namespace Velvario.ZENBETRO.Mpp {
                             file.ProjectHeader.StartDate = file.getTaskByUniqueID(0).Start.Date;
                             file.ProjectHeader.FinishDate = file.getTaskByUniqueID(0).Finish.Date;
                             if (ra.Resource.IsWork()) {
-                                ra.TPDList.Add(new TPD((int)(ra.Work.Work * 60), (int)(ra.Work.Work * 60), 0, 0, 1.0, false, cal, ra, ra.Resource));
+                                ra.TPDList.Add(new TPD((int)(ra.Work.Work * 60), (int)(ra.Work.Work * 60), 0, 0, 1.0, false, ra.Calendar, ra, ra.Resource));
                             }
                         }
                     }
@@ -526,8 +526,8 @@ namespace Velvario.ZENBETRO.Mpp {
                         }
                         prevDur = duration;
                         prevDateOffset = dateOffset;
-                        offset += ASSIGNMENT_RESUME_DATE;
                     }
+                    offset += ASSIGNMENT_RESUME_DATE;
                 }
             }
             /* timephased data remaining */
@@ -572,8 +572,8 @@ namespace Velvario.ZENBETRO.Mpp {
                             }
                             prevDur = currDur;
                             prevDateOffset = dateOffset;
-                            offset += 28;
                         }
+                        offset += 28;
                     }
                 }
             }
