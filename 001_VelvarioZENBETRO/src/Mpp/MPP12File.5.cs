@@ -307,9 +307,11 @@ namespace Velvario.ZENBETRO.Mpp {
                                         != 0)) {
                                 metaStyle = (metaStyle | System.Drawing.FontStyle.Underline);
                             }
-                            metaName = ((MPPFont)(file.MPPFonts[yn])).FontName;
-                            metaHeight = ((MPPFont)(file.MPPFonts[yn])).FontSize;
-                            view.LegendBarLabelsFont = new System.Drawing.Font(metaName, metaHeight, metaStyle, System.Drawing.GraphicsUnit.Point);
+                            if (file.MPPFonts.ContainsKey(yn)) {
+                                metaName = ((MPPFont)(file.MPPFonts[yn])).FontName;
+                                metaHeight = ((MPPFont)(file.MPPFonts[yn])).FontSize;
+                                view.LegendBarLabelsFont = new System.Drawing.Font(metaName, metaHeight, metaStyle, System.Drawing.GraphicsUnit.Point);
+                            }
                         }
                         if (metaDict.Contains(574619658)) {
                             m_data = ((byte[])(metaDict[574619658]));

@@ -243,10 +243,13 @@ namespace Velvario.ZENBETRO.Mpp
 									style |= FontStyle.Underline;
 								}
 
-								string stringValue4 = ((MPPFont)file.MPPFonts[shi1]).FontName;
-								float float4 = ((MPPFont)file.MPPFonts[shi1]).FontSize;
+								if (file.MPPFonts.ContainsKey(shi1))
+								{
+									string stringValue4 = ((MPPFont)file.MPPFonts[shi1]).FontName;
+									float float4 = ((MPPFont)file.MPPFonts[shi1]).FontSize;
 
-								viewData.LegendBarLabelsFont = new Font(stringValue4, float4, style, GraphicsUnit.Point);
+									viewData.LegendBarLabelsFont = new Font(stringValue4, float4, style, GraphicsUnit.Point);
+								}
 							}
 
 							if (list.Contains(0x2240000A))
@@ -1904,7 +1907,11 @@ namespace Velvario.ZENBETRO.Mpp
 
 													ts.colorRGB = true;
 													ts.FontName = fontName;
-													ts.FontSize = float.Parse(fontSize);
+													float parsedFontSize;
+													if (float.TryParse(fontSize, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out parsedFontSize))
+													{
+														ts.FontSize = parsedFontSize;
+													}
 												}
 											}
 										}

@@ -2480,9 +2480,12 @@ internal sealed class MPP8File
 					if ((fontFlags & 1) != 0) fontStyle |= FontStyle.Bold;
 					if ((fontFlags & 2) != 0) fontStyle |= FontStyle.Italic;
 					if ((fontFlags & 4) != 0) fontStyle |= FontStyle.Underline;
-					String fontName = ((MPPFont)file.MPPFonts[fontIndex]).FontName;
-					float fontSize = ((MPPFont)file.MPPFonts[fontIndex]).FontSize;
-					view.LegendBarLabelsFont = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
+					if (file.MPPFonts.ContainsKey(fontIndex))
+					{
+						String fontName = ((MPPFont)file.MPPFonts[fontIndex]).FontName;
+						float fontSize = ((MPPFont)file.MPPFonts[fontIndex]).FontSize;
+						view.LegendBarLabelsFont = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
+					}
 				}
 
 				// Table name (or top view of a combination view)
