@@ -517,7 +517,7 @@ internal sealed class MPP8File
 	private void processSubProjectsData(MPPFile file, Props8 props, SortedList TUID)
 	{
 		byte[] fixedData = (byte[])props.m_map[Props.SUBPROJECTS];
-		if (fixedData.Length <= 16)
+		if (fixedData == null || fixedData.Length <= 16)
 		{
 			return;
 		}
@@ -2054,8 +2054,8 @@ internal sealed class MPP8File
 						}
                			lastWeeks = weeks;
                			lastMinutes = minutes;
-               			offset += 16;
             		}
+            		offset += 16;
          		}
       		}
 
@@ -2114,8 +2114,8 @@ internal sealed class MPP8File
 
 					lastWeeks = weeks;
                				lastMinutes = minutes;
-               				offset += 24;
             			}
+            			offset += 24;
          		}
 		}
       	
