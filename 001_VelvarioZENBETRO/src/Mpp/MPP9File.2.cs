@@ -111,9 +111,11 @@ namespace Velvario.ZENBETRO.Mpp
                 if (data.Length == 206 || data.Length == 214)
                     checkFor214 = true;
 
-                // Reading the task ID from bytes 4 to 7 needs at least 8 bytes.
+                // Reading the task ID from bytes 4 to 7 needs at least 8 bytes. A shorter record
+                // that is neither a null row nor of 206 or 214 bytes is skipped, as the newer
+                // layout reads up to byte 240.
                 if (data.Length >= MINIMUM_EXPECTED_TASK_SIZE ||        // 07/15/2008
-                    data.Length >= 8)
+                    (data.Length >= 8 && (metaData[0] == FLAGS.NULL || data.Length == 206 || data.Length == 214)))
                 {
                     if (checkFor214 && data.Length > 214)
                     {
@@ -175,7 +177,7 @@ namespace Velvario.ZENBETRO.Mpp
                         task.BaselineCost = task.Cost = new MPPCost(mFile, 0);
                         task.ExternalTask = new MPPBool(mFile, false);
 
-                        recordMap.Add(id, task);                        // 07/03/2008
+                        recordMap[id] = task;                        // 07/03/2008
 
                         // The first task with a given key stays in each lookup map. A later task
                         // with the same ID remains in AllTasks but is not reachable through
@@ -504,11 +506,11 @@ namespace Velvario.ZENBETRO.Mpp
                                         task.EnterpriseFlag13 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & DURATION_CONFIRMED_MASK) == 0) ? false : true);
                                         task.EnterpriseFlag14 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x40) == 0) ? false : true);
                                         task.EnterpriseFlag15 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x80) == 0) ? false : true);
-                                        task.EnterpriseFlag16 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x01) == 0) ? false : true);
-                                        task.EnterpriseFlag17 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x02) == 0) ? false : true);
-                                        task.EnterpriseFlag18 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x04) == 0) ? false : true);
-                                        task.EnterpriseFlag19 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x08) == 0) ? false : true);
-                                        task.EnterpriseFlag20 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & ASSIGNMENT_FINISH) == 0) ? false : true);
+                                        task.EnterpriseFlag16 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x01) == 0) ? false : true);
+                                        task.EnterpriseFlag17 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x02) == 0) ? false : true);
+                                        task.EnterpriseFlag18 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x04) == 0) ? false : true);
+                                        task.EnterpriseFlag19 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x08) == 0) ? false : true);
+                                        task.EnterpriseFlag20 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & ASSIGNMENT_FINISH) == 0) ? false : true);
                                     }
                                     else if (val >= 799 && val <= 838)
                                     {
