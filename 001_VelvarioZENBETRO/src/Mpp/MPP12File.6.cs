@@ -99,7 +99,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             System.Int32 firstVarLen, nextVar;
             Regex hrefRegex;
-            hrefRegex = new Regex("((mailto|https?|ftp|gopher|telnet|file):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+            hrefRegex = new Regex("^((mailto|https?|ftp|gopher|telnet|file):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 
             firstVarLen = 12;
             nextVar = firstVarLen;
@@ -148,7 +148,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             System.Int32 firstVarLen, nextVar;
             Regex hrefRegex;
-            hrefRegex = new Regex("((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+            hrefRegex = new Regex("^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 
             firstVarLen = 12;
             nextVar = firstVarLen;
@@ -422,7 +422,7 @@ namespace Velvario.ZENBETRO.Mpp
             {
                 foreach (ResourceAssignment assignment in file.AllResourceAssignments)
                 {
-                    if (assignment.Task != null && assignment.Task.IsNull && assignment.Resource != null)
+                    if (assignment.Task != null && !assignment.Task.IsNull && assignment.Resource != null)
                     {
                         if ((assignment.dataPast == null && assignment.dataRemaining == null) ||
                             !assignment.Resource.IsWork())
@@ -497,8 +497,8 @@ namespace Velvario.ZENBETRO.Mpp
                         }
                         lastWork = currentWork;
                         timeRateSetFrom = timeRateSetTo;
-                        startIndex = startIndex + 20;
                     }
+                    startIndex = startIndex + 20;
                 }
             }
             if (dataRemaining == null || dataRemaining.Length < 2)
@@ -526,6 +526,7 @@ namespace Velvario.ZENBETRO.Mpp
                 lastDate = assignResumeDate;
                 startIndex = 44;
                 timeRateSetTo = 0;
+                timeRateSetFrom = 0;
                 lastWork = 0;
 
                 for (System.Int32 loop = 0; loop < count; loop++)
@@ -558,8 +559,8 @@ namespace Velvario.ZENBETRO.Mpp
                         }
                         lastWork = currentWork;
                         timeRateSetFrom = timeRateSetTo;
-                        startIndex = startIndex + 28;
                     }
+                    startIndex = startIndex + 28;
                 }
             }
             if (assign.Resource != null)

@@ -1723,7 +1723,7 @@ internal sealed class MPP8File
 	{
 		if (data != null)
 		{
-			Regex r = new Regex( "((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+			Regex r = new Regex( "^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 		   int offset = 12;
 		   offset += 12;
 		   System.String str1 = MPPUtility.getUnicodeString(data, offset);
@@ -1769,7 +1769,7 @@ internal sealed class MPP8File
 	{
 		if (data != null)
 		{
-			Regex r = new Regex( "((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+			Regex r = new Regex( "^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 		   int offset = 12;
 		   offset += 12;
 		   System.String str1 = MPPUtility.getUnicodeString(data, offset);

@@ -46,7 +46,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             System.Int32 firstVarLen, nextVar;
             Regex hrefRegex;
-            hrefRegex = new Regex("((mailto|https?|ftp|gopher|telnet|file):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+            hrefRegex = new Regex("^((mailto|https?|ftp|gopher|telnet|file):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 
             firstVarLen = 12;
             nextVar = firstVarLen;
@@ -95,7 +95,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             System.Int32 firstVarLen, nextVar;
             Regex hrefRegex;
-            hrefRegex = new Regex("((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
+            hrefRegex = new Regex("^((mailto|https?|ftp|gopher|telnet|file|notes|ms-help):((//)|(\\\\\\\\)|())+[\\w\\d:#@%/;$()~_?\\+-=\\\\\\.&]*)");
 
             firstVarLen = 12;
             nextVar = firstVarLen;
@@ -371,7 +371,7 @@ namespace Velvario.ZENBETRO.Mpp
             {
                 foreach (ResourceAssignment assignment in file.AllResourceAssignments)
                 {
-                    if (assignment.Task != null && assignment.Task.IsNull && assignment.Resource != null)
+                    if (assignment.Task != null && !assignment.Task.IsNull && assignment.Resource != null)
                     {
                         if ((assignment.dataPast == null && assignment.dataRemaining == null) ||
                             !assignment.Resource.IsWork())
@@ -446,8 +446,8 @@ namespace Velvario.ZENBETRO.Mpp
                         }
                         lastWork = currentWork;
                         timeRateSetFrom = timeRateSetTo;
-                        startIndex = startIndex + 20;
                     }
+                    startIndex = startIndex + 20;
                 }
             }
             if (dataRemaining == null || dataRemaining.Length < 2)
@@ -475,6 +475,7 @@ namespace Velvario.ZENBETRO.Mpp
                 lastDate = assignResumeDate;
                 startIndex = 44;
                 timeRateSetTo = 0;
+                timeRateSetFrom = 0;
                 lastWork = 0;
 
                 for (System.Int32 loop = 0; loop < count; loop++)
@@ -507,8 +508,8 @@ namespace Velvario.ZENBETRO.Mpp
                         }
                         lastWork = currentWork;
                         timeRateSetFrom = timeRateSetTo;
-                        startIndex = startIndex + 28;
                     }
+                    startIndex = startIndex + 28;
                 }
             }
             if (assign.Resource != null)
