@@ -43,11 +43,13 @@ namespace Velvario.ZENBETRO.Mpp
 		/// <param name="_type">le type</param>
 		internal MPPAccrueType(String _type) 
 		{
-			// Unknown text leaves the default value, and null throws on ToUpper.
+			// Unknown text falls back to PRORATED, and null throws on ToUpper.
 			if (Enum.IsDefined (typeof (AccrueTypeEnum), _type.ToUpper())) 
 			{
 				m_type = (AccrueTypeEnum) (Enum.Parse (typeof (AccrueTypeEnum), _type, true));
 			} 
+			else
+				m_type = AccrueTypeEnum.PRORATED;
 		}
 
 		/// <summary>
