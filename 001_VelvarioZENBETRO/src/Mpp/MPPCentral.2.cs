@@ -2313,8 +2313,8 @@ namespace Velvario.ZENBETRO.Mpp
 										vpdRAssignment.TPDList.Add(data);
 
 									}
-									pj_nextStart = pj_nextEnd;
 								}
+								pj_nextStart = pj_nextEnd;
 							}
 						}
 					}
@@ -2473,12 +2473,18 @@ namespace Velvario.ZENBETRO.Mpp
 			{
 				if(m_dr != null) { m_dr.Close(); m_dr = null; }
 				if(m_cmd != null) { m_cmd.Dispose(); m_cmd = null; }
-				// Only the first connection is closed here.
+				// Both connections are closed here.
 				if(m_cnn.State == ConnectionState.Open)
 				{
 					m_cnn.Close();
 					m_cnn.Dispose();
 					m_cnn = null;
+				}
+				if(m_cnn_new != null)
+				{
+					m_cnn_new.Close();
+					m_cnn_new.Dispose();
+					m_cnn_new = null;
 				}
 				// These completion calls run even when loading failed, pairing with the
 				// GetProjectsAccess calls made before the try block.
