@@ -1,5 +1,7 @@
 using System;
+using System.Data.Odbc;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Velvario.ZENBETRO.Mpp;
@@ -73,6 +75,28 @@ namespace Velvario.Tests.Sources
             string error;
             Assert.True(central.LogonToPS(server.Url, false, "alice", "secret", out error));
             AssertSmallProject(central);
+        }
+
+        [Fact]
+        public void APsiTaskWithoutAResourceKeepsItsAssignment()
+        {
+            // Design has no resource: its assignment names none of the project's resources.
+            using (OdbcConnection conn = new OdbcConnection(ConnectionString(db)))
+            {
+                conn.Open();
+                Insert(conn, "MSP_ASSIGNMENTS", "PROJ_ID", 1, "ASSN_UID", 2, "TASK_UID", 1, "RES_UID", -65535, "ASSN_UNITS", 1.0, "ASSN_WORK", 0.0);
+            }
+            StartServer(true);
+            MPPCentral central = new MPPCentral();
+            Assert.Equal(MPPCentral.PS_VALID, central.TestConnection(server.Url, true));
+            string error;
+            Assert.True(central.LogonToPS(server.Url, false, "alice", "secret", out error));
+            Assert.Single(central.GetProjects());
+            MPPFile file = NewFile();
+            file.LoadMSPCentral(central, 1);
+            ResourceAssignment design = Assert.Single(TaskNamed(file, "Design").ResourceAssignments.Cast<ResourceAssignment>());
+            Assert.Null(design.Resource);
+            Assert.Equal(design.Units.Percent, design.AssignmentPeakUnits);
         }
 
         [Fact]

@@ -120,7 +120,7 @@ namespace Velvario.Tests.Sources
         }
 
         // One row; the arguments are column name and value pairs, values passed as parameters.
-        private static void Insert(OdbcConnection conn, string table, params object[] pairs)
+        internal static void Insert(OdbcConnection conn, string table, params object[] pairs)
         {
             List<string> names = new List<string>();
             OdbcCommand cmd = new OdbcCommand("", conn);

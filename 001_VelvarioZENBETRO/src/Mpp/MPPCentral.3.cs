@@ -1170,7 +1170,6 @@ namespace Velvario.ZENBETRO.Mpp
 
                     resourceassignment.ActualCost = new MPPCost(file, GetDouble(rProject, "ASSN_ACT_COST"));
                     resourceassignment.ActualFinish = new MPPDate(file, GetDateTime(rProject, "ASSN_ACT_FINISH"));
-                    resourceassignment.AssignmentPeakUnits = resourceassignment.Units.Percent;
                     resourceassignment.ActualStart = new MPPDate(file, GetDateTime(rProject, "ASSN_ACT_START"));
                     resourceassignment.ActualWork = new MPPWork(file, GetDouble(rProject, "ASSN_ACT_WORK"), resourceassignment.Resource);
                     resourceassignment.BaselineCost = new MPPCost(file, GetDouble(rProject, "AB_COST"));
@@ -1190,11 +1189,12 @@ namespace Velvario.ZENBETRO.Mpp
                     resourceassignment.Start = new MPPDate(file, GetDateTime(rProject, "ASSN_START_DATE"));
                     // Assignment units are divided by 100 before being stored as a percent.
                     resourceassignment.Units = new MPPPercent(file, GetDouble(rProject, "ASSN_UNITS") / 100);
+                    resourceassignment.AssignmentPeakUnits = resourceassignment.Units.Percent;
                     resourceassignment.Work = new MPPWork(file, GetDouble(rProject, "ASSN_WORK"), resourceassignment.Resource);
                     resourceassignment.WorkContour = new MPPWorkContour(file, GetInt32(rProject, "ASSN_WORK_CONTOUR"));
-                    if (!file.AssignmentsByAssignID.ContainsKey(n))
+                    if (!file.AssignmentsByAssignID.ContainsKey(n - 1))
                     {
-                        file.AssignmentsByAssignID.Add(n, resourceassignment);
+                        file.AssignmentsByAssignID.Add(n - 1, resourceassignment);
                     }
                 }
             }

@@ -1138,9 +1138,6 @@ namespace Velvario.ZENBETRO.Mpp {
                         a.AssignmentUniqueID = rescount;
                         a.ActualCost = new MPPCost(file, pa.ActualCost);
                         a.ActualFinish = new MPPDate(file, pa.ActualFinish);
-                        // This reads Units as it stands right after the assignment is created.
-                        // Units is set to 100 only further down.
-                        a.AssignmentPeakUnits = a.Units.Percent;
                         a.ActualStart = new MPPDate(file, pa.ActualStart);
                         a.ActualWork = new MPPWork(file, pa.ActualWorkTimeSpan);  
                         a.BaselineCost = new MPPCost(file, pa.BaselineCost);
@@ -1160,6 +1157,7 @@ namespace Velvario.ZENBETRO.Mpp {
                         a.Start = new MPPDate(file, pa.Start);
                         // Units is always 100 percent here, whatever the server holds.
                         a.Units = new MPPPercent(file, 100);
+                        a.AssignmentPeakUnits = a.Units.Percent;
                         a.Work = new MPPWork(file, pa.WorkTimeSpan);
                         a.WorkContour = new MPPWorkContour(file, 0);
                         // One assignment is kept per counter value. The counter never repeats
