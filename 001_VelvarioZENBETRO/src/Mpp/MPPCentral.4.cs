@@ -81,9 +81,9 @@ namespace Velvario.ZENBETRO.Mpp {
             }
 
             if (mpp.IsPropertyAvailable("Calendar")) {
-                // When ServerObjectIsNull has a value, the server calendar's name is used. When it
-                // has none, the header calendar is "Standard".
-                file.ProjectHeader.Calendar = (mpp.Calendar.ServerObjectIsNull.HasValue) ? mpp.Calendar.Name : "Standard";
+                // When ServerObjectIsNull is false, the server calendar's name is used. Otherwise
+                // the header calendar is "Standard".
+                file.ProjectHeader.Calendar = (mpp.Calendar.ServerObjectIsNull == false) ? mpp.Calendar.Name : "Standard";
             }
 
             if (mpp.IsPropertyAvailable("CreatedDate")) {
@@ -878,9 +878,9 @@ namespace Velvario.ZENBETRO.Mpp {
                     task.Start9 = new MPPDate(file, DateTime.MinValue);
                     task.Start10 = new MPPDate(file, DateTime.MinValue);
                     task.Stop = new MPPDate(file, pTask.Stop);
-                    // This resets SubprojectFile for every task, including one that was just
-                    // linked to a subproject above.
-                    task.SubprojectFile = "";
+                    // This resets SubprojectFile for every task not linked to a subproject above.
+                    if (!task.IsSubproject)
+                        task.SubprojectFile = "";
                     task.SubprojectReadonly = new MPPBool(file, pTask.IsSubProjectReadOnly);
                     task.Successors = new MPPRelationList();
                     task.Summary = new MPPBool(file, pTask.IsSummary);
