@@ -443,7 +443,7 @@ namespace Velvario.ZENBETRO.Mpp
                 HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(strURL);
                 CookieContainer cookies = new CookieContainer();
                 Request.CookieContainer = cookies;
-                Request.Credentials = CredentialCache.DefaultCredentials;
+                Request.Credentials = (myCredentialCache != null && Username != string.Empty) ? (ICredentials)myCredentialCache : CredentialCache.DefaultCredentials;
                 HttpWebResponse Response = (HttpWebResponse)Request.GetResponse();
                 XmlDocument XMLDoc = new XmlDocument();
                 XMLDoc.Load(Response.GetResponseStream());
