@@ -207,7 +207,7 @@ namespace Velvario.ZENBETRO.Mpp
 				// Only R, G and B are compared, so alpha is ignored, and the first match wins.
 				if (c1.R == c2.R && c1.G == c2.G && c1.B == c2.B)
 				{
-					ColorId = i + 1;
+					ColorId = i;
 					break;
 				}
 			}
