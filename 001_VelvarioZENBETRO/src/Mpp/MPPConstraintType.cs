@@ -61,7 +61,9 @@ namespace Velvario.ZENBETRO.Mpp
 		/// <summary>rend une chaine</summary>
 		public override string ToString() 
 		{
-			// A type whose value lies outside 0..7 throws IndexOutOfRangeException here.
+			// A type whose value lies outside 0..7, such as NONE, gives an empty string.
+			if (((int)m_type < 0) || ((int)m_type >= TYPE_NAMES.Length))
+				return "";
 			return TYPE_NAMES[(int)m_type];
 		}
 		/// <summary>rend une chaine</summary>
