@@ -191,10 +191,8 @@ namespace Velvario.ZENBETRO.Mpp
         {
             MPPDate retVal = null;
 
-            // Steps back to Sunday of this week and then forward by WeekStartDay. If today falls
-            // before the week start day, the result lands after today; for example, on a Sunday
-            // with WeekStartDay 1 it gives tomorrow.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay)));
+            // Steps back to the most recent WeekStartDay on or before today.
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile));
 
             return retVal;
         }
@@ -210,7 +208,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             // Same anchor as the first day of the current week, plus 6 days to end the seven-day
             // span.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay + 6)));
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile).AddDays(6));
 
             return retVal;
         }
@@ -226,7 +224,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             // Current week's first day minus 7, so any offset the anchor has is carried into the
             // previous week.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay - 7)));
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile).AddDays(-7));
 
             return retVal;
         }
@@ -241,7 +239,7 @@ namespace Velvario.ZENBETRO.Mpp
             MPPDate retVal = null;
 
             // One day before the current week's first day.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay - 1)));
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile).AddDays(-1));
 
             return retVal;
         }
@@ -256,7 +254,7 @@ namespace Velvario.ZENBETRO.Mpp
             MPPDate retVal = null;
 
             // Current week's first day plus 7.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay + 7)));
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile).AddDays(7));
 
             return retVal;
         }
@@ -271,9 +269,16 @@ namespace Velvario.ZENBETRO.Mpp
             MPPDate retVal = null;
 
             // Current week's first day plus 13, which is 7 plus 6.
-            retVal = new MPPDate(mFile, (DateTime.Now.Date.AddDays(-(int)DateTime.Now.Date.DayOfWeek + mFile.ProjectHeader.WeekStartDay + 13)));
+            retVal = new MPPDate(mFile, GetCurrentWeekStart(mFile).AddDays(13));
 
             return retVal;
+        }
+
+        private static DateTime GetCurrentWeekStart(MPPFile mFile)
+        {
+            DateTime today = DateTime.Now.Date;
+            int diff = (((int)today.DayOfWeek - mFile.ProjectHeader.WeekStartDay) % 7 + 7) % 7;
+            return today.AddDays(-diff);
         }
         #endregion
 
