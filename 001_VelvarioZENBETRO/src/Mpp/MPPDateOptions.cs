@@ -95,7 +95,7 @@ namespace Velvario.ZENBETRO.Mpp
                 CInfoJp = new CultureInfo("ja-JP", false);
                 // The era patterns ("gg") below format with this calendar instead of the default
                 // one.
-                CInfoJp.DateTimeFormat.Calendar = CInfoJp.OptionalCalendars[0];
+                CInfoJp.DateTimeFormat.Calendar = new JapaneseCalendar();
             }
 
             Default = 0;
@@ -114,7 +114,7 @@ namespace Velvario.ZENBETRO.Mpp
             CInfoEn = new CultureInfo("en-US", true);
             CInfoEnGB = new CultureInfo("en-GB", true);
             CInfoJp = new CultureInfo("ja-JP", false);
-            CInfoJp.DateTimeFormat.Calendar = CInfoJp.OptionalCalendars[0];
+            CInfoJp.DateTimeFormat.Calendar = new JapaneseCalendar();
 
             Default = 0;
 
@@ -682,7 +682,7 @@ namespace Velvario.ZENBETRO.Mpp
             // below.
             if (!Patterns.Contains(mID))
             {
-                mID = Default;
+                mID = (UserFormat && Default == 0) ? 1 : Default;
             }
 
             // Dates in year 1 or year 9999 count as empty and show the "not available" text, so
@@ -740,7 +740,7 @@ namespace Velvario.ZENBETRO.Mpp
                         string day;
                         if (mFile != null)
                         {
-                            day = ((int)(calendar.GetDayOfWeek(mDate) + mFile.ProjectHeader.WeekStartDay) % 7 + 1).ToString();
+                            day = (((int)(calendar.GetDayOfWeek(mDate) - mFile.ProjectHeader.WeekStartDay) % 7 + 7) % 7 + 1).ToString();
                         }
                         else
                         {
@@ -966,7 +966,7 @@ namespace Velvario.ZENBETRO.Mpp
             {
                 if (Pattern != string.Empty)
                 {
-                    s = mDate.ToString(Pattern, System.Globalization.CultureInfo.CurrentCulture);
+                    s = mDate.ToString(Pattern, CInfo);
                 }
                 // The space is added only after a non-empty pattern, so a time-only entry has no
                 // leading blank.
