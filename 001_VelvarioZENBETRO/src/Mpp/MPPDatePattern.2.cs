@@ -37,9 +37,9 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Count from the start, with the start truncated to its whole minute.
                 case 36: // MPPDatePattern.mTimescaleTierMinuteNumbered_Cont = 36;
-                    // Minutes is the minute component of the span, not its total, so the value
-                    // stays within -59..59 and starts again every hour.
-                    int tMinute_Cont = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).Minutes;  // TotalMinutes is the probable up-sizing problem
+                    // The whole minutes of the span are used, truncated toward zero, so the
+                    // count keeps running across hours.
+                    int tMinute_Cont = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).TotalMinutes;
                     // Offsets at or after the start are shifted up by one, so the start minute
                     // shows 1. Offsets before it keep their sign, so the count skips 0: ..., -2,
                     // -1, 1, 2, ...
@@ -52,7 +52,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same count as ID 36, but only the first letter of the unit word, with no space.
                 case 82: // MPPDatePattern.mTimescaleTierFirstLetterMinuteNumbered_Cont = 82;
-                    int tMinute_Cont2 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).Minutes;  // TotalMinutes is the probable up-sizing problem
+                    int tMinute_Cont2 = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).TotalMinutes;
                     tMinute_Cont2 = tMinute_Cont2 < 0 ? tMinute_Cont2 : tMinute_Cont2 + 1;
                     // Substring(0,1) needs a non-empty dictionary entry, or it throws.
                     sb.Append(Dictionary["kTimescaleLabel_Minute"].ToString().Substring(0,1));
@@ -61,15 +61,15 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same count as ID 36, with the number alone.
                 case 83: // MPPDatePattern.mTimescaleTierMinuteNumbered_Cont= 83;
-                    int tMinute_Cont3 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).Minutes;  // TotalMinutes is the probable up-sizing problem
+                    int tMinute_Cont3 = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, mStart.Minute, 0)).TotalMinutes;
                     tMinute_Cont3 = tMinute_Cont3 < 0 ? tMinute_Cont3 : tMinute_Cont3 + 1;
                     sb.Append(tMinute_Cont3);
                     break;
 
                 // Count back from the finish, with the finish truncated to its whole minute. As
-                // with ID 36, only the minute component of the span is used.
+                // with ID 36, the whole minutes of the span are used.
                 case 37: // MPPDatePattern.mTimescaleTierMinute_Reversed = 37;
-                    int tMinute_Reversed = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).Minutes;
+                    int tMinute_Reversed = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).TotalMinutes;
                     // An offset d at or before the finish becomes 1 - d, and one after it becomes
                     // -d. So the finish minute is 1, the minute before is 2, and the minute after
                     // is -1. No label is 0.
@@ -81,7 +81,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same reversed minute count, with only the first letter of the unit word.
                 case 80: // MPPDatePattern.mTimescaleTierFirstLetterMinute_Reversed = 80;
-                    int tMinute_Reversed2 = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).Minutes;
+                    int tMinute_Reversed2 = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).TotalMinutes;
                     tMinute_Reversed2 = tMinute_Reversed2 > 0 ? tMinute_Reversed2 * -1 : (tMinute_Reversed2 - 1) * -1;
                     sb.Append(Dictionary["kTimescaleLabel_Minute"].ToString().Substring(0,1));
                     sb.Append(tMinute_Reversed2);
@@ -89,7 +89,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same reversed minute count, with the number alone.
                 case 81: // MPPDatePattern.mTimescaleTierMinute_Reversed = 81;
-                    int tMinute_Reversed3 = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).Minutes;
+                    int tMinute_Reversed3 = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, mFinish.Minute, 0)).TotalMinutes;
                     tMinute_Reversed3 = tMinute_Reversed3 > 0 ? tMinute_Reversed3 * -1 : (tMinute_Reversed3 - 1) * -1;
                     sb.Append(tMinute_Reversed3);
                     break;
@@ -263,9 +263,9 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Count from the start, with the start truncated to its whole hour.
                 case 38: // MPPDatePattern.mTimescaleTierHour_Cont: // mTimescaleTierHour_Cont = 38;
-                    // Hours is the hour component of the span, so the value stays within -23..23
-                    // and starts again each day.
-                    int tHour_Cont = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).Hours;
+                    // The whole hours of the span are used, truncated toward zero, so the count
+                    // keeps running across days.
+                    int tHour_Cont = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).TotalHours;
                     // The hour of the start shows 1. Earlier hours stay negative, so 0 never
                     // appears.
                     tHour_Cont = tHour_Cont < 0 ? tHour_Cont : tHour_Cont + 1;
@@ -276,7 +276,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same hour count, with only the first letter of the unit word and no space.
                 case 78: // MPPDatePattern.mTimescaleTierFirstLetterHour_Cont: // mTimescaleTierHour_Cont= 78;
-                    int tHour_Cont2 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).Hours;
+                    int tHour_Cont2 = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).TotalHours;
                     tHour_Cont2 = tHour_Cont2 < 0 ? tHour_Cont2 : tHour_Cont2 + 1;
                     sb.Append(Dictionary["kTimescaleLabel_Hour"].ToString().Substring(0, 1));
                     sb.Append(tHour_Cont2);
@@ -284,16 +284,16 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same hour count, with the number alone.
                 case 79: // MPPDatePattern.mTimescaleTierHour_Cont: // 79;
-                    int tHour_Cont3 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).Hours;
+                    int tHour_Cont3 = (int)mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day, mStart.Hour, 0, 0)).TotalHours;
                     tHour_Cont3 = tHour_Cont3 < 0 ? tHour_Cont3 : tHour_Cont3 + 1;
                     sb.Append(tHour_Cont3);
                     break;
 
-                // Count back from the finish hour, using the hour component only.
+                // Count back from the finish hour, using the whole hours of the span.
                 case 39: // MPPDatePattern.mTimescaleTierHour_Reversed: // mTimescaleTierHour_Reversed = 39;
                     // An offset d at or before the finish becomes 1 - d, and one after it becomes
                     // -d. So the finish hour is 1, the hour before is 2, and the hour after is -1.
-                    int tHour_Reversed = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).Hours;
+                    int tHour_Reversed = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).TotalHours;
                     tHour_Reversed = tHour_Reversed > 0 ? tHour_Reversed * -1 : (tHour_Reversed - 1) * -1;
                     sb.Append(Dictionary["kTimescaleLabel_Hour"]);
                     sb.Append(" ");
@@ -302,7 +302,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same reversed hour count, with only the first letter of the unit word.
                 case 76: // MPPDatePattern.mTimescaleTierFirstLetterHour_Reversed: // mTimescaleTierHour_Reversed = 76;
-                    int tHour_Reversed2 = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).Hours;
+                    int tHour_Reversed2 = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).TotalHours;
                     tHour_Reversed2 = tHour_Reversed2 > 0 ? tHour_Reversed2 * -1 : (tHour_Reversed2 - 1) * -1;
                     sb.Append(Dictionary["kTimescaleLabel_Hour"].ToString().Substring(0, 1));
                     sb.Append(tHour_Reversed2);
@@ -310,7 +310,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // Same reversed hour count, with the number alone.
                 case 77: // MPPDatePattern.mTimescaleTierHour_Reversed: // mTimescaleTierHour_Reversed = 77;
-                    int tHour_Reversed3 = mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).Hours;
+                    int tHour_Reversed3 = (int)mDate.Subtract(new DateTime(mFinish.Year, mFinish.Month, mFinish.Day, mFinish.Hour, 0, 0)).TotalHours;
                     tHour_Reversed3 = tHour_Reversed3 > 0 ? tHour_Reversed3 * -1 : (tHour_Reversed3 - 1) * -1;
                     sb.Append(tHour_Reversed3);
                     break;
