@@ -417,7 +417,7 @@ namespace Velvario.ZENBETRO.Mpp
 			// 14400 = 100800 per elapsed week.
 			decimal l_elapsedhour = (decimal)24 * l_elapsedminute;
 			decimal l_elapsedweek = (decimal)7 * l_elapsedhour;
-			decimal l_elapsedmonth = (decimal)30 * l_hoursday;
+			decimal l_elapsedmonth = (decimal)30 * l_elapsedhour;
 			decimal l_unitConvert = 0;
 			switch (m_type)
 			{
@@ -480,16 +480,22 @@ namespace Velvario.ZENBETRO.Mpp
 					l_unitConvert = _mppvalue * l_600;
 					break;
 				case TimeUnitsEnum.DAYS:
-				case TimeUnitsEnum.ELAPSED_DAYS:
 					l_unitConvert = _mppvalue * l_hoursday;
 					break;
+				case TimeUnitsEnum.ELAPSED_DAYS:
+					l_unitConvert = _mppvalue * (decimal)24 * l_600;
+					break;
 				case TimeUnitsEnum.WEEKS:
-				case TimeUnitsEnum.ELAPSED_WEEKS:
 					l_unitConvert = _mppvalue * l_hoursweek;
 					break;
+				case TimeUnitsEnum.ELAPSED_WEEKS:
+					l_unitConvert = _mppvalue * (decimal)7 * (decimal)24 * l_600;
+					break;
 				case TimeUnitsEnum.MONTHS:
-				case TimeUnitsEnum.ELAPSED_MONTHS:
 					l_unitConvert = _mppvalue * l_result;
+					break;
+				case TimeUnitsEnum.ELAPSED_MONTHS:
+					l_unitConvert = _mppvalue * (decimal)30 * (decimal)24 * l_600;
 					break;
 			}
 			return l_unitConvert;
