@@ -306,7 +306,7 @@ namespace Velvario.ZENBETRO.Mpp
       string ret = "";
       if (XMLString == "PT")
       {
-        switch (m_file.Options.Schedule.DurationTypeUnits)
+        switch (m_type)
         {
           case TimeUnitsEnum.HOURS:
             hours = (int)m_duration;
@@ -410,12 +410,14 @@ namespace Velvario.ZENBETRO.Mpp
     }
 
     /// <summary>
-    /// The difference is truncated to an int and then read as raw tenths of a minute with the first
-    /// operand's unit code, so it is rescaled rather than kept in the operands' unit.
+    /// The difference is kept as is in the first operand's unit.
     /// </summary>
     public static MPPDurationVariance operator -(MPPDurationVariance _mppdur1, MPPDurationVariance _mppdur2)
     {
-      return new MPPDurationVariance(_mppdur1.ParentFile, (int)(_mppdur1.Duration - _mppdur2.Duration), (int)_mppdur1.Type);
+      MPPDurationVariance ret = new MPPDurationVariance(_mppdur1.ParentFile, 0, (int)_mppdur1.Type);
+      ret.m_type = _mppdur1.Type;
+      ret.m_duration = _mppdur1.Duration - _mppdur2.Duration;
+      return ret;
     }
   }
 }
