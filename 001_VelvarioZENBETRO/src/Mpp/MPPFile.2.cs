@@ -59,7 +59,7 @@ namespace Velvario.ZENBETRO.Mpp
                 }
                 // Milestones keep their baseline even when the start and finish dates are the
                 // same, since that zero-length span is what a milestone normally has.
-                if (IsBaselineDefined || (mTask.Milestone != null && mTask.Milestone.Bool))
+                if (IsBaselineDefined || (mTask.Milestone != null && mTask.Milestone.Bool && mTask.BaselineStart != null && mTask.BaselineFinish != null))
                 {
                     mTask.Metrics.BaselineStart = (mTask.BaselineStart.Date - projectStart).TotalDays;
                     mTask.Metrics.BaselineFinish = (mTask.BaselineFinish.Date - projectStart).TotalDays;
