@@ -333,7 +333,7 @@ namespace Velvario.ZENBETRO.Mpp {
 			gview.Sort_Criteria_2_Ascending = view.Sort_Criteria_2_Ascending;
 			gview.Sort_Criteria_3 = view.Sort_Criteria_3;
 			gview.Sort_Criteria_3_Ascending = view.Sort_Criteria_3_Ascending;
-			Table table1 = this.Views[this.Lang.ValueForKey("kView_Gantt_Chart")].Table;
+			Table table1 = view.Table;
 			Table table2 = (Table) mpp.Tables[0];
 			// The target's first table gets the same column list as the source Gantt table.
 			table2.Columns.Clear();
@@ -381,6 +381,10 @@ namespace Velvario.ZENBETRO.Mpp {
 				mpp.TasksUniqueIDs.Add(mppTask.UniqueID, mppTask);
 				mppTask.Predecessors = new MPPRelationList();
 				mppTask.Successors = new MPPRelationList();
+			}
+			foreach (Task task in this.AllTasks)
+			{
+				Task mppTask = mpp.getTaskByUniqueID(task.UniqueID);
 				if (task.Predecessors != null)
 				{
 					foreach (MPPRelation relation in task.Predecessors)
@@ -550,7 +554,7 @@ namespace Velvario.ZENBETRO.Mpp {
 					offset = count * 4 - ((count - 5) * 4) + 2;
 				}
 				// The loop uses <= so it writes one extra character, 0, after the text. Only the
-				// low 16 bits of each code point are stored, low byte first.
+				// UTF-16 code unit of the text is stored as 16 bits, low byte first.
 				for (int i = 0; i <= text.Length; i++)
 				{
 					// Each task's Var2Data record is 126 bytes long, and each character takes 2
@@ -560,7 +564,7 @@ namespace Velvario.ZENBETRO.Mpp {
 					int textVal = 0;
 					if (i < text.Length)
 					{
-						textVal = char.ConvertToUtf32(text, i);
+						textVal = text[i];
 					}
 					SetDocumentByte(tBkndTaskVar2DataDoc, offsetBase, (byte) (textVal & 0xff));
 					SetDocumentByte(tBkndTaskVar2DataDoc, offsetBase + 1, (byte) ((textVal >> 8) & 0xff));
