@@ -620,9 +620,9 @@ namespace Velvario.ZENBETRO.Mpp
 
             for (int i = 0; i < value.Length; i++)
             {
-                // Each UTF-16 unit is stored as 16 bits. A surrogate pair makes
-                // char.ConvertToUtf32 throw when it reaches the low surrogate.
-                int left = char.ConvertToUtf32(value, i);
+                // Each UTF-16 unit is stored as 16 bits, so a surrogate pair is written as its
+                // two units.
+                int left = value[i];
                 setShort(data, offset + i * 2 + 4, (short)left);
             }
 
@@ -666,7 +666,7 @@ namespace Velvario.ZENBETRO.Mpp
             int left;
             for (int i = 0; i < value.Length; i++)
             {
-                left = char.ConvertToUtf32(value, i);
+                left = value[i];
                 setShort(data, offset + i * 2, (short)left);
             }
         }
@@ -676,7 +676,7 @@ namespace Velvario.ZENBETRO.Mpp
             int left;
             for (int i = 0; i < value.Length; i++)
             {
-                left = char.ConvertToUtf32(value, i);
+                left = value[i];
                 setShort(data, offset + i * 2, (short)left);
             }
             setShort(data, offset + value.Length * 2, (short)0);
