@@ -32,7 +32,7 @@ namespace Velvario.ZENBETRO.Mpp
 				} else {
 
 					Task taskCompare = null;
-					file.getTaskByUniqueID(taskTemp.UniqueID);
+					taskCompare = file.getTaskByUniqueID(taskTemp.UniqueID);
 
 					// The scan goes through every task of the older file. Any task with the same
 					// creation ticks becomes the candidate. If several share those ticks, the one
@@ -55,7 +55,7 @@ namespace Velvario.ZENBETRO.Mpp
 						}
 					}
 
-					// A null candidate means no task in the older file shares this creation time.
+					// A null candidate means no task in the older file shares this unique id or creation time.
 					// The current task is still added to the list, and its ProjectTask stays as it
 					// was.
 					if (taskCompare != null)
