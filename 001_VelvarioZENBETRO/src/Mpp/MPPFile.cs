@@ -952,7 +952,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             int id = 0;
 
-            foreach (Resource r in AllResources)
+            foreach (Resource r in m_allResources)
             {
                 if (r.UniqueID > id)
                     id = r.UniqueID;
@@ -964,14 +964,13 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
-        /// The largest ID is searched in AllTasks. With a resource filter on, this only covers the
-        /// visible rows, so the result can collide with a hidden task's ID.
+        /// The largest ID is searched in all tasks, including rows hidden by a resource filter.
         /// </summary>
         private int GetNextID()
         {
             int id = 0;
 
-            foreach (Task task in AllTasks)
+            foreach (Task task in m_allTasks)
             {
                 if (task.ID > id)
                     id = task.ID;
@@ -1008,11 +1007,11 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     if (assoc != null)
                     {
-                        foreach (KeyValuePair<int, int> kvp in assoc)
+                        foreach (KeyValuePair<int, int> kvp in assoc.ToList())
                         {
                             if (kvp.Key == t.UniqueID)
                             {
-                                assoc.Add(t.UniqueID + 1, kvp.Value);
+                                assoc[t.UniqueID + 1] = kvp.Value;
                                 assoc.Remove(kvp.Key);
                             }
                             if (kvp.Value == t.UniqueID)
@@ -1153,7 +1152,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // successor, drop the moved task's own successors, hand the successor's
                     // successors to the moved task, and finally chain the successor before the
                     // moved task.
-                    if (successor.Predecessors.Contains(taskToMove))
+                    if (successor.Predecessors != null && successor.Predecessors.Contains(taskToMove))
                         this.UnlinkTasks(taskToMove, successor);
 
                     if (successor.Predecessors != null)
@@ -1309,7 +1308,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // The rewiring here mirrors MoveDownTask. The row above gives its predecessors
                     // to the moved task, the moved task gives its successors to the row above, and
                     // the moved task is then chained before the row above.
-                    if (predcessor.Successors.Contains(taskToMove))
+                    if (predcessor.Successors != null && predcessor.Successors.Contains(taskToMove))
                         this.UnlinkTasks(predcessor, taskToMove);
 
 
