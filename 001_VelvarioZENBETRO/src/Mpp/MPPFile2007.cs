@@ -112,13 +112,16 @@ namespace Velvario.ZENBETRO.Mpp
                             System.Collections.ArrayList bs = fe.BarStyles;
                             foreach(BarStyleGanttChartEx bars in bs)
                             {
+                                var middleColor = bars.Middle_Color;
+                                var startColor = bars.Start_Color;
+                                var endColor = bars.End_Color;
                                 if(bars.Color_RGB)
                                 {
-                                    // The mapped colors are written back onto the bar style object
-                                    // itself, not only into the record.
-                                    bars.Middle_Color = MPPColors.GetMapColor(bars.Middle_Color);
-                                    bars.Start_Color = MPPColors.GetMapColor(bars.Start_Color);
-                                    bars.End_Color = MPPColors.GetMapColor(bars.End_Color);
+                                    // The mapped colors go only into the record. The bar style
+                                    // object keeps its own values.
+                                    middleColor = MPPColors.GetMapColor(bars.Middle_Color);
+                                    startColor = MPPColors.GetMapColor(bars.Start_Color);
+                                    endColor = MPPColors.GetMapColor(bars.End_Color);
                                 }
                                 // 38-byte record: shorts at 0, 4, 16, 20, 24, 28 and 32, shape,
                                 // pattern and color bytes at 6-14. All other bytes stay zero.
@@ -127,11 +130,11 @@ namespace Velvario.ZENBETRO.Mpp
                                 setShort(bs_value, 4, (short)ConvertBarType(bars.Bar_Type));
                                 bs_value[6] = (byte)bars.Middle_Shape;
                                 bs_value[7] = (byte)bars.Middle_Pattern;
-                                bs_value[8] = (byte)bars.Middle_Color;
+                                bs_value[8] = (byte)middleColor;
                                 bs_value[9] = (byte)bars.Start_Shape;
-                                bs_value[10] = (byte)bars.Start_Color;
+                                bs_value[10] = (byte)startColor;
                                 bs_value[11] = (byte)bars.End_Shape;
-                                bs_value[12] = (byte)bars.End_Color;
+                                bs_value[12] = (byte)endColor;
                                 bs_value[13] = (byte)bars.Start_Type;
                                 bs_value[14] = (byte)bars.End_Type;
                                 setShort(bs_value, 16, (short)bars.Bar_Left);
@@ -480,20 +483,23 @@ namespace Velvario.ZENBETRO.Mpp
                         {
                             byte[] bs_value = new byte[38];
                             setShort(bs_value, 0, (short)ResultTask.UniqueID);
-                            setShort(bs_value, 4, (short)bars.Bar_Type);
+                            setShort(bs_value, 4, (short)ConvertBarType(bars.Bar_Type));
+                            var middleColor = bars.Middle_Color;
+                            var startColor = bars.Start_Color;
+                            var endColor = bars.End_Color;
                             if (bars.Color_RGB)
                             {
-                                bars.Middle_Color = MPPColors.GetMapColor(bars.Middle_Color);
-                                bars.Start_Color = MPPColors.GetMapColor(bars.Start_Color);
-                                bars.End_Color = MPPColors.GetMapColor(bars.End_Color);
+                                middleColor = MPPColors.GetMapColor(bars.Middle_Color);
+                                startColor = MPPColors.GetMapColor(bars.Start_Color);
+                                endColor = MPPColors.GetMapColor(bars.End_Color);
                             }
                             bs_value[6] = (byte)bars.Middle_Shape;
                             bs_value[7] = (byte)bars.Middle_Pattern;
-                            bs_value[8] = (byte)bars.Middle_Color;
+                            bs_value[8] = (byte)middleColor;
                             bs_value[9] = (byte)bars.Start_Shape;
-                            bs_value[10] = (byte)bars.Start_Color;
+                            bs_value[10] = (byte)startColor;
                             bs_value[11] = (byte)bars.End_Shape;
-                            bs_value[12] = (byte)bars.End_Color;
+                            bs_value[12] = (byte)endColor;
                             bs_value[13] = (byte)bars.Start_Type;
                             bs_value[14] = (byte)bars.End_Type;
                             setShort(bs_value, 16, (short)bars.Bar_Left);
