@@ -10,8 +10,7 @@ namespace Velvario.ZENBETRO.Mpp
   public class MPPNumber
   {
     /// <summary>
-    /// Set once from the culture current when the type loads, and compared against text formatted
-    /// with the file's format, so the two must use the same separator.
+    /// Set once from the culture current when the type loads.
     /// </summary>
     public static string decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
     private decimal m_number;
@@ -52,9 +51,10 @@ namespace Velvario.ZENBETRO.Mpp
     public override string ToString()
     {
       string ret = m_number.ToString("N", m_file.CurrencyFormat);
+      string fileDecimalSeparator = NumberFormatInfo.GetInstance(m_file.CurrencyFormat).NumberDecimalSeparator;
       // Trailing zeros are trimmed only when a separator is present, so "1,200" keeps its zeros;
       // "12.50" becomes "12.5" and "3.00" becomes "3".
-      int indexOfDecimalSep = ret.IndexOf(decimalSeparator);
+      int indexOfDecimalSep = ret.IndexOf(fileDecimalSeparator);
       if (indexOfDecimalSep != -1)
       {
         indexOfDecimalSep = ret.Length - 1;
@@ -63,9 +63,9 @@ namespace Velvario.ZENBETRO.Mpp
           indexOfDecimalSep--;
         }
         ret = ret.Remove(indexOfDecimalSep + 1);
-        if (ret.EndsWith(decimalSeparator))
+        if (ret.EndsWith(fileDecimalSeparator))
         {
-          ret = ret.Remove(ret.Length - decimalSeparator.Length);
+          ret = ret.Remove(ret.Length - fileDecimalSeparator.Length);
         }
       }
 
