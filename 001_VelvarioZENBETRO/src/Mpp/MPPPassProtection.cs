@@ -90,7 +90,7 @@ namespace Velvario.ZENBETRO.Mpp
 			{ 
 				// With an empty password in the older format, _PassProtected stays null. The newer
 				// format sets it to "" instead.
-				if (string.Empty != Password)
+				if (string.Empty != Password && PassProtectedData != null)
 				{
 					UnicodeEncoding ue = new UnicodeEncoding();
 					mPassHash = ue.GetBytes(Password);
