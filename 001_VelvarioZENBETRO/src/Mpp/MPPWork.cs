@@ -18,9 +18,8 @@ namespace Velvario.ZENBETRO.Mpp
         static readonly decimal WORK_HOURS = 60000M;
         /// <summary>
         /// These start at 8 hours a day, 40 hours a week and 20 eight-hour days a month, and
-        /// GetMPPWork and CorrectMPPValue overwrite them from the file's default settings.
-        /// SetMPPWork does not refresh them, so it uses whatever values were set last on this
-        /// instance.
+        /// GetMPPWork, SetMPPWork and CorrectMPPValue overwrite them from the file's default
+        /// settings.
         /// </summary>
         decimal WORK_DAYS = 8M * WORK_HOURS;
         decimal WORK_WEEKS = 40M * WORK_HOURS;
@@ -174,8 +173,7 @@ namespace Velvario.ZENBETRO.Mpp
 					_work = _work.Replace(_file.Lang.ValueForKey("kDate_" + labels.ToString() + "_Day"), "");
                     this.m_work = decimal.Parse(_work);
                     this.m_mppvalue = SetMPPWork(this.m_work);
-                    // This applies only when the MINUTES, HOURS, DAYS or WEEKS unit matches
-                    // SetMPPWork. For MONTHS the default sizes are used, and for YEARS the raw
+                    // This applies only when the unit has a case in SetMPPWork. For YEARS the raw
                     // value comes out 0.
                     return;
                 }
@@ -273,9 +271,9 @@ namespace Velvario.ZENBETRO.Mpp
 			// Save value
 			this.m_file = _file;
 			this.m_type = this.m_file.Options.Schedule.WorkTypeUnits;
-            // This check has no NaN test, unlike the double constructor above, so a NaN value is
-            // kept.
-            if ((_mpp9work > 600000000000) || (_mpp9work < 0))
+            // NaN, negative values and values above 600000000000 raw units are treated as zero,
+            // as in the double constructor above.
+            if ((Double.IsNaN(_mpp9work)) || (_mpp9work > 600000000000) || (_mpp9work < 0))
             {
                 _mpp9work = 0.0;
             }
@@ -320,6 +318,12 @@ namespace Velvario.ZENBETRO.Mpp
 
         private double SetMPPWork(decimal _mppvalue)
         {
+            if (m_file != null)
+            {
+                WORK_DAYS = m_file.DefaultSettings.DefaultHoursInDay > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInDay * WORK_HOURS) : (8M * WORK_HOURS);
+                WORK_WEEKS = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInWeek * WORK_HOURS) : (40M * WORK_HOURS);
+                WORK_MONTHS = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? ((decimal)m_file.DefaultSettings.DefaultDaysPerMonth * WORK_DAYS) : (20 * WORK_DAYS);
+            }
             decimal value = 0.0M;
             // YEARS and ELAPSED_YEARS have no case here, so the raw value comes out 0. For
             // example, 2.5 hours gives 2.5 * 60000 = 150000 raw units.
