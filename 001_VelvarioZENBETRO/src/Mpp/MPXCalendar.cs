@@ -105,10 +105,13 @@ namespace Velvario.ZENBETRO.Mpp
                     {
                         // try and find the standard calendar
                         m_BaseCalendar = ParentFile.getBaseCalendar(DEFAULT_BASE_CALENDAR_NAME);
-                        // Using the fallback requires ParentFile to hold a calendar named
-                        // "Standard". The result of getBaseCalendar is read straight away.
-                        m_BaseCalendarName = m_BaseCalendar.Name;
-                        m_BaseCalendarUniqueID = m_BaseCalendar.UniqueID;
+                        // The fallback is used only when ParentFile holds a calendar named
+                        // "Standard".
+                        if (m_BaseCalendar != null)
+                        {
+                            m_BaseCalendarName = m_BaseCalendar.Name;
+                            m_BaseCalendarUniqueID = m_BaseCalendar.UniqueID;
+                        }
                     }
 
                 }
@@ -466,7 +469,7 @@ namespace Velvario.ZENBETRO.Mpp
             }
             else if (tmpTime2.Ticks >= tickFromTime3 && tmpTime2.Ticks < tickToTime3)
             {
-                tmpSum = (tmpTime2.Ticks - tickFromTime3) / (60.0 * 1000.0 * 10000.0) - calHours.Interval1 * 60.0 + calHours.Interval2 * 60.0;
+                tmpSum = (tmpTime2.Ticks - tickFromTime3) / (60.0 * 1000.0 * 10000.0) + calHours.Interval1 * 60.0 + calHours.Interval2 * 60.0;
                 _return = (int)System.Math.Ceiling((double)tmpSum);
             }
             else
@@ -998,7 +1001,7 @@ namespace Velvario.ZENBETRO.Mpp
                             if (calHours.FromTime3 != DateTime.MinValue)
                             {
                                 tmpTime = new DateTime(_start.Ticks - new System.DateTime(_start.Year, _start.Month, _start.Day).Ticks);
-                                tmpDuration = (int)((tmpTime.Ticks / (60L * 1000L * 10000L)) - calHours.Interval3 * 60.0);
+                                tmpDuration = (int)((tmpTime.Ticks - (calHours.FromTime3).Ticks) / (60L * 1000L * 10000L));
                                 if (tmpDuration >= left)
                                 {
                                     tmpDate = _start.AddMinutes(-left);
@@ -1038,7 +1041,7 @@ namespace Velvario.ZENBETRO.Mpp
                                     tmpDuration = (int)(calHours.Interval2 * 60.0);
                                     if (tmpDuration >= left)
                                     {
-                                        tmpDate = new System.DateTime(curDate.Year, curDate.Month, curDate.Day, calHours.FromTime1.Hour, calHours.FromTime1.Minute, 0);
+                                        tmpDate = new System.DateTime(curDate.Year, curDate.Month, curDate.Day, calHours.ToTime2.Hour, calHours.ToTime2.Minute, 0);
                                         tmpDate = tmpDate.AddMinutes(-left);
                                         left = 0;
                                     }
@@ -1074,6 +1077,12 @@ namespace Velvario.ZENBETRO.Mpp
                                             }
                                         }
                                     }
+                                }
+                                else if (calHours.FromTime1 != DateTime.MinValue)
+                                {
+                                    tmpDate = new System.DateTime(curDate.Year, curDate.Month, curDate.Day, calHours.ToTime1.Hour, calHours.ToTime1.Minute, 0);
+                                    tmpDate = tmpDate.AddMinutes(-left);
+                                    left = 0;
                                 }
                             }
                             else
@@ -1510,7 +1519,8 @@ namespace Velvario.ZENBETRO.Mpp
         {
             // Working status of a date. A matching exception decides first. Otherwise a base
             // calendar, or a calendar without a resolvable base, uses its own weekday table (1 =
-            // Sunday ... 7 = Saturday), and a derived calendar asks its base calendar.
+            // Sunday ... 7 = Saturday), and a derived calendar asks its base calendar only for
+            // weekdays whose own type is DEFAULT.
             bool flag = false;
             MPXCalendarException ex = null;
             //checks for exception in the days
@@ -1531,7 +1541,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // if this is the base calendar then get its default working status
                 // if no base calendar found then we are using the calendar we are a clone of and we need a valid working day
                 // so get the working day status
-                if (IsBaseCalendar || BaseCalendar == null)
+                if (IsBaseCalendar || BaseCalendar == null || m_days[(int)date.DayOfWeek] != DEFAULT)
                 {
                     flag = isWorkingDay(((int)date.DayOfWeek) + 1);
                 }
@@ -1817,7 +1827,8 @@ namespace Velvario.ZENBETRO.Mpp
                 }
 
                 MPXCalendarHours hours = getCalHours(result);
-                result = result.AddMinutes(-hours.FromTime1.Hour * 60 - hours.FromTime1.Minute);
+                System.DateTime endTime = hours.GetMaxValue();
+                result = result.Add(endTime.TimeOfDay);
             }
             else
             {
@@ -1826,7 +1837,13 @@ namespace Velvario.ZENBETRO.Mpp
 
                 if (timeOfDay < calHours.FromTime1.Ticks)
                 {
-                    result = new System.DateTime(_start.Year, _start.Month, _start.Day).AddTicks(-calHours.FromTime1.Ticks);
+                    result = new System.DateTime(_start.Year, _start.Month, _start.Day).AddDays(-1);
+                    for (; !isWorkingDate(result); result = result.AddDays(-1))
+                    {
+                    }
+
+                    System.DateTime endTime = getCalHours(result).GetMaxValue();
+                    result = result.Add(endTime.TimeOfDay);
                 }
                 else if ((timeOfDay >= calHours.FromTime1.Ticks) && (timeOfDay < calHours.ToTime1.Ticks))
                 {
@@ -1887,8 +1904,8 @@ namespace Velvario.ZENBETRO.Mpp
             int dayOfWeek = (int)(start.DayOfWeek == System.DayOfWeek.Sunday || start.DayOfWeek == System.DayOfWeek.Saturday ? System.DayOfWeek.Monday : start.DayOfWeek);
 
             // Days left in the working week counted from dayOfWeek, where Saturday and Sunday
-            // count as Monday. Monday gives 0, Tuesday 4, Wednesday 3, Thursday 2 and Friday 1.
-            int day = (1 - dayOfWeek + 5) % 5;   //weekday
+            // count as Monday. Monday gives 5, Tuesday 4, Wednesday 3, Thursday 2 and Friday 1.
+            int day = (1 - dayOfWeek + 5);   //weekday
 
             days = tmpDays;
             // If the work reaches the weekend, two weekend days are added. After that, every
@@ -2333,6 +2350,11 @@ namespace Velvario.ZENBETRO.Mpp
             System.DateTime toTime = hours.ToTime1;
             // Working minutes before the given time, summed interval by interval. For example,
             // 14:30 with 08-12/13-17 hours gives 240 + 90 = 330.
+            if (today.TimeOfDay < fromTime.TimeOfDay)
+            {
+                return sum;
+            }
+
             if (fromTime.TimeOfDay <= today.TimeOfDay && today.TimeOfDay <= toTime.TimeOfDay)
             {
                 return sum + minutesInterval(fromTime, today);
@@ -2352,7 +2374,7 @@ namespace Velvario.ZENBETRO.Mpp
             toTime = hours.ToTime3;
             if (fromTime.TimeOfDay <= today.TimeOfDay && today.TimeOfDay <= toTime.TimeOfDay)
             {
-                return minutesInterval(fromTime, today);
+                return sum + minutesInterval(fromTime, today);
             }
 
             sum += minutesInterval(fromTime, toTime);
