@@ -14,7 +14,7 @@ namespace Velvario.ZENBETRO.Mpp
         internal MPXDate(string format, DateTime date)
         {
             // Correcting of time. When reading the MPXTimeString , the software automatically corrects it by adding the users TimeZone
-            m_Date = new DateTime((date.Ticks - 621355968000000000L) / 10000 - (long)TimeZone.CurrentTimeZone.GetUtcOffset(date).TotalMilliseconds);
+            m_Date = new DateTime(date.Ticks - TimeZone.CurrentTimeZone.GetUtcOffset(date).Ticks);
             m_format = format;
         }
         
