@@ -25,9 +25,9 @@ namespace Velvario.ZENBETRO.Mpp
 		
 		public override string ToString()
 		{
-			// The "P" format multiplies by 100, so 0.25 shows as 25 with the provider's percent
+			// The value is already a percentage, so 25 shows as 25 followed by a percent
 			// sign.
-			return m_value.ToString("P", file.CurrencyFormat);
+			return m_value.ToString(FORMAT, file.CurrencyFormat) + "%";
 		}
 		
 		internal int intValue()
