@@ -46,12 +46,12 @@ namespace Velvario.ZENBETRO.Mpp
 			{
                 // Parsed with the current culture. Text that is not a number throws
                 // FormatException, and a null rate throws before this line.
-                m_amount = Double.Parse(rate);
+                m_amount = Double.Parse(rate, NumberStyles.Currency | NumberStyles.AllowExponent);
 				m_time = 1;
 			}
 			else
 			{
-                m_amount = Double.Parse(rate.Substring(0, index));
+                m_amount = Double.Parse(rate.Substring(0, index), NumberStyles.Currency | NumberStyles.AllowExponent);
                 m_time = TimeUnit.parse(mFile, rate.Substring(index + 1));
 			}
 		}
