@@ -155,10 +155,10 @@ namespace Velvario.ZENBETRO.Mpp
 						}
 						break;
 					case RecurringValueEnum.Weekly:
-						// The loop walks one day at a time and adds each ticked weekday. Each time
-						// the start's weekday comes round again, other than on the start date
-						// itself, it jumps (Every-1) extra weeks. For example, with Every=2 and a
-						// Wednesday start, after each later Wednesday it skips 7 days.
+						// The loop walks one day at a time and adds each ticked weekday. On the
+						// day before the start's weekday comes round again, it jumps (Every-1)
+						// extra weeks. For example, with Every=2 and a Wednesday start, after
+						// each Tuesday it skips 7 days.
 						while (System.DateTime.Compare(counter,end)<0)
 						{
 							if (IntervalWeekly.Mon)
@@ -182,7 +182,7 @@ namespace Velvario.ZENBETRO.Mpp
 							if (IntervalWeekly.Sun)
 								if (counter.DayOfWeek==System.DayOfWeek.Sunday)
 									result.Add(counter);
-							if (counter.DayOfWeek==begin.DayOfWeek && System.DateTime.Compare(counter.Date,begin.Date)!=0)
+							if (counter.AddDays(1).DayOfWeek==begin.DayOfWeek)
 								counter=counter.AddDays(((int) IntervalWeekly.Every-1)*7);
 							counter=counter.AddDays(1);
 						}
@@ -229,12 +229,15 @@ namespace Velvario.ZENBETRO.Mpp
 											case RecurringMonthly.WhenEnum.SECOND:
 											case RecurringMonthly.WhenEnum.THIRD:
 											case RecurringMonthly.WhenEnum.FOURTH:
-												// Before the scan, the counter is moved Every-1
-												// months ahead and then to that month's last day.
-												// Counting starts from there.
+												// A start after the 1st moves the counter Every-1
+												// months ahead and then to the first day of the
+												// following month. Counting starts from there.
 												countWhen=0;
-												counter=counter.AddMonths((int) IntervalMonthly.Every-1);
-												counter=counter.AddDays(System.DateTime.DaysInMonth(counter.Year,counter.Month)-counter.Day);
+												if (counter.Day!=1)
+												{
+													counter=counter.AddMonths((int) IntervalMonthly.Every-1);
+													counter=counter.AddDays(System.DateTime.DaysInMonth(counter.Year,counter.Month)-counter.Day+1);
+												}
 												while (System.DateTime.Compare(counter,end)<0)
 												{
 													if ((int) counter.DayOfWeek==(int) IntervalMonthly.Type)
