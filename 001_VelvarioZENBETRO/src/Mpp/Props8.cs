@@ -135,7 +135,9 @@ namespace Velvario.ZENBETRO.Mpp
 			while (_i.MoveNext())
 			{
 				var _field = (int) _i.Current;
-				_s.WriteLine("   Key: " + _field + " Value: " + MPPUtility.hexdump((byte[]) m_map[_field], true));
+				object _v = m_map[_field];
+				var _b = _v as byte[];
+				_s.WriteLine("   Key: " + _field + " Value: " + (_b != null ? MPPUtility.hexdump(_b, true) : string.Join(", ", (int[]) _v)));
 			}
 
 			_s.WriteLine("END Props");
