@@ -2121,9 +2121,9 @@ namespace Velvario.ZENBETRO.Mpp
         /// <summary>
         /// Returns the minutes this resource can work on _date. It is 0 outside the availability
         /// window or when no resource calendar is set. Otherwise it is the calendar's working hours
-        /// for that day, converted to minutes and scaled by Peak.Percent, with each step cut to a
-        /// whole number. Example: an 8-hour day gives 480 minutes, and with Peak.Percent at 0.5 the
-        /// result is 240.
+        /// for that day, converted to minutes and scaled by Peak.Percent over 100, with each step
+        /// cut to a whole number. Example: an 8-hour day gives 480 minutes, and with Peak.Percent
+        /// at 50 the result is 240.
         /// </summary>
         internal int IsAvailable(DateTime _date)
         {
@@ -2146,9 +2146,9 @@ namespace Velvario.ZENBETRO.Mpp
                 // Hours times 60 gives minutes. The cast cuts off any part of a minute before the
                 // scaling by Peak.
                 retValue = (int)(ResourceCalendar.getCalHours(_date).IntervalTotal * 60);
-                // The second cast also truncates. Example: 450 minutes at 0.33 gives 148.5, stored
-                // as 148.
-                retValue = (int)(retValue * Peak.Percent);
+                // The second cast also truncates. Example: 450 minutes at 33 percent gives 148.5,
+                // stored as 148.
+                retValue = (int)(retValue * Peak.Percent / 100);
             }
             return retValue;
         }
