@@ -44,6 +44,7 @@ namespace Velvario.ZENBETRO.Mpp
             Table table1 = new Table();
             
             table1.m_autoAdjust = this.m_autoAdjust;
+            table1.m_compare = this.m_compare;
             table1.m_dateFormat = this.m_dateFormat;
             table1.m_id = this.m_id;
             table1.m_lockFirstColumn = this.m_lockFirstColumn;
