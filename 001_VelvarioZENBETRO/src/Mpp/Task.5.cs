@@ -91,10 +91,10 @@ namespace Velvario.ZENBETRO.Mpp
 					break;
 				case 32:
 					mStart = (mTask.ActualStart.Date - mTask.ProjectStart).TotalDays;
-					// Progress point along the actual span. For example, an actual start 2 days
-					// after the project start, a 10-day actual span and 30% complete give 2 + 10 *
+					// Progress point along the actual duration. For example, an actual start 2 days
+					// after the project start, a 10-day actual duration and 30% complete give 2 + 10 *
 					// 30 / 100 = 5 days.
-					mStart += (mTask.ActualFinish.Date - mTask.ActualStart.Date).TotalDays * (double)mTask.PercentComplete.Percent / 100;
+					mStart += (double)mTask.ActualDuration.Duration * (double)mTask.PercentComplete.Percent / 100;
 					break;
 				case 41:
 					mStart = (mTask.ActualStart.Date - mTask.ProjectStart).TotalDays;
@@ -693,9 +693,15 @@ namespace Velvario.ZENBETRO.Mpp
 				}
 			}
 	
-			// The Flag11 test runs only when both of these bits are set, and having either one
-			// alone adds no condition.
-			if ((mType & 33554432L) == 33554432L && (mType & 1073741824L) == 1073741824L)
+			if ((mType & 33554432L) == 33554432L)
+			{
+				if (mTask.Flag10.Bool == false)
+				{
+					mResult = false;
+				}
+			}
+
+			if ((mType & 1073741824L) == 1073741824L)
 			{
 				if (mTask.Flag11.Bool == false)
 				{
