@@ -85,14 +85,14 @@ namespace Velvario.ZENBETRO.Mpp
 		internal void  Init(System.IO.Stream mInputStream, int m_itemSize)
 		{
 			InitBlock();
-			// Header is six ints: magic, three fields kept, item count, and one skipped value.
+			// Header is six ints: magic, three fields kept, item count, and the data size.
 			if (readInt(mInputStream) != MAGIC)
 				throw new System.IO.IOException("Bad magic number");
 			m_unknown1 = readInt(mInputStream);
 			m_itemCount = readInt(mInputStream);
 			m_unknown2 = readInt(mInputStream);
 			m_unknown3 = readInt(mInputStream);
-			readInt(mInputStream);
+			m_dataSize = readInt(mInputStream);
 
 			if (m_itemCount < 0)
 				throw new System.IO.IOException("Bad item count");
