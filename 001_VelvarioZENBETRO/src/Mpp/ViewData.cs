@@ -714,6 +714,7 @@ namespace Velvario.ZENBETRO.Mpp {
 
 			newVd.Timescale				= (this.Timescale!=null ? (Timescale)this.Timescale.Clone() : null);
 			newVd.GLayout				= this.GLayout;
+			newVd.TPLayout				= this.TPLayout;
 			newVd.GGridlines			= this.GGridlines;
 			newVd.TextStyles			= (this.TextStyles!=null ? (TextStyle[])this.TextStyles.Clone() : null);
 			newVd.BarStyles				= (this.BarStyles!=null ? (ArrayList)this.BarStyles.Clone() : null);
