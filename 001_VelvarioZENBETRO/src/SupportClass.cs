@@ -229,15 +229,15 @@ internal class SupportClass {
 
             internal DayOfWeek GetFirstDayOfWeek (Calendar calendar) {
                 // An entry made by a date setter has no format object yet. That case falls through
-                // to the code below, and Add then throws on the existing key.
+                // to the code below, which gives the existing entry a format object.
                 if (this[calendar] != null && ((CalendarProperties)this[calendar]).dateTimeFormat != null) {
                     return ((CalendarProperties)this[calendar]).dateTimeFormat.FirstDayOfWeek;
                 }
-                CalendarProperties properties = new CalendarProperties ();
+                CalendarProperties properties = this[calendar] != null ? (CalendarProperties)this[calendar] : new CalendarProperties ();
                 properties.dateTimeFormat = new DateTimeFormatInfo ();
                 // A first-day lookup on a new calendar defaults to Sunday and stores that default.
                 properties.dateTimeFormat.FirstDayOfWeek = DayOfWeek.Sunday;
-                Add (calendar, properties);
+                this[calendar] = properties;
                 return GetFirstDayOfWeek (calendar);
             }
 
@@ -246,9 +246,9 @@ internal class SupportClass {
                     ((CalendarProperties)this[calendar]).dateTimeFormat.FirstDayOfWeek = firstDayOfWeek;
                     return;
                 }
-                CalendarProperties properties = new CalendarProperties ();
+                CalendarProperties properties = this[calendar] != null ? (CalendarProperties)this[calendar] : new CalendarProperties ();
                 properties.dateTimeFormat = new DateTimeFormatInfo ();
-                Add (calendar, properties);
+                this[calendar] = properties;
                 SetFirstDayOfWeek (calendar, firstDayOfWeek);
             }
 
@@ -476,7 +476,7 @@ internal class SupportClass {
         }
 
         internal object Clone () {
-            return this;
+            return MemberwiseClone ();
         }
 
         public override bool Equals (object textNumberObject) {
@@ -516,12 +516,12 @@ internal class SupportClass {
                     currentFormatString = "c";
                     break;
                 case (int)formatTypes.General:
-                    // General and Number take the culture's default decimal count, while Currency
-                    // and Percent use the short specifiers with no count.
-                    currentFormatString = "n" + numberFormat.NumberDecimalDigits;
+                    // All types use the short specifiers with no count, so the decimal count
+                    // appended by the caller applies.
+                    currentFormatString = "n";
                     break;
                 case (int)formatTypes.Number:
-                    currentFormatString = "n" + numberFormat.NumberDecimalDigits;
+                    currentFormatString = "n";
                     break;
                 case (int)formatTypes.Percent:
                     currentFormatString = "p";
