@@ -687,11 +687,12 @@ namespace Velvario.ZENBETRO.util
             }
 
             #region modificata
-            // Only the outline root is rescheduled, and ScheduleSummary does not recurse, so only
-            // the root's direct children are rolled up here.
+            // Each summary from the edited task up to the outline root is rolled up in turn, so
+            // nested totals are current before their parents read them.
             Task rootTask = task;
             for (; ; )
             {
+                ScheduleSummary(rootTask);
                 if (rootTask.ParentTask != null)
                     rootTask = rootTask.ParentTask;
                 else break;
@@ -779,6 +780,7 @@ namespace Velvario.ZENBETRO.util
                     // Successors are rewritten through SetTaskField so their schedules update.
                     // Predecessors only have the list replaced, which leaves their dates as they
                     // were.
+                    succTask.Predecessors = succTask.UniqueIDPredecessors = predecessors;
                     SetTaskField(succTask, (int)FieldConstantsEnum.TASK_PREDECESSORS, predecessors.ToString());
                 }
             }
@@ -1068,9 +1070,9 @@ namespace Velvario.ZENBETRO.util
                                     currentWork += prevWork;
                                     // Cost per use is scaled by units as well, so a 50% assignment
                                     // pays half the per-use cost. The standard rate is multiplied
-                                    // by work and then by units a second time.
+                                    // by work, which already includes units.
                                     calculatedCost = resAssignment.Resource.CostPerUse.Cost * resAssignment.Units / 100
-                                        + resAssignment.Resource.StandardRate.Cost * resAssignment.Work.Work * resAssignment.Units / 100;
+                                        + resAssignment.Resource.StandardRate.Cost * resAssignment.Work.Work;
 
                                     resAssignment.Cost = new MPPCost(task.ParentFile, calculatedCost);
                                 }
@@ -1144,13 +1146,22 @@ namespace Velvario.ZENBETRO.util
             double completeDurationSum = 0;
             decimal actualCostSum = 0;
             decimal actualWorkSum = 0;
+            bool firstChild = true;
 
             foreach (Task subtask in task.ChildTasks)
             {
                 if (!subtask.IsNull)
                 {
-                    // Start and Finish only ever widen here. A summary whose children moved later
-                    // keeps its earlier Start, because nothing resets it before the loop.
+                    // Start and Finish are taken from the first child, then widened to cover the
+                    // remaining children.
+                    if (firstChild)
+                    {
+                        task.Start.Date = subtask.Start.Date;
+                        task.EarlyStart.Date = subtask.EarlyStart.Date;
+                        task.Finish.Date = subtask.Finish.Date;
+                        task.EarlyFinish.Date = subtask.EarlyFinish.Date;
+                        firstChild = false;
+                    }
                     if (subtask.Start.Date < task.Start.Date)
                     {
                         task.Start.Date = subtask.Start.Date;
