@@ -669,7 +669,8 @@ internal class MPPTables {
 						   };
 	internal static Details[] TaskDetailsTable = new Details[]{
 						Details.Create_Tasks_Details_Notes(),
-						Details.Create_Tasks_Details_Predecessors()
+						Details.Create_Tasks_Details_Predecessors(),
+						Details.Create_Tasks_Details_Successors()
 						   };
 	internal static Details[] ResourceTables = new Details[] {
 							Details.Create_Resources_Table_Cost(),
