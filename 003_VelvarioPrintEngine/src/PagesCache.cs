@@ -34,7 +34,13 @@ namespace Velvario.PrintEngine
       /// <summary>
       /// Clears all contents of the Cache
       /// </summary>
-      public void Clear() { Dispose(); }
+      public void Clear()
+      {
+         for (int i = 0; i < CachedPages.Length; i++)
+         {
+            if (CachedPages[i] != null) { CachedPages[i].Dispose(); CachedPages[i] = null; }
+         }
+      }
 
       /// <summary>
       /// Creates a new page cache for a PrinnablePreviewControl
