@@ -362,7 +362,7 @@ namespace Velvario.PrintEngine
         /// <param name="at">In what direction.</param>
         public void MoveCurrentPage(ArrowType at)
 		{
-		    if (this.PreviewType == PreviewTypes.MultiplePages) return;
+		    if (this.PreviewType == PreviewTypes.MultiplePages || this.PrintableDocument == null) return;
 		    // Indexed by the integer value of ArrowType, which is Left, Right, Up, Down.
 		    // Reordering that enum changes the direction each arrow moves.
 		    int [] Right = new int[4]{-1, 1, 0, 0};
@@ -444,6 +444,7 @@ namespace Velvario.PrintEngine
 		    this.PagesToPreload.Clear();
 		    ((IDisposable)this).Dispose();
 		    bool OnePageWhenOpening = false;
+		    int OldPageIndex = this.CurrentPageIndex;
 		    // A new document always opens as OnePage. Calling this again with the same document
 		    // (on resize or settings change) keeps the current preview type.
 		    if (doc != this.PrintableDocument)
@@ -501,7 +502,7 @@ namespace Velvario.PrintEngine
             SetScrollbarValue(vScrollBar1, 0);
             // Scrollbars and the saved multiple-pages positions are reset first, so the new
             // document does not inherit offsets from the previous layout.
-            SwitchToPreviewType(OnePageWhenOpening ? PreviewTypes.OnePage : this.PreviewType, 0);
+            SwitchToPreviewType(OnePageWhenOpening ? PreviewTypes.OnePage : this.PreviewType, OnePageWhenOpening ? 0 : Math.Min(OldPageIndex, doc.NumberOfPages - 1));
 			this.SetPagesToPreload();
 			this.TimerPreload.Start();
 			// Cleared only at the end, after every step succeeded.

@@ -319,7 +319,7 @@ namespace Velvario.PrintEngine
         /// ----------------------------------------------------------------------------------------------------------------
         public void MoveCurrentPage(ArrowType at)
         {
-            if (PreviewType == PreviewTypes.MultiplePages)
+            if (PreviewType == PreviewTypes.MultiplePages || PrintableDocument == null)
             {
                 return;
             }
