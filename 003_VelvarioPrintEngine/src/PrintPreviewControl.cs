@@ -948,8 +948,11 @@ namespace Velvario.PrintEngine
 				// The text says "Loading" in the multiple pages view, because the queued page is
 				// on screen there.
 				this.statusBarPanelAction.Text = (this.PreviewType != PreviewTypes.MultiplePages ? "Preloading" : "Loading")+" page index "+(i+1)+" ... ";
-				Image img = Cache.GetImageForPageOfIndex(i).ImageSmall;
-				
+				try
+				{
+					Image img = Cache.GetImageForPageOfIndex(i).ImageSmall;
+				}
+				catch { }
 				PagesToPreload.RemoveAt(0);
 				// Repaints so the thumbnail that just loaded appears.
 				if (this.PreviewType == PreviewTypes.MultiplePages) this.panel1.Invalidate();

@@ -88,6 +88,25 @@ namespace Velvario.Tests.Print
         }
 
         [Fact]
+        public void AResizeKeepsTheCurrentPage()
+        {
+            Ui.Run(() =>
+            {
+                using (Form form = new Form { Size = new Size(900, 700) })
+                {
+                    PrintPreviewControl preview = new PrintPreviewControl(StatusTexts()) { Dock = DockStyle.Fill };
+                    form.Controls.Add(preview);
+                    form.Show();
+                    preview.DoPreview(new IPrintableTest());
+                    preview.CurrentPageIndex = 40;
+                    // the resize lays the preview out again for the same document
+                    form.Size = new Size(800, 600);
+                    Assert.Equal(40, preview.CurrentPageIndex);
+                }
+            });
+        }
+
+        [Fact]
         public void TheCacheKeepsThreeFullPagesAndDrawsAnOlderPageAgain()
         {
             IPrintableTest doc = new IPrintableTest();

@@ -530,7 +530,7 @@ namespace Velvario.PrintEngine
             SetScrollbarValue(hScrollBar1, 0);
             SetScrollbarValue(vScrollBar1, 0);
 
-            SwitchToPreviewType(np ? PreviewTypes.OnePage : PreviewType, 0);
+            SwitchToPreviewType(np ? PreviewTypes.OnePage : PreviewType, np ? 0 : Math.Min(CurrentPageIndex, doc.NumberOfPages - 1));
 
             // Visible thumbnails are queued only after the cache and layout exist, because
             // placement depends on SmallPageSize and the scroll values.
@@ -1073,7 +1073,11 @@ namespace Velvario.PrintEngine
                 statusBarPanelAction.Text = (PreviewType == PreviewTypes.MultiplePages) ? lang.ValueForKey("kPrintPreview_Status_Load").Replace("$INDEX$", Convert.ToString(index + 1)) : lang.ValueForKey("kPrintPreview_Status_Preload").Replace("$INDEX$", Convert.ToString(index + 1));
                 // Reading ImageSmall is done only for its side effect: it makes the cache render
                 // and store the thumbnail.
-                _ = Cache.GetImageForPageOfIndex(index).ImageSmall;
+                try
+                {
+                    _ = Cache.GetImageForPageOfIndex(index).ImageSmall;
+                }
+                catch { }
                 PagesToPreload.RemoveAt(0);
                 if (PreviewType == PreviewTypes.MultiplePages)
                 {
