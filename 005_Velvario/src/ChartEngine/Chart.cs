@@ -195,11 +195,14 @@ namespace Velvario.ChartEngine
             minVal = Floor(minVal, multipleOf);
             maxVal = Ceiling(maxVal, multipleOf);
 
-            // When all values round to one grid value, maxVal is set to 10 per interval, which
-            // still leaves a usable scale.
+            // When all values round to one grid value, maxVal is set to 10 per interval, or one
+            // grid step per interval above minVal when that is not higher, which still leaves a
+            // usable scale.
             if (minVal == maxVal)
             {
                 maxVal = 10 * this.NumberOfValuesOnY;
+                if (maxVal <= minVal)
+                    maxVal = minVal + multipleOf * this.NumberOfValuesOnY;
             }
 
             var longestVal = minVal.ToString().Length > maxVal.ToString().Length ? minVal : maxVal;
@@ -240,7 +243,7 @@ namespace Velvario.ChartEngine
             maxVal = Ceiling(maxVal, (int)Math.Ceiling(coordDist));
 
             int max = (int)maxVal;
-            int min = (int)minVal;
+            int min = (int)Math.Floor(minVal);
 
             var values = new List<float> { min };
 
