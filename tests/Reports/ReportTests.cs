@@ -118,6 +118,20 @@ namespace Velvario.Tests.Reports
         }
 
         [Fact]
+        public void CashFlowCsvKeepsEachTasksCostsUnderACollapsedSummary()
+        {
+            Velvario.HReports.HReports reports = Catalogue("sample.mpp");
+            // Its two subtasks are left out of the rows, as in the outline.
+            reports.mFile.AllTasks.Cast<Task>().Single(t => !t.IsNull && t.Name == "Recurring Task").Collapsed = true;
+            CashFlowReport cash = (CashFlowReport)reports.GetReport(ReportsStandardEnum.CashFlow);
+            string csv = Path.Combine(Path.GetTempPath(), "velvario-cashflow-collapsed.csv");
+            cash.ExportCSV(csv);
+            string[] lines = File.ReadAllLines(csv);
+            Assert.DoesNotContain(lines, l => l.StartsWith("\"Recurring Task 1\""));
+            Assert.EndsWith("430.00\",", lines.Single(l => l.StartsWith("\"Assigned Task 1\"")));
+        }
+
+        [Fact]
         public void OwnLayoutReportsHaveTheirLines()
         {
             Velvario.HReports.HReports reports = Catalogue();

@@ -322,6 +322,8 @@ namespace Velvario.HReports
         {
             base.Export(FileName);
 
+            this.Items.Clear();
+            this.HItems.Clear();
             this.ProcessFile();
             HMessageBox.Show(KeyMessageSucces, KeyMessageSuccesTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
         }
@@ -348,14 +350,14 @@ namespace Velvario.HReports
             }
             sw.WriteLine();
             int i0 = 0;
-            // Rows are matched to Items by position while walking every task. That only lines up
-            // when no task was left out as collapsed and the Total row is never reached.
-            foreach (Task task in mReportFile.AllTasks)
+            // Rows are written from Items, so tasks left out as collapsed are skipped and the
+            // Total row is not written.
+            foreach (CFItem item in Items)
             {
-                if (!task.IsNull && task.UniqueID > 0)
+                if (item.task != null)
                 {
-                    sw.Write(CEscape(task.Name) + com);
-                    foreach (decimal value in ((CFItem)Items[i0++]).values)
+                    sw.Write(CEscape(item.task.Name) + com);
+                    foreach (decimal value in item.values)
                     {
                         // Each value is quoted because the currency symbol and group separators
                         // may hold the separator.

@@ -394,6 +394,8 @@ namespace Velvario.HReports
         public override void Export(string FileName)
         {
             base.Export(FileName);
+            Items.Clear();
+            HItems.Clear();
             ProcessFile(ReportClassType == ZENBETRO.Mpp.ClassType.Task);
             HMessageBox.Show(KeyMessageSucces, KeyMessageSuccesTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
