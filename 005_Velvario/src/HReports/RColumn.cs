@@ -429,6 +429,7 @@ namespace Velvario.HReports
                 Add(new RColumn(ParentGrid, col, IsFirst));
                 IsFirst = false;
             }
+            Height = mHeight;
             // Throws when the table has no columns.
             this[0].Fixed = true;
         }

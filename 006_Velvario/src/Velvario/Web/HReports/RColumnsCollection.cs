@@ -77,6 +77,7 @@ namespace Velvario.Web.HReports
                 List.Add(new RColumn(ParentGrid, col, fixedP));
                 fixedP = false;
             }
+            Height = mHeight;
             // Throws when the table has no columns.
             this[0].Fixed = true;
         }
