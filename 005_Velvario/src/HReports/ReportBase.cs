@@ -303,8 +303,7 @@ namespace Velvario.HReports
 
         /// <summary>
         /// Renders each cached preview page as an image and places one image on each PDF page, then
-        /// opens the finished file. Any error is swallowed, so a failed export shows nothing to the
-        /// user.
+        /// opens the finished file. An error of the export is shown to the user in a message box.
         /// </summary>
         public virtual void ExportPDF(string FileName)
         {
@@ -348,9 +347,11 @@ namespace Velvario.HReports
 
                 pdfDocument.Save(FileName);
 
-                System.Diagnostics.Process.Start(FileName);
+                // The file is saved: a system that cannot open it shows no export error.
+                try { System.Diagnostics.Process.Start(FileName); }
+                catch (Exception) { }
             }
-            catch (Exception) { }
+            catch (Exception ex) { VelvarioCustomControls.HMessageBox.Show(ex.Message); }
             finally
             {
                 // The preview is closed and disposed even when an export step throws.
