@@ -153,7 +153,7 @@ namespace Velvario.HReports
             _sfN.FormatFlags = StringFormatFlags.FitBlackBox | StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
             // Starts again from the block top and sums every section above, because curY was
             // advanced only by the relation height so far.
-            curY += Math.Max(_RepPredecessors.Height, _RepSuccessors.Height) + _RepSchedules.Height;
+            curY = y + Math.Max(_RepPredecessors.Height, _RepSuccessors.Height) + _RepSchedules.Height;
             g.DrawString(Global.lang.HPVDictionary["kReports_Simple_Notes"].ToString(), new Font("Arial", 7f, FontStyle.Italic), Brushes.Black, x, curY);
             // The notes header uses the predecessor list's LineHeight even when that list is
             // empty. LineHeight is set in its constructor.
