@@ -19,6 +19,7 @@ namespace Velvario.HReports
         public rpDefinition Definition = new rpDefinition();
         public rpDetails Details = new rpDetails();
         private SimpleReportPrintComputations _computations;
+        private bool _usePrintStartSize;
 
         # region data and construction
 
@@ -128,12 +129,15 @@ namespace Velvario.HReports
                         pp = new Point(this.PageSettings.AdjustTo, this.PageSettings.AdjustTo);
                     }
 
-                    // When the layout is rebuilt, the usable page size is taken again from the
-                    // printer's default page settings. This replaces any size stored earlier,
-                    // including the one passed to PrintStart, and PageSettings.PrintStart then
-                    // adjusts it by reference.
-                    AvailablePageSize = PrintEngine.PrintEngine.GetUsefulAreaOfThePage(PageSettings.GetPrinterSettings().DefaultPageSettings).Size;
-                    PageSettings.PrintStart(ref AvailablePageSize);
+                    // When the layout is rebuilt outside a print job, the usable page size is
+                    // taken again from the printer's default page settings, and
+                    // PageSettings.PrintStart then adjusts it by reference. During a print job
+                    // the size passed to PrintStart is kept.
+                    if (!_usePrintStartSize)
+                    {
+                        AvailablePageSize = PrintEngine.PrintEngine.GetUsefulAreaOfThePage(PageSettings.GetPrinterSettings().DefaultPageSettings).Size;
+                        PageSettings.PrintStart(ref AvailablePageSize);
+                    }
 
 
                     this._computations = new SimpleReportPrintComputations(this, pp, this.PageSettings, AvailablePageSize);
@@ -155,6 +159,7 @@ namespace Velvario.HReports
 
             this.AvailablePageSize = UsefullPageSize.Size;
             PageSettings.PrintStart(ref this.AvailablePageSize);
+            _usePrintStartSize = true;
             PageSettings.ReportName = Name;
             // This is read only for its side effect: it forces the page layout to be computed at
             // the start of printing rather than on the first page request.
@@ -167,6 +172,7 @@ namespace Velvario.HReports
         /// </summary>
         public void PrintEnd()
         {
+            _usePrintStartSize = false;
             ResetPagesCounters();
         }
 
