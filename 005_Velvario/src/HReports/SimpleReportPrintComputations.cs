@@ -219,10 +219,11 @@ namespace Velvario.HReports
             // inserts it before the current row. It fills that row with detail lines taken from
             // the front of the current row until it would exceed the page height less the header.
             // The continuation row then becomes a page of its own. The loop repeats until what is
-            // left of the row fits below the header.
+            // left of the row fits below the header or no detail line can be moved.
             while (PreviousRowHeigth+CurrentRow.Height+CurrentRow.ExtraInfoHeight >= PageSize.Height)
             {
               RRow BlankRow = new RRow(CurrentRow.ParentGrid,CurrentRow.Tag,Grid.TColumns.GetList(),CurrentRow.Parent,CurrentRow.Tag2);
+              float _HeightBeforeMove = CurrentRow.ExtraInfoHeight;
               
               #region BlankRow._RepPredecessors
               // Lines move one at a time: predecessors first, then successors, then schedules.
@@ -256,6 +257,8 @@ namespace Velvario.HReports
               }
               #endregion
               
+              if (CurrentRow.ExtraInfoHeight == _HeightBeforeMove)
+                break;
               Grid.TRows.InsertAt(i,BlankRow);
               CPage = new ArrayList();
               CPage.Add(i);
