@@ -405,7 +405,10 @@ namespace Velvario.Print.DatePicker.Calendar
 
         public void DisplayCurrentMonth()
         {
+            var oldLabels = CalendarPanel.Controls.Cast<Control>().ToArray();
             CalendarPanel.Controls.Clear();
+            foreach (var oldLabel in oldLabels)
+                oldLabel.Dispose();
             int columnIndex = 0, rowIndex = 0;
 
             var daysIntroduced = 0;
