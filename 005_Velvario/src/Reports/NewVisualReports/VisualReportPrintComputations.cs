@@ -103,19 +103,20 @@ namespace Velvario.Reports.NewVisualReports
                             // chart starts a fresh page.
                             if (topPosPlus + 100 >= PageSize.Height)
                             {
-                                // While only charts are placed the column count is still 0, so
-                                // this stores the chart-row index plus one; it is renumbered after
+                                // This stores the chart-row index; it is renumbered after
                                 // the grid pass.
-                                info.PageIndex = l_NumberOfColumns * l_NumberOfRows + 1;
+                                info.PageIndex = l_NumberOfRows;
                                 info.ColumnIndex = 1;
                                 PagesInfo.Add(info);
                                 l_NumberOfRows++;
                                 info = new PageInfoVisualTableReport();
                                 topPosPlus = 0;
+                                topPosPlusMax = 0;
                             }
 
                             item.Rectangle.Offset(leftPosPlus, topPosPlus);
                             leftPosPlus += item.Rectangle.Width;
+                            topPosPlusMax = Math.Max(topPosPlusMax, item.Rectangle.Bottom);
                         }
 
                         // Each chart is recorded with its own location as the draw offset.
@@ -123,7 +124,7 @@ namespace Velvario.Reports.NewVisualReports
 
                         if (topPosPlus + 100 >= PageSize.Height)
                         {
-                            info.PageIndex = l_NumberOfColumns * l_NumberOfRows + 1;
+                            info.PageIndex = l_NumberOfRows;
                             info.ColumnIndex = 1;
                             PagesInfo.Add(info);
                             l_NumberOfRows++;
@@ -374,6 +375,11 @@ namespace Velvario.Reports.NewVisualReports
                                         actualRow.ExtraInfoHeight -= (int)singleLineHeight2;
                                     }
 
+                                    if (newRow.ExtraInfoHeight == 0)
+                                    {
+                                        break;
+                                    }
+
                                     // Inserting at c shifts the original row to c+1; the increment
                                     // keeps c pointing at it.
                                     tmpGrid.TRows.InsertAt(c, newRow);
@@ -397,6 +403,15 @@ namespace Velvario.Reports.NewVisualReports
                         // Counts the last row band, which the loop leaves open.
                         l_NumberOfRows++;
                         l_GR.Add(l_GroupRow);
+                    }
+
+                    if (tmpGrid.ItemsCount == 0 && info != null && info.VisualElements.Count > 0)
+                    {
+                        info.PageIndex = l_NumberOfRows;
+                        info.ColumnIndex = 1;
+                        PagesInfo.Add(info);
+                        l_NumberOfRows++;
+                        info = null;
                     }
 
                     List<PageInfoVisualTableReport> l_PagesInfoTemp = new List<PageInfoVisualTableReport>();
