@@ -147,10 +147,10 @@ namespace ASP
 		// into the pathName span. All earlier segments, each followed by a ".", go into pathValue.
 		// For example, "a.b.c" gives the text "c" and the value "a.b.".
 		__w.Write("/Styles/Pro_Style.css\" type=\"text/css\" rel=\"stylesheet\">\r\n\r\n    <script language=\"javascript\" type=\"text/javascript\">\r\n          \r\n\t\tfunction Init()\r\n        {\r\n\t        var p, s, sizeFU, btnA, btnAA;\r\n\t        var value, text, arr;\r\n\t        var i, index, lenght;\r\n\r\n\t        p = ");
-		__w.Write( mpp.Lang.ValueForKey( "kFRMExternalLinks_Path" ) ); 
+		__w.Write( "'" + mpp.Lang.ValueForKeyJS( "kFRMExternalLinks_Path" ) + "'" ); 
 		__w.Write(";\r\n\t        arr = p.split( \".\" );\r\n\t        lenght = arr.length;\r\n    \t    \r\n\r\n\t        value = \"\";\r\n    \t    \r\n\t        for( i = 0; i < lenght; i++ )\r\n\t        {\r\n\t\t        if ( i != lenght-1 )\r\n\t\t\t        value = value + arr[i] + \".\";\r\n\t        }\r\n    \t    \r\n\t        text = arr[lenght-1];\r\n    \t    \r\n\t        document.getElementById('pathName').innerText = text;\r\n\t        document.getElementById('pathValue').value = value;\r\n\r\n\t        document.getElementById('predecessorsCaption').innerText = ");
-		// ValueForKeyJS is used here because the value is assigned straight into script text.
-		__w.Write( mpp.Lang.ValueForKeyJS( "kFRMExternalLinks_PredecessorsTab" ) );
+		// ValueForKeyJS is used here and the value quoted, because it is assigned straight into script text.
+		__w.Write( "'" + mpp.Lang.ValueForKeyJS( "kFRMExternalLinks_PredecessorsTab" ) + "'" );
 		__w.Write(";\t\t\r\n\r\n\t\r\n\t\t\t// fomatting of table with predecessors links\r\n//\t\t\tvar w, h;\r\n//\t\t\tw = document.getElementById('predecessorsView').offsetWidth;\r\n//\t\t\th = document.getElementById('predecessorsView').offsetHeight;\r\n\r\n\t\t\tsizeFU = fileUpload.offsetWidth;\r\n\r\n\r\n\r\n\t\t\t// succesors tab\r\n//\t\t\tw = document.getElementById('successorsView').offsetWidth;\r\n//\t\t\th = document.getElementById('successorsView').offsetHeight;\r\n\r\n\r\n\t\t\t// buttons\r\n\t\t\tbtnA = btnAccept;\r\n\t\t\tbtnAA = btnAcceptAll;\r\n\t\t} \r\n    </script>\r\n</head>\r\n"
 		 ); 
 	}
