@@ -107,8 +107,8 @@ namespace ASP {
             this.WriteUTF8ResourceString(@__w, 324263, 279, true);
             __w.Write(mpp.Lang.ValueForKey("kEmail_Text1"));
             __w.Write(".' );\r\n\t\t\treturn;\r\n\t\t}\r\n\t\twindow.location.href = \"prepare.aspx\" + win" +
-                    "dow.location.search + \"&redirect=emailform\" + \"&emailaddress=\" + getdiv(\'email\')" +
-                    ".value;\r\n    }\r\n    </SCRIPT>\r\n</HEAD>\r\n\t<body onload=\"getdiv(\'email\').focus();" +
+                    "dow.location.search + \"&redirect=emailform\" + \"&emailaddress=\" + encodeURIComponent(getdiv(\'email\')" +
+                    ".value);\r\n    }\r\n    </SCRIPT>\r\n</HEAD>\r\n\t<body onload=\"getdiv(\'email\').focus();" +
                     "\">\r\n\t\t");
             parameterContainer.Controls[0].RenderControl(@__w);
             __w.Write("\r\n\t</body>\r\n</HTML>\r\n");
