@@ -32,7 +32,7 @@ public class CustomReports : System.Web.UI.Page
 			this.mppfile = Request.QueryString["mppfile"];
 
 			// UrlEncode the project file path to prevent # from truncating it.
-			this.txtProject = HttpUtility.UrlEncode(this.txtProject);
+			this.txtProject = HttpUtility.UrlEncode(this.mppfile);
 
 			// Get the mpp object.
 			this.mpp = Utils.OpenMppFile(this, ref this.mError, false, false, out this.mppfile);
