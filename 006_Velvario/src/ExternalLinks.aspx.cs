@@ -207,7 +207,7 @@ public class ExternalLinks : System.Web.UI.Page, System.Web.SessionState.IRequir
 			fileName = fileName.Replace("\'", "_");
 			fileName = fileName.Replace("\"", "_");
 
-			if (fileName.IndexOf(".mpp") == -1 && fileName.IndexOf(".mpt") == -1) {
+			if (Path.GetExtension(fileName) != ".mpp" && Path.GetExtension(fileName) != ".mpt") {
 				return;
 			}
 
