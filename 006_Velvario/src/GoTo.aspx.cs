@@ -73,9 +73,9 @@ public class GoTo : System.Web.UI.Page
 
             Utils.GetTasksForThisPage(this, this.CView, ref this.PageIndex, ref this.PaginationSize, out this.NumberOfPages, out this.VisibleTasks, false);
 			this.Tasks = (Task[]) this.VisibleTasks.ToArray(typeof(Task));
-			// The search starts from the first task on the current page. For example, page 2 with
-			// 50 rows per page gives 100.
-			this.StartIndex = this.PageIndex * this.PaginationSize ;
+			// The search starts from the first task on the current page, so StartIndex is set one
+			// before it. For example, page 2 with 50 rows per page gives 99.
+			this.StartIndex = this.PageIndex * this.PaginationSize - 1 ;
             btnOk.Enabled = (this.Tasks.Length > 0) ? true : false;
             this.query =  Request.QueryString.ToString();
 			//messo qui perché ci sarà una query PostBack quando è cliccato il BOTTONE OttOntadue!!

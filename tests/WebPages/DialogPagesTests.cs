@@ -91,6 +91,14 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // Edit > Go To: the search starts at the page's first row, so its task is found too.
+        [Fact]
+        public void GoToFindsTheFirstTaskOfThePage()
+        {
+            using (var browser = OpenSample(host, out string mppfile))
+                Assert.Contains("GoToTask(0, -1);", PostText(browser, "GoTo.aspx?mppfile=" + WebUtility.UrlEncode(mppfile), "TextBox_ID", "1", "btnOk", "OK"));
+        }
+
         // Edit > Link: Assigned Task 2 follows Assigned Task 1 and moves after it; Unlink parts them,
         // and it moves back to the project's start.
         [Fact]
