@@ -51,7 +51,7 @@ public partial class OpenLowerView : System.Web.UI.Page
             else
             {
                 this.mError = this.lang.ValueForKeyJS("kTable_Deleted");
-                this.mError = this.mError.Replace("$TABLE$", this.CView.Table.Name);
+                this.mError = this.mError.Replace("$TABLE$", this.CView.Table != null ? this.CView.Table.Name : "");
                 Page.RegisterStartupScript("Postback", "<SCRIPT LANGUAGE=\"JavaScript\">alert('" + this.mError + "'); _OpenLastView();</Script>");
                 return;
             }
