@@ -94,11 +94,11 @@ public class RefreshTask : System.Web.UI.Page
 					String startStr = Request.QueryString["start"];
 					int ix = startStr.IndexOf("/");
 					int month;
-					if (!int.TryParse(startStr.Substring(0, ix), out month)) {month = task.Start.Date.Month;}
+					if (!int.TryParse(ix < 0 ? "" : startStr.Substring(0, ix), out month)) {month = task.Start.Date.Month;}
 					startStr = startStr.Substring(ix + 1);
 					ix = startStr.IndexOf("/");
 					int day;
-					if (!int.TryParse(startStr.Substring(0, ix), out day)) {day = task.Start.Date.Day;}
+					if (!int.TryParse(ix < 0 ? "" : startStr.Substring(0, ix), out day)) {day = task.Start.Date.Day;}
 					startStr = startStr.Substring(ix + 1);
 					int year;
 					if (!int.TryParse(startStr, out year)) {year = task.Start.Date.Year;}
@@ -112,11 +112,11 @@ public class RefreshTask : System.Web.UI.Page
 					String finishStr = Request.QueryString["finish"];
 					int ix = finishStr.IndexOf("/");
 					int month;
-					if (!int.TryParse(finishStr.Substring(0, ix), out month)) {month = task.Finish.Date.Month;}
+					if (!int.TryParse(ix < 0 ? "" : finishStr.Substring(0, ix), out month)) {month = task.Finish.Date.Month;}
 					finishStr = finishStr.Substring(ix + 1);
 					ix = finishStr.IndexOf("/");
 					int day;
-					if (!int.TryParse(finishStr.Substring(0, ix), out day)) {day = task.Finish.Date.Day;}
+					if (!int.TryParse(ix < 0 ? "" : finishStr.Substring(0, ix), out day)) {day = task.Finish.Date.Day;}
 					finishStr = finishStr.Substring(ix + 1);
 					int year;
 					if (!int.TryParse(finishStr, out year)) {year = task.Finish.Date.Year;}
