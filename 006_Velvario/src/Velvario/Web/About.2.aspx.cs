@@ -186,8 +186,9 @@ namespace Velvario.Web
 			foreach(string p in splitted)
 			{
 				string[] ip = p.Split(new Char [] {'-'});
-				int xn = int.Parse(ip[0]);
-				int yn = int.Parse(ip[1]);
+				int xn, yn;
+				if (ip.Length < 2 || !int.TryParse(ip[0].Trim(), out xn) || !int.TryParse(ip[1].Trim(), out yn))
+					continue;
 				
 				url = url + "&n" + ii++ + "=" + (res.Start+(yn-1)*res.xnPages+xn-1);
 			}
@@ -233,6 +234,13 @@ namespace Velvario.Web
 						(float)Session["CustomWidth"], 
 						(float)Session["CustomHeight"],
 						res.ViewAndQuery);
+
+					if (r==null)
+					{
+						strError = "r NULL";
+						ShowThumbs(null);
+						return;
+					}
 
 					r.ViewAndQuery = res.ViewAndQuery;
 
