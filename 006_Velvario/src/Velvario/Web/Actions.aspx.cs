@@ -57,7 +57,7 @@ namespace Velvario.Web
 		{
 			// Render onLoadJS
 			if(Request["onload"] != null)
-				Response.Write("<SCRIPT language=javascript type=text/javascript>" + Request["onload"] + "</SCRIPT>");
+				Response.Write("<SCRIPT language=javascript type=text/javascript>" + Server.HtmlEncode(Request["onload"]) + "</SCRIPT>");
 		}
 
 
