@@ -639,7 +639,7 @@ namespace Velvario.Web.Admin
                                     XmlAttribute UserName = Node.Attributes["userName"];
                                     XmlAttribute Password = Node.Attributes["password"];
                                     textSharePointUserName.Text = UserName.Value;
-                                    textSharePointPassword.Attributes.Add("value", Password.Value);
+                                    textSharePointPassword.Attributes.Add("value", "");
                                 }
                                 catch
                                 {
@@ -779,12 +779,15 @@ namespace Velvario.Web.Admin
                             XmlAttribute UserName = Node.Attributes["userName"];
                             {
                                 XmlAttribute Password = Node.Attributes["password"];
+                                string NewPassword = (textSharePointPassword.Text != string.Empty) ? textSharePointPassword.Text : ((Password != null) ? Password.Value : "");
                                 // Reset password and set impersonate to true
-                                if ((textSharePointUserName.Text != UserName.Value) ||
-                                    (textSharePointPassword.Text != Password.Value))
+                                if ((textSharePointUserName.Text != ((UserName != null) ? UserName.Value : "")) ||
+                                    (NewPassword != ((Password != null) ? Password.Value : "")))
                                 {
+                                    if (UserName == null) UserName = Node.Attributes.Append(Doc.CreateAttribute("userName"));
+                                    if (Password == null) Password = Node.Attributes.Append(Doc.CreateAttribute("password"));
                                     UserName.Value = textSharePointUserName.Text;
-                                    Password.Value = textSharePointPassword.Text;
+                                    Password.Value = NewPassword;
                                     idImp.Value = "true";
                                 }
                                 Doc.Save(Server.MapPath("../web.config"));
