@@ -154,6 +154,20 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // The month kept in the session from one project's calendar lies outside the years of
+        // the next project opened: the calendar opens on that project's first month.
+        [Fact]
+        public void CalendarOfTheNextProjectOpensInItsOwnYears()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                Assert.Contains("January 2003", Text(View(browser, mppfile, "CalendarView", "Calendar")));
+                File.Copy(Path.Combine(host.Root, "tests", "data", "task-links-project2013-mspdi.xml"), Path.Combine(host.AppDir, "Files", "Mpp", "calendar-2014.xml"), true);
+                PageMethod(browser, "OpenFile", "{\"mppfile\":\"calendar-2014.xml\"}");
+                Assert.Contains("October 2014", Text(View(browser, "calendar-2014.xml", "CalendarView", "Calendar")));
+            }
+        }
+
         [Fact]
         public void ResourceSheetListsTheResourcesWithTheTablesFields()
         {

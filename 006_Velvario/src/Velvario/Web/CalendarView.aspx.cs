@@ -305,8 +305,8 @@ namespace Velvario.Web
 										ctaskbar.iOffset = (int) (((TimeSpan) ctaskbar.dtStart.Subtract(rangestart)).TotalDays * offset) + border;
 
 									// A finish clipped to the week end stretches the bar to the
-									// right edge. Finishes are truncated to the date, so a task
-									// finishing mid-day ends at the start of that day.
+									// right edge. MPPDate.Date keeps the time, so a bar runs from
+									// the start's hour to the finish's.
 									if (ctaskbar.dtFinish.Ticks == rangeend.Ticks)
 										ctaskbar.iWidth = (int) (((TimeSpan) rangeend.Subtract(ctaskbar.dtStart)).TotalDays * offset) - 2 * border;
 									else
@@ -414,6 +414,15 @@ namespace Velvario.Web
 		{
 			try
 			{
+				// Keeps the month inside the project's years, which the year list covers.
+				if (dtCalendarHeaderDate.Year < mpp.ProjectHeader.StartDate.Year || dtCalendarHeaderDate.Year > mpp.ProjectHeader.FinishDate.Year)
+				{
+					DateTime dtBound = (dtCalendarHeaderDate.Year < mpp.ProjectHeader.StartDate.Year) ? mpp.ProjectHeader.StartDate : mpp.ProjectHeader.FinishDate;
+					dtCalendarHeaderDate = new DateTime(dtBound.Year, dtBound.Month, 1);
+					Session["dtCalendarHeaderDate"] = dtCalendarHeaderDate;
+					ViewState["dtCalendarHeaderDate"] = dtCalendarHeaderDate;
+				}
+
 				lblHeaderMonthTitle.Text = dtCalendarHeaderDate.ToString("MMMM yyyy");
 
 				// The month and year lists are filled only on the first request. On postbacks they
@@ -436,7 +445,7 @@ namespace Velvario.Web
 
 					// Offers only the project's years. The year list index is the year minus the
 					// project start year, which the year-change handler and the next statement
-					// rely on. A header date outside that span gives an index out of range.
+					// rely on. A header date outside that span is moved into it above.
 					for (int i = mpp.ProjectHeader.StartDate.Year; i <= mpp.ProjectHeader.FinishDate.Year; i++)
 						lstHeaderYear.Items.Add(i.ToString());
 				}
