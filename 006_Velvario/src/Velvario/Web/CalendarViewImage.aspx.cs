@@ -56,6 +56,7 @@ namespace Velvario.Web
             int mWidth = int.Parse(Request["Width"]);
             if(mWidth > 32760)mWidth = 32760;
             int mHeight = int.Parse(Request["Height"]);
+            if(mHeight > 32760)mHeight = 32760;
             Bitmap objBmpInBrowser = new Bitmap(mWidth, mHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics objGrpInBrowser;
             objGrpInBrowser = Graphics.FromImage(objBmpInBrowser);
