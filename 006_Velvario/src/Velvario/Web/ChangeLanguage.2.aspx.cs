@@ -15,7 +15,7 @@ namespace Velvario.Web
 		private MPPFile mpp;
 		private ClassType classType;
 		private Lang lang;
-		private static ViewData CView;
+		private ViewData CView;
 		private ArrayList TaskFiltersNames;
 		private ArrayList ResourceFiltersNames;
 
