@@ -30,7 +30,10 @@ namespace Velvario.Web
 		{
 			Utils.LoadLanguage(ref lang, this);
 			lblDSN.Text	   = Session["DSN"].ToString();
-			txtLoginName.Text = Session["DSNUser"].ToString();
+			if (!IsPostBack)
+			{
+				txtLoginName.Text = Session["DSNUser"].ToString();
+			}
 			SetLanguage();
 		}
 		#endregion
