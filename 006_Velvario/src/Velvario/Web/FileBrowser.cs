@@ -113,8 +113,8 @@ namespace Velvario.Web
 				}
 				if (mRoute != string.Empty)
 				{
-					FileAttributes _attr = File.GetAttributes(Item);
 					mIsValid = File.Exists(Item) || Directory.Exists(Item);
+					FileAttributes _attr = mIsValid ? File.GetAttributes(Item) : 0;
 				}
 			}
 			{
