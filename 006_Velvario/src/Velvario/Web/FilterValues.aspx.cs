@@ -23,7 +23,7 @@ namespace Velvario.Web
         private MPPFile mpp;
         private ClassType classType;
         private Lang lang;
-        private static ViewData CView;
+        private ViewData CView;
 
         private System.Collections.ArrayList Rows;
         protected Label Label1;
@@ -44,8 +44,8 @@ namespace Velvario.Web
             Response.Expires = -1;
             this.mppfile = Request.QueryString["mppfile"];
             mpp = Utils.OpenMppFile(this, ref mError, true, true, out this.mppfile);
-            // CView is static, so it is shared by every request in the application domain, not
-            // kept per session. It is reassigned on each load from the file just opened.
+            // CView belongs to this page instance, so each request has its own. It is assigned
+            // on each load from the file just opened.
             CView = mpp.ActiveViewData;
             lang = new Lang();
             Utils.LoadLanguage(ref lang, this);
@@ -344,12 +344,13 @@ namespace Velvario.Web
                     case FilterValue.DataTypes.Currency:
                         {
                             TextBox textbox = (TextBox)textboxes[i];
-                            int iValue = 0;
+                            double iValue = 0;
                             try
                             {
-                                // Text that is empty, non-numeric or out of Int32 range is stored
-                                // as 0. Decimal currency text also fails and becomes 0.
-                                iValue = Convert.ToInt32(textbox.Text);
+                                // Text that is empty or non-numeric is stored as 0. Decimal
+                                // currency text keeps its cents; costs are kept in hundredths,
+                                // as the file stores them and the filter reads them.
+                                iValue = Convert.ToDouble(textbox.Text) * 100;
                             }
                             catch { }
                             value.Value = iValue;
