@@ -29,7 +29,7 @@ namespace Velvario.Web
 			this.MyPageCache.Remove("__CurrentExporViewType");
 			if (this._expViewExportInfo != null)
 			{
-				this._expViewExportInfo.OutputPath = this.Request.PhysicalApplicationPath + this.Session.SessionID + "ganttchart.png";
+				this._expViewExportInfo.OutputPath = this.Request.PhysicalApplicationPath + Guid.NewGuid().ToString("N") + "ganttchart.png";
 				this.MyPrintCtrl.GanttChartComponent = new Velvario.Web.GanttChartComponent(this._expViewExportInfo);
 			}
 		
@@ -85,14 +85,15 @@ namespace Velvario.Web
 				
 			}
 			ExportOneViewWithPDF ox = this.MyPrintCtrl.PrintManagerComponent.ExportOneView;
+			string exportFileName = Guid.NewGuid().ToString("N") + "GanttChart2.png";
 
 			if (ox != null)
 			{
 				ox.InputPath = ox.OutputPath;
-				ox.OutputPath = Request.PhysicalApplicationPath + Session.SessionID + "GanttChart2.png";
+				ox.OutputPath = Request.PhysicalApplicationPath + exportFileName;
 				this.MyPrintCtrl.PrintManagerComponent.ExportOneView = ox;
 			}
-			this.Response.Write(this.MyPrintCtrl.PrintManagerComponent.GetHTMLIframe(Request.ApplicationPath + "/" + this.Session.SessionID+ "GanttChart2.png"));
+			this.Response.Write(this.MyPrintCtrl.PrintManagerComponent.GetHTMLIframe(Request.ApplicationPath + "/" + exportFileName));
 		}
 	}
 }
