@@ -1041,7 +1041,7 @@ namespace Velvario.Web
                             hill.CssClass = "NormalText";
                             hill.Width = Unit.Parse(Convert.ToString((int)(this._pagewidth / 3.5)) + "px");
 
-                            hill.Text = "&nbsp;" + StringToFit(Utils.LangValue(lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)hill.Width.Value) + "<BR>&nbsp;" + StringToFit(Utils.LangValue(lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, lang), (int)hill.Width.Value);
+                            hill.Text = "&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)hill.Width.Value)) + "<BR>&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, lang), (int)hill.Width.Value));
 
                             peggy.Cells.Add(hill);
 
