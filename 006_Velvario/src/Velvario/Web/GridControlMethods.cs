@@ -321,8 +321,8 @@ namespace Velvario.Web
                 case 49: //resource names 
                     try
                     {
-                        List<string> origNames = new List<string>(param.OldValue.Split(','));
-                        List<string> newNames = new List<string>(param.NewValue.Split(','));
+                        List<string> origNames = new List<string>(Array.ConvertAll<string, string>(param.OldValue.Split(','), delegate(string s) { return s.Trim(); }));
+                        List<string> newNames = new List<string>(Array.ConvertAll<string, string>(param.NewValue.Split(','), delegate(string s) { return s.Trim(); }));
                         List<string> removedNames = new List<string>();
                         List<string> addedNames = new List<string>();
                         task.ResourceNames.Clear();
@@ -1105,9 +1105,14 @@ namespace Velvario.Web
                     {
                         // Scans back only until a task at the same level is found. A task with no
                         // earlier sibling is left unchanged.
+                        newNextSibling = null;
                         for (int j = i - 1; j >= 0; j--)
                         {
                             HP.Task prevTask = VisibleTasks[j];
+                            if (prevTask.OutlineLevel < curTask.OutlineLevel)
+                            {
+                                break;
+                            }
                             if (curTask.OutlineLevel == prevTask.OutlineLevel)
                             {
                                 newNextSibling = prevTask;
