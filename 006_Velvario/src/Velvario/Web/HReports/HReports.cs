@@ -268,7 +268,7 @@ namespace Velvario.Web.HReports
                 {
                     //Request contain the Parameters.
 
-                    page.Request.Cookies["HPVPageOrientationLanscape"].Value = "true";                                                           
+                    page.Request.Cookies.Set(new HttpCookie("HPVPageOrientationLanscape", "true"));
 
                     ArrayList arr_FilterValues = new ArrayList();
                     string _value = "Value";
@@ -1055,6 +1055,7 @@ namespace Velvario.Web.HReports
             ArrayList arr_FilterValues = page.Session["FilterValues"] as ArrayList;
             ArrayList arr_FilterValue = new ArrayList();
             
+            if (arr_FilterValues != null)
             foreach (string value in arr_FilterValues)
             {
                 // value = "04/23/2007"
@@ -1281,6 +1282,7 @@ namespace Velvario.Web.HReports
             ArrayList arr_FilterValues = page.Session["FilterValues"] as ArrayList;
             ArrayList arr_FilterValue = new ArrayList();
 
+            if (arr_FilterValues != null)
             foreach (string value in arr_FilterValues)
             {
                 // value = "04/23/2007"
