@@ -438,9 +438,8 @@ namespace Velvario.HReports
         {
             if (mColumn != afterColumn)
             {
-                // Removing also drops the column from mTable, and the reinsert only touches this
-                // list, so the table loses the moved column.
-                Remove(mColumn);
+                // Only the list entry is removed, so the table keeps the moved column.
+                base.Remove(mColumn);
                 // Once mColumn is removed, indices after it shift down by one, so the column lands
                 // in front of afterColumn.
                 Insert(IndexOf(afterColumn), mColumn);

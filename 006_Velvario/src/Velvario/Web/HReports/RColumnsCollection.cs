@@ -86,9 +86,8 @@ namespace Velvario.Web.HReports
         {
             if (mColumn != afterColumn)
             {
-                // Removing also removes the column from the table, and Insert does not put it
-                // back, so the table loses the moved column.
-                Remove(mColumn);
+                // Only the list entry is removed, so the table keeps the moved column.
+                List.Remove(mColumn);
                 // The index is taken after removal, so the column lands at the position
                 // afterColumn had, just before it.
                 Insert(IndexOf(afterColumn), mColumn);
