@@ -267,10 +267,10 @@ namespace Velvario.Web.HReports
 						sf.FormatFlags	= StringFormatFlags.FitBlackBox | 
 							StringFormatFlags.MeasureTrailingSpaces | 
 							StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
-						ny += Math.Max(_RepPredecessors.Height, _RepSuccessors.Height) + _RepSchedules.Height;
+						ny = y + Math.Max(_RepPredecessors.Height, _RepSuccessors.Height) + _RepSchedules.Height;
 						g.DrawString(lang.ValueForKey("kReports_Simple_Notes"), new System.Drawing.Font("Arial", 7, FontStyle.Italic), Brushes.Black, x, ny);
-						// LineHeight is only set once the predecessor list has been drawn.
-						ny += _RepPredecessors.LineHeight;
+						// The notes header takes one line of the details font.
+						ny += (int)g.MeasureString("ifgpqyYjJxW", DetailsFont).Height + 2;
 						g.DrawLine(Pens.Black, x, ny-1, x + 150, ny-1);
 						g.DrawString(_Notes, new Font("Arial", 7), Brushes.Black, 
 							new Rectangle(x, ny, _RepPredecessors.PageSize.Width - ((RCell)Cells[0]).PColumn.Width - 5, ExtraInfoHeight), sf);
@@ -291,7 +291,7 @@ namespace Velvario.Web.HReports
 							StringFormatFlags.LineLimit | StringFormatFlags.NoClip;
 						ny += + _RepSchedules.Height;
 						g.DrawString("Notes", new System.Drawing.Font("Arial", 7, FontStyle.Italic), Brushes.Black, x, ny);
-						ny += _RepPredecessors.LineHeight;
+						ny += (int)g.MeasureString("ifgpqyYjJxW", DetailsFont).Height + 2;
 						g.DrawLine(Pens.Black, x, ny-1, x + 150, ny-1);
 						g.DrawString(_Notes, new Font("Arial", 7), Brushes.Black, 
 							new Rectangle(x, ny, _RepPredecessors.PageSize.Width - ((RCell)Cells[0]).PColumn.Width - 5, ExtraInfoHeight), sf);
