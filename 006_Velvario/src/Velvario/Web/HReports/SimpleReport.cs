@@ -144,8 +144,6 @@ namespace Velvario.Web.HReports
 			
 			AvailablePageSize = UsefullPageSize.Size;
 			
-			PageSettings.PrintStart(ref AvailablePageSize);
-			
 			PageSettings.ReportName = Name;
 			SimpleReportPrintComputations tmp = Computations;
 		}
