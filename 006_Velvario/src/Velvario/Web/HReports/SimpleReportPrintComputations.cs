@@ -264,6 +264,7 @@ namespace Velvario.Web.HReports
 								CopyOfRow.ExtraInfoHeight += (int)AMargin;
 								ARow.ExtraInfoHeight -= (int)AMargin;
 							}
+							if ((CopyOfRow._RepPredecessors.Count + CopyOfRow._RepSuccessors.Count + CopyOfRow._RepSchedules.Count) == 0) break;
 							
 							AGrid.TRows.InsertAt(rr, CopyOfRow);
 							ColumRange = new ArrayList();
