@@ -80,12 +80,17 @@ namespace Velvario.Web.HReports
 			// Date columns per page fill the width left after the name column. For example, (800 -
 			// 200) / 40 = 15 days.
 			m_NumberOfColumns = (PageSize.Width * Zoom.X/100 - m_TasksWidth)/(m_DateColumnWidth*Zoom.X/100);
+			if (m_NumberOfColumns < 1)
+			{
+				m_NumberOfColumns = 1;
+			}
 
 			TimeSpan totalDuration = SReport.FinishDate - SReport.StartDate;
+			int totalDays = (int)Math.Ceiling(totalDuration.TotalDays);
 
 			// Day span divided into page columns, rounded up: 40 days at 15 per page gives 3 pages
 			// across.
-			int ColumnIndexes = totalDuration.Days / m_NumberOfColumns + ((totalDuration.Days % m_NumberOfColumns == 0) ? 0 : 1);
+			int ColumnIndexes = totalDays / m_NumberOfColumns + ((totalDays % m_NumberOfColumns == 0) ? 0 : 1);
 
 			for (int i = 0; i < m_NumberOfRows; i++)
 			{
