@@ -11,6 +11,7 @@ using System.IO;
 using System.Xml.XPath;
 using System.Web.Services;
 using System.Web.Services.Protocols;
+using System.Web.Security;
 using Mpp = Velvario.ZENBETRO.Mpp.MPPCentral;
 using Model = Velvario.ZENBETRO.Mpp;
 
@@ -71,10 +72,11 @@ namespace Velvario.Web
 
 			if (IsPostBack == false)
 			{
-				Session["MSPC_UserName"] = (Request.Cookies["MSPC_UserName"] != null ? Request.Cookies["MSPC_UserName"].Value : "");
-				Session["MSPC_UserID"] = (Request.Cookies["MSPC_UserID"] != null ? Request.Cookies["MSPC_UserID"].Value : "-1");
-				Session["MSPC_UserGUID"] = (Request.Cookies["MSPC_UserGUID"] != null ? Request.Cookies["MSPC_UserGUID"].Value : "");
-				Session["MSPC_UserLogged"] = (Request.Cookies["MSPC_UserLogged"] != null ? Convert.ToBoolean(Request.Cookies["MSPC_UserLogged"].Value.ToLower()) : false);
+				bool trusted = HasValidTicket();
+				Session["MSPC_UserName"] = (trusted ? Request.Cookies["MSPC_UserName"].Value : "");
+				Session["MSPC_UserID"] = (trusted ? Request.Cookies["MSPC_UserID"].Value : "-1");
+				Session["MSPC_UserGUID"] = (trusted ? Request.Cookies["MSPC_UserGUID"].Value : "");
+				Session["MSPC_UserLogged"] = trusted;
 				if (Convert.ToBoolean(Session["MSPC_UserLogged"].ToString().ToLower()) == true && Session["MSPC_UserName"].ToString() != "")
 				{
 					RegisterClientScriptBlock("OpenProjects", "<SCRIPT language='JavaScript'>OpenProjects();</SCRIPT>");
@@ -123,6 +125,7 @@ namespace Velvario.Web
 								Session["MSPC_UserLogged"] = true;
 								if (chkRememberMe.Checked == true)
 								{
+									Response.Cookies.Add(TicketCookie());
 									cookie = new HttpCookie("MSPC_UserName", Session["MSPC_UserName"].ToString());
 									cookie.Path = "/";
 									cookie.Expires = DateTime.Now.AddYears(1);
@@ -179,6 +182,7 @@ namespace Velvario.Web
 								Session["MSPC_UserLogged"] = true;
 								if (chkRememberMe.Checked == true)
 								{
+									Response.Cookies.Add(TicketCookie());
 									cookie = new HttpCookie("MSPC_UserName", Session["MSPC_UserName"].ToString());
 									cookie.Path = "/";
 									cookie.Expires = DateTime.Now.AddYears(1);
@@ -251,6 +255,40 @@ namespace Velvario.Web
 					oConn.Dispose();
 					oConn = null;
 				}
+			}
+		}
+
+		private static string TicketData(string userID, string userGUID, string userName)
+		{
+			return userID + "|" + userGUID + "|" + userName;
+		}
+
+		private HttpCookie TicketCookie()
+		{
+			FormsAuthenticationTicket ticket = new FormsAuthenticationTicket(1, Session["MSPC_UserID"].ToString(), DateTime.Now, DateTime.Now.AddYears(1), true, TicketData(Session["MSPC_UserID"].ToString(), Session["MSPC_UserGUID"].ToString(), Session["MSPC_UserName"].ToString()));
+			HttpCookie ticketCookie = new HttpCookie("MSPC_UserTicket", FormsAuthentication.Encrypt(ticket));
+			ticketCookie.Path = "/";
+			ticketCookie.Expires = DateTime.Now.AddYears(1);
+			return ticketCookie;
+		}
+
+		private bool HasValidTicket()
+		{
+			HttpCookie ticketCookie = Request.Cookies["MSPC_UserTicket"];
+			if (ticketCookie == null || Request.Cookies["MSPC_UserName"] == null || Request.Cookies["MSPC_UserID"] == null || Request.Cookies["MSPC_UserGUID"] == null || Request.Cookies["MSPC_UserLogged"] == null)
+			{
+				return false;
+			}
+			try
+			{
+				FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(ticketCookie.Value);
+				return ticket != null && ticket.Expired == false
+					&& ticket.UserData == TicketData(Request.Cookies["MSPC_UserID"].Value, Request.Cookies["MSPC_UserGUID"].Value, Request.Cookies["MSPC_UserName"].Value)
+					&& Request.Cookies["MSPC_UserLogged"].Value.ToLower() == "true";
+			}
+			catch (Exception)
+			{
+				return false;
 			}
 		}
 
