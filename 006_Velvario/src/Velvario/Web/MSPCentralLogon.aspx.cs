@@ -118,7 +118,7 @@ namespace Velvario.Web
 				if (Request.Cookies["MSPCWindowsUserAccount"].Value.ToLower() == "true")
 					txtUsername.Text = GetUsername() != string.Empty ? GetUsername() : "Anonymous";
 				else
-					txtUsername.Text = Request.Cookies["MSPCUsername"].Value != string.Empty ? Request.Cookies["MSPCUsername"].Value : "Administrator";
+					txtUsername.Text = Request.Cookies["MSPCUsername"] != null && Request.Cookies["MSPCUsername"].Value != string.Empty ? Request.Cookies["MSPCUsername"].Value : "Administrator";
 					
 			}
 		private void SetFocus()
