@@ -28,7 +28,7 @@ namespace Velvario.Web {
 		private Velvario.ZENBETRO.Mpp.MPPFile mpp; // データ
 		private ClassType classType; // ガント図の項目属性
 		private Velvario.ZENBETRO.Mpp.Lang lang; // 言語
-		private static ViewData CView;
+		private ViewData CView;
 		
 		private ArrayList TaskTablesNames;
 		private ArrayList ResourceTablesNames;
