@@ -74,6 +74,11 @@ namespace Velvario.Web
 			{
 				mpp = (MPPFile)Application["PDF" + Request["SID"]];
 				Application.Remove("PDF" + Request["SID"]);
+				if(mpp == null)
+				{
+					SessionEnd = true;
+					return;
+				}
 				CustomWidth = Utils.CorrectNumber(Request["CustomWidth"]);
 				CustomHeight = Utils.CorrectNumber(Request["CustomHeight"]);
 				MgLeft = Utils.CorrectNumber(Request["MgLeft"]);

@@ -94,8 +94,13 @@ namespace Velvario.Web
          {
             mpp = (MPPFile)Application["PDF" + Request["SID"]];
             // The entry is removed straight after being read, so each SID works for one render
-            // only. A second request finds null, and the access to mpp after the if/else throws.
+            // only. A second request finds null and ends the page.
             Application.Remove("PDF" + Request["SID"]);
+            if(mpp == null)
+            {
+               SessionEnd = true;
+               return;
+            }
             CustomWidth = Velvario.Web.Utils.CorrectNumber(Request["CustomWidth"]);	
             CustomHeight = Velvario.Web.Utils.CorrectNumber(Request["CustomHeight"]);	
             MgLeft = Velvario.Web.Utils.CorrectNumber(Request["MgLeft"]);

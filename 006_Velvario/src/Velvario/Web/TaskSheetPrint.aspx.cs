@@ -81,6 +81,7 @@ namespace Velvario.Web
 			{
 				mpp = (MPPFile)Application["PDF"+Request["SID"]];
 				Application.Remove("PDF"+Request["SID"]);
+				if (mpp == null) return;
 				
 				CustomWidth=Utils.CorrectNumber(Request["CustomWidth"]);
 				CustomHeight=Utils.CorrectNumber(Request["CustomHeight"]);
