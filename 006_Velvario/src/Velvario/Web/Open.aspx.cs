@@ -84,7 +84,7 @@ namespace Velvario.Web
                             }
                         }
 
-                        if ((thefilename.IndexOf(".mpp") == -1) && (thefilename.IndexOf(".mpt") == -1) && (thefilename.IndexOf(".xml") == -1))
+                        if (!thefilename.EndsWith(".mpp", StringComparison.Ordinal) && !thefilename.EndsWith(".mpt", StringComparison.Ordinal) && !thefilename.EndsWith(".xml", StringComparison.Ordinal))
                         {
                             this.mError = Utils.LangValue(this.lang, "kLicense_Text1") + "<BR><BR>";
                             return;
@@ -110,7 +110,8 @@ namespace Velvario.Web
                 }
                 else
                 {
-                    Session["Posted"] = this.txtMPPFile.PostedFile;                    
+                    if (tblProject.Visible)
+                        Session["Posted"] = this.txtMPPFile.PostedFile;                    
                     thefilename = Session.SessionID;
                 }
 
