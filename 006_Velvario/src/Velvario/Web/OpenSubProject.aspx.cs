@@ -126,7 +126,7 @@ namespace Velvario.Web
 						sMppName = sMppName.Replace("\"", "_"); //Double Quotes		
 						sMpp2 =sMppName.ToLower();	
 										
-						if( sMpp2.IndexOf(".mpp")==-1)
+						if( sMpp2.EndsWith(".mpp")==false)
 						{
 							mError = "The file you tryed to upload is not a Microsoft Project File.<BR><BR>";
 							return;
@@ -135,10 +135,7 @@ namespace Velvario.Web
 						sMppName = sMpp2.Replace(fi.Extension, Session["FID"] + fi.Extension);
 						sFullNameFinal = sMapTmp + "\\"+ sMppName;
 						fi= new System.IO.FileInfo( sFullNameFinal);
-						if( fi.Exists == false )
-						{
-							txtSPFile.PostedFile.SaveAs( sFullNameFinal);
-						}
+						txtSPFile.PostedFile.SaveAs( sFullNameFinal);
 					}
 					else
 					{
