@@ -62,7 +62,7 @@ namespace Velvario.Web {
 			if (mpp.ActiveViewData.ScreenType != ScreenTypes.GANTT_CHART) return;
 			// Query values T, S, F and R are parsed with int.Parse, which throws if any of them is
 			// missing or not a number.
-			int Mode = int.Parse(Request["T"]);
+			Mode = int.Parse(Request["T"]);
 			Safe = (Mode == 1) ? i30.Print() : i30.ConvertToPDF();
 
 			string rd = Request.Url.AbsoluteUri.Substring(0, Request.Url.AbsoluteUri.IndexOf("PageSetupRange.aspx?"));
