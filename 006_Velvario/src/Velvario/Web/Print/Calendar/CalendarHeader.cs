@@ -234,9 +234,10 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                 empty = true;
                 // Weekdays are put back from the right end of the week leftward, each reset to the
                 // shared width.
-                columns[ 7 - count - i - 1 ].Width = ColumnWidth;
-                columns[ 7 - count - i - 1 ].TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-                Columns.Insert( 0, columns[ 7 - count - i - 1 ] );
+                ColumnHeader col = ( 7 - count - i - 1 >= 0 ) ? columns[ 7 - count - i - 1 ] : columnHeaderFalse;
+                col.Width = ColumnWidth;
+                col.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+                Columns.Insert( 0, col );
             }
 
             if ( empty )
