@@ -435,7 +435,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 
         /// <summary>
         /// Hit test: turns the clicked day plus the in-day fraction xOffset into absolute days and
-        /// searches the given sub-row in Order. If several intervals contain the point, the last
+        /// searches the given sub-row among that week's bars. If several intervals contain the point, the last
         /// one wins.
         /// </summary>
         public bool SelectTask(DateTime date, int subRow, double xOffset)
@@ -453,13 +453,13 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 
                 double d = dInicial + Diff.Days;
 
-                if (subRow < Order.Count)
+                if (Week < WeekTasks.Length && WeekTasks[Week] != null)
                 {
-                    foreach (SR sr in (ArrayList)Order[subRow])
+                    foreach (CTask cTask in WeekTasks[Week])
                     {
-                        if (sr.Start <= d && sr.Finish >= d)
+                        if (cTask.SubRow == subRow && cTask.Start <= d - Week * 7 && cTask.Finish >= d - Week * 7)
                         {
-                            SelectedID = sr.ID;
+                            SelectedID = cTask.ID;
                             retVal = true;
                         }
                     }
@@ -562,9 +562,9 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                 {
                     bool Highlighted = cTask.MPPTask.Highlighted.Contains(View.Name);       // Highlight tasks from Selected+Linked views
 
-                    // Sub-rows 0..Rows are drawn, and any at Rows or above are also marked as
-                    // overflow, so row Rows is both drawn and flagged.
-                    if (cTask.SubRow <= Rows)
+                    // Sub-rows 0..Rows-1 are drawn, and any at Rows or above are marked as
+                    // overflow.
+                    if (cTask.SubRow < Rows)
                     {
                         Rectangle rectangle = new Rectangle(start.X + (int)(ColumnWidth * cTask.Start), start.Y + TaskHeight + cTask.SubRow * TaskHeight, (int)(ColumnWidth * cTask.Duration) - 2, TaskHeight - 2);
 
