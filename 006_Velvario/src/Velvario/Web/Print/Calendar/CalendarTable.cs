@@ -301,8 +301,8 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 
         #region navigating
         /// <summary>
-        /// Also sets TotalRows to whole weeks between the given dates plus one. Dates 20 days apart
-        /// give 20 / 7 + 1 = 3 rows.
+        /// Also sets TotalRows to whole weeks between the adjusted Sunday start and Saturday finish
+        /// plus one. A span of 20 days from Sunday to Saturday gives 20 / 7 + 1 = 3 rows.
         /// </summary>
         public void SetDates(DateTime startDate, DateTime finishDate)
         {
@@ -314,7 +314,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
             CurrentDate = StartDate;                //start day to print		
 
             //calculate number of rows. 
-            TotalRows = (finishDate.Subtract(startDate).Days / 7) + 1;
+            TotalRows = (FinishDate.Subtract(StartDate).Days / 7) + 1;
         }
 
         public int GetRowsCount()
