@@ -36,6 +36,8 @@ namespace Velvario.Web.Print
 			Doc obj = new Doc();
 			obj.SetInfo(0, "License", "YOUR-ABCPDF-LICENSE-KEY");
 			PrinterSettingsWeb printerSettings = (PrinterSettingsWeb) Session["PrinterSettingsWeb"];
+			if (printerSettings == null)
+				return;
 			IPrintable printData;
 			if (printerSettings.isReport)
 				printData = (IPrintable)printerSettings.rb;
