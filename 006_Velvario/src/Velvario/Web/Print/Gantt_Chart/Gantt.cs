@@ -185,8 +185,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
                 mDrawBack.mClear = false;
                 mPrintHead = new DrawHeader(mView, mTimescale, start, mFile.ProjectHeader.StartDate, mFile.ProjectHeader.FinishDate, mFile.DatePattern, null, HeaderHeight100Percent * Zoom.Y / 100);
                 // The tier height passed here is the header height divided by the tier count m. If
-                // all three tiers are hidden, m is 0 and this divides by zero.
-                mPrintHead.Print(g, startPoint, start, Zoom.X, HeaderHeight100Percent * Zoom.Y / 100 / m);
+                // all three tiers are hidden, m is 0 and the divisor is taken as 1.
+                mPrintHead.Print(g, startPoint, start, Zoom.X, HeaderHeight100Percent * Zoom.Y / 100 / Math.Max(m, 1));
 
                 startPoint.Offset(0, HeaderHeight100Percent * Zoom.Y / 100);
                 size.Height -= HeaderHeight100Percent * Zoom.Y / 100;
@@ -227,7 +227,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
                 startTask = Math.Max(0, startTask);
                 int HeaderPrintH = HeaderHeight100Percent * Zoom.Y / 100;
-                int GanttPrintH = pHeight - HeaderHeight100Percent;
+                int GanttPrintH = pHeight - HeaderPrintH;
                 // Print range and header objects are rebuilt only when the first task changes or
                 // no header exists yet. Later calls for the same band of rows reuse them, so each
                 // call moves mPrintDate one page further along.
@@ -926,9 +926,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
         }
 
         /// <summary>
-        /// Maps a y position in the chart to a task index, or returns -1 below the last row. The
-        /// loop starts at vScroll, which here is used directly as a position in mCollapsed and not
-        /// as a shown-row index.
+        /// Maps a y position in the chart to a task index, or returns -1 below the last row. Shown
+        /// rows before vScroll, which is a shown-row index, are skipped.
         /// </summary>
         public int RowIndexForYPosition(int y, int VisibleHeightPixels)
         {
@@ -942,13 +941,13 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
             }
             
             int ypos = 0;
-            for (int index = mStartTask, rowIndex = -1; index < mCollapsed.Length && ypos < VisibleHeightPixels; index++)
+            for (int index = 0, rowIndex = -1; index < mCollapsed.Length && ypos < VisibleHeightPixels; index++)
             {
 
                 Collaps mColapsed = mCollapsed[index];
                 if (mColapsed.Level != 0) continue;
                 rowIndex++;
-                if (index< mStartTask) continue;
+                if (rowIndex < mStartTask) continue;
             
                 Task mTask = (Task)AllTasks[index];
                 int mRowsCount = 0;
