@@ -142,8 +142,8 @@ namespace Velvario.Web.Print
                     PageInfoNetwork PINLeg = new PageInfoNetwork();
                     PINLeg.PageIndex = PagesInfo.Count;
                     // Legend and notes pages continue the column numbering as if the grid wrapped
-                    // around. With no grid pages, NumberOfColumns is zero and this modulo throws.
-                    PINLeg.ColumnIndex = PINLeg.PageIndex % this.NumberOfColumns;
+                    // around. With no grid pages, NumberOfColumns is zero and the legend takes column zero.
+                    PINLeg.ColumnIndex = this.NumberOfColumns == 0 ? 0 : PINLeg.PageIndex % this.NumberOfColumns;
                     PINLeg.Zoom = MyZoom;
                     PINLeg.IncludesLegend = true;
                     PINLeg.LegendType = AdvancedPrintSettings.PrintLegend;
