@@ -471,7 +471,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
                         }
                     }
 
-                    return Math.Min(1, _height);
+                    return Math.Max(1, _height);
                 }
             }
 

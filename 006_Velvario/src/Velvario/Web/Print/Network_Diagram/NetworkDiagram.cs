@@ -1031,7 +1031,7 @@ namespace Velvario.Web.Print.Network_Diagram
                             this._height = (task.Position.Y - this.Position.Y) + task.Height;
                         }
                     }
-                    return Math.Min(1, this._height);
+                    return Math.Max(1, this._height);
                 }
             }
 
