@@ -38,7 +38,8 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 		protected override void OnPaint(PaintEventArgs pevent)
 		{
             pevent.Graphics.Clear(Color.White);
-			networkDiagram.Draw(pevent.Graphics, Zoom);
+			if (networkDiagram != null)
+				networkDiagram.Draw(pevent.Graphics, Zoom);
             // The screen draws its selection over the diagram in its Paint handler.
             base.OnPaint(pevent);
         }
