@@ -536,13 +536,13 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
             }
         }
         /// <summary>
-        /// Returns the largest daily value over the first half of the copied print array, not over
+        /// Returns the largest daily value over the whole copied print array, not over
         /// the given dates.
         /// </summary>
         double Peak(DateTime startDate, DateTime endDate)
         {
             double peak = 0;
-            for (int i = 0; i < pVisRes.allVal.Length / 2; i++)
+            for (int i = 0; i < pVisRes.allVal.Length; i++)
             {
                 if (peak < pVisRes.allVal[i].value)
                 {
@@ -951,7 +951,7 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
                     Rectangle rect = new Rectangle(0, 0, 0, 0);
                     double value = visRes_ref.values[i];
                     double heightd = pHeight - 36 - 16;
-                    heightd = heightd * 100 / lines_ref.maxValue;
+                    heightd = heightd * 8 / lines_ref.maxValue;
 
                     rect.X = i * unit_width + 2 + startPoint.X;
                     rect.Width = unit_width - 4;
