@@ -200,6 +200,20 @@ namespace Velvario.HPV_Solo.Screens.Common.TGridEvents
 							r.Level = trt.Level + 1;
 						}
 					}
+
+					foreach(TRow r in hWBS.Values) {
+						TRow trRoot = r;
+						int iDepth = 0;
+						Resource tt = (Resource)((Resource)r.Tag).ParentItem[sParentItem];
+						while(tt != null && hWBS.Contains(tt.UniqueID)) {
+							trRoot = (TRow)hWBS[tt.UniqueID];
+							iDepth++;
+							tt = (Resource)tt.ParentItem[sParentItem];
+						}
+						if(iDepth > 0) {
+							r.Level = trRoot.Level + iDepth;
+						}
+					}
 				}
 			}
 			//Don't show Project Summary
