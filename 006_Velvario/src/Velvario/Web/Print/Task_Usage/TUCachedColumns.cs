@@ -65,7 +65,10 @@ namespace Velvario.HPV_Solo.Screens.Task_Usage
             {
                 // Seeds every task with a zero duration, so lookups for tasks with no assignments
                 // still find an entry.
-                result.Add(_task, new MPXDuration(0, 1));
+                if (!result.Contains(_task))
+                {
+                    result.Add(_task, new MPXDuration(0, 1));
+                }
 
                 if (!_task.Unassigned)
                 {
@@ -95,8 +98,8 @@ namespace Velvario.HPV_Solo.Screens.Task_Usage
                                 while (_task2 != null)
                                 {
                                     // A parent may not have been reached by the outer loop yet, so
-                                    // it is created here; the outer loop's later Add for the same
-                                    // task would then throw on the duplicate key.
+                                    // it is created here; the outer loop later keeps the existing
+                                    // entry for the same task.
                                     if (!result.Contains(_task2))
                                     {
                                         result.Add(_task2, new MPXDuration(0, 1));
