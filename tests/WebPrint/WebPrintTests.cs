@@ -234,6 +234,15 @@ namespace Velvario.Tests.WebPrint
             }
         }
 
+        // The print dialog of a session that holds no print settings (it ended, or nothing was
+        // prepared) still answers, with no pages.
+        [Fact]
+        public void PrintDialogWithoutPrintSettingsAnswersWithNoPages()
+        {
+            using (var browser = OpenProject(out string query))
+                Assert.Contains("var totalpages = 0;", browser.GetStringAsync("print/printform.aspx?" + query).Result);
+        }
+
         // The preview's Send by E-mail (emailaddress.aspx) goes on to the PDF only with an address.
         [Fact]
         public void EmailWindowGoesOnOnlyWithAnAddress()

@@ -7,7 +7,7 @@
 	<LINK href="../<%=Session["sThemePath"]%>theme.css" type="text/css" rel="stylesheet">
 	<SCRIPT language="javascript" type="text/javascript">
 		var loaded = false;
-		var totalpages = <%=print.NumberOfPages%>;
+		var totalpages = <%=print != null ? print.NumberOfPages : 0%>;
 		function getdiv(id)
 		{
 			return document.getElementById(id);

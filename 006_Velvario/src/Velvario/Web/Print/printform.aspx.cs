@@ -107,9 +107,14 @@ namespace Velvario.Web.Print
 									 new ListItem(mpp.Lang.ValueForKey("kMth_December"), "12")  }
 				);
 
-			// Assumes the session holds PrinterSettingsWeb; if it has expired or was never set,
-			// settings is null and the next line throws.
+			// The session may not hold PrinterSettingsWeb if it has expired or was never set; in
+			// that case only the captions are set.
 			settings	= Session["PrinterSettingsWeb"] as PrinterSettingsWeb;
+			if (settings == null)
+			{
+				SetLanguage();
+				return;
+			}
 			// A report and a chart are both printed through IPrintable; only the source object
 			// differs.
 			if (settings.isReport == true)
