@@ -75,8 +75,8 @@ namespace Velvario.Web.Print
             catch (Exception ee)
             {
 
-                Response.Write("<DIV style=\"font-size:8pt;\">Error: " + ee.Message
-                    + "<BR>" + ee.StackTrace +"<DIV>");
+                Response.Write("<DIV style=\"font-size:8pt;\">Error: " + HttpUtility.HtmlEncode(ee.Message)
+                    + "<DIV>");
             }
         }
 
