@@ -200,7 +200,7 @@ namespace Velvario.Web
                                     else if (pattern.ToLower()[0] == 'm')
                                         currentTopText = s2 + " " + s1 + " " + s3;
                                     else
-                                        currentTopText = s3 + ", " + s1 + separator + s3;
+                                        currentTopText = s3 + ", " + s1 + separator + s2;
                                     break;
                                 case UnitsTypes.ThirdsOfMonths:
                                     drawTopLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));
@@ -276,7 +276,7 @@ namespace Velvario.Web
                                     else if (pattern.ToLower()[0] == 'm')
                                         currentMiddleText = s5 + " " + s4 + " " + s6;
                                     else
-                                        currentMiddleText = s6 + ", " + s4 + separator + s6;
+                                        currentMiddleText = s6 + ", " + s4 + separator + s5;
                                     break;
                                 case UnitsTypes.ThirdsOfMonths:
                                     drawMiddleLine = (currentX.Hour == 0 && (currentX.Day % 10) == 1 && (currentX.Day < 30));

@@ -710,7 +710,7 @@ namespace Velvario.Web {
                         else if (df.ToLower()[0] == 'm')
                             textMiddle = curdate3 + " " + curdate2 + " " + curdate4;
                         else
-                            textMiddle = curdate4 + ", " + curdate2 + ds + curdate4;
+                            textMiddle = curdate4 + ", " + curdate2 + ds + curdate3;
                         break;
                     case UnitsTypes.ThirdsOfMonths:
                         drawMiddle = (curdate.Hour == 0 && (curdate.Day % 10 == 1) && curdate.Day < 30);
@@ -1681,7 +1681,7 @@ namespace Velvario.Web {
                         TableCell td1 = new TableCell();
                         td1.CssClass = "NormalText";
                         td1.Width = new Unit(Convert.ToString((int)(_pagewidth / 3.5)) + "px");
-                        td1.Text = "&nbsp;" + StringToFit(Utils.LangValue(mpp.Lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)td1.Width.Value) + "<BR>&nbsp;" + StringToFit(Utils.LangValue(mpp.Lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, mpp.Lang), (int)td1.Width.Value);
+                        td1.Text = "&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(mpp.Lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)td1.Width.Value)) + "<BR>&nbsp;" + StringToFit(Utils.LangValue(mpp.Lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, mpp.Lang), (int)td1.Width.Value);
                         tr1.Cells.Add(td1);
                         int ww = _pagewidth - (int)(_pagewidth / 3.5);
                         int hh = span_label_bar - 20;
