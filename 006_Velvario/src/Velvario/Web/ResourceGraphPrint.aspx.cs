@@ -259,7 +259,7 @@ namespace Velvario.Web
             }
 
             // pCols is the number of days summed into one bar column, and it has to match the
-            // divisor used for dr. Months is the exception: it uses 1 here but 32 above.
+            // divisor used for dr. Months uses 32 both here and above.
             int pCols;
             switch (this.Zoom)
             {
@@ -276,7 +276,7 @@ namespace Velvario.Web
                   pCols = 14;
                   break;
                case (int)ZOOM.Months:
-                  pCols = 1;
+                  pCols = 32;
                   break;
                case (int)ZOOM.HalfQuarters:
                   pCols = 2;
