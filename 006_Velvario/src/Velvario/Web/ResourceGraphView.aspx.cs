@@ -186,7 +186,7 @@ namespace Velvario.Web
 		foreach(Resource r in Res)
 		{
 			Resources[id] = r;
-			if (Resources[id].UniqueID == _mResourceUniqueID)
+			if (Resources[id].UniqueID == _mResourceUniqueID || (_mResourceUniqueID == -1 && id == 0))
 			{
 				rs = Resources[id];
 			}
