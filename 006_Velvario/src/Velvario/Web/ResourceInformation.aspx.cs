@@ -88,23 +88,23 @@ namespace Velvario.Web
                     DataSet dsCustom = new DataSet("RESINFO");
                     dm.Parameters["APP_SHOW_C1"].GetValue(dsCustom.Tables.Add("RESOURCE"));
                     dm.Q2P("RESOURCE", "APP_SHOW_C1", dsCustom, new string[] { "APP_SHOW_C1" });
-                    dm.Parameters["APP_SHOW_C2"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_C2"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_C2", dsCustom, new string[] { "APP_SHOW_C2" });
-                    dm.Parameters["APP_SHOW_C3"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_C3"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_C3", dsCustom, new string[] { "APP_SHOW_C3" });
-                    dm.Parameters["APP_SHOW_C4"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_C4"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_C4", dsCustom, new string[] { "APP_SHOW_C4" });
-                    dm.Parameters["APP_SHOW_C5"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_C5"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_C5", dsCustom, new string[] { "APP_SHOW_C5" });
-                    dm.Parameters["APP_SHOW_N1"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_N1"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_N1", dsCustom, new string[] { "APP_SHOW_N1" });
-                    dm.Parameters["APP_SHOW_N2"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_N2"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_N2", dsCustom, new string[] { "APP_SHOW_N2" });
-                    dm.Parameters["APP_SHOW_N3"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_N3"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_N3", dsCustom, new string[] { "APP_SHOW_N3" });
-                    dm.Parameters["APP_SHOW_N4"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_N4"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_N4", dsCustom, new string[] { "APP_SHOW_N4" });
-                    dm.Parameters["APP_SHOW_N5"].GetValue(dsCustom.Tables.Add("RESOURCE"));
+                    dm.Parameters["APP_SHOW_N5"].GetValue(dsCustom.Tables["RESOURCE"]);
                     dm.Q2P("RESOURCE", "APP_SHOW_N5", dsCustom, new string[] { "APP_SHOW_N5" });
 
                     // The window title is kept in the public Title field too, so the markup can
@@ -266,9 +266,9 @@ namespace Velvario.Web
             fieldLbl.CssClass = (first) ? "HeaderCell" : "RowCell";
             fieldLbl.Font.Name = "Microsoft Sans Serif";
             fieldLbl.Font.Size = new FontUnit(9);
-            // The control ID is the label text with spaces removed. Two labels with the same text
-            // produce the same ID.
-            fieldLbl.ID = "lbl" + name.Replace(" ", "");
+            // The control ID is the label text with spaces removed, followed by the row position
+            // for non-header cells.
+            fieldLbl.ID = "lbl" + name.Replace(" ", "") + ((first) ? "" : tab.Rows.Count.ToString());
             fieldLbl.Text = name;
 
             labelCell.Controls.Add(fieldLbl);
@@ -306,9 +306,9 @@ namespace Velvario.Web
 
             textbox.Font.Name = "Microsoft Sans Serif";
             textbox.Font.Size = new FontUnit(9);
-            // As with labels, the ID comes from the text. Values that are equal once spaces are
-            // removed give equal IDs.
-            textbox.ID = "txt" + name.Replace(" ", "");
+            // As with labels, the ID comes from the text, followed by the row position for
+            // non-header cells.
+            textbox.ID = "txt" + name.Replace(" ", "") + ((first) ? "" : tab.Rows.Count.ToString());
             textbox.Text = name;
 
             textboxCell.Controls.Add(textbox);
