@@ -373,7 +373,8 @@ namespace Velvario.Web
 						case 141:
 							// Hyperlink fields render as a link whose href is attribute-encoded
 							// and whose text is HTML-encoded.
-							tableCell.Text = string.Format("<a href=\"{0}\" border='0' target='_blank'>{1}</a>", HttpUtility.HtmlAttributeEncode(resource.HyperlinkHref), Server.HtmlEncode(resource.GetResourceFieldText(c.FieldType, resource.ParentFile.OptionsViewDate.Default, resource.ParentFile.Lang)));
+							// A dangerous target asks first, as the indicator's link (WHyperLink) does.
+							tableCell.Text = string.Format("<a href=\"{0}\" border='0' target='_blank'{2}>{1}</a>", HttpUtility.HtmlAttributeEncode(resource.HyperlinkHref), Server.HtmlEncode(resource.GetResourceFieldText(c.FieldType, resource.ParentFile.OptionsViewDate.Default, resource.ParentFile.Lang)), resource.isHyperlinkHrefDangerous ? " onclick=\"return confirm('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(HRef_Warning)) + "');\"" : "");
 							break;
 
 						case 86:
@@ -697,7 +698,7 @@ namespace Velvario.Web
                         case 139: //Hyperlink Address
                         case 140: //Hyperlink SubAddress
                         case 141: //Hyperlink HRef
-                            valueHtmlEncoded = string.Format("<a href=\"{0}\" border='0' target='_blank'>{1}</a>", HttpUtility.HtmlAttributeEncode(res.HyperlinkHref), HttpUtility.HtmlEncode(res.GetResourceFieldText(c.FieldType, mpp.OptionsViewDate.Default, mpp.Lang)));
+                            valueHtmlEncoded = string.Format("<a href=\"{0}\" border='0' target='_blank'{2}>{1}</a>", HttpUtility.HtmlAttributeEncode(res.HyperlinkHref), HttpUtility.HtmlEncode(res.GetResourceFieldText(c.FieldType, mpp.OptionsViewDate.Default, mpp.Lang)), res.isHyperlinkHrefDangerous ? " onclick=\"return confirm('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(mpp.Lang.ValueForKey("kHyperlink_WarningMsg"))) + "');\"" : "");
                             break;
                         case 86: //GUI_INDICATOR_COMBINED_RESOURCE
                             if (!res.IsNull)
