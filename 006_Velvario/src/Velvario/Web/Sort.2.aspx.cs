@@ -89,9 +89,9 @@ namespace Velvario.Web
 			String sSortByTable = "Outline";
 			String sSortOrder = "ASC";
 			
-			String sThenBy1Order = "ASC";
+			String sThenBy1Order = radioButton_ThenBy1_Descending.Checked ? "DESC" : "ASC";
 			
-			String sThenBy2Order = "ASC";
+			String sThenBy2Order = radioButton_ThenBy2_Descending.Checked ? "DESC" : "ASC";
 
 			//Check the three levels of sorting for validity
 			if (dropDown_SortBy.Text=="CustomField1")
@@ -163,7 +163,7 @@ namespace Velvario.Web
 				if (sFieldsToSortOn == "")
 				{
 					sFieldsToSortOn = dropDown_ThenBy1.Text;
-					// ThenBy orders stay "ASC"; the ThenBy radio buttons are not read here.
+					// ThenBy orders are taken from the ThenBy radio buttons.
 					sSortOrderToSortOn = sThenBy1Order;
 				}
 				else
@@ -214,6 +214,8 @@ namespace Velvario.Web
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.button_Sort.Click += new System.EventHandler(this.button_Sort_Click);
+			this.button_Reset.Click += new System.EventHandler(this.button_Reset_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion
