@@ -401,7 +401,6 @@ namespace Velvario.Web
             catch (Exception ex)
             {
                 mError = Utils.ErrorHandler("TaskUsageView", "Initialize", ex) + mError;
-                Response.Write(ex.StackTrace);
             }
         }// end Initialize
 
