@@ -356,6 +356,7 @@ namespace Velvario.Web
           
             bool returnValue = false;
             MPPFile mpp = HttpContext.Current.Session["MPP"] as MPPFile;
+            if (mpp == null) return returnValue;
             string viewname = HttpContext.Current.Request.QueryString["ViewName"];
             if (HttpContext.Current.Request.QueryString["ViewType"] != null)
             {
@@ -404,6 +405,7 @@ namespace Velvario.Web
             string ViewType = "";
             bool returnValue = false;
             MPPFile mpp = HttpContext.Current.Session["MPP"] as MPPFile;
+            if (mpp == null) return returnValue;
             string viewname = HttpContext.Current.Request.QueryString["ViewName"];
             if (HttpContext.Current.Request.QueryString["ViewType"] != null)
             {
@@ -454,6 +456,7 @@ namespace Velvario.Web
             AJAXPackets.LinkTasksPacket returnValue = new AJAXPackets.LinkTasksPacket();
             returnValue.Accept = false;
             MPPFile mpp = HttpContext.Current.Session["MPP"] as MPPFile;
+            if (mpp == null) return returnValue;
             string viewname = HttpContext.Current.Request.QueryString["ViewName"];
             if (HttpContext.Current.Request.QueryString["ViewType"] != null)
             {
@@ -500,6 +503,7 @@ namespace Velvario.Web
             AJAXPackets.LinkTasksPacket returnValue = new AJAXPackets.LinkTasksPacket();
             returnValue.Accept = false;
             MPPFile mpp = HttpContext.Current.Session["MPP"] as MPPFile;
+            if (mpp == null) return returnValue;
             string viewname = HttpContext.Current.Request.QueryString["ViewName"];
             if (HttpContext.Current.Request.QueryString["ViewType"] != null)
             {
