@@ -348,6 +348,9 @@ namespace Velvario.Web
             img.Width = Unit.Parse("1px");
             img.Height = Unit.Parse(Convert.ToString((int)(_mgTop * this._PixelsPerInch * valueCorrectorAccordingToMarginUnit)) + "px");
             img.BorderWidth = Unit.Parse("0px");
+            td.Controls.Add(img);
+            tr.Cells.Add(td);
+            mainTable.Rows.Add(tr);
 
 			// create tr for left and paper size table
 			tr  = new TableRow();
@@ -359,6 +362,8 @@ namespace Velvario.Web
             img.Width = Unit.Parse(Convert.ToString((int)(_mgLeft * this._PixelsPerInch * valueCorrectorAccordingToMarginUnit)) + "px");
             img.Height = Unit.Parse("1px");
             img.BorderWidth = Unit.Parse("0px");
+            td.Controls.Add(img);
+            tr.Cells.Add(td);
 			
 			// create td for paper size
 			td = new TableCell();
@@ -732,6 +737,9 @@ namespace Velvario.Web
             img.Width = Unit.Parse("1px");
             img.Height = Unit.Parse(Convert.ToString((int)(_mgBottom * this._PixelsPerInch * valueCorrectorAccordingToMarginUnit)) + "px");
             img.BorderWidth = Unit.Parse("0px");
+            td.Controls.Add(img);
+            tr.Cells.Add(td);
+            mainTable.Rows.Add(tr);
 			// add the table to the page
 			objHolder.Controls.Add(mainTable);
 				}
