@@ -34,7 +34,7 @@ namespace Velvario.Web
 			}
 			catch( Exception ex )
 			{
-				Response.Write( ex.Message + "<br>" + ex.StackTrace );
+				Response.Write( "An error occurred while loading the page." );
 				Response.End();
 			}
 		}
@@ -74,15 +74,28 @@ namespace Velvario.Web
 				}
 				foreach( string vn in slV.Keys )
 				{
-					svts += "[null, '" + Utils.EscapeSQL(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slV[vn]) + "\\',mppf, \\'" + Utils.EscapeSQL(vn) + "\\');',null,null],\n";
+					svts += "[null, '" + JsEscape(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slV[vn]) + "\\',mppf, \\'" + JsEscape(JsEscape(vn)) + "\\');',null,null],\n";
 				}
 				svts += "_cmSplit,\n";
 				foreach( string vn in slO.Keys )
 				{
-					svts += "[null, '" + Utils.EscapeSQL(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slO[vn]) + "\\',mppf, \\'" + Utils.EscapeSQL(vn) + "\\');',null,null],\n";
+					svts += "[null, '" + JsEscape(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slO[vn]) + "\\',mppf, \\'" + JsEscape(JsEscape(vn)) + "\\');',null,null],\n";
 				}
 				return svts;
 			}
+		}
+
+		private static string JsEscape( string s )
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach( char c in s )
+			{
+				if ( char.IsLetterOrDigit( c ) || c == ' ' )
+					sb.Append( c );
+				else
+					sb.Append( "\\u" + ((int)c).ToString( "X4" ) );
+			}
+			return sb.ToString();
 		}
 
 		public string ViewNames

@@ -790,14 +790,14 @@ namespace Velvario.Web
 
 					foreach (string viewitem in alVIs)
 					{
-                    	jsCM_MoreViews.Append("[null, '" + Utils.EscapeSQL(viewitem) + "','javascript:SwitchView(\\'" + ((ViewTempData)AllViews[viewitem]).TempPage + "\\',mppf, \\'" + Utils.EscapeSQL(HttpUtility.UrlEncode(viewitem)) + "\\');',null,null],\n");
+                    	jsCM_MoreViews.Append("[null, '" + Utils.EscapeSQL(viewitem) + "','javascript:SwitchView(\\'" + ((ViewTempData)AllViews[viewitem]).TempPage + "\\',mppf, \\'" + Utils.EscapeSQL(Utils.EscapeURL(HttpUtility.UrlEncode(viewitem))) + "\\');',null,null],\n");
 					}
 
                     jsCM_MoreViews.Append("_cmSplit,\n");
 
 					foreach (string viewitem in alMVI)
 					{
-                    	jsCM_MoreViews.Append("[null, '" + Utils.EscapeSQL(viewitem) + "','javascript:SwitchView(\\'" + ((ViewTempData)AllViews[viewitem]).TempPage + "\\',mppf, \\'" + Utils.EscapeSQL(HttpUtility.UrlEncode(viewitem)) + "\\');',null,null],\n");
+                    	jsCM_MoreViews.Append("[null, '" + Utils.EscapeSQL(viewitem) + "','javascript:SwitchView(\\'" + ((ViewTempData)AllViews[viewitem]).TempPage + "\\',mppf, \\'" + Utils.EscapeSQL(Utils.EscapeURL(HttpUtility.UrlEncode(viewitem))) + "\\');',null,null],\n");
 					}
 
                     jsCM_MoreViews.Append(" _cmSplit,\n");
