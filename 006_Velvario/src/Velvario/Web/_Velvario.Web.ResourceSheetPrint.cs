@@ -83,6 +83,12 @@ namespace Velvario.Web
 				PrintNotes = Request["Notes"];
 			}
 
+			if (mpp == null)
+			{
+				Pages.Controls.Add(new LiteralControl(HttpUtility.HtmlEncode(mError)));
+				return;
+			}
+
 			CView = (mpp.ActiveViewData);
 			lang = mpp.Lang;
 			PageLang = Utils.LangValue(lang, "kFRMPageSetup_Page") + " ";
