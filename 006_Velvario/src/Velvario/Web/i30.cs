@@ -12,6 +12,7 @@ namespace Velvario.Web
 		public static int PhysicalMemory = 0;
 		public static int ProcessorSpeed = 0;
 		public static int PrintJobs = 0;
+		private static readonly object PrintJobsLock = new object();
 
 		private static float Factor_PhysicalMemory = 0.6f;
 		private static float Factor_ProcessorSpeed = 1f;
@@ -86,10 +87,13 @@ namespace Velvario.Web
 		public static bool StartPrintJob()
 		{
 			bool Result = false;
-			if (PrintJobs < GetMaxPrintJobs())
+			lock (PrintJobsLock)
 			{
-				PrintJobs++;
-				Result = true;
+				if (PrintJobs < GetMaxPrintJobs())
+				{
+					PrintJobs++;
+					Result = true;
+				}
 			}
 			return Result;
 		}
@@ -97,9 +101,12 @@ namespace Velvario.Web
 		public static void EndPrintJob()
 		{
 			// The counter never goes below zero.
-			if (PrintJobs > 0)
+			lock (PrintJobsLock)
 			{
-				PrintJobs--;
+				if (PrintJobs > 0)
+				{
+					PrintJobs--;
+				}
 			}
 		}
 	}
