@@ -270,7 +270,7 @@ namespace Velvario.Web
 			{
 				devodbcConnection.Open();
 				odbcCommand = new OdbcCommand("SELECT * FROM MSP_PROJECTS", devodbcConnection);
-				odbcCommand.CommandType = CommandType.StoredProcedure;
+				odbcCommand.CommandType = CommandType.Text;
 				drData = odbcCommand.ExecuteReader();
 				while (drData.Read())
 				{
@@ -283,9 +283,11 @@ namespace Velvario.Web
 			{
 				if (odbExc.Errors.Count > 0)
 				{
-					// Convert.ToInt32 throws on a non-numeric SQLState. That exception is not
-					// caught by this handler.
-					switch (Convert.ToInt32(odbExc.Errors[0].SQLState))
+					// A non-numeric SQLState leaves iSQLState at 0, so it lands in the default
+					// branch.
+					int iSQLState;
+					int.TryParse(odbExc.Errors[0].SQLState, out iSQLState);
+					switch (iSQLState)
 					{
 						case 28000:
 							LabelMessage.Text += ("SQL: Username or Password are incorrect.");
