@@ -9,7 +9,7 @@
 		<form id="Form1" method="post" runat="server">
 			<SCRIPT language="javascript">
 				message = "<%=PageSetup%>";
-				if( message != "Page Setup settings:" )
+				if( message != "Page Setup settings:\n" )
 					alert( message );
 				window.print();
 			</SCRIPT>

@@ -140,7 +140,7 @@ namespace ASP {
             @__w.Write("\r\n\t\t\t<SCRIPT language=\"javascript\">\r\n\t\t\t\tmessage = \"");
             // PageSetup is written inside a double-quoted JavaScript string.
             @__w.Write(this.PageSetup);
-            @__w.Write("\";\r\n\t\t\t\t//alert(message);\r\n\t\t\t\tif( message != \"Page Setup settings:\" )\r\n\t\t\t\t\talert( message );\r\n\t\t\t\twindow.print();\r\n\t\t\t</SCRIPT>\r\n\t\t");
+            @__w.Write("\";\r\n\t\t\t\t//alert(message);\r\n\t\t\t\tif( message != \"Page Setup settings:\\n\" )\r\n\t\t\t\t\talert( message );\r\n\t\t\t\twindow.print();\r\n\t\t\t</SCRIPT>\r\n\t\t");
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
