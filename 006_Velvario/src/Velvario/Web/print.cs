@@ -140,8 +140,8 @@ namespace Velvario.Web
 
                 // Custom size
                 case 6:
-                    PageWidth = (int)(CustomHeight * dpi.X);
-                    PageHeight = (int)(CustomWidth * dpi.Y);
+                    PageWidth = (int)(CustomWidth * dpi.X);
+                    PageHeight = (int)(CustomHeight * dpi.Y);
                     break;
             }
             if (Landscape)
