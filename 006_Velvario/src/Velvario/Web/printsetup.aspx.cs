@@ -225,7 +225,7 @@ namespace Velvario.Web
 				
 					Velvario.ZENBETRO.Mpp.ViewData vd = mpp.ActiveViewData;
 
-                    if (Request["AdvancedPrintDateRangeOnly"] == null)
+                    if (!IsPostBack && Request["AdvancedPrintDateRangeOnly"] == null)
                     {
                         Velvario.ZENBETRO.Mpp.Task[] tasks = Velvario.ZENBETRO.Mpp.MPPFile.ToArrayOfTasks(vd.AllTasks);
                         int count = 0;
