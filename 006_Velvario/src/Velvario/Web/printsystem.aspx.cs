@@ -120,27 +120,27 @@ namespace Velvario.Web
 			
             if (mppfile != "" && mppfile != "undefined" && mppfile != null)
             {
-                sPage = sPage + "&mppfile=" + mppfile;
+                sPage = sPage + "&mppfile=" + Server.UrlEncode(mppfile);
             }
 
 			if (txtProject != "" && txtProject != "undefined" && txtProject != null)
 			{
-				sPage = sPage + "&txtProject=" + txtProject;
+				sPage = sPage + "&txtProject=" + Server.UrlEncode(txtProject);
 			}
 
 			if (StartBy != "" && StartBy != "undefined" && StartBy != null)
 			{
-				sPage = sPage + "&StartBy=" + StartBy;
+				sPage = sPage + "&StartBy=" + Server.UrlEncode(StartBy);
 			}
 
 			if (StartAfter != "" && StartAfter != "undefined" && StartAfter != null)
 			{
-				sPage = sPage + "&StartAfter=" + StartAfter;
+				sPage = sPage + "&StartAfter=" + Server.UrlEncode(StartAfter);
 			}
 			
             if (StartBefore != "" && StartBefore != "undefined" && StartBefore != null)
             {
-                sPage = sPage + "&StartBefore=" + StartBefore;
+                sPage = sPage + "&StartBefore=" + Server.UrlEncode(StartBefore);
             }
 
             if (sPage.IndexOf("Print.aspx") != -1)
