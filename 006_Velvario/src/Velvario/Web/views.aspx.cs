@@ -63,7 +63,7 @@ namespace Velvario.Web
 				strVersion = Session["Version"].ToString();
 		        mppfile = Request.QueryString["mppfile"];
 
-				pass = "pass = '" + ( (Request["pass"] != null) ? Request["pass"] : "") + "'";
+				pass = "pass = '" + ( (Request["pass"] != null) ? HttpUtility.JavaScriptStringEncode(Request["pass"]) : "") + "'";
 
                 if (Application["ApplicationMode"].ToString() == "HPVHOSTING")
                 {
@@ -281,7 +281,7 @@ namespace Velvario.Web
 
                         jsTimescales.Append("/" );
                         jsTimescales.Append("* timescale null for ");
-                        jsTimescales.Append(nomevista);
+                        jsTimescales.Append(HttpUtility.JavaScriptStringEncode(nomevista).Replace("*/", "* /"));
                         jsTimescales.Append(" *");
                         jsTimescales.Append("/ ");
                     }
@@ -919,7 +919,7 @@ namespace Velvario.Web
 
 	                        jsTimescales.Append("/" );
 	                        jsTimescales.Append("* timescale null for ");
-	                        jsTimescales.Append(nomevista);
+	                        jsTimescales.Append(HttpUtility.JavaScriptStringEncode(nomevista).Replace("*/", "* /"));
 	                        jsTimescales.Append(" *");
 	                        jsTimescales.Append("/ ");
                     	}
