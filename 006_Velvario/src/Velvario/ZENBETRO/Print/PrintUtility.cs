@@ -32,7 +32,7 @@ namespace Velvario.Print
         [DllImport("kernel32.dll")]
         public static extern uint GlobalSize(IntPtr hMem);
 
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", EntryPoint="RtlMoveMemory")]
         public static extern void CopyMemory(IntPtr Destination, IntPtr Source, uint Length);
 
         /// <summary>
@@ -73,6 +73,7 @@ namespace Velvario.Print
         /// buffers and each marshalled size decide where every later field is read from, so no
         /// field may be moved, added or retyped.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct DEVMODE {
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst=32)]
             public string dmDeviceName;
