@@ -195,6 +195,10 @@ public class Views_taskdetailsformview : ScreenView
         cmbStart.Items.Add(liStart);
         cmbFinish.Items.Add(liFinish);
 
+        cmbConstraint.Items.Clear();
+        cmbDate.Items.Clear();
+        cmbTaskType.Items.Clear();
+
         ListItem liConstraint = new ListItem();
         liConstraint.Text = CurrentTask.ConstraintType != null ? CurrentTask.ConstraintType.ToString(lang) : "";
         cmbConstraint.Items.Add(liConstraint);

@@ -362,6 +362,22 @@ namespace Velvario.Tests.WebPages
                 Assert.Matches("21 Assigned Task 1 40 hrs 0 days 1/7/03 08:00 1/13/03 17:00", Text(resource));
             }
         }
+
+        // The Task Details Form's Next fills its lists with the next task's constraint, date and
+        // type alone (the earlier task's entries do not stay first)
+        [Fact]
+        public void TaskDetailsFormsNextShowsTheNextTasksListsAlone()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string url = "Views/TaskDetailsFormView.aspx?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=Gantt+Chart";
+                string form = browser.GetStringAsync(url).Result;
+                string next = Post(browser, url, form, "rdlRadioList", "Current", "btnNext", "Next").Content.ReadAsStringAsync().Result;
+                Assert.NotEqual(Field(form, "txtTaskName"), Field(next, "txtTaskName"));
+                foreach (string list in new[] { "cmbConstraint", "cmbDate", "cmbTaskType" })
+                    Assert.Single(Regex.Matches(Regex.Match(next, "<select[^>]*id=\"" + list + "\".*?</select>", RegexOptions.Singleline).Value, "<option"));
+            }
+        }
             // The value a select of a page has chosen.
         internal static string Selected(string html, string id)
         {
