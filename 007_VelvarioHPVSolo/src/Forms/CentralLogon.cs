@@ -192,7 +192,8 @@ namespace Velvario.HPV_Solo.Forms
 			lURL=Global.app.AppSettings.CollaborateURL ;
 			// The localized text carries a $URL$ placeholder, which is replaced with the server
 			// address before the page path is appended.
-			lblServer.Text = mServer.Replace("$URL$",lURL);
+			if (mServer != null)
+				lblServer.Text = mServer.Replace("$URL$",lURL);
 			if ( Global.app.AppSettings.CollaborateWindowsUser )
 			{
 				lURL += "/lgnintpj.asp";
