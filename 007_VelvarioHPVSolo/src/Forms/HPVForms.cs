@@ -410,7 +410,8 @@ namespace Velvario.HPV_Solo.Forms
 		private void buttonApply_Click(object sender, System.EventArgs e)
 		{
       // Runs before the OK result closes the dialog.
-      Global.app.SwitchToView(listBoxViews.SelectedItem.ToString());
+      if (listBoxViews.SelectedItem != null)
+        Global.app.SwitchToView(listBoxViews.SelectedItem.ToString());
 		}
     #endregion
     public void SetLanguage(bool ByPass)
