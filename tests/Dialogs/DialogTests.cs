@@ -802,6 +802,37 @@ namespace Velvario.Tests.Dialogs
 		}
 
 		[Fact]
+		public void OpenViaOdbcOnADatabaseWithoutProjectsShowsTheDriversError()
+		{
+			string db = Path.Combine(Path.GetTempPath(), "dialogs-odbc-" + Guid.NewGuid().ToString("N") + ".db");
+			string ini = Path.Combine(Path.GetTempPath(), "dialogs-odbc-" + Guid.NewGuid().ToString("N") + ".ini");
+			File.WriteAllText(ini, "[Dialogs Empty]\nDriver=SQLite3\nDatabase=" + db + "\n");
+			string odbcIni = Environment.GetEnvironmentVariable("ODBCINI");
+			Environment.SetEnvironmentVariable("ODBCINI", ini);
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				// The query of the project list fails on the missing table: the driver's error is
+				// shown, then the empty list.
+				Answer(() => Menu(main, "menuFileOpenODBC"),
+					As<ODBCDataSource>(f =>
+					{
+						Choose(f, "listBoxUser", "Dialogs Empty");
+						Click(f, "buttonOK");
+					}),
+					Message("MSP_PROJECTS"),
+					As<ODBCChooseProject>(f => Click(f, "cmdCancel")));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("ODBCINI", odbcIni);
+				File.Delete(ini);
+				File.Delete(db);
+				Close(main);
+			}
+		}
+
+		[Fact]
 		public void OpenFromProjectServerOpensTheProjectChosenOnTheServer()
 		{
 			OpenFromProjectServer("alice", false, "dialogs-project-server");

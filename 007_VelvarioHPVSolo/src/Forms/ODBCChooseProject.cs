@@ -298,12 +298,12 @@ namespace Velvario.HPV_Solo.Forms
             {
                 if (ex.Errors.Count > 0)
                 {
-                    switch (Convert.ToInt32(ex.Errors[0].SQLState))
+                    switch (ex.Errors[0].SQLState)
                     {
-                        case 28000: // 28000 is "cannot be opened. Login failed."
+                        case "28000": // 28000 is "cannot be opened. Login failed."
                             MessageBox.Show(ex.Message, "HPV Solo, 28000", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
-                        case 42000:
+                        case "42000":
                             // Matched against the whole driver message. Any other wording of this
                             // error falls to the generic 42000 message, and no re-sort happens.
                             if (ex.Message == "ERROR [42000] [Microsoft][ODBC SQL Server Driver][SQL Server]The text, ntext, and image data types cannot be used in an ORDER BY clause.")
@@ -318,7 +318,7 @@ namespace Velvario.HPV_Solo.Forms
                             break;
 
                         default:
-                            MessageBox.Show("ODBCChooseProject: " + ex.Message, "HPV Solo," + Convert.ToInt32(ex.Errors[0].SQLState), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("ODBCChooseProject: " + ex.Message, "HPV Solo," + ex.Errors[0].SQLState, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                     }
                 }
