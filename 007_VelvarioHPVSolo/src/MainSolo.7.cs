@@ -39,7 +39,7 @@ namespace Velvario.HPV_Solo
 					// A resource usage sheet mixes resources and assignment rows, so the generic
 					// selection is replaced by the screen's own resource list, which may repeat a
 					// resource.
-					SelectedItems=((SResourceUsage)upperView).GetSelectedResources();
+					SelectedItems=RemoveGroupSpecificItems(((SResourceUsage)upperView).GetSelectedResources());
 					//delete double entries and add only resources
 					NewSelectedItems=new System.Collections.ArrayList();
 					foreach (object p in SelectedItems)
