@@ -188,7 +188,6 @@ namespace Velvario.HPV_Solo
 
                             shortcuts.Add(item);
                         }
-                        keyCount++;
                         foreach (string view in tableResOrd)
                         {
                             ViewData vd = _Defaults.Views[view];
@@ -315,7 +314,6 @@ namespace Velvario.HPV_Solo
 
                             shortcuts.Add(item);
                         }
-                        keyCount++;
                         foreach (string view in tableResOrd)
                         {
                             ViewData vd = mFile.Views[view];
