@@ -235,8 +235,9 @@ namespace Velvario.HPV_Solo
 								if (exp.Errors.Count>0)
 								{
 									// SQLState is converted to a number. A state that is not
-									// numeric throws here and is reported by the outer catch.
-									int	er = Convert.ToInt32(exp.Errors[0].SQLState);
+									// numeric gives 0 and is reported as a driver error below.
+									int	er;
+									int.TryParse(exp.Errors[0].SQLState, out er);
 									// Bad credentials or a bad table re-prompt the user for the
 									// DSN instead of failing. The connection string from that
 									// dialog replaces the tested one.
