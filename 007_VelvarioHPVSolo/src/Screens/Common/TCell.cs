@@ -180,7 +180,7 @@ namespace Velvario.HPV_Solo.Screens.Common {
                 Images.Clear();
             }
             if (mFont != null)
-                mFont.Dispose();
+                mFont = null;
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace Velvario.HPV_Solo.Screens.Common {
         /// row.
         /// </summary>
         public void EnlargeTheRowToFitLargeFonts(bool InvalidateScreenControl) {
-            if (PRow.ParentGrid.ScreenControlParent.CanResizeRowsInGrid == true) {
+            if (PRow.ParentGrid.ScreenControlParent != null && PRow.ParentGrid.ScreenControlParent.CanResizeRowsInGrid == true) {
                 float mHeight = GraphicsForMeasurement.MeasureString(Text, mFont).Height;
                 bool Changed = false;
                 while (PRow.Height < mHeight) {
@@ -707,7 +707,7 @@ namespace Velvario.HPV_Solo.Screens.Common {
                         }
                         else {
                             g.DrawImage(image, X, y, (float)image.Width * zoom / 100F, image.Height * zoom / 100F);
-                            X += (ImageWidth * zoom) / 100 + 1;
+                            X += ImageWidth + 1;
                         }
                     }
                 }
