@@ -448,6 +448,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		public void ScrollVTo(Int32 index)
 		{
+			if (gantt == null) return;
+
             gantt.vScroll = index;
 
             panelTasks.Invalidate();
@@ -780,6 +782,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		public void ZoomIn()
 		{
+			if (mFile == null || gantt == null) return;
+
 			// The middle tier steps down only while it differs from the bottom tier, and the
 			// bottom tier stops at unit 0. If the two cell sizes no longer agree, the bottom count
 			// takes the middle count.
@@ -815,6 +819,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		public void ZoomOut()
 		{
+			if (mFile == null || gantt == null) return;
+
 			if (mTimescale.BottomTier.Units != mTimescale.MiddleTier.Units)
 			{
 				mTimescale.BottomTier.Units++;
