@@ -1952,10 +1952,21 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 		private void comboBoxNCalendar_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			mTimescaleClone.CalendarIndex = ((ComboBox)sender).SelectedIndex;
-			// CalendarIndex is used straight as an index into mCalendars. It only lines up when
-			// every calendar has a non-null Name, since Init skips unnamed entries when it fills
-			// the combo.
-			mTimescaleClone.Calendar =((MPXCalendar)mCalendars[mTimescaleClone.CalendarIndex]).UniqueID;
+			// CalendarIndex is the combo index. Init skips unnamed entries when it fills the
+			// combo, so the calendar is found by counting only the named entries in mCalendars.
+			int named = 0;
+			foreach(MPXCalendar item in mCalendars)
+			{
+				if(item.Name != null)
+				{
+					if(named == mTimescaleClone.CalendarIndex)
+					{
+						mTimescaleClone.Calendar = item.UniqueID;
+						break;
+					}
+					named++;
+				}
+			}
 			if(activeBPanel != null)
 				activeBPanel.Invalidate();
 		}
