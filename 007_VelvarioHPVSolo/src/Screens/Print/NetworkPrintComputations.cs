@@ -204,9 +204,9 @@ namespace Velvario.HPV_Solo.Screens.Print
 
                             PageInfoNetwork.PageIndex = PagesInfo.Count;
 
-                            // This divides by NumberOfColumns, which is zero when the diagram has
-                            // no width or height.
-                            PageInfoNetwork.ColumnIndex = PageInfoNetwork.PageIndex % NumberOfColumns;
+                            // NumberOfColumns is zero when the diagram has no width or height, and
+                            // the legend page then takes the first column.
+                            PageInfoNetwork.ColumnIndex = NumberOfColumns == 0 ? 0 : PageInfoNetwork.PageIndex % NumberOfColumns;
 
                             PageInfoNetwork.Zoom = Pixels; PageInfoNetwork.IncludesLegend = true;
 
