@@ -351,6 +351,39 @@ namespace Velvario.Tests.Grid
 		}
 
 		[Fact]
+		public void ResourceFilterHoldsWhileTheAutoFilterIsOn()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				SResourceSheet screen = Assert.IsType<SResourceSheet>(Show(main, "Resource Sheet", ScreenTypes.RESOURCE_SHEET));
+				main.menuProjectAutoFilter_Click(null, EventArgs.Empty);
+				Assert.True(main.mFile.AutoFilterActive);
+
+				// A filter on the resource's name, applied as the Project > Filtered for menu does.
+				Filter filter = new Filter();
+				filter.Name = "Named Second Resource";
+				filter.Type = ClassType.RESOURCE;
+				Filter.Row row = new Filter.Row();
+				row.FieldID = HPV7Lib.FIELD_RESOURCE_NAME;
+				row.Test = Filter.TestTypes.EQUALS;
+				FilterValue value = new FilterValue();
+				value.ValueType = FilterValue.ValueTypes.VALUE;
+				value.DataType = FilterValue.DataTypes.STRING;
+				value.Value = "Second Resource";
+				row.Values.Add(value);
+				filter.Rows.Add(row);
+				main.mFile.Filters.Add(filter);
+				main.SwitchToFilter(filter.Name, false);
+				Assert.Equal(new[] { "Second Resource" }, Names(screen.gridControl));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void HideInsertAndCopyWorkOnTheViewsTable()
 		{
 			MainSolo main = Open("task-links-project2003-mpp9.mpp");

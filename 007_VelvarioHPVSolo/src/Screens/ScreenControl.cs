@@ -483,8 +483,9 @@ namespace Velvario.HPV_Solo.Screens
 						View.AllResources = toWork;
 						View.AllItems = toWork; //help all
 
-						foreach (Resource r in rs)
-							r.Highlighted.Add(View.Name);
+						foreach (object og in rs)
+							if (og is ZENBETRO.Mpp.Resource)
+								(( ZENBETRO.Mpp.Resource )og).Highlighted.Add(View.Name);
 					}
 					else
 					{
@@ -501,11 +502,11 @@ namespace Velvario.HPV_Solo.Screens
 							}
 					}
 
-					// The auto-filter result replaces both lists. It starts from the grouped,
-					// unfiltered list, not from the filter output.
+					// The auto-filter result replaces both lists. It starts from the filter
+					// output, which in highlight mode is the whole grouped list.
 					if (mFile.AutoFilterActive == true)
 					{
-						toWork = View.AutoFilter.AutoFilterList(toWork, View.Name);
+						toWork = View.AutoFilter.AutoFilterList(View.AllResources, View.Name);
 
 						View.AllResources = toWork;
 						View.AllItems = toWork;
