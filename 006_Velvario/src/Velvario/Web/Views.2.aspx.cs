@@ -74,28 +74,15 @@ namespace Velvario.Web
 				}
 				foreach( string vn in slV.Keys )
 				{
-					svts += "[null, '" + JsEscape(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slV[vn]) + "\\',mppf, \\'" + JsEscape(JsEscape(vn)) + "\\');',null,null],\n";
+					svts += "[null, '" + HttpUtility.JavaScriptStringEncode(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slV[vn]) + "\\',mppf, \\'" + HttpUtility.JavaScriptStringEncode(HttpUtility.JavaScriptStringEncode(vn)) + "\\');',null,null],\n";
 				}
 				svts += "_cmSplit,\n";
 				foreach( string vn in slO.Keys )
 				{
-					svts += "[null, '" + JsEscape(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slO[vn]) + "\\',mppf, \\'" + JsEscape(JsEscape(vn)) + "\\');',null,null],\n";
+					svts += "[null, '" + HttpUtility.JavaScriptStringEncode(vn) + "','javascript:SwitchView(\\'" + MoreViews.PageName((ScreenTypes)slO[vn]) + "\\',mppf, \\'" + HttpUtility.JavaScriptStringEncode(HttpUtility.JavaScriptStringEncode(vn)) + "\\');',null,null],\n";
 				}
 				return svts;
 			}
-		}
-
-		private static string JsEscape( string s )
-		{
-			System.Text.StringBuilder sb = new System.Text.StringBuilder();
-			foreach( char c in s )
-			{
-				if ( char.IsLetterOrDigit( c ) || c == ' ' )
-					sb.Append( c );
-				else
-					sb.Append( "\\u" + ((int)c).ToString( "X4" ) );
-			}
-			return sb.ToString();
 		}
 
 		public string ViewNames
