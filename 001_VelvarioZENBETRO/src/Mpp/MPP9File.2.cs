@@ -506,11 +506,13 @@ namespace Velvario.ZENBETRO.Mpp
                                         task.EnterpriseFlag13 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & DURATION_CONFIRMED_MASK) == 0) ? false : true);
                                         task.EnterpriseFlag14 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x40) == 0) ? false : true);
                                         task.EnterpriseFlag15 = new MPPBool(mFile, ((varDataExtendedTask[valPos + 1] & 0x80) == 0) ? false : true);
-                                        task.EnterpriseFlag16 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x01) == 0) ? false : true);
-                                        task.EnterpriseFlag17 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x02) == 0) ? false : true);
-                                        task.EnterpriseFlag18 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x04) == 0) ? false : true);
-                                        task.EnterpriseFlag19 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & 0x08) == 0) ? false : true);
-                                        task.EnterpriseFlag20 = new MPPBool(mFile, (valPos + 2 >= varDataExtendedTask.Length || (varDataExtendedTask[valPos + 2] & ASSIGNMENT_FINISH) == 0) ? false : true);
+                                        // Flags 16 to 20 are in the third byte, which a shorter value leaves out (all false).
+                                        byte flags16To20 = (valPos + 2 < varDataExtendedTask.Length) ? varDataExtendedTask[valPos + 2] : (byte)0;
+                                        task.EnterpriseFlag16 = new MPPBool(mFile, ((flags16To20 & 0x01) == 0) ? false : true);
+                                        task.EnterpriseFlag17 = new MPPBool(mFile, ((flags16To20 & 0x02) == 0) ? false : true);
+                                        task.EnterpriseFlag18 = new MPPBool(mFile, ((flags16To20 & 0x04) == 0) ? false : true);
+                                        task.EnterpriseFlag19 = new MPPBool(mFile, ((flags16To20 & 0x08) == 0) ? false : true);
+                                        task.EnterpriseFlag20 = new MPPBool(mFile, ((flags16To20 & ASSIGNMENT_FINISH) == 0) ? false : true);
                                     }
                                     else if (val >= 799 && val <= 838)
                                     {
