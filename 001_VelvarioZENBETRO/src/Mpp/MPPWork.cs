@@ -316,14 +316,19 @@ namespace Velvario.ZENBETRO.Mpp
 			this.m_mppvalue = _mpp8work;
 		}
 
+        private void LoadWorkSizes()
+        {
+            WORK_DAYS = m_file.DefaultSettings.DefaultHoursInDay  > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInDay * WORK_HOURS) : (8M * WORK_HOURS);
+            WORK_WEEKS = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInWeek * WORK_HOURS) : (40M * WORK_HOURS);
+            // Months are computed from WORK_DAYS, so WORK_DAYS must be set on the line above
+            // first. For example, 20 days of 8 hours is 20 * 480000 = 9600000 raw units.
+            WORK_MONTHS = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? ((decimal)m_file.DefaultSettings.DefaultDaysPerMonth * WORK_DAYS) : (20 * WORK_DAYS);
+        }
+
         private double SetMPPWork(decimal _mppvalue)
         {
             if (m_file != null)
-            {
-                WORK_DAYS = m_file.DefaultSettings.DefaultHoursInDay > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInDay * WORK_HOURS) : (8M * WORK_HOURS);
-                WORK_WEEKS = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInWeek * WORK_HOURS) : (40M * WORK_HOURS);
-                WORK_MONTHS = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? ((decimal)m_file.DefaultSettings.DefaultDaysPerMonth * WORK_DAYS) : (20 * WORK_DAYS);
-            }
+                LoadWorkSizes();
             decimal value = 0.0M;
             // YEARS and ELAPSED_YEARS have no case here, so the raw value comes out 0. For
             // example, 2.5 hours gives 2.5 * 60000 = 150000 raw units.
@@ -357,11 +362,7 @@ namespace Velvario.ZENBETRO.Mpp
             // The day, week and month sizes are refreshed from the file before dividing, falling
             // back to 8, 40 and 20 when a setting is zero or negative. For example, 7.5 hours a
             // day gives 7.5 * 60000 = 450000 raw units per day, so 900000 raw reads as 2 days.
-            WORK_DAYS = m_file.DefaultSettings.DefaultHoursInDay  > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInDay * WORK_HOURS) : (8M * WORK_HOURS);
-            WORK_WEEKS = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInWeek * WORK_HOURS) : (40M * WORK_HOURS);
-            // Months are computed from WORK_DAYS, so WORK_DAYS must be set on the line above
-            // first. For example, 20 days of 8 hours is 20 * 480000 = 9600000 raw units.
-            WORK_MONTHS = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? ((decimal)m_file.DefaultSettings.DefaultDaysPerMonth * WORK_DAYS) : (20 * WORK_DAYS);
+            LoadWorkSizes();
 
             decimal value = 0.0M;
             // YEARS and ELAPSED_YEARS have no case here, so they return 0.
@@ -396,9 +397,7 @@ namespace Velvario.ZENBETRO.Mpp
         /// </summary>
         public void CorrectMPPValue(TimeUnitsEnum _type)
         {
-            WORK_DAYS = m_file.DefaultSettings.DefaultHoursInDay > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInDay * WORK_HOURS) : (8M * WORK_HOURS);
-            WORK_WEEKS = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? ((decimal)m_file.DefaultSettings.DefaultHoursInWeek * WORK_HOURS) : (40M * WORK_HOURS);
-            WORK_MONTHS = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? ((decimal)m_file.DefaultSettings.DefaultDaysPerMonth * WORK_DAYS) : (20 * WORK_DAYS);
+            LoadWorkSizes();
 
             m_type = _type;
 
