@@ -484,8 +484,8 @@ namespace Velvario.HPV_Solo.Screens
 						View.AllItems = toWork; //help all
 
 						foreach (object og in rs)
-							if (og is ZENBETRO.Mpp.Resource)
-								(( ZENBETRO.Mpp.Resource )og).Highlighted.Add(View.Name);
+							if (og is Resource r)
+								r.Highlighted.Add(View.Name);
 					}
 					else
 					{

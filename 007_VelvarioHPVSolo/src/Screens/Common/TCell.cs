@@ -179,8 +179,7 @@ namespace Velvario.HPV_Solo.Screens.Common {
                 }
                 Images.Clear();
             }
-            if (mFont != null)
-                mFont = null;
+            mFont = null;
         }
 
         /// <summary>
