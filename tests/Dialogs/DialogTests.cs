@@ -663,6 +663,9 @@ namespace Velvario.Tests.Dialogs
 				XmlDocument settings = new XmlDocument();
 				settings.Load(Path.Combine(Global.GetAppPath(), "Settings.ini"));
 				Assert.Equal("Ts", settings.SelectSingleNode("//SETTINGS/Language").Attributes["Value"].Value);
+				new Recent(Global.GetAppPath());
+				Assert.Equal("Ts", Global.Language);
+				Assert.Equal(testish, Global.LanguagePath);
 			}
 			finally
 			{

@@ -85,7 +85,7 @@ namespace Velvario.HPV_Solo.Utils
 				Global.TaskRelationshipPath = mAppPath + "\\Task.xml";
 				Global.ResourceRelationshipPath = mAppPath + "\\Resource.xml";
 
-				Global.LanguagePath = GetLanguageFilePath(Global.Language);
+				Global.LanguagePath = File.Exists(Global.LanguagePath) ? Global.LanguagePath : GetLanguageFilePath(Global.Language);
 
 				// A second lookup runs only when the first found no language file, and it stores
 				// the path only when it succeeds.
