@@ -30,11 +30,8 @@ namespace Velvario.HPV_Solo
             }
 
             // Set Program Folder
-            string appPath = System.Environment.CommandLine;
-            // Everything before "hpv solo." in the full command line, minus the separator
-            // character just before it. Throws when the command line lacks that text or it comes
-            // first, since IndexOf returns -1 or 0.
-            String RemoveStr = appPath.Substring(0, appPath.ToLower().IndexOf("hpv solo.") - 1);
+            // Folder of the running executable, without a trailing separator character.
+            String RemoveStr = Application.StartupPath;
             RemoveStr = RemoveStr.Replace("\"", "");
             RemoveStr = RemoveStr.Replace("'", "");
             RemoveStr = RemoveStr.Trim();

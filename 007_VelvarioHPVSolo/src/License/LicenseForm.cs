@@ -48,7 +48,7 @@ namespace Velvario.HPV_Solo.License
 			System.Version				_AssemblyVersion;
 
 			// Getting back the path&name of my executing assembly
-			_thisAssemblyInformationExecutingAssembly	= System.Reflection.Assembly.LoadFrom(Global.GetAppPath() + "\\HPV Solo.exe");
+			_thisAssemblyInformationExecutingAssembly	= System.Reflection.Assembly.GetExecutingAssembly();
 			// Shown with every defined component, e.g. build 7.0.1234.0.
 			_AssemblyVersion							= _thisAssemblyInformationExecutingAssembly.GetName().Version;
 
