@@ -243,16 +243,7 @@ namespace Velvario.Tests.Dialogs
 			MainSolo main = Open("sample.mpp");
 			try
 			{
-				Group group = new Group();
-				group.Type = ClassType.TASK;
-				group.Name = "By name";
-				Group.GroupBy by = new Group.GroupBy();
-				by.FieldName = NameField;
-				by.FieldType = (int)ClassType.TASK;
-				by.Order = true;
-				by.Interval = new Group.GroupInterval();
-				by.Interval.GroupOn = Group.GroupOn.GroupOnEachValue;
-				group.Rows.Add(by);
+				Group group = Velvario.Tests.Views.ViewTests.GroupBy("By name", NameField, Group.GroupOn.GroupOnEachValue);
 				main.mFile.Groups.Add(group);
 				Answer(() => Menu(main, "menuProjectGroupMore"), As<MoreGroups>(f =>
 				{

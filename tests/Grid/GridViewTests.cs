@@ -313,18 +313,7 @@ namespace Velvario.Tests.Grid
 				Assert.Equal(16, screen.gridControl.TRows.Count);
 
 				// The file's filter of one name, applied as the Project > Filtered for menu does.
-				Filter filter = new Filter();
-				filter.Name = "Named Task 2";
-				filter.Type = ClassType.TASK;
-				Filter.Row row = new Filter.Row();
-				row.FieldID = 14;
-				row.Test = Filter.TestTypes.EQUALS;
-				FilterValue value = new FilterValue();
-				value.ValueType = FilterValue.ValueTypes.VALUE;
-				value.DataType = FilterValue.DataTypes.STRING;
-				value.Value = "Task 2";
-				row.Values.Add(value);
-				filter.Rows.Add(row);
+				Filter filter = Velvario.Tests.Views.ViewTests.NameEquals("Task 2");
 				main.mFile.Filters.Add(filter);
 				main.SwitchToFilter(filter.Name, false);
 				Assert.Equal(new[] { 2, 4, 6, 8, 10, 12, 14, 16 }, screen.gridControl.ShownRows.Cast<TRow>().Select(r => ((Task)r.Tag).ID).ToArray());
@@ -361,18 +350,7 @@ namespace Velvario.Tests.Grid
 				Assert.True(main.mFile.AutoFilterActive);
 
 				// A filter on the resource's name, applied as the Project > Filtered for menu does.
-				Filter filter = new Filter();
-				filter.Name = "Named Second Resource";
-				filter.Type = ClassType.RESOURCE;
-				Filter.Row row = new Filter.Row();
-				row.FieldID = HPV7Lib.FIELD_RESOURCE_NAME;
-				row.Test = Filter.TestTypes.EQUALS;
-				FilterValue value = new FilterValue();
-				value.ValueType = FilterValue.ValueTypes.VALUE;
-				value.DataType = FilterValue.DataTypes.STRING;
-				value.Value = "Second Resource";
-				row.Values.Add(value);
-				filter.Rows.Add(row);
+				Filter filter = Velvario.Tests.Views.ViewTests.NameEquals("Second Resource", ClassType.RESOURCE, HPV7Lib.FIELD_RESOURCE_NAME);
 				main.mFile.Filters.Add(filter);
 				main.SwitchToFilter(filter.Name, false);
 				Assert.Equal(new[] { "Second Resource" }, Names(screen.gridControl));

@@ -38,13 +38,13 @@ namespace Velvario.Tests.Views
             return items.Cast<Task>().Select(t => t.ID).ToArray();
         }
 
-        static Filter NameEquals(string name)
+        internal static Filter NameEquals(string name, ClassType type = ClassType.TASK, int field = NameField)
         {
             Filter filter = new Filter();
             filter.Name = "Named " + name;
-            filter.Type = ClassType.TASK;
+            filter.Type = type;
             Filter.Row row = new Filter.Row();
-            row.FieldID = NameField;
+            row.FieldID = field;
             row.Test = Filter.TestTypes.EQUALS;
             FilterValue value = new FilterValue();
             value.ValueType = FilterValue.ValueTypes.VALUE;
@@ -55,29 +55,41 @@ namespace Velvario.Tests.Views
             return filter;
         }
 
-        [Fact]
-        public void ViewFillFiltersSortsAndGroupsTheTasks()
+        // A task group of one row: the field, ascending, in the given intervals.
+        internal static Group GroupBy(string name, int field, Group.GroupOn on)
         {
-            Lang lang = LanguageFileTests.LoadEnglish();
-            MPPFile file = Open(lang);
+            Group group = new Group();
+            group.Type = ClassType.TASK;
+            group.Name = name;
+            Group.GroupBy by = new Group.GroupBy();
+            by.FieldName = field;
+            by.FieldType = (int)ClassType.TASK;
+            by.Order = true;
+            by.Interval = new Group.GroupInterval();
+            by.Interval.GroupOn = on;
+            group.Rows.Add(by);
+            return group;
+        }
+
+        static ViewData GanttView(MPPFile file)
+        {
             ViewData view = new ViewData();
             view.Name = "Views test";
             view.ItemsType = ClassType.TASK;
             view.ScreenType = ScreenTypes.GANTT_CHART;
             view.SetRel(file);
+            return view;
+        }
+
+        [Fact]
+        public void ViewFillFiltersSortsAndGroupsTheTasks()
+        {
+            Lang lang = LanguageFileTests.LoadEnglish();
+            MPPFile file = Open(lang);
+            ViewData view = GanttView(file);
 
             view.Filter = NameEquals("Task 2");
-            Group group = new Group();
-            group.Type = ClassType.TASK;
-            group.Name = "By name";
-            Group.GroupBy by = new Group.GroupBy();
-            by.FieldName = NameField;
-            by.FieldType = (int)ClassType.TASK;
-            by.Order = true;
-            by.Interval = new Group.GroupInterval();
-            by.Interval.GroupOn = Group.GroupOn.GroupOnEachValue;
-            group.Rows.Add(by);
-            view.Group = group;
+            view.Group = GroupBy("By name", NameField, Group.GroupOn.GroupOnEachValue);
             view.Sort_Criteria_1 = StartField;
             view.Sort_Criteria_1_Ascending = false;
             view.Sort.KeepOutlineStructure = false;
@@ -98,23 +110,9 @@ namespace Velvario.Tests.Views
         public void AGroupOnDateIntervalsKeepsTheViewsTasks()
         {
             MPPFile file = Open(LanguageFileTests.LoadEnglish());
-            ViewData view = new ViewData();
-            view.Name = "Views test";
-            view.ItemsType = ClassType.TASK;
-            view.ScreenType = ScreenTypes.GANTT_CHART;
-            view.SetRel(file);
+            ViewData view = GanttView(file);
             view.Filter = NameEquals("Task 2");
-            Group group = new Group();
-            group.Type = ClassType.TASK;
-            group.Name = "By start day";
-            Group.GroupBy by = new Group.GroupBy();
-            by.FieldName = StartField;
-            by.FieldType = (int)ClassType.TASK;
-            by.Order = true;
-            by.Interval = new Group.GroupInterval();
-            by.Interval.GroupOn = Group.GroupOn.GroupOnDateDay;
-            group.Rows.Add(by);
-            view.Group = group;
+            view.Group = GroupBy("By start day", StartField, Group.GroupOn.GroupOnDateDay);
 
             view.Fill(file, view.Name);
 
