@@ -26,7 +26,7 @@ namespace Velvario.Tests.Dialogs
 	[Collection("Desktop")]
 	public class DialogTests
 	{
-		const int NameField = 14, IDField = 23;
+		const int NameField = TaskFieldConstants.Name, IDField = TaskFieldConstants.ID;
 
 		static List<string> Names(IEnumerable items)
 		{

@@ -326,8 +326,8 @@ namespace Velvario.Tests.Grid
 				Assert.True(main.mFile.AutoFilterActive);
 				Assert.Contains(screen.gridControl.Controls.Cast<Control>(), c => c is Button);
 				AutoFilter autoFilter = screen.View.AutoFilter;
-				ColumnAutoFilter names = (ColumnAutoFilter)autoFilter.Columns[14];
-				object[] entries = autoFilter.GetObjectList(main.mFile, screen.View.AllTasks, 14);
+				ColumnAutoFilter names = (ColumnAutoFilter)autoFilter.Columns[TaskFieldConstants.Name];
+				object[] entries = autoFilter.GetObjectList(main.mFile, screen.View.AllTasks, TaskFieldConstants.Name);
 				names.SelectedItem = (AutoFilterListItem)entries.First(e => e.ToString() == "Task 1");
 				main.SwitchToAutoFilter();
 				Assert.Equal(new[] { 1, 3, 5, 7, 9, 11, 13, 15 }, screen.gridControl.ShownRows.Cast<TRow>().Select(r => ((Task)r.Tag).ID).ToArray());
@@ -371,7 +371,7 @@ namespace Velvario.Tests.Grid
 				GridControl grid = screen.gridControl;
 				Table table = screen.View.Table;
 				int columns = grid.TColumns.Count;
-				TColumn duration = grid.TColumns.Cast<TColumn>().First(c => c.FieldType == 29);
+				TColumn duration = grid.TColumns.Cast<TColumn>().First(c => c.FieldType == TaskFieldConstants.Duration);
 				int at = grid.TColumns.IndexOf(duration);
 
 				// A click on the title selects the column; Hide takes it out of the grid and the
@@ -384,7 +384,7 @@ namespace Velvario.Tests.Grid
 				Assert.All(grid.TRows.Cast<TRow>(), r => Assert.Equal(columns - 1, r.Cells.Count));
 
 				// Inserting a Duration column puts it back where it was, with the tasks' values.
-				grid.InsertColumn(new Column(table, 29, 10, 2, 3, null, false), at);
+				grid.InsertColumn(new Column(table, TaskFieldConstants.Duration, 10, 2, 3, null, false), at);
 				Assert.Equal(29, grid.TColumns[at].FieldType);
 				Assert.Equal(29, ((Column)table.Columns[at]).FieldType);
 				Task task2 = (Task)grid.TRows[1].Tag;
@@ -438,7 +438,7 @@ namespace Velvario.Tests.Grid
 			{
 				STaskSheet screen = (STaskSheet)Show(main, "Task Sheet", ScreenTypes.TASK_SHEET);
 				ScreenControl.FindTasks_Status.FindWhat = "related task 3";
-				screen.FindTasks_status.FieldType = 14;
+				screen.FindTasks_status.FieldType = TaskFieldConstants.Name;
 				screen.FindTasks_status.MatchCase = false;
 				screen.gridControl.Collapse(screen.gridControl.TRows[6]);
 				screen.FindTasks_Initiate();

@@ -49,8 +49,7 @@ namespace Velvario.Tests.Reports
         private static string[] Names(SimpleReport report)
         {
             report.mGrid.RefreshGrid();
-            // The name is task field 14, resource field 1.
-            int name = report.mGrid.TColumns.FindIndex(c => c.FieldType == (report.ReportClassType == ClassType.Resource ? 1 : 14));
+            int name = report.mGrid.TColumns.FindIndex(c => c.FieldType == (report.ReportClassType == ClassType.Resource ? HPV7Lib.FIELD_RESOURCE_NAME : TaskFieldConstants.Name));
             return report.mGrid.TRows.Select(r => ((RCell)r.Cells[name]).Text).ToArray();
         }
 

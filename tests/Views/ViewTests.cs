@@ -14,7 +14,7 @@ namespace Velvario.Tests.Views
     // 10-27 (8) and 11-03 (10).
     public class ViewTests
     {
-        const int NameField = 14, IDField = 23, StartField = 35;
+        const int NameField = TaskFieldConstants.Name, IDField = TaskFieldConstants.ID, StartField = TaskFieldConstants.Start;
 
         static MPPFile Open(Lang lang, string name = "task-links-project2003-mpp9.mpp")
         {
