@@ -207,7 +207,7 @@ namespace Velvario.Tests.Dialogs
 						Assert.Contains("Name contains:", AllText(v));
 						v.Controls.OfType<TextBox>().Single().Text = "1a";
 						Shoot(v, "dialogs-filter-values");
-						((Button)v.AcceptButton).PerformClick();
+						v.AcceptButton.PerformClick();
 					}));
 				}));
 				ViewData view = main.activeView.View;

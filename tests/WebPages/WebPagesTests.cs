@@ -378,7 +378,8 @@ namespace Velvario.Tests.WebPages
                     Assert.Single(Regex.Matches(Regex.Match(next, "<select[^>]*id=\"" + list + "\".*?</select>", RegexOptions.Singleline).Value, "<option"));
             }
         }
-            // The value a select of a page has chosen.
+
+        // The value a select of a page has chosen.
         internal static string Selected(string html, string id)
         {
             string select = Regex.Match(html, "<select[^>]*id=\"" + id + "\".*?</select>", RegexOptions.Singleline).Value;
