@@ -433,7 +433,7 @@ namespace Velvario.HPV_Solo
 
                 Filter nofilter = null;
 
-                ((MenuButtonItem)this.menuProjectFiltered).Items.Clear();
+                this.menuProjectFiltered.Items.Clear();
 
                 this.cboFilters.Items.Clear();
 
@@ -475,11 +475,11 @@ namespace Velvario.HPV_Solo
 
                 foreach (string s in submenunames)
                 {
-                    ((MenuButtonItem)this.menuProjectFiltered).Items.Add(s, new EventHandler(menuProjectFilter_Filter));
+                    this.menuProjectFiltered.Items.Add(s, new EventHandler(menuProjectFilter_Filter));
                 }
 
-                ((MenuButtonItem)this.menuProjectFiltered).Items.Add(this.menuProjectFilteredMore);
-                ((MenuButtonItem)this.menuProjectFiltered).Items.Add(this.menuProjectAutoFilter);
+                this.menuProjectFiltered.Items.Add(this.menuProjectFilteredMore);
+                this.menuProjectFiltered.Items.Add(this.menuProjectAutoFilter);
 
                 foreach (string s in allnames)
                 {
@@ -510,7 +510,7 @@ namespace Velvario.HPV_Solo
 
                 Group nogroup = null;
 
-                ((MenuButtonItem)this.menuProjectGroup).Items.Clear();
+                this.menuProjectGroup.Items.Clear();
 
                 this.comboBoxGroupBy.Items.Clear();
 
@@ -549,10 +549,10 @@ namespace Velvario.HPV_Solo
 
                 foreach (string s in submenunames)
                 {
-                    ((MenuButtonItem)this.menuProjectGroup).Items.Add(s, new EventHandler(menuProjectGroup_Group));
+                    this.menuProjectGroup.Items.Add(s, new EventHandler(menuProjectGroup_Group));
                 }
 
-                ((MenuButtonItem)this.menuProjectGroup).Items.Add(this.menuProjectGroupMore);
+                this.menuProjectGroup.Items.Add(this.menuProjectGroupMore);
 
                 foreach (string s in allnames)
                 {
@@ -572,27 +572,27 @@ namespace Velvario.HPV_Solo
             // Project - SortMenu
             this.menuProjectSort.Enabled = (mppIsOpen && activeView.HasSort);
             this.toolBarSort.Enabled = (mppIsOpen && activeView.HasSort);
-            ((MenuButtonItem)this.menuProjectSort).Items.Clear();
+            this.menuProjectSort.Items.Clear();
             if (activeView.HasSort && mppIsOpen)
             {
                 if (activeView.View.ItemsType == ClassType.Task)
                 {
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortTStart);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortTFinish);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortTPriority);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortTCost);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortTID);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortTStart);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortTFinish);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortTPriority);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortTCost);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortTID);
                 }
                 else
                 {
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortRCost);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortRName);
-                    ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortRID);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortRCost);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortRName);
+                    this.menuProjectSort.Items.Add(this.menuProjectSortRID);
                 }
 
                 // A separator sets Sort By apart from the fixed sort fields.
                 this.menuProjectSortSortBy.BeginGroup = true;
-                ((MenuButtonItem)this.menuProjectSort).Items.Add(this.menuProjectSortSortBy);
+                this.menuProjectSort.Items.Add(this.menuProjectSortSortBy);
             }
 
             // Project - FileMenu/Export
@@ -609,7 +609,7 @@ namespace Velvario.HPV_Solo
 
                 bool isRes = (activeView.View.ItemsType == ClassType.Resource);
 
-                ((MenuButtonItem)this.menuViewTable).Items.Clear();
+                this.menuViewTable.Items.Clear();
 
                 foreach (Velvario.ZENBETRO.Mpp.Table tbl in mFile.Tables)
                 {
@@ -627,15 +627,15 @@ namespace Velvario.HPV_Solo
                 {
                     // Add returns the new index, which is used to fetch the created item so it can
                     // be checked.
-                    int t = ((MenuButtonItem)this.menuViewTable).Items.Add(s, new EventHandler(menuViewTablesTable_Click));
-                    MenuButtonItem menuItem = ((MenuButtonItem)this.menuViewTable).Items[t];
+                    int t = this.menuViewTable.Items.Add(s, new EventHandler(menuViewTablesTable_Click));
+                    MenuButtonItem menuItem = this.menuViewTable.Items[t];
                     if (activeView.View.TableName == s)
                     {
                         menuItem.Checked = true;
                     }
                 }
 
-                ((MenuButtonItem)this.menuViewTable).Items.Add(this.menuViewTablesMore);
+                this.menuViewTable.Items.Add(this.menuViewTablesMore);
             }
 
             // Edit - Go to Task

@@ -213,12 +213,9 @@ namespace Velvario.HPV_Solo
 			// view before the shortcut selection is copied from them.
 			this.menuView_Popup(null, null);
 			this.listViewShortcuts.Items[this.listViewShortcuts.Items.Count - 1].Tag = menuViewMoreViews;
-			ListViewItem li;
-			foreach (ListViewItem itemTemp in this.listViewShortcuts.Items){
-				li = itemTemp;
+			foreach (ListViewItem li in this.listViewShortcuts.Items){
 				foreach(MenuButtonItem mbi in this.menuView.Items){
-					string string1 = MPPUtility.RemoveAmp(mbi.Text);
-					if(li.Text == string1){
+					if(li.Text == MPPUtility.RemoveAmp(mbi.Text)){
 						li.Tag = mbi;
 						if(li.Selected != mbi.Checked){
 							// The selection is only written when it differs, so unchanged items do

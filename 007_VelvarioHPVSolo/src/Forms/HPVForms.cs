@@ -321,7 +321,7 @@ namespace Velvario.HPV_Solo.Forms
 
       // Keys are sorted with NamesComparer, so the list order does not depend on the order of the
       // view collection.
-      Array.Sort((Array)views, new NamesComparer());
+      Array.Sort(views, new NamesComparer());
 
       listBoxViews.Items.AddRange(views);
 

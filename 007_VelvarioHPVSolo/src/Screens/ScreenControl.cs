@@ -433,9 +433,9 @@ namespace Velvario.HPV_Solo.Screens
 					{
 						ArrayList filtered = View.Filter.FilterList(toWork, View.Highlight, View.Name);
 
-						View.m_allTasksViewsFilter = (ArrayList)toWork;
+						View.m_allTasksViewsFilter = toWork;
 
-						View.AllItems = (ArrayList) toWork; //help all
+						View.AllItems = toWork; //help all
 
 						foreach (Task t in filtered)
 							t.Highlighted.Add(View.Name);
@@ -444,7 +444,7 @@ namespace Velvario.HPV_Solo.Screens
 					{
 						View.m_allTasksViewsFilter = View.Filter.FilterList(toWork, View.Highlight, View.Name); //performe sort and filter
 
-						View.AllItems = (ArrayList) toWork; //help all
+						View.AllItems = toWork; //help all
 
 						foreach (Task t in View.m_allTasksViewsFilter)
 							t.Highlighted.Remove(View.Name);
@@ -472,7 +472,7 @@ namespace Velvario.HPV_Solo.Screens
 					// In resource views, grouping runs before filtering, unlike task views. That
 					// means the filter receives group rows as well as resources, which is why the
 					// clearing loop checks the type of each item.
-					toWork = (ArrayList)View.Group.GroupList(toWork, Global.app.mFile, View.Name);
+					toWork = View.Group.GroupList(toWork, Global.app.mFile, View.Name);
 
 					//RESOURCE VIEWS
 					if (View.Highlight == true)

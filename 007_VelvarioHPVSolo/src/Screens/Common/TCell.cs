@@ -229,8 +229,7 @@ namespace Velvario.HPV_Solo.Screens.Common {
                 // The space available is the cell width minus the indent and a 3 pixel margin. The
                 // text counts as cut off when fewer characters fit than it holds.
                 GraphicsForMeasurement.MeasureString(Text, mFont, new SizeF(Width - Indent - 3, Height), sf1, out CharactersFitted, out LinesFitted);
-                bool b = Text != null && CharactersFitted < Text.Length;
-                return b;
+                return Text != null && CharactersFitted < Text.Length;
             }
         }
 

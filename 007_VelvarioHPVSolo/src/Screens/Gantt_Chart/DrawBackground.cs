@@ -150,7 +150,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			int ClientHeight = AreaSize.Height;
 
 			// This divides by the unit size with no zero check, unlike the header.
-			int NumUnits=(int)(ClientWidth/SizePerUnit)+1;
+			int NumUnits=ClientWidth/SizePerUnit+1;
 
 			int MSize=0;
 			int	Xpos=MSize, LastXpos=MSize;
@@ -306,7 +306,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			int		ClientHeight = AreaSize.Height;
 			SizePerUnit= GanttUnit.GetUnitSize(mTimescale, mDatePattern, xZoom, (mUnitSize!=-1), mUnitSize);
 
-			int	NumUnits=(int)(ClientWidth/SizePerUnit)+1;
+			int	NumUnits=ClientWidth/SizePerUnit+1;
 			// The timescale colour and pattern come from the dialog's colour table and are turned
 			// into the hatch brush for non-working time.
 			pen=TimescaleDialog.ColorItems[mTimescale.Color].Color;

@@ -162,7 +162,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 			// One extra unit is drawn so a partly visible unit at the right edge is still covered,
 			// for example width 250 with unit 100 gives 3 units.
-			NumUnits=(int)(ClientWidth/SizePerUnit)+1;
+			NumUnits=ClientWidth/SizePerUnit+1;
 			LastXpos=LastXXpos=Xpos=0;
 			if (MiddleTickDiff == 0) 
 			{

@@ -966,7 +966,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
 											// Other search...
 											// Search Task with ID = "myPred"
 
-											NetworkTask other = TaskWithID( (int)myPred );
+											NetworkTask other = TaskWithID( myPred );
 											if (other != null)
 											{
 												if (other.Parent == actual.Parent)

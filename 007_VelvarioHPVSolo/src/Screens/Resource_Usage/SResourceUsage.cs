@@ -40,7 +40,7 @@ namespace Velvario.HPV_Solo.Screens.Resource_Usage
 			ResourceAssignment assignment = row.Tag2 as ResourceAssignment;
 			if (assignment != null && assignment.Resource == null)
 				return row.Tag;
-			return assignment != null ? (object)assignment : row.Tag;
+			return assignment != null ? assignment : row.Tag;
 		}
 
 		/// <summary>
