@@ -213,7 +213,7 @@ namespace Velvario.HPV_Solo
 			{
 				bool	abort = false;
 				string	connStr = "";
-				OdbcConnection coon = null;
+				OdbcConnection connection = null;
 
 				ODBCDataSource ds = new ODBCDataSource();
 
@@ -224,10 +224,10 @@ namespace Velvario.HPV_Solo
 					{
 						try
 						{
-							coon = new OdbcConnection(connStr);
+							connection = new OdbcConnection(connStr);
 							try
 							{
-								coon.Open();
+								connection.Open();
 							}
 								//got exceptoin. Maybe bad creds, if so, show UserDSN selection dialog
 							catch(OdbcException exp)
@@ -272,11 +272,11 @@ namespace Velvario.HPV_Solo
 						{
 							// The connection was only a test. It is closed here, and the project
 							// dialog opens its own from connStr.
-							if (coon != null && coon.State == System.Data.ConnectionState.Open)
+							if (connection != null && connection.State == System.Data.ConnectionState.Open)
 							{
-								coon.Close();
-								coon.Dispose();
-								coon = null;
+								connection.Close();
+								connection.Dispose();
+								connection = null;
 							}
 						}
 					}

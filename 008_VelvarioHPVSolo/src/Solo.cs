@@ -31,13 +31,13 @@ namespace Velvario.HPV_Solo
 
             // Set Program Folder
             // Folder of the running executable, without a trailing separator character.
-            String RemoveStr = Application.StartupPath;
-            RemoveStr = RemoveStr.Replace("\"", "");
-            RemoveStr = RemoveStr.Replace("'", "");
-            RemoveStr = RemoveStr.Trim();
-            Velvario.HPV_Solo.Global.mAppPath = RemoveStr;
-            MPPFile.AppPath = RemoveStr;
-            ErrorHandler.appPath = RemoveStr;
+            String appPath = Application.StartupPath;
+            appPath = appPath.Replace("\"", "");
+            appPath = appPath.Replace("'", "");
+            appPath = appPath.Trim();
+            Velvario.HPV_Solo.Global.mAppPath = appPath;
+            MPPFile.AppPath = appPath;
+            ErrorHandler.appPath = appPath;
             ErrorHandler.version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             LicenseForm licenseForm = new Velvario.HPV_Solo.License.LicenseForm();

@@ -116,23 +116,23 @@ namespace Velvario.HPV_Solo.Screens
 			// The task field is compared as display text, formatted with the default date option
 			// and the current language. When MatchCase is off, both sides are lowercased. FindWhat
 			// is static, so all screens share the same search text.
-			string t2 = t.GetTaskFieldText(FindTasks_status.FieldType, Global.app.OptionsViewDate.Default, Global.lang);
+			string fieldText = t.GetTaskFieldText(FindTasks_status.FieldType, Global.app.OptionsViewDate.Default, Global.lang);
 			string pFindWhat = FindTasks_Status.FindWhat;
 			if (!FindTasks_status.MatchCase)
 			{
-				t2 = t2.ToLower();
+				fieldText = fieldText.ToLower();
 				pFindWhat = pFindWhat.ToLower();
 			}
 			switch (FindTasks_status.TestToPerform)
 			{
 				case FindTasks_Status.ETestToPerform.Contains:
-					return (t2.IndexOf(pFindWhat) != -1);
+					return (fieldText.IndexOf(pFindWhat) != -1);
 				case FindTasks_Status.ETestToPerform.Contains_Not:
-					return (t2.IndexOf(pFindWhat) == -1);
+					return (fieldText.IndexOf(pFindWhat) == -1);
 				case FindTasks_Status.ETestToPerform.Equals:
-					return (t2.Equals(pFindWhat));
+					return (fieldText.Equals(pFindWhat));
 				case FindTasks_Status.ETestToPerform.Equals_Not:
-					return (t2.Equals(pFindWhat) == false);				
+					return (fieldText.Equals(pFindWhat) == false);				
 			}
 			return false;
 		}

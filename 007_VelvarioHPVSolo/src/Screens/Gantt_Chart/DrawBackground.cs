@@ -129,10 +129,10 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			DateTime dTPeriodStart = GanttUnit.SetStartCount(mProjectStart, mTimescale.TopTier.Units, mTimescale.MiddleYearStartMonth, mTimescale.WeekStart, mTimescale.TopTier.Count);
 
 			int iCount;
-			int iTemp1 = GanttUnit.UnitsDifCount(dMPeriodStart, mStartDate, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count);   // get date period from original to display start
-			dMPeriodStart = GanttUnit.AddUnit(dMPeriodStart, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count*iTemp1); // fix to original start time
-			iTemp1 = GanttUnit.UnitsDifCount(dTPeriodStart, mStartDate, mTimescale.TopTier.Units, mTimescale.TopTier.Count);   // get date period from original to display start
-			dTPeriodStart = GanttUnit.AddUnit(dTPeriodStart, mTimescale.TopTier.Units, mTimescale.TopTier.Count*iTemp1); // fix to original start time
+			int periodsToStart = GanttUnit.UnitsDifCount(dMPeriodStart, mStartDate, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count);   // get date period from original to display start
+			dMPeriodStart = GanttUnit.AddUnit(dMPeriodStart, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count*periodsToStart); // fix to original start time
+			periodsToStart = GanttUnit.UnitsDifCount(dTPeriodStart, mStartDate, mTimescale.TopTier.Units, mTimescale.TopTier.Count);   // get date period from original to display start
+			dTPeriodStart = GanttUnit.AddUnit(dTPeriodStart, mTimescale.TopTier.Units, mTimescale.TopTier.Count*periodsToStart); // fix to original start time
 			dBPeriodEnd = GanttUnit.AddUnit(dBPeriodStart, mTimescale.BottomTier.Units, mTimescale.BottomTier.Count);
 			dMPeriodEnd = GanttUnit.AddUnit(dMPeriodStart, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count);
 			// The result is discarded, so the top-tier period end has no effect here.

@@ -136,8 +136,8 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			// display start. The middle period holding the display start is found by stepping
 			// whole periods forward, then back until it starts on or before that date.
 			DateMiddle2=GanttUnit.SetStartCount(mProjectStart, mTimescale.MiddleTier.Units, mTimescale.MiddleYearStartMonth, mTimescale.WeekStart, mTimescale.MiddleTier.Count); // fix to original start time
-			int iTemp1 = GanttUnit.UnitsDifCount(DateMiddle2, DateMiddle1, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count);   // get date period from original to display start
-			DateMiddle2=GanttUnit.AddUnit(DateMiddle2, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count*iTemp1); // fix to original start time
+			int periodsToStart = GanttUnit.UnitsDifCount(DateMiddle2, DateMiddle1, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count);   // get date period from original to display start
+			DateMiddle2=GanttUnit.AddUnit(DateMiddle2, mTimescale.MiddleTier.Units, mTimescale.MiddleTier.Count*periodsToStart); // fix to original start time
 			while (DateMiddle2.Ticks > DateMiddle1.Ticks) 
 			{
 				DateMiddle2=GanttUnit.AddUnit(DateMiddle2, mTimescale.MiddleTier.Units, -mTimescale.MiddleTier.Count);  
