@@ -865,7 +865,7 @@ namespace Velvario.ZENBETRO.Mpp {
                                             if (textTop != 65535) view.TextTop[item_GantBar.Style_Row] = 1;
                                         }
                                     }
-                                    task = (Task)(file.getTaskByUniqueID(taskUniqueID));
+                                    task = file.getTaskByUniqueID(taskUniqueID);
                                     if ((task != null)) {
                                         if ((task.Styles.Contains(view.Name) == false)) task.Styles.Add(view.Name, new Format());
                                         item_format = ((Format)(task.Styles[view.Name]));
@@ -957,7 +957,7 @@ namespace Velvario.ZENBETRO.Mpp {
                                     if ((taskID > 0)) {
                                         ass = ((ResourceAssignment)(file.AssignmentsByAssignID[uniqueID]));
                                         if ((ass != null)) {
-                                            task = (Task)(file.getTaskByUniqueID(ass.TaskUniqueId));
+                                            task = file.getTaskByUniqueID(ass.TaskUniqueId);
                                         }
                                     }
                                     else {
@@ -972,14 +972,14 @@ namespace Velvario.ZENBETRO.Mpp {
                                         }
                                     }
                                     else {
-                                        task = (Task)(file.getTaskByUniqueID(uniqueID));
+                                        task = file.getTaskByUniqueID(uniqueID);
                                     }
                                     break;
                                 case ScreenTypes.RESOURCE_SHEET:
                                     r = file.getResourceByUniqueID(uniqueID);
                                     break;
                                 default:
-                                    task = (Task)(file.getTaskByUniqueID(uniqueID));
+                                    task = file.getTaskByUniqueID(uniqueID);
                                     break;
                                 }
                                 if ((task != null)) {
@@ -1248,7 +1248,7 @@ namespace Velvario.ZENBETRO.Mpp {
                             view.AllTasks.Clear();
                             foreach (XmlNode sx in doc.SelectNodes("TLViewData/tskSet/t[@onTL=1]")) {
                                 if (int.TryParse(sx.Attributes["uid"].InnerText, out atoi)) {
-                                    task = (Task)(file.getTaskByUniqueID(atoi));
+                                    task = file.getTaskByUniqueID(atoi);
                                     if ((task != null)) {
                                         view.AllTasks.Add(task);
                                         node = sx.Attributes["fmt"];
@@ -1351,7 +1351,7 @@ namespace Velvario.ZENBETRO.Mpp {
                             }
                             foreach (XmlNode filter in doc.SelectNodes("TLViewData/fltSet/ft[@onTL=1]")) {
                                 if (int.TryParse(filter.Attributes["uid"].InnerText, out atoi)) {
-                                    task = (Task)(file.getTaskByUniqueID(atoi));
+                                    task = file.getTaskByUniqueID(atoi);
                                     if ((task != null)) {
                                         view.AllTasks.Add(task);
                                     }

@@ -60,7 +60,7 @@ namespace Velvario.ZENBETRO.Mpp {
                     // every ID already claimed. For example, IDs 3,3,4 become 3,5,4. Two tasks can
                     // land on the same free value in one round, so the loop repeats until a round
                     // changes nothing.
-                    while (lists.Contains(t.ID) && (Task)lists[t.ID] != (Task)t) {
+                    while (lists.Contains(t.ID) && (Task)lists[t.ID] != t) {
                         t.ID++;
                         goodOrder = false;
                     }

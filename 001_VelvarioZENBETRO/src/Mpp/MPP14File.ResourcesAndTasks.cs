@@ -73,7 +73,7 @@ namespace Velvario.ZENBETRO.Mpp
                         }
                         ra = new ResourceAvailability();
                         availaibilityList.Add(ra);
-                        ra.From = ((System.DateTime)date);
+                        ra.From = date;
                         ra.Units = units;
                         available = false;
                         startNewAvailabilityRecord = true;
@@ -138,18 +138,18 @@ namespace Velvario.ZENBETRO.Mpp
                                     // its unique ID is not mapped either.
                                     if ((metaType & 0x4) == 0)
                                     {
-                                        if (tmpResMap.ContainsKey((object)rscUniqueID) == true)
+                                        if (tmpResMap.ContainsKey(rscUniqueID) == true)
                                         {
                                             continue;
                                         }
-                                        tmpResMap.Add((object)rscUniqueID, (object)(loop));
+                                        tmpResMap.Add(rscUniqueID, loop);
                                     }
 
                                     // Negative unique IDs are ignored, and for a duplicate unique
                                     // ID the first row kept wins.
                                     if (uniqueID >= 0 && result.ContainsKey(uniqueID) == false)
                                     {
-                                        result.Add((object)uniqueID, (object)(loop));
+                                        result.Add(uniqueID, loop);
                                     }
 
                                 }
@@ -250,7 +250,7 @@ namespace Velvario.ZENBETRO.Mpp
                 t.UniqueID = (taskID);
                 t.IsNull = (metaMSP12[0] == MPP14File.FLAGS.NULL);
 
-                mFile.allTasks.Add(t.UniqueID, (Task)t);
+                mFile.allTasks.Add(t.UniqueID, t);
 
                 // Null tasks are placeholder rows; they take an ID and default values so the ID
                 // sequence has no gaps, but are never parsed further.

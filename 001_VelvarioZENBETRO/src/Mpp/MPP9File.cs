@@ -1184,7 +1184,7 @@ namespace Velvario.ZENBETRO.Mpp
                         int id = ((System.Int32)pair.Key) & 0xFFFF;
 						
 						// is this a text task or resource field?
-						bool resource = (((System.Int32) (((DictionaryEntry) pair).Key)) & 0xC000000) == 0xC000000;
+						bool resource = (((System.Int32) pair.Key) & 0xC000000) == 0xC000000;
 						CustomField customField = (CustomField) ((resource)?file.Resource_Custom_Fields[id]:file.Task_Custom_Fields[id]);
 
 						data = (byte[]) pair.Value;
@@ -1193,29 +1193,29 @@ namespace Velvario.ZENBETRO.Mpp
 						
 						if ((flags & ASSIGNMENT_FINISH) != 0)
 						{
-							customField.CustomAttribute = ((CustomField.CustomAttributes) CustomField.CustomAttributes.Formula);
+							customField.CustomAttribute = CustomField.CustomAttributes.Formula;
 						}
 						if ((flags & DURATION_CONFIRMED_MASK) != 0)
 						{
-							customField.CustomAttribute = ((CustomField.CustomAttributes) CustomField.CustomAttributes.ValueList);
+							customField.CustomAttribute = CustomField.CustomAttributes.ValueList;
 						}
 						if ((flags & 0x40) != 0)
 						{
-							customField.Calculation = ((CustomField.Calculations) CustomField.Calculations.Rollup);
+							customField.Calculation = CustomField.Calculations.Rollup;
 						}
 						if ((flags & 0x80) != 0)
 						{
-							customField.Calculation = ((CustomField.Calculations) CustomField.Calculations.UseFormula);
+							customField.Calculation = CustomField.Calculations.UseFormula;
 						}
 						
 						customField.Rollup = ((CustomField.Rollups) rollup);
 						
 						if ((flags & 0x02) != 0)
 						{
-							customField.Value = ((CustomField.Values) CustomField.Values.GraphicalIndicators);
+							customField.Value = CustomField.Values.GraphicalIndicators;
 						}
 						
-						if (customField.Value == (CustomField.Values) CustomField.Values.GraphicalIndicators)
+						if (customField.Value == CustomField.Values.GraphicalIndicators)
 						{
 							customField.Indicators = new GraphicalIndicators(id, resource);
 							customField.Indicators.ShowValues = (((flags & 0x01) == 0)?false:true);
@@ -1406,7 +1406,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                         CustomField customField;
 						
-						bool resource = (((System.Int32) ((DictionaryEntry) pair1).Key) & 0xC000000) == 0xC000000;
+						bool resource = (((System.Int32) pair1.Key) & 0xC000000) == 0xC000000;
 						if ((resource)?file.Resource_Custom_Fields.ContainsKey(id):file.Task_Custom_Fields.ContainsKey(id))
 						{
 							customField = (CustomField) ((resource)?file.Resource_Custom_Fields[id]:file.Task_Custom_Fields[id]);
@@ -1432,29 +1432,29 @@ namespace Velvario.ZENBETRO.Mpp
 						
 						if ((flags & ASSIGNMENT_FINISH) != 0)
 						{
-							customField.CustomAttribute = ((CustomField.CustomAttributes) CustomField.CustomAttributes.Formula);
+							customField.CustomAttribute = CustomField.CustomAttributes.Formula;
 						}
 						if ((flags & DURATION_CONFIRMED_MASK) != 0)
 						{
-							customField.CustomAttribute = ((CustomField.CustomAttributes) CustomField.CustomAttributes.ValueList);
+							customField.CustomAttribute = CustomField.CustomAttributes.ValueList;
 						}
 						if ((flags & 0x40) != 0)
 						{
-							customField.Calculation = ((CustomField.Calculations) CustomField.Calculations.Rollup);
+							customField.Calculation = CustomField.Calculations.Rollup;
 						}
 						if ((flags & 0x80) != 0)
 						{
-							customField.Calculation = ((CustomField.Calculations) CustomField.Calculations.UseFormula);
+							customField.Calculation = CustomField.Calculations.UseFormula;
 						}
 						
 						customField.Rollup = ((CustomField.Rollups) rollup);
 						
 						if ((flags & 0x02) != 0)
 						{
-							customField.Value = ((CustomField.Values) CustomField.Values.GraphicalIndicators);
+							customField.Value = CustomField.Values.GraphicalIndicators;
 						}
 						
-						if (customField.Value == (CustomField.Values) CustomField.Values.GraphicalIndicators)
+						if (customField.Value == CustomField.Values.GraphicalIndicators)
 						{
 							customField.Indicators = new GraphicalIndicators(id, resource);
 							customField.Indicators.ShowValues = (((flags & 0x01) == 0)?false:true);
