@@ -333,7 +333,7 @@ namespace Velvario.ZENBETRO.Mpp {
         public static void processAssignmentData14(MPPFile file, DirectoryEntry projectDir) {
             file.IgnoreUnits = true;
 
-            file.Pass.SetIndexGroup(23);
+            file.Pass.SetIndexGroup(MPPPassProtection.GROUP_ASSIGNMENT);
 
             DirectoryEntry dir = (DirectoryEntry)projectDir.getEntry("TBkndAssn");
             new FixedMeta(new DocumentInputStream(((DocumentEntry)dir.getEntry("FixedMeta"))), 34);

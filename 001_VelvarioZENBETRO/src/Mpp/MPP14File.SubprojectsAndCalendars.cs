@@ -120,7 +120,7 @@ namespace Velvario.ZENBETRO.Mpp
         /// <throws>MPXJException</throws>
         private void processCalendarData(MPPFile file, DirectoryEntry projectDir, SortedList resourceMap)
         {
-            file.Pass.SetIndexGroup(22); // 0x16
+            file.Pass.SetIndexGroup(MPPPassProtection.GROUP_CALENDAR);
 
             DirectoryEntry calDir = (DirectoryEntry)projectDir.getEntry("TBkndCal");
             VarMeta varMeta = new VarMeta(new DocumentInputStream((DocumentEntry)calDir.getEntry("VarMeta")),

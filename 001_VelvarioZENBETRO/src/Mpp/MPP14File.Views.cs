@@ -10,7 +10,7 @@ namespace Velvario.ZENBETRO.Mpp
 	{
 		private void process_214_CView(MPPFile file, Velvario.ZENBETRO.poifs.filesystem.DirectoryEntry projectDir)
 		{
-			file.Pass.SetIndexGroup(35);
+			file.Pass.SetIndexGroup(MPPPassProtection.GROUP_VIEW);
 
 			DirectoryEntry viewDir = (DirectoryEntry)projectDir.getEntry("CV_iew");
 			FixedMeta fixedMeta5 = new FixedMeta(new DocumentInputStream(((DocumentEntry)viewDir.getEntry("FixedMeta"))), 10);
@@ -87,7 +87,7 @@ namespace Velvario.ZENBETRO.Mpp
 				}
 			}
 
-			file.Pass.SetIndexGroup(35);
+			file.Pass.SetIndexGroup(MPPPassProtection.GROUP_VIEW);
 			viewDir = (DirectoryEntry)projectDir.getEntry("CV_iew");
 
 			FixedData fixedData7 = new FixedData(fixedMeta5, new DocumentInputStream(((DocumentEntry)viewDir.getEntry("FixedData"))), file);

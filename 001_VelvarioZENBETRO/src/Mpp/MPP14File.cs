@@ -133,7 +133,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             SortedList calMap = new SortedList();
 
-            file.Pass.SetIndexGroup(20); // Arbitrary value, just to differentiate these streams
+            file.Pass.SetIndexGroup(MPPPassProtection.GROUP_TASK); // Arbitrary value, just to differentiate these streams
             DirectoryEntry taskDir = (DirectoryEntry)viewGroup.getEntry("TBkndTask"); //0x0005c
 
             VarMeta taskVarMeta = new VarMeta(new DocumentInputStream((DocumentEntry)taskDir.getEntry("VarMeta")), 12);
