@@ -7,10 +7,10 @@ using Velvario.ZENBETRO.poifs.filesystem;
 namespace Velvario.ZENBETRO.Mpp
 {
     /// <summary>
-    /// The MPP12 steps that process() calls and that had no body in this reader. MPP12 files keep
-    /// constraints, assignments (142-byte rows), the view block ("   212") and the sub-project
-    /// list in the same layout as MPP9 files, and calendars as MPP14 files do, so these steps
-    /// follow the MPP9 and MPP14 readers.
+    /// Steps of process() for MPP12 files. MPP12 files keep constraints, assignments (142-byte
+    /// rows), the view block ("   212") and the sub-project list in the same layout as MPP9
+    /// files, and calendars as MPP14 files do, so these steps read them as the MPP9 and MPP14
+    /// readers do.
     /// </summary>
     internal partial class MPP12File
     {

@@ -7,9 +7,9 @@ using Velvario.ZENBETRO.poifs.filesystem;
 namespace Velvario.ZENBETRO.Mpp
 {
     /// <summary>
-    /// The MPP14 steps that process() and process_214() call and that had no body in this reader.
-    /// The project properties, the pool assignments and the table, filter, grouping and edit-list
-    /// blocks keep the layout of the MPP12 and MPP9 files, so these steps follow those readers.
+    /// Steps of process() and process_214() for MPP14 files. The project properties, the pool
+    /// assignments and the table, filter, grouping and edit-list blocks keep the layout of the
+    /// MPP12 and MPP9 files, so these steps read them as those readers do.
     /// </summary>
     internal partial class MPP14File
     {
