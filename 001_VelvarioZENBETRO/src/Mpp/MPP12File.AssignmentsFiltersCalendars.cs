@@ -1413,7 +1413,7 @@ namespace Velvario.ZENBETRO.Mpp
             // Each step reports load progress after it finishes, so the steps run in this order.
             file.RaiseLoadProgressChanged(60);
             process_212_CTable(file, dir);
-            file.RaiseLoadProgressChanged(ASSIGNMENT_WORK);
+            file.RaiseLoadProgressChanged(62);
             process_212_CView(file, dir);
             file.RaiseLoadProgressChanged(64);
             process_212_CGrouping(file, dir);
@@ -1421,7 +1421,7 @@ namespace Velvario.ZENBETRO.Mpp
             process_212_CFilter(file, dir);
             file.RaiseLoadProgressChanged(68);
             process_212_CEdl(file, dir);
-            file.RaiseLoadProgressChanged(ASSIGNMENT_ACTUAL_WORK);
+            file.RaiseLoadProgressChanged(70);
         }
 
         private void reprocessTaskData(MPPFile file,

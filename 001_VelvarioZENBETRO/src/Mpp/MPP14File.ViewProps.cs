@@ -133,7 +133,7 @@ namespace Velvario.ZENBETRO.Mpp
 			process_214_Props(file, _p214);
 			file.RaiseLoadProgressChanged(60);
 			process_214_CTable(file, _p214);
-			file.RaiseLoadProgressChanged(ASSIGNMENT_WORK);
+			file.RaiseLoadProgressChanged(62);
 			process_214_CView(file, _p214);
 			file.RaiseLoadProgressChanged(64);
 			process_214_CGrouping(file, _p214);
@@ -141,7 +141,7 @@ namespace Velvario.ZENBETRO.Mpp
 			process_214_CFilter(file, _p214);
 			file.RaiseLoadProgressChanged(68);
 			process_214_CEdl(file, _p214);
-			file.RaiseLoadProgressChanged(ASSIGNMENT_ACTUAL_WORK);
+			file.RaiseLoadProgressChanged(70);
 
 			// Check if autofilters are in use
 			_showAF = false;

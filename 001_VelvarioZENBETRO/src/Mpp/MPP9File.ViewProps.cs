@@ -127,7 +127,7 @@ namespace Velvario.ZENBETRO.Mpp
             // Each step reports load progress after it finishes, so the steps run in this order.
             file.RaiseLoadProgressChanged(60);
             process_29_CTable(file, dir);
-            file.RaiseLoadProgressChanged(ASSIGNMENT_WORK);
+            file.RaiseLoadProgressChanged(62);
             process_29_CView(file, dir);
             file.RaiseLoadProgressChanged(64);
             process_29_CGrouping(file, dir);
@@ -135,7 +135,7 @@ namespace Velvario.ZENBETRO.Mpp
             process_29_CFilter(file, dir);
             file.RaiseLoadProgressChanged(68);
             process_29_CEdl(file, dir);
-            file.RaiseLoadProgressChanged(ASSIGNMENT_ACTUAL_WORK);
+            file.RaiseLoadProgressChanged(70);
         } // end process_29 
 
         private void reprocessTaskData(MPPFile file,
