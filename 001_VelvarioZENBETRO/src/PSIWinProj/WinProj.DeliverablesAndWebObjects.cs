@@ -615,10 +615,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetServerTrackingMethodInfoOperationCompleted(object arg) {
-            // While ei is null the returned int and any error are dropped.
-            if ((this.ei != null)) {
+            // While no handler is registered, the returned int and any error are dropped.
+            if ((this.getServerTrackingMethodInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ei(this, new GetServerTrackingMethodInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getServerTrackingMethodInfoCompleted(this, new GetServerTrackingMethodInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -659,10 +659,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnReadProjectsWSSDataOperationCompleted(object arg) {
-            // While ej is null the returned DataSet and any error are dropped.
-            if ((this.ej != null)) {
+            // While no handler is registered, the returned DataSet and any error are dropped.
+            if ((this.readProjectsWSSDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ej(this, new ReadProjectsWSSDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.readProjectsWSSDataCompleted(this, new ReadProjectsWSSDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -715,10 +715,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckMasterOperationCompleted(object arg) {
-            // While ek is null the returned data set and any error are dropped.
-            if ((this.ek != null)) {
+            // While no handler is registered, the returned data set and any error are dropped.
+            if ((this.checkMasterCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ek(this, new CheckMasterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkMasterCompleted(this, new CheckMasterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

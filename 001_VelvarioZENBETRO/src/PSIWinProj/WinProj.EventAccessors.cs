@@ -8,77 +8,77 @@ namespace Velvario.ZENBETRO.PSIWinProj {
     
     public partial class WinProj : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private GetServerTrackingMethodInfoCompletedEventHandler ei;
+        private GetServerTrackingMethodInfoCompletedEventHandler getServerTrackingMethodInfoCompleted;
         
-        private ReadProjectsWSSDataCompletedEventHandler ej;
+        private ReadProjectsWSSDataCompletedEventHandler readProjectsWSSDataCompleted;
         
-        private CheckMasterCompletedEventHandler ek;
+        private CheckMasterCompletedEventHandler checkMasterCompleted;
         
-        private QueuePublishCompletedEventHandler el;
+        private QueuePublishCompletedEventHandler queuePublishCompleted;
         
-        private GetTotalUnprocessedJobsInQueueCompletedEventHandler em;
+        private GetTotalUnprocessedJobsInQueueCompletedEventHandler getTotalUnprocessedJobsInQueueCompleted;
         
-        private ListUserAssignableResourcesCompletedEventHandler eo;
+        private ListUserAssignableResourcesCompletedEventHandler listUserAssignableResourcesCompleted;
         
-        private GetMatchingResourcesCompletedEventHandler ep;
+        private GetMatchingResourcesCompletedEventHandler getMatchingResourcesCompleted;
         
-        private GetTeamBuilderEntResourcesAndAvailabilityCompletedEventHandler eq;
+        private GetTeamBuilderEntResourcesAndAvailabilityCompletedEventHandler getTeamBuilderEntResourcesAndAvailabilityCompleted;
         
-        private GetResourceUidsCompletedEventHandler er;
+        private GetResourceUidsCompletedEventHandler getResourceUidsCompleted;
         
-        private IsMemberOfGroupCompletedEventHandler es;
+        private IsMemberOfGroupCompletedEventHandler isMemberOfGroupCompleted;
         
-        private SetUserNTAccountCompletedEventHandler et;
+        private SetUserNTAccountCompletedEventHandler setUserNTAccountCompleted;
         
-        private CheckOutResourcesCompletedEventHandler eu;
+        private CheckOutResourcesCompletedEventHandler checkOutResourcesCompleted;
         
-        private CheckInResourcesCompletedEventHandler ev;
+        private CheckInResourcesCompletedEventHandler checkInResourcesCompleted;
         
-        private CheckUserGlobalPermissionCompletedEventHandler ew;
+        private CheckUserGlobalPermissionCompletedEventHandler checkUserGlobalPermissionCompleted;
         
-        private IsGlobalPermissionDeniedOnUserCompletedEventHandler ey;
+        private IsGlobalPermissionDeniedOnUserCompletedEventHandler isGlobalPermissionDeniedOnUserCompleted;
         
-        private CheckUserProjectPermissionsCompletedEventHandler ez;
+        private CheckUserProjectPermissionsCompletedEventHandler checkUserProjectPermissionsCompleted;
         
-        private CheckSubmittedStatusApprovalsCompletedEventHandler fa;
+        private CheckSubmittedStatusApprovalsCompletedEventHandler checkSubmittedStatusApprovalsCompleted;
         
-        private RequestProgressInformationCompletedEventHandler fb;
+        private RequestProgressInformationCompletedEventHandler requestProgressInformationCompleted;
         
-        private QueueApplyStatusApprovalsForProjectCompletedEventHandler fc;
+        private QueueApplyStatusApprovalsForProjectCompletedEventHandler queueApplyStatusApprovalsForProjectCompleted;
         
-        private PingCompletedEventHandler fd;
+        private PingCompletedEventHandler pingCompleted;
         
-        private GetSupportedDataFormatVersionsCompletedEventHandler fe;
+        private GetSupportedDataFormatVersionsCompletedEventHandler getSupportedDataFormatVersionsCompleted;
         
-        private GetQueuedJobStatusCompletedEventHandler ff;
+        private GetQueuedJobStatusCompletedEventHandler getQueuedJobStatusCompleted;
         
-        private GetEGlobalProjectGuidCompletedEventHandler fg;
+        private GetEGlobalProjectGuidCompletedEventHandler getEGlobalProjectGuidCompleted;
         
-        private GetWinProjInitializationDataCompletedEventHandler fh;
+        private GetWinProjInitializationDataCompletedEventHandler getWinProjInitializationDataCompleted;
         
-        private GetProjectLookupTableValuesCompletedEventHandler fi;
+        private GetProjectLookupTableValuesCompletedEventHandler getProjectLookupTableValuesCompleted;
         
-        private GetProposedJobWaitTimeCompletedEventHandler fj;
+        private GetProposedJobWaitTimeCompletedEventHandler getProposedJobWaitTimeCompleted;
         
         /// <summary>
         /// Each accessor combines or removes the handler through delegate arithmetic. Adding the
         /// same handler twice makes it run twice per completion, and adding null changes nothing.
         /// </summary>
         public event GetServerTrackingMethodInfoCompletedEventHandler GetServerTrackingMethodInfoCompleted {
-            add { ei += value; }
+            add { getServerTrackingMethodInfoCompleted += value; }
             // Removal takes out the last matching registration only, so a handler added twice must
             // be removed twice. Removing a handler that was never added does nothing.
-            remove { ei -= value; }
+            remove { getServerTrackingMethodInfoCompleted -= value; }
         }
         
         public event ReadProjectsWSSDataCompletedEventHandler ReadProjectsWSSDataCompleted {
-            add { ej += value; }
-            remove { ej -= value; }
+            add { readProjectsWSSDataCompleted += value; }
+            remove { readProjectsWSSDataCompleted -= value; }
         }
         
         public event CheckMasterCompletedEventHandler CheckMasterCompleted {
-            add { ek += value; }
-            remove { ek -= value; }
+            add { checkMasterCompleted += value; }
+            remove { checkMasterCompleted -= value; }
         }
         
         /// <summary>
@@ -86,83 +86,83 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// completion.
         /// </summary>
         public event QueuePublishCompletedEventHandler QueuePublishCompleted {
-            add { el += value; }
-            remove { el -= value; }
+            add { queuePublishCompleted += value; }
+            remove { queuePublishCompleted -= value; }
         }
         
         public event GetTotalUnprocessedJobsInQueueCompletedEventHandler GetTotalUnprocessedJobsInQueueCompleted {
-            add { em += value; }
-            remove { em -= value; }
+            add { getTotalUnprocessedJobsInQueueCompleted += value; }
+            remove { getTotalUnprocessedJobsInQueueCompleted -= value; }
         }
         
         public event ListUserAssignableResourcesCompletedEventHandler ListUserAssignableResourcesCompleted {
-            add { eo += value; }
-            remove { eo -= value; }
+            add { listUserAssignableResourcesCompleted += value; }
+            remove { listUserAssignableResourcesCompleted -= value; }
         }
         
         public event GetMatchingResourcesCompletedEventHandler GetMatchingResourcesCompleted {
-            add { ep += value; }
-            remove { ep -= value; }
+            add { getMatchingResourcesCompleted += value; }
+            remove { getMatchingResourcesCompleted -= value; }
         }
         
         public event GetTeamBuilderEntResourcesAndAvailabilityCompletedEventHandler GetTeamBuilderEntResourcesAndAvailabilityCompleted {
-            add { eq += value; }
-            remove { eq -= value; }
+            add { getTeamBuilderEntResourcesAndAvailabilityCompleted += value; }
+            remove { getTeamBuilderEntResourcesAndAvailabilityCompleted -= value; }
         }
         
         public event GetResourceUidsCompletedEventHandler GetResourceUidsCompleted {
-            add { er += value; }
-            remove { er -= value; }
+            add { getResourceUidsCompleted += value; }
+            remove { getResourceUidsCompleted -= value; }
         }
         
         public event IsMemberOfGroupCompletedEventHandler IsMemberOfGroupCompleted {
-            add { es += value; }
-            remove { es -= value; }
+            add { isMemberOfGroupCompleted += value; }
+            remove { isMemberOfGroupCompleted -= value; }
         }
         
         public event SetUserNTAccountCompletedEventHandler SetUserNTAccountCompleted {
-            add { et += value; }
-            remove { et -= value; }
+            add { setUserNTAccountCompleted += value; }
+            remove { setUserNTAccountCompleted -= value; }
         }
         
         public event CheckOutResourcesCompletedEventHandler CheckOutResourcesCompleted {
-            add { eu += value; }
-            remove { eu -= value; }
+            add { checkOutResourcesCompleted += value; }
+            remove { checkOutResourcesCompleted -= value; }
         }
         
         public event CheckInResourcesCompletedEventHandler CheckInResourcesCompleted {
-            add { ev += value; }
-            remove { ev -= value; }
+            add { checkInResourcesCompleted += value; }
+            remove { checkInResourcesCompleted -= value; }
         }
         
         public event CheckUserGlobalPermissionCompletedEventHandler CheckUserGlobalPermissionCompleted {
-            add { ew += value; }
-            remove { ew -= value; }
+            add { checkUserGlobalPermissionCompleted += value; }
+            remove { checkUserGlobalPermissionCompleted -= value; }
         }
         
         public event IsGlobalPermissionDeniedOnUserCompletedEventHandler IsGlobalPermissionDeniedOnUserCompleted {
-            add { ey += value; }
-            remove { ey -= value; }
+            add { isGlobalPermissionDeniedOnUserCompleted += value; }
+            remove { isGlobalPermissionDeniedOnUserCompleted -= value; }
         }
         
         public event CheckUserProjectPermissionsCompletedEventHandler CheckUserProjectPermissionsCompleted {
-            add { ez += value; }
-            remove { ez -= value; }
+            add { checkUserProjectPermissionsCompleted += value; }
+            remove { checkUserProjectPermissionsCompleted -= value; }
         }
         
         public event CheckSubmittedStatusApprovalsCompletedEventHandler CheckSubmittedStatusApprovalsCompleted {
-            add { fa += value; }
-            remove { fa -= value; }
+            add { checkSubmittedStatusApprovalsCompleted += value; }
+            remove { checkSubmittedStatusApprovalsCompleted -= value; }
         }
         
         public event RequestProgressInformationCompletedEventHandler RequestProgressInformationCompleted {
-            add { fb += value; }
-            remove { fb -= value; }
+            add { requestProgressInformationCompleted += value; }
+            remove { requestProgressInformationCompleted -= value; }
         }
         
         public event QueueApplyStatusApprovalsForProjectCompletedEventHandler QueueApplyStatusApprovalsForProjectCompleted {
-            add { fc += value; }
-            remove { fc -= value; }
+            add { queueApplyStatusApprovalsForProjectCompleted += value; }
+            remove { queueApplyStatusApprovalsForProjectCompleted -= value; }
         }
         
         /// <summary>
@@ -170,33 +170,33 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// be matched in the others.
         /// </summary>
         public event PingCompletedEventHandler PingCompleted {
-            add { fd += value; }
-            remove { fd -= value; }
+            add { pingCompleted += value; }
+            remove { pingCompleted -= value; }
         }
         
         public event GetSupportedDataFormatVersionsCompletedEventHandler GetSupportedDataFormatVersionsCompleted {
-            add { fe += value; }
-            remove { fe -= value; }
+            add { getSupportedDataFormatVersionsCompleted += value; }
+            remove { getSupportedDataFormatVersionsCompleted -= value; }
         }
         
         public event GetQueuedJobStatusCompletedEventHandler GetQueuedJobStatusCompleted {
-            add { ff += value; }
-            remove { ff -= value; }
+            add { getQueuedJobStatusCompleted += value; }
+            remove { getQueuedJobStatusCompleted -= value; }
         }
         
         public event GetEGlobalProjectGuidCompletedEventHandler GetEGlobalProjectGuidCompleted {
-            add { fg += value; }
-            remove { fg -= value; }
+            add { getEGlobalProjectGuidCompleted += value; }
+            remove { getEGlobalProjectGuidCompleted -= value; }
         }
         
         public event GetWinProjInitializationDataCompletedEventHandler GetWinProjInitializationDataCompleted {
-            add { fh += value; }
-            remove { fh -= value; }
+            add { getWinProjInitializationDataCompleted += value; }
+            remove { getWinProjInitializationDataCompleted -= value; }
         }
         
         public event GetProjectLookupTableValuesCompletedEventHandler GetProjectLookupTableValuesCompleted {
-            add { fi += value; }
-            remove { fi -= value; }
+            add { getProjectLookupTableValuesCompleted += value; }
+            remove { getProjectLookupTableValuesCompleted -= value; }
         }
         
         /// <summary>
@@ -204,8 +204,8 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// deliver one call's completion to the other call's handlers.
         /// </summary>
         public event GetProposedJobWaitTimeCompletedEventHandler GetProposedJobWaitTimeCompleted {
-            add { fj += value; }
-            remove { fj -= value; }
+            add { getProposedJobWaitTimeCompleted += value; }
+            remove { getProposedJobWaitTimeCompleted -= value; }
         }
     }
 }

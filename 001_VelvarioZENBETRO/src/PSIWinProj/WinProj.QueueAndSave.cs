@@ -32,11 +32,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// dropped, because failures are reported only through Error on the event args.
         /// </summary>
         private void OnCheckSubmittedStatusApprovalsOperationCompleted(object arg) {
-            if ((this.fa != null)) {
+            if ((this.checkSubmittedStatusApprovalsCompleted != null)) {
                 // arg is the InvokeCompletedEventArgs that InvokeAsync passes to its callback, so
                 // the cast matches what InvokeAsync supplies.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fa(this, new CheckSubmittedStatusApprovalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkSubmittedStatusApprovalsCompleted(this, new CheckSubmittedStatusApprovalsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -92,9 +92,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnRequestProgressInformationOperationCompleted(object arg) {
-            if ((this.fb != null)) {
+            if ((this.requestProgressInformationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fb(this, new RequestProgressInformationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.requestProgressInformationCompleted(this, new RequestProgressInformationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -135,11 +135,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnQueueApplyStatusApprovalsForProjectOperationCompleted(object arg) {
-            if ((this.fc != null)) {
+            if ((this.queueApplyStatusApprovalsForProjectCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // With no result to carry, completion uses plain AsyncCompletedEventArgs. Error is
                 // the only sign of failure.
-                this.fc(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.queueApplyStatusApprovalsForProjectCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -177,9 +177,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnPingOperationCompleted(object arg) {
-            if ((this.fd != null)) {
+            if ((this.pingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fd(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.pingCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -211,9 +211,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetSupportedDataFormatVersionsOperationCompleted(object arg) {
-            if ((this.fe != null)) {
+            if ((this.getSupportedDataFormatVersionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fe(this, new GetSupportedDataFormatVersionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getSupportedDataFormatVersionsCompleted(this, new GetSupportedDataFormatVersionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -253,9 +253,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetQueuedJobStatusOperationCompleted(object arg) {
-            if ((this.ff != null)) {
+            if ((this.getQueuedJobStatusCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ff(this, new GetQueuedJobStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getQueuedJobStatusCompleted(this, new GetQueuedJobStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -287,9 +287,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetEGlobalProjectGuidOperationCompleted(object arg) {
-            if ((this.fg != null)) {
+            if ((this.getEGlobalProjectGuidCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fg(this, new GetEGlobalProjectGuidCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getEGlobalProjectGuidCompleted(this, new GetEGlobalProjectGuidCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -323,9 +323,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetWinProjInitializationDataOperationCompleted(object arg) {
-            if ((this.fh != null)) {
+            if ((this.getWinProjInitializationDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fh(this, new GetWinProjInitializationDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getWinProjInitializationDataCompleted(this, new GetWinProjInitializationDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -374,9 +374,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetProjectLookupTableValuesOperationCompleted(object arg) {
-            if ((this.fi != null)) {
+            if ((this.getProjectLookupTableValuesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fi(this, new GetProjectLookupTableValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getProjectLookupTableValuesCompleted(this, new GetProjectLookupTableValuesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -412,9 +412,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetProposedJobWaitTimeOperationCompleted(object arg) {
-            if ((this.fj != null)) {
+            if ((this.getProposedJobWaitTimeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.fj(this, new GetProposedJobWaitTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getProposedJobWaitTimeCompleted(this, new GetProposedJobWaitTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

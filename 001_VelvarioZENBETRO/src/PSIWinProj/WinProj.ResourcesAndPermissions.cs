@@ -79,13 +79,13 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         private void OnQueuePublishOperationCompleted(object arg) {
             // If nothing has subscribed, the outcome, including any error, is dropped without
             // notice.
-            if ((this.el != null)) {
+            if ((this.queuePublishCompleted != null)) {
                 // arg is the InvokeCompletedEventArgs that InvokeAsync hands to the callback
                 // registered above.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are forwarded unchanged, so a handler
                 // must check Error and Cancelled before it uses the results.
-                this.el(this, new QueuePublishCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.queuePublishCompleted(this, new QueuePublishCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -139,9 +139,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// </summary>
         private void OnGetTotalUnprocessedJobsInQueueOperationCompleted(object arg) {
             // Without a subscriber, both the count and any error are dropped.
-            if ((this.em != null)) {
+            if ((this.getTotalUnprocessedJobsInQueueCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.em(this, new GetTotalUnprocessedJobsInQueueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getTotalUnprocessedJobsInQueueCompleted(this, new GetTotalUnprocessedJobsInQueueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -188,9 +188,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// The result set reaches handlers through the captured SynchronizationContext.
         /// </summary>
         private void OnListUserAssignableResourcesOperationCompleted(object arg) {
-            if ((this.eo != null)) {
+            if ((this.listUserAssignableResourcesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eo(this, new ListUserAssignableResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.listUserAssignableResourcesCompleted(this, new ListUserAssignableResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -243,9 +243,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// Handlers receive the untyped DataSet through the captured SynchronizationContext.
         /// </summary>
         private void OnGetMatchingResourcesOperationCompleted(object arg) {
-            if ((this.ep != null)) {
+            if ((this.getMatchingResourcesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ep(this, new GetMatchingResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getMatchingResourcesCompleted(this, new GetMatchingResourcesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -338,9 +338,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// This runs on the captured SynchronizationContext once the team-builder call ends.
         /// </summary>
         private void OnGetTeamBuilderEntResourcesAndAvailabilityOperationCompleted(object arg) {
-            if ((this.eq != null)) {
+            if ((this.getTeamBuilderEntResourcesAndAvailabilityCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eq(this, new GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getTeamBuilderEntResourcesAndAvailabilityCompleted(this, new GetTeamBuilderEntResourcesAndAvailabilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -382,9 +382,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnGetResourceUidsOperationCompleted(object arg) {
-            if ((this.er != null)) {
+            if ((this.getResourceUidsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.er(this, new GetResourceUidsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getResourceUidsCompleted(this, new GetResourceUidsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -431,9 +431,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// Without a subscriber, the membership answer is discarded.
         /// </summary>
         private void OnIsMemberOfGroupOperationCompleted(object arg) {
-            if ((this.es != null)) {
+            if ((this.isMemberOfGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.es(this, new IsMemberOfGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.isMemberOfGroupCompleted(this, new IsMemberOfGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -479,11 +479,11 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnSetUserNTAccountOperationCompleted(object arg) {
-            if ((this.et != null)) {
+            if ((this.setUserNTAccountCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // With no return value, the plain AsyncCompletedEventArgs is used instead of a
                 // typed completion class.
-                this.et(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.setUserNTAccountCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -528,9 +528,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         /// and Cancelled.
         /// </summary>
         private void OnCheckOutResourcesOperationCompleted(object arg) {
-            if ((this.eu != null)) {
+            if ((this.checkOutResourcesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eu(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkOutResourcesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -574,10 +574,10 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckInResourcesOperationCompleted(object arg) {
-            if ((this.ev != null)) {
+            if ((this.checkInResourcesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The check-in outcome is reported only through Error and Cancelled.
-                this.ev(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkInResourcesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -619,9 +619,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckUserGlobalPermissionOperationCompleted(object arg) {
-            if ((this.ew != null)) {
+            if ((this.checkUserGlobalPermissionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ew(this, new CheckUserGlobalPermissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkUserGlobalPermissionCompleted(this, new CheckUserGlobalPermissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -663,9 +663,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnIsGlobalPermissionDeniedOnUserOperationCompleted(object arg) {
-            if ((this.ey != null)) {
+            if ((this.isGlobalPermissionDeniedOnUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ey(this, new IsGlobalPermissionDeniedOnUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.isGlobalPermissionDeniedOnUserCompleted(this, new IsGlobalPermissionDeniedOnUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -710,9 +710,9 @@ namespace Velvario.ZENBETRO.PSIWinProj {
         }
         
         private void OnCheckUserProjectPermissionsOperationCompleted(object arg) {
-            if ((this.ez != null)) {
+            if ((this.checkUserProjectPermissionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ez(this, new CheckUserProjectPermissionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkUserProjectPermissionsCompleted(this, new CheckUserProjectPermissionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
