@@ -63,8 +63,7 @@ namespace Velvario.ZENBETRO.Mpp
 				// and its name at 210.
 				for (int i = 0; i < 64; i++)
 				{
-					int _tmp = MPPUtility.getShort(_buffer, i*68 + 2);
-					if (_tmp > 0)
+					if (MPPUtility.getShort(_buffer, i*68 + 2) > 0)
 					{
 						var _size = (float) MPPUtility.getShort(_buffer, i*68 + 4);
 						string _name = MPPUtility.getUnicodeString(_buffer, i*68 + 6);
