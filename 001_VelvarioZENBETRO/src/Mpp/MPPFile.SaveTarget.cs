@@ -7,7 +7,8 @@ using Velvario.ZENBETRO.poifs.filesystem;
 namespace Velvario.ZENBETRO.Mpp
 {
     /// <summary>
-    /// The members the save path (MPPFile.3 to .6, MPPFile2007) calls on the file it writes: a
+    /// The members the save path (MPPFile.SaveAndLoad, SaveCopy, StreamDumpsAndAssignments,
+    /// SaveEmulation, MPPFile2007) calls on the file it writes: a
     /// 2007 file read from the template starten.dat. They patch the stream images held by the
     /// poifs layer, with the blocks of start.dat and Save.xml held in entriesData.
     /// </summary>
