@@ -363,15 +363,15 @@ namespace Velvario.ZENBETRO.Mpp
 										}
 										else
 										{
-											parentItem = (Task)newHashParent[(int)t2.ParentTask.UniqueID];
+											parentItem = (Task)newHashParent[t2.ParentTask.UniqueID];
 										}
 									}
-									newHashParent[t2.UniqueID] = Insert(mFile, rc, (int)mGroupBy.FieldName, "", curTask, t.OutlineLevel + OutlineLevel - 1, parentItem, ViewName, mGroupBy); 
+									newHashParent[t2.UniqueID] = Insert(mFile, rc, mGroupBy.FieldName, "", curTask, t.OutlineLevel + OutlineLevel - 1, parentItem, ViewName, mGroupBy); 
 								}
 								parentItem = null;
 								if (t.ParentTask != null)
 								{
-									parentItem = (Task)newHashParent[(int)t.ParentTask.UniqueID];
+									parentItem = (Task)newHashParent[t.ParentTask.UniqueID];
 								}
 
 								if (parentItem != null)
@@ -472,7 +472,7 @@ namespace Velvario.ZENBETRO.Mpp
 												o = t.ParentItem[ViewName];
 											}
 
-											newT =(Task) Insert(mFile, t2, (int)mGroupBy.FieldName, "", al, t.OutlineLevel + OutlineLevel - 1, o, ViewName, mGroupBy);
+											newT =(Task) Insert(mFile, t2, mGroupBy.FieldName, "", al, t.OutlineLevel + OutlineLevel - 1, o, ViewName, mGroupBy);
 										}
 
 										((ResourceAssignment)htt[t]).ParentItem = (Hashtable)t.ParentItem.Clone();
@@ -881,7 +881,7 @@ namespace Velvario.ZENBETRO.Mpp
 					string Title = "";
 					if (mFile.ColumnsTask.ContainsKey(FieldID))
 					{
-						ColumnTitle ct = (ColumnTitle)mFile.ColumnsTask[FieldID];
+						ColumnTitle ct = mFile.ColumnsTask[FieldID];
 						Title = ct.HasCustom ? ct.CustomName : ct.Name;
 					}
 					else

@@ -121,7 +121,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // so that only an own calendar is renamed below.
                 if (al1.Contains(resource.UniqueID))
                 {
-                    calendar = al1[(int)resource.UniqueID] as MPXCalendar;
+                    calendar = al1[resource.UniqueID] as MPXCalendar;
                     flag = true;
                 }
                 else
@@ -139,11 +139,11 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.ActualWork = new MPPWork(file, GetDouble(rProject, "RES_ACT_WORK"), resource);
                 resource.ACWP = new MPPCost(file, GetDouble(rProject, "RES_ACWP"));
                 // Every duration field not read from the server gets the same (0, -1) pair.
-                resource.AssignmentDelay = new MPPDuration(file, (int)0, (int)(-1));
+                resource.AssignmentDelay = new MPPDuration(file, 0, -1);
                 resource.Assignment = new MPPBool(file, false);
                 resource.AssignmentFinish = new MPPDate(file, GetDateTime(rProject, "RES_ASSN_FINISH"));
                 resource.AssignmentStart = new MPPDate(file, GetDateTime(rProject, "RES_ASSN_START"));
-                resource.AssignmentUnits = new MPPPercent(file, (int)(0));
+                resource.AssignmentUnits = new MPPPercent(file, 0);
                 resource.AvailableFrom = new MPPDate(file, GetDateTime(rProject, "RES_AVAIL_FROM"));
                 resource.AvailableTo = new MPPDate(file, GetDateTime(rProject, "RES_AVAIL_TO"));
                 // calendar must not be null here. Either branch above has to yield a calendar
@@ -184,16 +184,16 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.Date8 = new MPPDate(file, DateTime.MinValue);
                 resource.Date9 = new MPPDate(file, DateTime.MinValue);
                 resource.Date10 = new MPPDate(file, DateTime.MinValue);
-                resource.Duration1 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration2 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration3 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration4 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration5 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration6 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration7 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration8 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration9 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.Duration10 = new MPPDuration(file, (int)0, (int)(-1));
+                resource.Duration1 = new MPPDuration(file, 0, -1);
+                resource.Duration2 = new MPPDuration(file, 0, -1);
+                resource.Duration3 = new MPPDuration(file, 0, -1);
+                resource.Duration4 = new MPPDuration(file, 0, -1);
+                resource.Duration5 = new MPPDuration(file, 0, -1);
+                resource.Duration6 = new MPPDuration(file, 0, -1);
+                resource.Duration7 = new MPPDuration(file, 0, -1);
+                resource.Duration8 = new MPPDuration(file, 0, -1);
+                resource.Duration9 = new MPPDuration(file, 0, -1);
+                resource.Duration10 = new MPPDuration(file, 0, -1);
                 resource.EmailAddress = "";
                 resource.EnterpriseBaseCalendar = new MPPBool(file, false);
                 resource.EnterpriseCost1 = new MPPCost(file, 0);
@@ -236,16 +236,16 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.EnterpriseDate28 = new MPPDate(file, DateTime.MinValue);
                 resource.EnterpriseDate29 = new MPPDate(file, DateTime.MinValue);
                 resource.EnterpriseDate30 = new MPPDate(file, DateTime.MinValue);
-                resource.EnterpriseDuration1 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration2 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration3 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration4 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration5 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration6 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration7 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration8 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration9 = new MPPDuration(file, (int)0, (int)(-1));
-                resource.EnterpriseDuration10 = new MPPDuration(file, (int)0, (int)(-1));
+                resource.EnterpriseDuration1 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration2 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration3 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration4 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration5 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration6 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration7 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration8 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration9 = new MPPDuration(file, 0, -1);
+                resource.EnterpriseDuration10 = new MPPDuration(file, 0, -1);
                 resource.EnterpriseFlag1 = new MPPBool(file, false);
                 resource.EnterpriseFlag2 = new MPPBool(file, false);
                 resource.EnterpriseFlag3 = new MPPBool(file, false);
@@ -377,7 +377,7 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.EnterpriseText38 = "";
                 resource.EnterpriseText39 = "";
                 resource.EnterpriseText40 = "";
-                resource.EnterpriseUniqueID = (int)(0);
+                resource.EnterpriseUniqueID = 0;
                 resource.Finish = new MPPDate(file, DateTime.MinValue);
                 resource.Finish1 = new MPPDate(file, DateTime.MinValue);
                 resource.Finish2 = new MPPDate(file, DateTime.MinValue);
@@ -421,7 +421,7 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.HyperlinkHref = resource.HyperlinkSubAddress == "" ? resource.HyperlinkAddress : resource.HyperlinkAddress + "#" + resource.HyperlinkSubAddress;
                 resource.Inactive = new MPPBool(file, false);
                 resource.Initials = GetText(rProject, "RES_INITIALS");
-                resource.LevelingDelay = new MPPDuration(file, (int)0, (int)(-1));
+                resource.LevelingDelay = new MPPDuration(file, 0, -1);
                 resource.LinkedFields = new MPPBool(file, GetBool(rProject, "RES_HAS_LINKED_FIELDS"));
                 resource.MaterialLabel = GetText(rProject, "RES_MATERIAL_LABEL");
                 // Max units arrives as a fraction and is stored as a percent. For example, 1.5
@@ -550,7 +550,7 @@ namespace Velvario.ZENBETRO.Mpp
                 resource = slResourceKey[rc.RES_UID] as Resource;
                 // The field constant is the low 16 bits of MD_PROP_ID. For example, 0x0B4000AB
                 // gives 0xAB.
-                int iFieldConst = (int)(rc.MD_PROP_ID & 0xFFFF);
+                int iFieldConst = rc.MD_PROP_ID & 0xFFFF;
                 Object oa = null;
                 
                 // Only the first non-null value column is used, checked in the order date,
@@ -1046,7 +1046,7 @@ namespace Velvario.ZENBETRO.Mpp
                     lastTask.Deadline = new MPPDate(file, DateTime.MinValue);
                     lastTask.Name = "";
                     lastTask.Priority = 0;
-                    lastTask.Type = new MPPTaskType((int)0);
+                    lastTask.Type = new MPPTaskType(0);
                     lastTask.BaselineCost = lastTask.Cost = new MPPCost(file, 0);
                 }
                 else
@@ -1060,7 +1060,7 @@ namespace Velvario.ZENBETRO.Mpp
             {
                 rProject = rt;
                 task = slKey[rt.TASK_UID] as Task;
-                int iFieldConst = (int)(rt.MD_PROP_ID & 0xFFFF);
+                int iFieldConst = rt.MD_PROP_ID & 0xFFFF;
                 Object oa = null;
 
                 if (!rt.IsDATE_VALUENull())

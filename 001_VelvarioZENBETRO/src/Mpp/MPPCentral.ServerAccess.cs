@@ -742,17 +742,17 @@ namespace Velvario.ZENBETRO.Mpp
 			DateTime retVal;
 			switch (UnitType)
 			{
-				case (int)TimeUnit.Minutes:
+				case TimeUnit.Minutes:
 					retVal = Date.AddMinutes(1); break;
-				case (int)TimeUnit.Hours:
+				case TimeUnit.Hours:
 					retVal = Date.AddHours(1); break;
-				case (int)TimeUnit.Days:
+				case TimeUnit.Days:
 					retVal = Date.AddDays(1); break;
-				case (int)TimeUnit.Weeks:
+				case TimeUnit.Weeks:
 					retVal = Date.AddDays(7); break;
-				case (int)TimeUnit.Months:
+				case TimeUnit.Months:
 					retVal = Date.AddMonths(1); break;
-				case (int)TimeUnit.Years:
+				case TimeUnit.Years:
 					retVal = Date.AddYears(1); break;
 				default: retVal = Date.AddDays(1); break;
 			}

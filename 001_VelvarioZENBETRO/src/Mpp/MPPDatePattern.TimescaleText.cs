@@ -2174,7 +2174,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // For d from -6 upward, the formula is (d + 6) / 7 + 1. So d = -6..0 gives 1,
                     // d = 1..7 gives 2, and d = 8 gives 3. Below -6, d / 7 truncates toward zero,
                     // so d = -7..-13 gives -1 and d = -14 gives -2. 0 never appears.
-                    int tWeek_Cont2 = tWeek_Cont < -6 ? (Int32)(tWeek_Cont / 7): (Int32)((tWeek_Cont + 6) / 7) + 1;
+                    int tWeek_Cont2 = tWeek_Cont < -6 ? tWeek_Cont / 7: (tWeek_Cont + 6) / 7 + 1;
                     sb.Append(Dictionary["kTimescaleLabel_Week"]);
                     sb.Append(" ");
                     sb.Append(tWeek_Cont2);
@@ -2183,7 +2183,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // Same week count, with only the first letter of the unit word.
                 case 69: // MPPDatePattern.mTimescaleTierFirstLetterWeek_Cont: // mTimescaleTierFirstLetterWeek_Cont = 69;
                     int tWeek_Cont3 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day)).Days;
-                    int tWeek_Cont4 = tWeek_Cont3 < -6 ? (Int32)(tWeek_Cont3 / 7) : (Int32)((tWeek_Cont3 + 6) / 7) + 1;
+                    int tWeek_Cont4 = tWeek_Cont3 < -6 ? tWeek_Cont3 / 7 : (tWeek_Cont3 + 6) / 7 + 1;
                     sb.Append(Dictionary["kTimescaleLabel_Week"].ToString().Substring(0, 1));
                     sb.Append(tWeek_Cont4);
                     break;
@@ -2191,7 +2191,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // Same week count, with the number alone.
                 case 70: // MPPDatePattern.mTimescaleTierWeek_Cont: // mTimescaleTierWeek_Cont = 70;
                     int tWeek_Cont5 = mDate.Subtract(new DateTime(mStart.Year, mStart.Month, mStart.Day)).Days;
-                    int tWeek_Cont6 = tWeek_Cont5 < -6 ? (Int32)(tWeek_Cont5 / 7) : (Int32)((tWeek_Cont5 + 6) / 7) + 1;
+                    int tWeek_Cont6 = tWeek_Cont5 < -6 ? tWeek_Cont5 / 7 : (tWeek_Cont5 + 6) / 7 + 1;
                     sb.Append(tWeek_Cont6);
                     break;
 

@@ -251,7 +251,7 @@ namespace Velvario.ZENBETRO.Mpp
           break;
       }
 
-      return (decimal)decRet;
+      return decRet;
     }
 
     public override string ToString()

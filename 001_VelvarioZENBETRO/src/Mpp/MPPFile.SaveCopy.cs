@@ -587,7 +587,7 @@ namespace Velvario.ZENBETRO.Mpp {
 			{
 				mBlockIndex = mDocumentOffset / 64;
 				mRelativeOffSet = mDocumentOffset % 64;
-				SmallDocumentBlock mSMBlocks = (SmallDocumentBlock) mDoc.SmallBlocks[mBlockIndex];
+				SmallDocumentBlock mSMBlocks = mDoc.SmallBlocks[mBlockIndex];
 				byte[] mSmBlockData = mSMBlocks.Data;
 				mSmBlockData[mRelativeOffSet] = mVal;
 			}
@@ -595,7 +595,7 @@ namespace Velvario.ZENBETRO.Mpp {
 			{
 				mBlockIndex = mDocumentOffset / 512;
 				mRelativeOffSet = mDocumentOffset % 512;
-				DocumentBlock mBlock = (DocumentBlock) mDoc.BigBlocks[mBlockIndex];
+				DocumentBlock mBlock = mDoc.BigBlocks[mBlockIndex];
 				byte[] mBData = mBlock.Data;
 				mBData[mRelativeOffSet] = mVal;
 			}

@@ -128,7 +128,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 					foreach (Task t in m_allTasks)
 					{
-						mTask = (Task)t;
+						mTask = t;
 						mTask.clearChildTasks();
 						nTaskLevel = mTask.OutlineLevel;
 						mParentTask = null;

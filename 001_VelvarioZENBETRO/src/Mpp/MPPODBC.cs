@@ -1506,8 +1506,8 @@ namespace Velvario.ZENBETRO.Mpp
         int t_succssorUID = GetInt32 (reader, "LINK_SUCC_UID");
         // A link from a task to itself is skipped.
         if (t_predecessorUID != t_succssorUID) {
-          t_task = (Task) file.getTaskByUniqueID (t_predecessorUID);
-          t_task2 = (Task) file.getTaskByUniqueID (t_succssorUID);
+          t_task = file.getTaskByUniqueID (t_predecessorUID);
+          t_task2 = file.getTaskByUniqueID (t_succssorUID);
           // Links whose tasks were not loaded, including blank or reserved rows, are dropped.
           if (t_task != null && t_task2 != null)
           {
@@ -1582,8 +1582,8 @@ namespace Velvario.ZENBETRO.Mpp
             int t_taskUID = GetInt32(reader, "TASK_UID");
             int t_resUID = GetInt32(reader, "RES_UID");
 
-            task = (Task) file.getTaskByUniqueID (t_taskUID);
-            res = (Resource) file.getResourceByUniqueID (t_resUID);
+            task = file.getTaskByUniqueID (t_taskUID);
+            res = file.getResourceByUniqueID (t_resUID);
             
             
             // Assignments to unknown tasks are dropped entirely.

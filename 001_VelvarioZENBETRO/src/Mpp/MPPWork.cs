@@ -51,7 +51,7 @@ namespace Velvario.ZENBETRO.Mpp
 			// multiplies by 60000, so 1.5 hours gives 90000 raw units.
 			m_type = TimeUnitsEnum.HOURS;
 			this.m_work = (decimal)_work.TotalHours;
-            this.m_mppvalue = (double)SetMPPWork(m_work);
+            this.m_mppvalue = SetMPPWork(m_work);
 		}
 
         public MPPWork(MPPFile _file, string _work)

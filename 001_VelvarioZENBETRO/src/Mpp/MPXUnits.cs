@@ -27,7 +27,7 @@ namespace Velvario.ZENBETRO.Mpp
 
         public override string ToString()
         {
-            return (((double)m_value) / 100).ToString ("N", file.CurrencyFormat);
+            return (m_value / 100).ToString ("N", file.CurrencyFormat);
         }
 
         internal int intValue()
@@ -47,7 +47,7 @@ namespace Velvario.ZENBETRO.Mpp
 
         internal double doubleValue()
         {
-            return (double)m_value;
+            return m_value;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Velvario.ZENBETRO.Mpp
 				for (int i = 0; i < _count; i++)
 				{
 					int _length = readInt(mInputStream);
-					var _field = (int) readInt(mInputStream);
+					var _field = readInt(mInputStream);
 					int _constant = readInt(mInputStream);
 					int _vPos = 0;
 					// Constant 65536 marks a 4-byte record whose length int is kept as a value.
@@ -96,7 +96,7 @@ namespace Velvario.ZENBETRO.Mpp
 				mInputStream.Position = _pos;
 				while (mInputStream.Position < mInputStream.Length - 10)
 				{
-					int t = (int) readInt(mInputStream);
+					int t = readInt(mInputStream);
 					if (t == _ln && _ln > 0 && _ln < mInputStream.Length)
 					{
 						var _pname = new byte[_ln];

@@ -133,7 +133,7 @@ namespace Velvario.ZENBETRO.Mpp
                                     // share no root, for example on different drives. A second
                                     // character of ':' marks that case, and then no relative part
                                     // is combined with the local folder.
-                                    if (relativeUri.OriginalString[1] == (char)':')
+                                    if (relativeUri.OriginalString[1] == ':')
                                     {
                                         relativeUri = new Uri("");
                                     }

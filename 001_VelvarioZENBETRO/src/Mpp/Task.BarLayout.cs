@@ -555,7 +555,7 @@ namespace Velvario.ZENBETRO.Mpp
                             }
 
                             // Y is the vertical middle of the bar.
-                            mOffsetRet = new Point(mOffset.X + (int)mTaskLeft, (int)(mOffset.Y + mView.GLayout.BarHeight / 2));
+                            mOffsetRet = new Point(mOffset.X + (int)mTaskLeft, mOffset.Y + mView.GLayout.BarHeight / 2);
                             mRet = true;
                             break;
                         }

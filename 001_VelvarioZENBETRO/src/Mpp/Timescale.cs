@@ -384,13 +384,13 @@ namespace Velvario.ZENBETRO.Mpp
 		{
 			// Tier is a struct, so assigning it copies the whole tier. Later edits to the source
 			// do not reach this instance.
-			this.BottomTier = (Timescale.Tier)mTimescale.BottomTier;
+			this.BottomTier = mTimescale.BottomTier;
 			this.Calendar = mTimescale.Calendar;
 			this.CalendarIndex = mTimescale.CalendarIndex;
 			this.Color = mTimescale.Color;
 			this.Draw = mTimescale.Draw;
 
-			this.MiddleTier = (Timescale.Tier)mTimescale.MiddleTier;
+			this.MiddleTier = mTimescale.MiddleTier;
 
 			this.Pattern = mTimescale.Pattern;
 			this.ScaleSeparator = mTimescale.ScaleSeparator;
@@ -399,7 +399,7 @@ namespace Velvario.ZENBETRO.Mpp
 			this.HeightFixed = mTimescale.HeightFixed;
 			this.Size = mTimescale.Size;
 
-			this.TopTier = (Timescale.Tier)mTimescale.TopTier;
+			this.TopTier = mTimescale.TopTier;
 
 			this.WeekStart = mTimescale.WeekStart;
 			this.YearStart = mTimescale.YearStart;
@@ -415,14 +415,14 @@ namespace Velvario.ZENBETRO.Mpp
 		{
 			// Copies layout and tier settings only. Calendar, colour, draw and pattern stay as
 			// they are.
-			this.BottomTier = (Timescale.Tier)mTimescale.BottomTier;
-			this.MiddleTier = (Timescale.Tier)mTimescale.MiddleTier;
+			this.BottomTier = mTimescale.BottomTier;
+			this.MiddleTier = mTimescale.MiddleTier;
 			this.ScaleSeparator = mTimescale.ScaleSeparator;
 			this.Show = mTimescale.Show;
 			this.HeightRows = mTimescale.HeightRows;
 			this.HeightFixed = mTimescale.HeightFixed;
 			this.Size = mTimescale.Size;
-			this.TopTier = (Timescale.Tier)mTimescale.TopTier;
+			this.TopTier = mTimescale.TopTier;
 			this.WeekStart = mTimescale.WeekStart;
 			this.YearStart = mTimescale.YearStart;
 			// Keeps the larger MinSize so a shared size never drops below either view's minimum.
@@ -447,13 +447,13 @@ namespace Velvario.ZENBETRO.Mpp
 			// Starts from a freshly constructed instance, then overwrites every field, MinSize
 			// included.
 			Timescale t = new Timescale();
-			t.BottomTier = (Timescale.Tier)this.BottomTier;
+			t.BottomTier = this.BottomTier;
 			t.Calendar = this.Calendar;
 			t.CalendarIndex = this.CalendarIndex;
 			t.Color = this.Color;
 			t.Draw = this.Draw;
 
-			t.MiddleTier = (Timescale.Tier)this.MiddleTier;
+			t.MiddleTier = this.MiddleTier;
 
 			t.Pattern = this.Pattern;
 			t.ScaleSeparator = this.ScaleSeparator;
@@ -462,7 +462,7 @@ namespace Velvario.ZENBETRO.Mpp
 			t.HeightFixed = this.HeightFixed;
 			t.Size = this.Size;
 
-			t.TopTier = (Timescale.Tier)this.TopTier;
+			t.TopTier = this.TopTier;
 
 			t.WeekStart = this.WeekStart;
 			t.YearStart = this.YearStart;

@@ -161,7 +161,7 @@ namespace Velvario.ZENBETRO.util
 					
 				}
 			}
-			byte[] copy = (byte[])(Array)(bos.ToArray(typeof(byte)));
+			byte[] copy = (byte[])bos.ToArray(typeof(byte));
 			byte[] tmp = new byte[copy.Length];
 			for (int k = 0; k < copy.Length; k++)
 			{
