@@ -446,33 +446,27 @@ internal class SupportClass {
         }
 
         internal static TextNumberFormat getTextNumberInstance () {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Number, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Number, 3);
         }
 
         internal static TextNumberFormat getTextNumberCurrencyInstance () {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Currency, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Currency, 3);
         }
 
         internal static TextNumberFormat getTextNumberPercentInstance () {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Percent, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Percent, 3);
         }
 
         internal static TextNumberFormat getTextNumberInstance (CultureInfo culture) {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Number, culture, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Number, culture, 3);
         }
 
         internal static TextNumberFormat getTextNumberCurrencyInstance (CultureInfo culture) {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Currency, culture, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Currency, culture, 3);
         }
 
         internal static TextNumberFormat getTextNumberPercentInstance (CultureInfo culture) {
-            TextNumberFormat instance = new TextNumberFormat (formatTypes.Percent, culture, 3);
-            return instance;
+            return new TextNumberFormat (formatTypes.Percent, culture, 3);
         }
 
         internal object Clone () {

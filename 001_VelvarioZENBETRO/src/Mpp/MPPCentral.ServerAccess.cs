@@ -185,8 +185,7 @@ namespace Velvario.ZENBETRO.Mpp
 		}
 		private UInt32 TestConnection(string URL)
 		{
-			UInt32 Code = 0;
-			return Code;
+			return 0;
 		}
 		public void SetCookie(string Cookie, string URL)
 		{

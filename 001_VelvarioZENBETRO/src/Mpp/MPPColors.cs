@@ -310,8 +310,7 @@ namespace Velvario.ZENBETRO.Mpp
 			// XOR flips R, G and B and keeps alpha: white becomes black, and (255,128,0) becomes
 			// (0,127,255).
 			argb ^= 0xffffff;
-			Color c = Color.FromArgb(argb);
-			return c;
+			return Color.FromArgb(argb);
 		}
 	}
 }

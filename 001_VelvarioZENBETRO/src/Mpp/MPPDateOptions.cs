@@ -766,8 +766,7 @@ namespace Velvario.ZENBETRO.Mpp
         // returns the string in the default setting using the mDate
         public string GetDefaultDate(DateTime mDate, MPPFile mFile)
         {
-            string dteStr = GetDate(mDate, Default, mFile);
-            return dteStr;
+            return GetDate(mDate, Default, mFile);
         }
 
         internal string GetShortDate(DateTime mDate)

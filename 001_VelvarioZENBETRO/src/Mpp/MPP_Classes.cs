@@ -15,8 +15,7 @@ namespace Velvario.ZENBETRO.Mpp
     internal string strip(string text)
     {
         this.initialise();
-        string result = "";
-        return result;
+        return "";
     }
 
     private void initialise()

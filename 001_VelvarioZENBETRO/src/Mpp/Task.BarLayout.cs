@@ -505,9 +505,7 @@ namespace Velvario.ZENBETRO.Mpp
 					mTaskStart = (int)(((int)((double)mMetricStartPixel / mUnitSize) + (((int)((double)mMetricStartPixel / mUnitSize)==((double)mMetricStartPixel / mUnitSize)) ? 0 : 1)) * mUnitSize);
 				}
 
-				Point mPosition = new Point(ProgressLineStart.Middle.X + (int)mTaskStart, ProgressLineStart.Middle.Y);
-
-				return mPosition;
+				return new Point(ProgressLineStart.Middle.X + (int)mTaskStart, ProgressLineStart.Middle.Y);
 		    }
 
         /// <summary>
