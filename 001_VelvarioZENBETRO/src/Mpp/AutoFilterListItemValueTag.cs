@@ -619,10 +619,10 @@ namespace Velvario.ZENBETRO.Mpp
             if (mList != null)
             {
                 AutoFilterListItemValueTag[] tagArray = new AutoFilterListItemValueTag[mList.Count];
-                int num = 0;
-                foreach (AutoFilterItemValue value2 in mList)
+                int index = 0;
+                foreach (AutoFilterItemValue value in mList)
                 {
-                    tagArray[num++] = new AutoFilterListItemValueTag(value2);
+                    tagArray[index++] = new AutoFilterListItemValueTag(value);
                 }
                 return tagArray;
             }

@@ -1062,21 +1062,21 @@ namespace Velvario.ZENBETRO.Mpp {
             if (mpp.TaskLinks.AreItemsAvailable) {
                 // Each link takes two extra round trips, one for its start task and one for its
                 // end task, before it can be resolved.
-                foreach (PublishedTaskLink task2 in mpp.TaskLinks) {
-                    task2.Context.Load(task2.Start);
-                    task2.Context.ExecuteQuery();
+                foreach (PublishedTaskLink link in mpp.TaskLinks) {
+                    link.Context.Load(link.Start);
+                    link.Context.ExecuteQuery();
 
-                    task2.Context.Load(task2.End  );
-                    task2.Context.ExecuteQuery();
+                    link.Context.Load(link.End  );
+                    link.Context.ExecuteQuery();
 
 
                     // Both ends must be tasks of this project. A Guid not found in TaskByUID
                     // yields null, and the calls below would then fail.
-                    t = (Task)TaskByUID[task2.Start.Id];
-                    st = (Task)TaskByUID[task2.End.Id];
+                    t = (Task)TaskByUID[link.Start.Id];
+                    st = (Task)TaskByUID[link.End.Id];
                     // The server dependency type is cast by its numeric value straight to
                     // RelationEnum.
-                    dependency = (int)task2.DependencyType;
+                    dependency = (int)link.DependencyType;
                     // Every link is recorded from both sides, as a predecessor of the end task and
                     // a successor of the start task, with zero lag on each.
                     r = st.addPredecessor(t, file);

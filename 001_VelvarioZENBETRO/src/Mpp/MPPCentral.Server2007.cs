@@ -100,7 +100,7 @@ namespace Velvario.ZENBETRO.Mpp
 
             // get resources
             MPXCalendar calendar;
-            bool flag;
+            bool ownCalendar;
             foreach (ProjectDataSet.ProjectResourceRow rr in ds.ProjectResource)
             {
                 rProject = rr;
@@ -115,14 +115,14 @@ namespace Velvario.ZENBETRO.Mpp
 
                 // get resource calendar
                 calendar = null;
-                flag = false;
+                ownCalendar = false;
                 // A resource gets its own calendar only when al1 holds an entry for its UniqueID.
-                // Otherwise it shares the project calendar. The flag records which case applies,
+                // Otherwise it shares the project calendar. ownCalendar records which case applies,
                 // so that only an own calendar is renamed below.
                 if (al1.Contains(resource.UniqueID))
                 {
                     calendar = al1[resource.UniqueID] as MPXCalendar;
-                    flag = true;
+                    ownCalendar = true;
                 }
                 else
                 {
@@ -481,7 +481,7 @@ namespace Velvario.ZENBETRO.Mpp
                 resource.ResourceCalendar = calendar;
                 // Only a calendar taken from al1 is renamed. The shared project calendar keeps its
                 // name.
-                if (flag)
+                if (ownCalendar)
                 {
                     resource.ResourceCalendar.Name = resource.Name;
                 }

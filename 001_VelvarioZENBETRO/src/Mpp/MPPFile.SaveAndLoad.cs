@@ -140,7 +140,7 @@ namespace Velvario.ZENBETRO.Mpp
             tempMPP.fs.writeFilesystem(stream);
         }
 
-        internal void se()
+        internal void LoadTaskVarEntries()
         {
             System.Collections.SortedList entries1 = new System.Collections.SortedList();
             System.Collections.ArrayList al = new System.Collections.ArrayList();

@@ -763,7 +763,7 @@ namespace Velvario.ZENBETRO.Mpp
             // negative before the epoch. Seconds are dropped, and day counts beyond 32767 do not
             // fit the short.
             long dif = (value.Ticks - MPPUtility.TICKS_EPOCH);
-            short dv = (short)(dif / 864000000000L);
+            short dv = (short)(dif / TimeSpan.TicksPerDay);
             short tv = (short)(((value.Hour * 60 + value.Minute)) * 10);
             setShort(data, offset, tv);
             setShort(data, offset + 2, dv);

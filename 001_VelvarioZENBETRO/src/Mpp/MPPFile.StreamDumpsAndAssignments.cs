@@ -503,36 +503,36 @@ public partial class MPPFile
                 int i = 12;
                 DateTime j = assign.Start.Date;
                 long ticks = j.Ticks - MPPUtility.TICKS_EPOCH;
-                // 864000000000 is the number of ticks in one day, so s1 is the whole days since
+                // TimeSpan.TicksPerDay is the number of ticks in one day, so days is the whole days since
                 // MPPUtility.TICKS_EPOCH; any time of day is dropped by the integer division.
-                short s1 = (short)(ticks / 864000000000);
+                short days = (short)(ticks / TimeSpan.TicksPerDay);
                 // The time of day is stored in tenths of a minute, so 08:30 gives (8 * 60 + 30) *
                 // 10 = 5100, and the latest minute, 23:59, gives 14390, which fits in a short.
-                short s2 = (short)((j.Hour * 60 + j.Minute) * 10);
+                short timeOfDay = (short)((j.Hour * 60 + j.Minute) * 10);
                 // The time word goes at the field offset and the day count at the offset plus two,
                 // so the order of these two writes fixes the on-disk layout.
-                setShort(data, i, s2);
-                setShort(data, i + 2, s1);
+                setShort(data, i, timeOfDay);
+                setShort(data, i + 2, days);
                 break;
             }
             case 16: {
                 int i = 16;
                 DateTime j = assign.Finish.Date;
                 long ticks = j.Ticks - MPPUtility.TICKS_EPOCH;
-                short s1 = (short)(ticks / 864000000000);
-                short s2 = (short)((j.Hour * 60 + j.Minute) * 10);
-                setShort(data, i, s2);
-                setShort(data, i + 2, s1);
+                short days = (short)(ticks / TimeSpan.TicksPerDay);
+                short timeOfDay = (short)((j.Hour * 60 + j.Minute) * 10);
+                setShort(data, i, timeOfDay);
+                setShort(data, i + 2, days);
                 break;
             }
             case 20: {
                 int i = 20;
                 DateTime j = assign.resumeDate;
                 long ticks = j.Ticks - MPPUtility.TICKS_EPOCH;
-                short s1 = (short)(ticks / 864000000000);
-                short s2 = (short)((j.Hour * 60 + j.Minute) * 10);
-                setShort(data, i, s2);
-                setShort(data, i + 2, s1);
+                short days = (short)(ticks / TimeSpan.TicksPerDay);
+                short timeOfDay = (short)((j.Hour * 60 + j.Minute) * 10);
+                setShort(data, i, timeOfDay);
+                setShort(data, i + 2, days);
                 break;
             }
             case 62: {

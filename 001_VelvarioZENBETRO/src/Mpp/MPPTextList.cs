@@ -65,10 +65,10 @@ namespace Velvario.ZENBETRO.Mpp {
             int i = 0;
             while (i < this.BaseData.Count) {
                 string item = (string) this.BaseData[i];
-                string str3 = (string) this.ExtData[i];
+                string ext = (string) this.ExtData[i];
                 str = str + item;
-                if (str3 != string.Empty) {
-                    str = str + "[" + str3 + "]";
+                if (ext != string.Empty) {
+                    str = str + "[" + ext + "]";
                 }
                 if (i < (this.BaseData.Count - 1)) {
                     str = str + ",";
@@ -88,12 +88,12 @@ namespace Velvario.ZENBETRO.Mpp {
 			for (int i = 0; i < BaseData.Count; i++) 
             {
 				string item = (string) BaseData[i];
-				string str2 = (string) ExtData[i];
+				string ext = (string) ExtData[i];
 				if (mExtData) 
                 {
-					if (str2 != string.Empty) 
+					if (ext != string.Empty) 
                     {
-						item = item + "[" + str2 + "]";
+						item = item + "[" + ext + "]";
 					}
 				}
 				list.Add(item);
@@ -202,9 +202,9 @@ namespace Velvario.ZENBETRO.Mpp {
                                             ArrayList lista = (mValue as MPPTextList).GetList(false);
                                             if (lista.Count != 0)
                                             {
-                                                foreach (object obj2 in lista)
+                                                foreach (object element in lista)
                                                 {
-                                                    list.Add(null, mFieldType, ClassType.TASK, obj2);
+                                                    list.Add(null, mFieldType, ClassType.TASK, element);
                                                 }
                                             }
                                             else
@@ -217,9 +217,9 @@ namespace Velvario.ZENBETRO.Mpp {
                                             ArrayList listb = (mValue as MPPRelationList).GetListAsRelation();
                                             if (listb.Count != 0)
                                             {
-                                                foreach (object obj3 in listb)
+                                                foreach (object relation in listb)
                                                 {
-                                                    list.Add(null, mFieldType, ClassType.TASK, obj3);
+                                                    list.Add(null, mFieldType, ClassType.TASK, relation);
                                                 }
                                             }
                                             else

@@ -21,7 +21,7 @@ namespace Velvario.ZENBETRO.Mpp {
 		{
 			// Orders two field values: null sorts before any value, numbers compare numerically,
 			// strings by CompareStrings.
-			int num = 0;
+			int result = 0;
 			if ((o1 == null) && (o2 == null))
 			{
 				return 0;
@@ -36,28 +36,28 @@ namespace Velvario.ZENBETRO.Mpp {
 			}
 			// Both start as NaN so a value with no numeric form is skipped by the numeric
 			// comparison.
-			double num2 = 0.0 / 0.0;
-			double num3 = 0.0 / 0.0;
+			double d1 = double.NaN;
+			double d2 = double.NaN;
 			string s1 = null;
 			string s2 = null;
-			MPPTypes.GetValue(o1, ref num2, ref s1);
-			MPPTypes.GetValue(o2, ref num3, ref s2);
-			if (!(double.IsNaN(num2) || double.IsNaN(num3)))
+			MPPTypes.GetValue(o1, ref d1, ref s1);
+			MPPTypes.GetValue(o2, ref d2, ref s2);
+			if (!(double.IsNaN(d1) || double.IsNaN(d2)))
 			{
-				num = num2.CompareTo(num3);
+				result = d1.CompareTo(d2);
 			}
 			// The string result wins when both sides are strings; a mixed number/string pair gives
 			// 0.
 			if (s1 != null && s2 != null)
 			{
-				num = MPPTypes.CompareStrings(s1, s2);
+				result = MPPTypes.CompareStrings(s1, s2);
 			}
-			return num;
+			return result;
 		}
 
 		public static int CompareAsString(object o1,object o2)
 		{
-			int num = 0;
+			int result = 0;
 			if (o1 == null && o2 == null)
 			{
 				return 0;
@@ -70,21 +70,21 @@ namespace Velvario.ZENBETRO.Mpp {
 			{
 				return 1;
 			}
-			double num2 = 0.0 / 0.0;
-			double num3 = 0.0 / 0.0;
+			double d1 = double.NaN;
+			double d2 = double.NaN;
 			string s = null;
 			string s2 = null;
-			MPPTypes.GetValue(o1, ref num2, ref s);
-			MPPTypes.GetValue(o2, ref num3, ref s2);
-			if (!double.IsNaN(num2) && !double.IsNaN(num3))
+			MPPTypes.GetValue(o1, ref d1, ref s);
+			MPPTypes.GetValue(o2, ref d2, ref s2);
+			if (!double.IsNaN(d1) && !double.IsNaN(d2))
 			{
-				num = num2.CompareTo(num3);
+				result = d1.CompareTo(d2);
 			}
 			if (s != null && s2 != null)
 			{
-				num = MPPTypes.CompareStrings(s, s2);
+				result = MPPTypes.CompareStrings(s, s2);
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -243,13 +243,13 @@ namespace Velvario.ZENBETRO.Mpp {
 		public static int CompareStrings(string s1, string s2)
 		{
 			int result = 0;
-			int num = Math.Min(s1.Length, s2.Length);
-			bool flag = false;
-			bool flag2 = false;
+			int length = Math.Min(s1.Length, s2.Length);
+			bool comparingRunLength = false;
+			bool leadingZero = false;
 			int i = 0;
-			while (i < num)
+			while (i < length)
 			{
-				if (flag)
+				if (comparingRunLength)
 				{
 					if (!(Char.IsDigit(s1[i]) && Char.IsDigit(s2[i])))
 					{
@@ -261,7 +261,7 @@ namespace Velvario.ZENBETRO.Mpp {
 						{
 							result = -1;
 						}
-						flag = false;
+						comparingRunLength = false;
 						break;
 					}
 				}
@@ -272,24 +272,24 @@ namespace Velvario.ZENBETRO.Mpp {
 						result = (Char.ToLower(s1[i]) < Char.ToLower(s2[i])) ? -1 : 1;
 						// Stops on the first differing character unless both are digits inside a
 						// number not started by a leading zero; then the longer digit run decides.
-						if (flag2 || !Char.IsDigit(s1[i]) || !Char.IsDigit(s2[i]) || ((s1[i] == '0' || s2[i] == '0') && (i == 0 || !Char.IsDigit(s1[i - 1]) || !Char.IsDigit(s2[i - 1]))))
+						if (leadingZero || !Char.IsDigit(s1[i]) || !Char.IsDigit(s2[i]) || ((s1[i] == '0' || s2[i] == '0') && (i == 0 || !Char.IsDigit(s1[i - 1]) || !Char.IsDigit(s2[i - 1]))))
 						{
 							break;
 						}
-						flag = true;
+						comparingRunLength = true;
 					}
 					else
 					{
 						// A leading zero marks the number as compared digit by digit, like text.
 						if (s1[i] == '0' && (i == 0 || !Char.IsDigit(s1[i - 1]) || !Char.IsDigit(s2[i - 1])))
 						{
-							flag2 = true;
+							leadingZero = true;
 						}
 						else
 						{
 							if (!Char.IsDigit(s1[i]))
 							{
-								flag2 = false;
+								leadingZero = false;
 							}
 						}
 					}
@@ -298,13 +298,13 @@ namespace Velvario.ZENBETRO.Mpp {
 			}
 			// When one string ends mid-number and the other still has a digit, the longer number
 			// is greater.
-			if (flag)
+			if (comparingRunLength)
 			{
-				if (s1.Length > num && Char.IsDigit(s1[num]))
+				if (s1.Length > length && Char.IsDigit(s1[length]))
 				{
 					result = 1;
 				}
-				if (s2.Length > num && Char.IsDigit(s2[num]))
+				if (s2.Length > length && Char.IsDigit(s2[length]))
 				{
 					result = -1;
 				}
@@ -312,11 +312,11 @@ namespace Velvario.ZENBETRO.Mpp {
 			// Equal prefixes: the longer string sorts after, e.g. "ab" < "abc".
 			if (result == 0)
 			{
-				if(s1.Length > num)
+				if(s1.Length > length)
 				{
 					result = 1;
 				}
-				if (s2.Length > num)
+				if (s2.Length > length)
 				{
 					result = -1;
 				}

@@ -1521,7 +1521,7 @@ namespace Velvario.ZENBETRO.Mpp
             // calendar, or a calendar without a resolvable base, uses its own weekday table (1 =
             // Sunday ... 7 = Saturday), and a derived calendar asks its base calendar only for
             // weekdays whose own type is DEFAULT.
-            bool flag = false;
+            bool working = false;
             MPXCalendarException ex = null;
             //checks for exception in the days
             foreach (MPXCalendarException _ex in m_exceptions.Values)
@@ -1529,7 +1529,7 @@ namespace Velvario.ZENBETRO.Mpp
                 ex = _ex;
                 if (ex.contains(date))
                 {
-                    flag = ex.IsWorking;
+                    working = ex.IsWorking;
                     break;
                 }
                 ex = null;
@@ -1543,15 +1543,15 @@ namespace Velvario.ZENBETRO.Mpp
                 // so get the working day status
                 if (IsBaseCalendar || BaseCalendar == null || m_days[(int)date.DayOfWeek] != DEFAULT)
                 {
-                    flag = isWorkingDay(((int)date.DayOfWeek) + 1);
+                    working = isWorkingDay(((int)date.DayOfWeek) + 1);
                 }
                 else
                 {
-                    flag = BaseCalendar.isWorkingDate(date);
+                    working = BaseCalendar.isWorkingDate(date);
                 }
             }
 
-            return flag;
+            return working;
         }
 
         /// <summary>

@@ -316,7 +316,7 @@ namespace Velvario.ZENBETRO.util
         public static Task GetAboveTask(Task task, bool sameOutline, int level)
         {
             Task result = null;
-            bool flag = false;
+            bool pastRoot = false;
 
             Task parentTask = task.ParentTask;
             // The scan starts after the outline root that contains the task. A task with no parent
@@ -328,16 +328,16 @@ namespace Velvario.ZENBETRO.util
 
             if (parentTask == null)
             {
-                flag = true;
+                pastRoot = true;
             }
 
             foreach (Task item in task.ParentFile.AllTasks)
             {
-                if (!flag)
+                if (!pastRoot)
                 {
                     if (parentTask == item)
                     {
-                        flag = true;
+                        pastRoot = true;
                     }
 
                     continue;

@@ -7,7 +7,7 @@ namespace Velvario.ZENBETRO.util {
 	
 	public class Performance {
 		
-		public static double TICK = 10000000;
+		public static double TICK = TimeSpan.TicksPerSecond;
 		private static string RepPath;
 		private static StreamWriter SW;
 		private static DateTime PreviousTime;
@@ -58,7 +58,7 @@ namespace Velvario.ZENBETRO.util {
 				Outline1 = Outline2 = Outline3 = 0;
 				StartRow = CurrentRow = 1;
 				//write heading text
-				double tick1 = Performance.TICK / 10000000;
+				double tick1 = Performance.TICK / TimeSpan.TicksPerSecond;
 				// Header is row 1: H1 sums column C so percentages can divide by it, and I1
 				// converts that sum to seconds.
 				System.String text = "" + '\t' + "Description" + '\t' + "Duration" + '\t' + "Subtotal" + '\t' + "%" + '\t' + "" + '\t' + "File total" + '\t' + "=sum(C:C)" + '\t' + "=sum(C:C)*" + tick1.ToString("0.00");
