@@ -9,27 +9,27 @@ namespace Velvario.ZENBETRO.Mpp
         {
             add
             {
-                MPPFile.LoadProgressChangedDelegate LoadProgressChangedDelegate2 = this.dg;
-                MPPFile.LoadProgressChangedDelegate LoadProgressChangedDelegate;
+                MPPFile.LoadProgressChangedDelegate current = this.dg;
+                MPPFile.LoadProgressChangedDelegate expected;
                 do
                 {
-                    LoadProgressChangedDelegate = LoadProgressChangedDelegate2;
-                    MPPFile.LoadProgressChangedDelegate value2 = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Combine(LoadProgressChangedDelegate, value);
-                    LoadProgressChangedDelegate2 = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, value2, LoadProgressChangedDelegate);
+                    expected = current;
+                    MPPFile.LoadProgressChangedDelegate combined = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, combined, expected);
                 }
-                while ((object)LoadProgressChangedDelegate2 != (object)LoadProgressChangedDelegate);
+                while ((object)current != (object)expected);
             }
             remove
             {
-                MPPFile.LoadProgressChangedDelegate LoadProgressChangedDelegate2 = this.dg;
-                MPPFile.LoadProgressChangedDelegate LoadProgressChangedDelegate;
+                MPPFile.LoadProgressChangedDelegate current = this.dg;
+                MPPFile.LoadProgressChangedDelegate expected;
                 do
                 {
-                    LoadProgressChangedDelegate = LoadProgressChangedDelegate2;
-                    MPPFile.LoadProgressChangedDelegate value2 = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Remove(LoadProgressChangedDelegate, value);
-                    LoadProgressChangedDelegate2 = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, value2, LoadProgressChangedDelegate);
+                    expected = current;
+                    MPPFile.LoadProgressChangedDelegate remaining = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, remaining, expected);
                 }
-                while ((object)LoadProgressChangedDelegate2 != (object)LoadProgressChangedDelegate);
+                while ((object)current != (object)expected);
             }
         }
 

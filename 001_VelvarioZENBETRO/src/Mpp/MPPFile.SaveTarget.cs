@@ -19,8 +19,8 @@ namespace Velvario.ZENBETRO.Mpp
 
         /// <summary>
         /// Names (keys of entriesData) and byte counts of the blocks that a raw start file holds
-        /// one after another (SetStartup(path), SetStartupSer). Those files are not in the repo,
-        /// so their layout is not known and the lists are empty.
+        /// one after another (SetStartup(path), SetStartupSer). The layout of those files is not
+        /// known, so the lists are empty.
         /// </summary>
         private string[] entries = new string[0];
         private int[] sizes = new int[0];

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 
-namespace Velvario.ZENBETRO.mpp {
+namespace Velvario.ZENBETRO.Mpp {
     public static class XAttributeExtensionMethods {
         public static Byte[] Base64ToByteOrDefault(this XAttribute mXAttribute, Byte[] mDefaultValue) {
             // A present but malformed value throws FormatException; only a missing attribute
