@@ -25,9 +25,9 @@ namespace Velvario.ZENBETRO.Mpp
 
 		internal MPPRelationList(MPPFile _file, string Relation)
 		{
-			MPPRelation mpP_Relation = new MPPRelation(_file,Relation);
+			MPPRelation relation = new MPPRelation(_file,Relation);
 			m_list = new ArrayList();
-			m_list.Add(mpP_Relation);
+			m_list.Add(relation);
 		}
 
 		/// <summary>
@@ -137,13 +137,13 @@ namespace Velvario.ZENBETRO.Mpp
 
 			while (iter.MoveNext())
 			{
-				MPPRelation mpP_Relation = (MPPRelation) iter.Current;
+				MPPRelation relation = (MPPRelation) iter.Current;
 
 				// Matches by reference only, so another Task object with the same ID is not found;
 				// Contains compares by ID instead.
-				if ((object) mpP_Relation.RelTask == (object) task)
+				if ((object) relation.RelTask == (object) task)
 				{
-					return (mpP_Relation);
+					return (relation);
 				}
 			}
 			return (null);
