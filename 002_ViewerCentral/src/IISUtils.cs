@@ -67,7 +67,7 @@ namespace ViewerCentral
         {
             string path = @"IIS://LocalHost/W3SVC";
             StringBuilder retstr = new StringBuilder();
-            string g_Port = "";
+            string serverComment = "";
             DirectoryEntry w3Site = null;
             try
             {
@@ -87,8 +87,8 @@ namespace ViewerCentral
                         retstr.Append(",");
                         // A site without a ServerComment throws here. The catch ends the loop, so
                         // only the sites read so far are returned.
-                        g_Port = child.Properties["ServerComment"].Value.ToString();
-                        retstr.Append(g_Port);
+                        serverComment = child.Properties["ServerComment"].Value.ToString();
+                        retstr.Append(serverComment);
                         retstr.Append(",");
                     }
                 }
@@ -119,7 +119,7 @@ namespace ViewerCentral
             string path = @"IIS://LocalHost/W3SVC";
             // Keys are the site numbers as strings, so they sort as text: "10" comes before "2".
             SortedList retlst = new SortedList();
-            string g_Port = "";
+            string serverComment = "";
             DirectoryEntry w3Site = null;
             try
             {
@@ -129,10 +129,10 @@ namespace ViewerCentral
                 {
                     if (child.SchemaClassName == "IIsWebServer")
                     {
-                        g_Port = child.Properties["ServerComment"].Value.ToString();
+                        serverComment = child.Properties["ServerComment"].Value.ToString();
                         // Add throws on a duplicate key. Like any read error, this ends the loop
                         // and leaves a partial list.
-                        retlst.Add(child.Name, g_Port);
+                        retlst.Add(child.Name, serverComment);
                     }
                 }
             }
@@ -160,7 +160,7 @@ namespace ViewerCentral
         public string GetSiteID(object _Site)
         {
             string path = "";
-            string g_Port = "";
+            string serverComment = "";
             DirectoryEntry w3Site = null;
             // "1" is the default result. It is returned when no site's ServerComment equals the
             // name, or when reading fails.
@@ -176,10 +176,10 @@ namespace ViewerCentral
                 {
                     if (child.SchemaClassName == "IIsWebServer")
                     {
-                        g_Port = child.Properties["ServerComment"].Value.ToString();
+                        serverComment = child.Properties["ServerComment"].Value.ToString();
                         // The comparison is exact and case-sensitive. The first matching site
                         // wins.
-                        if (g_Port == sp)
+                        if (serverComment == sp)
                         {
                             r = child.Name;
                             break;
@@ -225,15 +225,15 @@ namespace ViewerCentral
             // An empty site name selects the server-wide filter list. GetSiteID also returns "1"
             // when no site matches, so an unknown name falls back to site 1 and not to the server
             // level.
-            string sVDir = sp == "" ? "0" : GetSiteID(_Site);
-            string sFilter1 = "IIsFilter";
-            if (sVDir == "0")
+            string siteId = sp == "" ? "0" : GetSiteID(_Site);
+            string filterClassName = "IIsFilter";
+            if (siteId == "0")
             {
                 path = @"IIS://LocalHost/W3SVC/Filters";
             }
             else
             {
-                path = @"IIS://LocalHost/W3SVC/" + sVDir.ToString() + @"/Filters";
+                path = @"IIS://LocalHost/W3SVC/" + siteId + @"/Filters";
             }
 
             try
@@ -304,17 +304,17 @@ namespace ViewerCentral
                     //Ignorer l'erreur
                 }
 
-                if (Convert.ToBoolean(bInstall))
+                if (bInstall)
                 {
                     try
                     {
                         // The call to Create fails when a node with this name already exists. That
                         // error is ignored, so the FilterPath and FilterDescription of the
                         // existing node are not updated.
-                        DirectoryEntry NewVDir = (DirectoryEntry)IIS.Invoke("Create", new object[] { sFilter1, sFilterName });
-                        NewVDir.Properties["FilterPath"].Value = sFilterPath;
-                        NewVDir.Properties["FilterDescription"].Value = sFilterDesc;
-                        NewVDir.CommitChanges();
+                        DirectoryEntry newFilter = (DirectoryEntry)IIS.Invoke("Create", new object[] { filterClassName, sFilterName });
+                        newFilter.Properties["FilterPath"].Value = sFilterPath;
+                        newFilter.Properties["FilterDescription"].Value = sFilterDesc;
+                        newFilter.CommitChanges();
                     }
                     catch (Exception)
                     {
@@ -327,7 +327,7 @@ namespace ViewerCentral
                     {
                         // A missing node makes Delete throw. Uninstalling a filter that is not
                         // installed is therefore silently a no-op.
-                        IIS.Invoke("Delete", new object[] { sFilter1, sFilterName.ToString() });
+                        IIS.Invoke("Delete", new object[] { filterClassName, sFilterName });
                     }
                     catch (Exception)
                     {
