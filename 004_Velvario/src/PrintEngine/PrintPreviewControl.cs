@@ -451,7 +451,7 @@ namespace Velvario.PrintEngine
             // This must be captured before PrintableDocument is replaced. A newly chosen document
             // always opens in the one-page view; re-previewing the same one keeps the current
             // view.
-            bool np = doc != PrintableDocument;
+            bool newDocument = doc != PrintableDocument;
 
             if (PrintableDocument != null && doc != PrintableDocument)
             {
@@ -502,17 +502,17 @@ namespace Velvario.PrintEngine
                 SmallPageSize.Width = MinimumPageSize.Width;
             }
 
-            // Despite the name, this is the height that keeps the page's aspect ratio for the
-            // current width. The thumbnail is then shrunk on whichever axis overflows its cell.
-            int smallWidth = (int)(SmallPageSize.Width / pageRatio);
+            // The height that keeps the page's aspect ratio for the current width. The thumbnail
+            // is then shrunk on whichever axis overflows its cell.
+            int smallHeight = (int)(SmallPageSize.Width / pageRatio);
 
-            if (smallWidth > SmallPageSize.Height)
+            if (smallHeight > SmallPageSize.Height)
             {
                 SmallPageSize.Width = (int)(SmallPageSize.Height * pageRatio);
             }
             else
             {
-                SmallPageSize.Height = smallWidth;
+                SmallPageSize.Height = smallHeight;
             }
 
             // Enforcing the minimum height last can make thumbnails larger than their cell, and
@@ -530,7 +530,7 @@ namespace Velvario.PrintEngine
             SetScrollbarValue(hScrollBar1, 0);
             SetScrollbarValue(vScrollBar1, 0);
 
-            SwitchToPreviewType(np ? PreviewTypes.OnePage : PreviewType, np ? 0 : Math.Min(CurrentPageIndex, doc.NumberOfPages - 1));
+            SwitchToPreviewType(newDocument ? PreviewTypes.OnePage : PreviewType, newDocument ? 0 : Math.Min(CurrentPageIndex, doc.NumberOfPages - 1));
 
             // Visible thumbnails are queued only after the cache and layout exist, because
             // placement depends on SmallPageSize and the scroll values.
@@ -1284,15 +1284,15 @@ namespace Velvario.PrintEngine
                 SmallPageSize.Width = MinimumPageSize.Width;
             }
 
-            int smallWidth = (int)(SmallPageSize.Width / pageRatio);
+            int smallHeight = (int)(SmallPageSize.Width / pageRatio);
 
-            if (smallWidth > SmallPageSize.Height)
+            if (smallHeight > SmallPageSize.Height)
             {
                 SmallPageSize.Width = (int)(SmallPageSize.Height * pageRatio);
             }
             else
             {
-                SmallPageSize.Height = smallWidth;
+                SmallPageSize.Height = smallHeight;
             }
 
             if (SmallPageSize.Height < MinimumPageSize.Height)
