@@ -373,7 +373,7 @@ namespace Velvario.ChartEngine
                 {
                     var dataPoint = series.Data[0];
                     // The same y mapping as the gridlines, raised by 1 pixel.
-                    float y = (max - (float)dataPoint.Y) * sepValue - 1;
+                    float y = (max - dataPoint.Y) * sepValue - 1;
 
                     graphics.FillEllipse(new SolidBrush(series.Color),
                         stepX * (this.m_LabelsOnX.Count(label => label.OrderId < dataPoint.Label.OrderId) + 1),
@@ -385,7 +385,7 @@ namespace Velvario.ChartEngine
                     {
                         var dataPoint = series.Data[j];
                         float x = stepX * (this.m_LabelsOnX.Count(label => label.OrderId < dataPoint.Label.OrderId) + 1);
-                        float y = (max - (float)dataPoint.Y) * sepValue - 1;
+                        float y = (max - dataPoint.Y) * sepValue - 1;
 
                         onePointSeriesPoints[j] = new PointF(x, y);
                     }

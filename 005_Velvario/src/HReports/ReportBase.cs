@@ -140,15 +140,13 @@ namespace Velvario.HReports
             }
 
             Table key = null;
-            Table table2 = null;
             // Both the name and the resource flag must match. Null is returned when no table
             // matches.
-            foreach (Table table3 in ParentFile.Tables)
+            foreach (Table table in ParentFile.Tables)
             {
-                table2 = table3;
-                if ((table2.Name == sTableName) && (table2.ResourceFlag == bResourceFlag))
+                if ((table.Name == sTableName) && (table.ResourceFlag == bResourceFlag))
                 {
-                    key = table2;
+                    key = table;
                     break;
                 }
             }

@@ -545,7 +545,7 @@ namespace Velvario.HReports
 
     public RepRelation GetAt(int index)
     {
-      return (RepRelation)base[index];
+      return base[index];
     }
     //Only draw for the first object
     public void Draw(Graphics g, float x, float y)
@@ -562,7 +562,7 @@ namespace Velvario.HReports
         g.DrawLine(Pens.Black, x, curY - 1, x + nID + nName + nType + nLag, curY - 1);
         for (int i = 0; i < Count; i++)
         {
-          RepRelation _r = (RepRelation)base[i];
+          RepRelation _r = base[i];
           StringFormat _sf = new StringFormat(StringFormatFlags.FitBlackBox | StringFormatFlags.NoWrap | StringFormatFlags.NoClip); // Allow One Line Only
           _sf.Trimming = StringTrimming.EllipsisCharacter;
           g.DrawString(_r.sID, _ft, Brushes.Black, x, curY);
@@ -665,7 +665,7 @@ namespace Velvario.HReports
     }
     public RepSchedule GetAt(int index)
     {
-      return (RepSchedule)base[index];
+      return base[index];
     }
     //Only draw for the first object
     public void Draw(Graphics g, float x, float y)
@@ -694,7 +694,7 @@ namespace Velvario.HReports
         _sf.Trimming = StringTrimming.EllipsisCharacter;
         for (int i = 0; i < Count; i++)
         {
-          RepSchedule _r = (RepSchedule)base[i];
+          RepSchedule _r = base[i];
           curX = x;
           g.DrawString(_r.sID, _ft, Brushes.Black, curX, curY);
           curX += nID;

@@ -549,8 +549,7 @@ namespace Velvario.HReports
         /// <returns></returns>
         public string CEscape(string _input)
         {
-            string escaped = "\"" + (_input ?? "").Replace("\"", "\"\"") + "\"";
-            return escaped;
+            return "\"" + (_input ?? "").Replace("\"", "\"\"") + "\"";
 
         }
 

@@ -117,7 +117,7 @@ namespace Velvario.HReports
                 CurrentRow._RepPredecessors = new RepRelationsList(CurrentRow,true);
                 for (int j=0;j<CurrentTask.Predecessors.Count;j++)
                 {
-                  CurrentRow._RepPredecessors.Add(new RepRelation(CurrentRow,(MPPRelation)CurrentTask.Predecessors[j]));
+                  CurrentRow._RepPredecessors.Add(new RepRelation(CurrentRow,CurrentTask.Predecessors[j]));
                 }
               }
 
@@ -127,7 +127,7 @@ namespace Velvario.HReports
                 CurrentRow._RepSuccessors = new RepRelationsList(CurrentRow,false);
                 for (int j=0;j<CurrentTask.Successors.Count;j++)
                 {
-                  CurrentRow._RepSuccessors.Add(new RepRelation(CurrentRow,(MPPRelation)CurrentTask.Successors[j]));
+                  CurrentRow._RepSuccessors.Add(new RepRelation(CurrentRow,CurrentTask.Successors[j]));
                 }
               }
               

@@ -174,7 +174,7 @@ namespace Velvario.HReports
                     Task parent = task.ParentTask;			// Determine if the task is "visible" if you had the outline open
 
                     // Tasks with UniqueID 0 or lower and null placeholder tasks never get a row.
-                    if (((int)(task.UniqueID) > 0) && (!task.IsNull))
+                    if ((task.UniqueID > 0) && (!task.IsNull))
                     {
                         // A task is left out when any ancestor with a positive UniqueID is
                         // collapsed, matching what an open outline would show.

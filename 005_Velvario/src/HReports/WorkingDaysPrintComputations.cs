@@ -106,7 +106,7 @@ namespace Velvario.HReports
             foreach (MPXCalendar Cal in SReport.GetBaseCalendars())
             {
 
-                SReport.FillCalendars((MPXCalendar)Cal);
+                SReport.FillCalendars(Cal);
 
                 // Each calendar takes its base rows, its exception rows and six more rows; e.g. 7
                 // base and 3 exceptions give 16 rows.
@@ -195,7 +195,7 @@ namespace Velvario.HReports
 
                 // Ceiling division of page count by columns; with one column this equals the
                 // number of row-pages.
-                return (PagesInfo.Count % m_NumberOfColumns == 0 ? 0 : 1) + ((int)PagesInfo.Count / m_NumberOfColumns);
+                return (PagesInfo.Count % m_NumberOfColumns == 0 ? 0 : 1) + (PagesInfo.Count / m_NumberOfColumns);
             }
         }
 

@@ -31,8 +31,7 @@ namespace Velvario.Print.DatePicker
 
         private bool IsTimeEditorShown()
         {
-            var b = timeEditor.Visible;
-            return b;
+            return timeEditor.Visible;
         }
 
         /// <summary>
