@@ -420,19 +420,19 @@ namespace Velvario.HReports
 
             string strl;
             string strsep = CommaInternational;
-            string strkk;
+            string titlePadding;
 
-            strkk = "";
+            titlePadding = "";
             // The title lines are padded on each side with half as many separators as there are
             // columns, which roughly centres them in a spreadsheet. With 6 columns, 3 separators
             // go before and 3 after the title.
             for (int j = 0; j < ((mGrid.TColumns.Count/2) ); j++)
             {
-                strkk += strsep;
+                titlePadding += strsep;
             }
-            strl = strkk + CEscape(Definition.Name + " " + KeyAsOf + " " + GetMPPCurrentDate()) + strkk;
+            strl = titlePadding + CEscape(Definition.Name + " " + KeyAsOf + " " + GetMPPCurrentDate()) + titlePadding;
             strw.WriteLine(strl);
-            strl = strkk + CEscape(mGrid.mFile.ProjectHeader.ProjectTab) + strkk;
+            strl = titlePadding + CEscape(mGrid.mFile.ProjectHeader.ProjectTab) + titlePadding;
             strw.WriteLine(strl);
 
             strw.WriteLine("");

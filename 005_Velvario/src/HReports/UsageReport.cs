@@ -209,8 +209,8 @@ namespace Velvario.HReports
 
                             Items.Add(cfItem);
 
-                            CFItem task2 = cfItem;
-                            task2.children = new List<CFItem>();
+                            CFItem taskItem = cfItem;
+                            taskItem.children = new List<CFItem>();
 
 
                             for (int j = 0; j < task.ResourceAssignments.Count; j++)
@@ -234,7 +234,7 @@ namespace Velvario.HReports
                                     cfItem.assignment = assignment;
 
                                     Items.Add(cfItem);
-                                    task2.children.Add(cfItem);
+                                    taskItem.children.Add(cfItem);
                                 }
                             }
                         }
@@ -256,8 +256,8 @@ namespace Velvario.HReports
 
                         Items.Add(cfItem);
 
-                        CFItem task22 = cfItem;
-                        task22.children = new List<CFItem>();
+                        CFItem resourceItem = cfItem;
+                        resourceItem.children = new List<CFItem>();
 
 
                         for (int j = 0; j < resource.ResourceAssignments.Count; j++) {
@@ -273,7 +273,7 @@ namespace Velvario.HReports
                                 cfItem.assignment = assignment;
 
                                 Items.Add(cfItem);
-                                task22.children.Add(cfItem);
+                                resourceItem.children.Add(cfItem);
                             }
                         }
                     }
