@@ -228,7 +228,7 @@ namespace Velvario.Print.DatePicker.Calendar
             // AbbreviatedDayNames is indexed by DayOfWeek with Sunday at 0, so the loop wraps from
             // Saturday back to Sunday.
             var dayOfWeek = FirstDayOfWeek;
-            for (int index = 0; index < 7; index++)
+            for (int index = 0; index < NumberOfDaysInWeek; index++)
             {
                 var label = new Label
                     {
@@ -419,7 +419,7 @@ namespace Velvario.Print.DatePicker.Calendar
             var daysInPreviousMonth = (firstDayOfWeek.DayOfWeek - FirstDayOfWeek);
 
             if (daysInPreviousMonth < 0)
-                daysInPreviousMonth += 7;
+                daysInPreviousMonth += NumberOfDaysInWeek;
 
             daysIntroduced += daysInPreviousMonth;
 
@@ -453,7 +453,7 @@ namespace Velvario.Print.DatePicker.Calendar
         {
             // Wraps to the next row after seven cells; the callers never place more than 42
             // labels, so the row stays below 6.
-            if (columnIndex >= 7)
+            if (columnIndex >= NumberOfDaysInWeek)
             {
                 rowIndex++;
                 columnIndex = 0;
