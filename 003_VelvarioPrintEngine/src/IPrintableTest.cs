@@ -56,8 +56,7 @@ namespace Velvario.PrintEngine
          {
             // Every read builds new PrinterSettings, so the default printer's page settings are
             // queried again each time.
-            PrinterSettings ps = new PrinterSettings();
-            return ps.DefaultPageSettings;
+            return new PrinterSettings().DefaultPageSettings;
          }
       }
 
