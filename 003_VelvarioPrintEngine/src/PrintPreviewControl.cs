@@ -406,8 +406,8 @@ namespace Velvario.PrintEngine
                         // Scale that fits the page inside the panel less a 30-pixel margin. For
                         // example, a 767x473 panel and an 850x1100 image give min(0.87, 0.40) =
                         // 0.40, so the page is drawn at 340x440 and centered.
-                        float fbsc = Math.Min((float)(panel1.Width - 30) / (float)bmp.Width, (float)(panel1.Height - 30) / (float)bmp.Height);
-                        Rectangle r1 = new Rectangle(0, 0, (int)(bmp.Width * fbsc), (int)(bmp.Height * fbsc));
+                        float ratio = Math.Min((float)(panel1.Width - 30) / (float)bmp.Width, (float)(panel1.Height - 30) / (float)bmp.Height);
+                        Rectangle r1 = new Rectangle(0, 0, (int)(bmp.Width * ratio), (int)(bmp.Height * ratio));
                         r1.Offset((panel1.Width - r1.Width) / 2, (panel1.Height - r1.Height) / 2);
                         return r1;
                     }
@@ -419,12 +419,12 @@ namespace Velvario.PrintEngine
                         // minus the scroll offset. A grid smaller than the panel is centered.
                         int X = 10 + (SmallPageSize.Width + SpaceBetweenPages.Width) * Column - hScrollBar1.Value;
                         int Y = 10 + (SmallPageSize.Height + SpaceBetweenPages.Height) * Row - vScrollBar1.Value;
-                        Rectangle rbsr = new Rectangle(new Point(X, Y), SmallPageSize);
+                        Rectangle pageRect = new Rectangle(new Point(X, Y), SmallPageSize);
                         int GlobalWidth = (SmallPageSize.Width + SpaceBetweenPages.Width) * PrintableDocument.NumberOfColumns;
                         int GlobalHeight = (SmallPageSize.Height + SpaceBetweenPages.Height) * PrintableDocument.NumberOfRows;
-                        if (GlobalWidth < panel1.Width) rbsr.Offset((panel1.Width - GlobalWidth) / 2, 0);
-                        if (GlobalHeight < panel1.Height) rbsr.Offset(0, (panel1.Height - GlobalHeight) / 2);
-                        return rbsr;
+                        if (GlobalWidth < panel1.Width) pageRect.Offset((panel1.Width - GlobalWidth) / 2, 0);
+                        if (GlobalHeight < panel1.Height) pageRect.Offset(0, (panel1.Height - GlobalHeight) / 2);
+                        return pageRect;
                     }
 			}
 			return new Rectangle(-10,-10,1,1); // compiller happyness
@@ -473,7 +473,7 @@ namespace Velvario.PrintEngine
 			{
 				// Page width over height. For example, 850x1100 gives about 0.77. Every later
 				// width or height of the small page is derived from this ratio.
-				float app = (float)this.PrintableDocument.PageSettings.Bounds.Width / (float)this.PrintableDocument.PageSettings.Bounds.Height;
+				float pageRatio = (float)this.PrintableDocument.PageSettings.Bounds.Width / (float)this.PrintableDocument.PageSettings.Bounds.Height;
 				// Turns MinimumPageSize to match the page orientation (wider than tall for
 				// landscape), so the minimum never forces a portrait thumbnail onto a landscape
 				// page. The swap stays in the static field and carries over to later previews.
@@ -484,14 +484,14 @@ namespace Velvario.PrintEngine
 				// Fits the thumbnail into the cell while keeping the aspect ratio. With 353x206
 				// and a ratio of 0.77, the height would be 458, which is more than 206, so the
 				// width shrinks to 158 instead.
-				int ap = (int)((float)SmallPageSize.Width / app);
-				if (ap > SmallPageSize.Height) SmallPageSize.Width = (int)((float)SmallPageSize.Height * app);
-				else SmallPageSize.Height = ap;
+				int smallHeight = (int)((float)SmallPageSize.Width / pageRatio);
+				if (smallHeight > SmallPageSize.Height) SmallPageSize.Width = (int)((float)SmallPageSize.Height * pageRatio);
+				else SmallPageSize.Height = smallHeight;
 				// The minimum height wins over fitting the panel, so thumbnails can overflow the
 				// panel. In that case the multiple pages view shows scrollbars.
 				if (SmallPageSize.Height < MinimumPageSize.Height) {
 					SmallPageSize.Height = MinimumPageSize.Height;
-					SmallPageSize.Width = (int)((float)SmallPageSize.Height * app);
+					SmallPageSize.Width = (int)((float)SmallPageSize.Height * pageRatio);
 				}
 			}
 			// The cache is built after SmallPageSize is final, because the thumbnails are rendered
@@ -516,9 +516,9 @@ namespace Velvario.PrintEngine
 		{
 			// The panel bounds converted to client coordinates give the area visible inside the
 			// panel. Only pages intersecting it are queued.
-			Rectangle ptrcl = this.panel1.RectangleToClient(this.panel1.Bounds);
+			Rectangle visibleArea = this.panel1.RectangleToClient(this.panel1.Bounds);
 			for (int i=0;i<PrintableDocument.NumberOfPages;i++)
-				if (ptrcl.IntersectsWith(this.GetPlacementForPage(i, PreviewTypes.MultiplePages)))
+				if (visibleArea.IntersectsWith(this.GetPlacementForPage(i, PreviewTypes.MultiplePages)))
 			    	this.PagesToPreload.Add(i);
 		}
 
@@ -676,17 +676,17 @@ namespace Velvario.PrintEngine
                         {
                             // Each page is drawn only if it overlaps both the panel and the
                             // current clip region.
-                            Rectangle rbsr = GetPlacementForPage(j, PreviewType);
-                            if (r.IntersectsWith(rbsr))
-                                if (g.ClipBounds.IntersectsWith(rbsr))
+                            Rectangle pageRect = GetPlacementForPage(j, PreviewType);
+                            if (r.IntersectsWith(pageRect))
+                                if (g.ClipBounds.IntersectsWith(pageRect))
                                     if (!PagesToPreload.Contains(j))
                                     {
                                         PageImage PI = Cache.GetImageForPageOfIndex(j);
                                         if (PI.HasSmallImageInStorage)
                                         {
                                             Image im = PI.ImageSmall;
-                                            if (im != null) g.DrawImageUnscaled(im, rbsr.Left, rbsr.Top);
-                                            this.DrawShadowTo(rbsr, g);
+                                            if (im != null) g.DrawImageUnscaled(im, pageRect.Left, pageRect.Top);
+                                            this.DrawShadowTo(pageRect, g);
                                         }
                                         else
                                             if (this.PagesToPreload.Count == 0) this.PagesToPreload.Insert(0, j);
