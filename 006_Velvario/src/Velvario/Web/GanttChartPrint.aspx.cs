@@ -182,7 +182,7 @@ namespace Velvario.Web
                 }
                 else
                 {
-                    this.FinishIndex = i30.Print();
+                    this.FinishIndex = PrintThrottle.Print();
                 }
 
                 Initialize();
@@ -426,7 +426,7 @@ namespace Velvario.Web
 
                 bool BarFormat = Request["BarFormat"] != null ? Request["BarFormat"].ToLower() != "false" : true;
 
-                Table phantom_of_the_opera = new Table();
+                Table sheetTable = new Table();
                 int page_number = 0;
                 int vpage = 0; //vertical page counter
 
@@ -460,32 +460,32 @@ namespace Velvario.Web
                         }
 
                         //*********************************************** PAGE STARTS
-                        phantom_of_the_opera = new Table();
+                        sheetTable = new Table();
 
-                        phantom_of_the_opera.Style.Add("page-break-after", "always");
-                        phantom_of_the_opera.CellPadding = 0;
-                        phantom_of_the_opera.CellSpacing = 0;
-                        phantom_of_the_opera.BorderWidth = Unit.Parse("0px");
+                        sheetTable.Style.Add("page-break-after", "always");
+                        sheetTable.CellPadding = 0;
+                        sheetTable.CellSpacing = 0;
+                        sheetTable.BorderWidth = Unit.Parse("0px");
 
-                        TableRow latex = new TableRow();
-                        TableCell dental_floss = new TableCell();
-                        dental_floss.ColumnSpan = 2;
-                        Image invisible_ink_topmargin = new Image();
-                        invisible_ink_topmargin.ImageUrl = ImagesPath + "pix.gif";
-                        invisible_ink_topmargin.Width = Unit.Parse("1px");
-                        invisible_ink_topmargin.Height = Unit.Parse((int)(this._mgTop * this._PixelsPerInch) + "px");
-                        invisible_ink_topmargin.BorderWidth = Unit.Parse("0px");
+                        TableRow sheetRow = new TableRow();
+                        TableCell sheetCell = new TableCell();
+                        sheetCell.ColumnSpan = 2;
+                        Image topMarginImage = new Image();
+                        topMarginImage.ImageUrl = ImagesPath + "pix.gif";
+                        topMarginImage.Width = Unit.Parse("1px");
+                        topMarginImage.Height = Unit.Parse((int)(this._mgTop * this._PixelsPerInch) + "px");
+                        topMarginImage.BorderWidth = Unit.Parse("0px");
 
 
-                        latex = new TableRow();
-                        dental_floss = new TableCell();
-                        Image invisible_ink_leftmargin = new Image();
-                        invisible_ink_leftmargin.ImageUrl = ImagesPath + "pix.gif";
-                        invisible_ink_leftmargin.Width = Unit.Parse((int)(this._mgLeft * this._PixelsPerInch) + "px");
-                        invisible_ink_leftmargin.Height = Unit.Parse("1px");
-                        invisible_ink_leftmargin.BorderWidth = Unit.Parse("0px");
+                        sheetRow = new TableRow();
+                        sheetCell = new TableCell();
+                        Image leftMarginImage = new Image();
+                        leftMarginImage.ImageUrl = ImagesPath + "pix.gif";
+                        leftMarginImage.Width = Unit.Parse((int)(this._mgLeft * this._PixelsPerInch) + "px");
+                        leftMarginImage.Height = Unit.Parse("1px");
+                        leftMarginImage.BorderWidth = Unit.Parse("0px");
 
-                        dental_floss = new TableCell();
+                        sheetCell = new TableCell();
                         Table pagetable = new Table();
                         pagetable.Width = Unit.Parse(this._pagewidth.ToString() + "px");
                         pagetable.Height = Unit.Parse((this._pageheight).ToString() + "px");
@@ -494,14 +494,14 @@ namespace Velvario.Web
                         pagetable.BorderWidth = Unit.Parse("1px");
                         pagetable.BorderColor = Color.Black;
 
-                        TableRow butter_brickle = new TableRow();
-                        TableCell taste_of_summer = new TableCell();
-                        taste_of_summer.VerticalAlign = VerticalAlign.Top;
+                        TableRow pageRow = new TableRow();
+                        TableCell pageCell = new TableCell();
+                        pageCell.VerticalAlign = VerticalAlign.Top;
 
-                        Table everwhite = new Table();
-                        everwhite.Width = Unit.Parse(this.ShareView ? this._pagewidth * horizontalpcnt / 100 + "px" : "100%");
-                        everwhite.CellPadding = 0;
-                        everwhite.CellSpacing = 0;
+                        Table contentTable = new Table();
+                        contentTable.Width = Unit.Parse(this.ShareView ? this._pagewidth * horizontalpcnt / 100 + "px" : "100%");
+                        contentTable.CellPadding = 0;
+                        contentTable.CellSpacing = 0;
 
                         int OTaskCnt2 = Ctindex;
                         OTaskCnt = 0;
@@ -525,12 +525,12 @@ namespace Velvario.Web
                         righttable.BorderWidth = Unit.Parse("0px");
 
 
-                        TableRow rsushi = new TableRow(); righttable.Rows.Add(rsushi);
-                        TableCell rtacos = new TableCell(); rsushi.Cells.Add(rtacos);
-                        rtacos.VerticalAlign = VerticalAlign.Top;
+                        TableRow sharedRow = new TableRow(); righttable.Rows.Add(sharedRow);
+                        TableCell gridCell = new TableCell(); sharedRow.Cells.Add(gridCell);
+                        gridCell.VerticalAlign = VerticalAlign.Top;
 
-                        TableCell rchalupas = new TableCell(); rsushi.Cells.Add(rchalupas);
-                        rchalupas.VerticalAlign = VerticalAlign.Top;
+                        TableCell chartCell = new TableCell(); sharedRow.Cells.Add(chartCell);
+                        chartCell.VerticalAlign = VerticalAlign.Top;
 
                         if (this.ShowTaskNotesShowTime)
                         {
@@ -569,31 +569,31 @@ namespace Velvario.Web
                                     int start_linenumber = this.ShowTaskNotesLinesLeftForTask == -1 ? 0 : lin.Count - ShowTaskNotesLinesLeftForTask;//proper index to show for task notes continued in a new page
                                     for (; start_linenumber < lin.Count; start_linenumber++)
                                     {
-                                        TableRow sorbyte = new TableRow();
-                                        sorbyte.Height = (Unit)(rh * 4 / 5 + 2);
+                                        TableRow notesRow = new TableRow();
+                                        notesRow.Height = (Unit)(rh * 4 / 5 + 2);
 
-                                        if ((1 + line_counter) * Convert.ToInt32(sorbyte.Height.Value) > this._pageheight - lh) //adding 1 for the header of the page
+                                        if ((1 + line_counter) * Convert.ToInt32(notesRow.Height.Value) > this._pageheight - lh) //adding 1 for the header of the page
                                         {
                                             start_linenumber--;
                                             break;
                                         }
 
-                                        TableCell ptella = new TableCell();
-                                        ptella.Width = (Unit)30;
-                                        ptella.Text = start_linenumber == 0 ? Tasks[tni].VisibleID.ToString() : ""; 
-                                        ptella.Font.Size = (FontUnit)8;
-                                        sorbyte.Cells.Add(ptella); //setting task number
+                                        TableCell notesCell = new TableCell();
+                                        notesCell.Width = (Unit)30;
+                                        notesCell.Text = start_linenumber == 0 ? Tasks[tni].VisibleID.ToString() : ""; 
+                                        notesCell.Font.Size = (FontUnit)8;
+                                        notesRow.Cells.Add(notesCell); //setting task number
                                         
-                                        ptella = new TableCell();
-                                        ptella.Text = HttpUtility.HtmlEncode(lin[start_linenumber] as string);
-                                        ptella.Font.Size = (FontUnit)8;
+                                        notesCell = new TableCell();
+                                        notesCell.Text = HttpUtility.HtmlEncode(lin[start_linenumber] as string);
+                                        notesCell.Font.Size = (FontUnit)8;
                                         if (start_linenumber == 0)
                                         {
-                                            ptella.Font.Bold = true;
+                                            notesCell.Font.Bold = true;
                                         }   
     
-                                        sorbyte.Cells.Add(ptella); //setting string as cell text
-                                        everwhite.Rows.Add(sorbyte); //adding line to virtual table
+                                        notesRow.Cells.Add(notesCell); //setting string as cell text
+                                        contentTable.Rows.Add(notesRow); //adding line to virtual table
                                         line_counter++;
                                     }
                                     if (start_linenumber >= lin.Count)
@@ -640,7 +640,7 @@ namespace Velvario.Web
                                                 {
                                                     column_titles.Cells.Add(t.Title_ToCell());
                                                 }
-                                                everwhite.Rows.Add(column_titles);
+                                                contentTable.Rows.Add(column_titles);
                                             }
                                         }
                                         catch (Exception ex)
@@ -663,37 +663,37 @@ namespace Velvario.Web
 
                                             int indent = Tasks[ti].OutlineLevel - first_outline;
 
-                                            TableRow rinshua = new TableRow(); 
-                                            rinshua.ID = "item_" + ti.ToString();
-                                            rinshua.Height = Unit.Parse(rh.ToString()+"px");
+                                            TableRow taskRow = new TableRow(); 
+                                            taskRow.ID = "item_" + ti.ToString();
+                                            taskRow.Height = Unit.Parse(rh.ToString()+"px");
 
                                             foreach (TColumn t in columns)
                                             {
                                                 TextStyle tstyle = t.Fixed ? CView.TextStyles[1] : Velvario.HReports.RTextStyles.GetStyle(Tasks[ti], CView);
 
-                                                TableCell hawaii = t.Data_ToCell(Tasks[ti], ti);
+                                                TableCell taskCell = t.Data_ToCell(Tasks[ti], ti);
                                     
                                                 if (t.FieldType == 14) //if task name indent
                                                 {
-                                                    hawaii.Style.Add("TEXT-INDENT", (indent * 16) + "px");
+                                                    taskCell.Style.Add("TEXT-INDENT", (indent * 16) + "px");
                                                 }
 
-                                                hawaii.Font.Bold = tstyle.Bold;
-                                                hawaii.Font.Italic = tstyle.Italic;
-                                                hawaii.Font.Underline = tstyle.Underline;
-                                                hawaii.Font.Name = tstyle.FontName;
-                                                hawaii.Font.Size = new FontUnit(tstyle.FontSize.ToString() + "pt");
-                                                hawaii.ForeColor = tstyle.CellColor;
-                                                hawaii.Style.Add("border-right", "1px outset");
+                                                taskCell.Font.Bold = tstyle.Bold;
+                                                taskCell.Font.Italic = tstyle.Italic;
+                                                taskCell.Font.Underline = tstyle.Underline;
+                                                taskCell.Font.Name = tstyle.FontName;
+                                                taskCell.Font.Size = new FontUnit(tstyle.FontSize.ToString() + "pt");
+                                                taskCell.ForeColor = tstyle.CellColor;
+                                                taskCell.Style.Add("border-right", "1px outset");
 
-                                                rinshua.Cells.Add(hawaii);
+                                                taskRow.Cells.Add(taskCell);
                                             }
-                                            everwhite.Rows.Add(rinshua);
+                                            contentTable.Rows.Add(taskRow);
                                         }
 
                                         if (this.ShareView && horizontalpcnt < 100)
                                         {
-                                            rtacos.Controls.Add(everwhite);
+                                            gridCell.Controls.Add(contentTable);
                                             this._pagewidth = this._pagewidth - columns.Width - 10;
                                             if (this._pagewidth < 1)
                                             {
@@ -708,11 +708,11 @@ namespace Velvario.Web
                                                 Utils.SetTime000(ref d2);
                                                 columns_done = true;
 
-                                                everwhite = new Table();
-                                                everwhite.Width = Unit.Parse(this._pagewidth + "px");
-                                                everwhite.Height = Unit.Parse("1px");
-                                                everwhite.CellPadding = 0;
-                                                everwhite.CellSpacing = 0;
+                                                contentTable = new Table();
+                                                contentTable.Width = Unit.Parse(this._pagewidth + "px");
+                                                contentTable.Height = Unit.Parse("1px");
+                                                contentTable.CellPadding = 0;
+                                                contentTable.CellSpacing = 0;
                                             }
                                         }
                                         else if (ColumnColl.AreColumnsStillToPrint)
@@ -735,93 +735,93 @@ namespace Velvario.Web
 
                                 rh = 21;
 
-                                StringBuilder ihere = new StringBuilder();
-                                ihere.Append("GenerateImage.aspx?What=GCBackTiers");
-                                ihere.Append("&Height=10");
-                                ihere.Append("&DateFrom=");
-                                ihere.Append(d1.ToString());
-                                ihere.Append("&Width=");
-                                ihere.Append(this._pagewidth.ToString());
+                                StringBuilder backUrl = new StringBuilder();
+                                backUrl.Append("GenerateImage.aspx?What=GCBackTiers");
+                                backUrl.Append("&Height=10");
+                                backUrl.Append("&DateFrom=");
+                                backUrl.Append(d1.ToString());
+                                backUrl.Append("&Width=");
+                                backUrl.Append(this._pagewidth.ToString());
 
-                                ihere.Append("&TsSize=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["TsSize"]));
-                                ihere.Append("&NumTiers=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["NumTiers"]));
-                                ihere.Append("&TopUnits=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["TopUnits"]));
-                                ihere.Append("&TopCount=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["TopCount"]));
-                                ihere.Append("&MiddleUnits=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["MiddleUnits"]));
-                                ihere.Append("&MiddleCount=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["MiddleCount"]));
-                                ihere.Append("&BottomUnits=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["BottomUnits"]));
-                                ihere.Append("&BottomCount=");
-                                ihere.Append(HttpUtility.UrlEncode(Request["BottomCount"]));
+                                backUrl.Append("&TsSize=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["TsSize"]));
+                                backUrl.Append("&NumTiers=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["NumTiers"]));
+                                backUrl.Append("&TopUnits=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["TopUnits"]));
+                                backUrl.Append("&TopCount=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["TopCount"]));
+                                backUrl.Append("&MiddleUnits=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["MiddleUnits"]));
+                                backUrl.Append("&MiddleCount=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["MiddleCount"]));
+                                backUrl.Append("&BottomUnits=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["BottomUnits"]));
+                                backUrl.Append("&BottomCount=");
+                                backUrl.Append(HttpUtility.UrlEncode(Request["BottomCount"]));
 
-                                ihere.Append("&BackColor=255.255.255.255");
+                                backUrl.Append("&BackColor=255.255.255.255");
 
-                                ihere.Append("&PWSD=");
-                                ihere.Append(this.ProjectWeekStartDay.ToString());
-                                ihere.Append("&lng=" + HttpUtility.UrlEncode(Request["lng"]));
+                                backUrl.Append("&PWSD=");
+                                backUrl.Append(this.ProjectWeekStartDay.ToString());
+                                backUrl.Append("&lng=" + HttpUtility.UrlEncode(Request["lng"]));
                             
-                                ihere.Append("&mppfile=");
-                                ihere.Append(HttpUtility.UrlEncode(mppfile));
-                                ihere.Append((pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name));
-                                everwhite.BackImageUrl = ihere.ToString();
+                                backUrl.Append("&mppfile=");
+                                backUrl.Append(HttpUtility.UrlEncode(mppfile));
+                                backUrl.Append((pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name));
+                                contentTable.BackImageUrl = backUrl.ToString();
 
                                 if (vpage >= 0)
                                 {
-                                    TableRow grassview = new TableRow();
-                                    grassview.Height = Unit.Parse(hh.ToString() + "px");
-                                    Image grass_raccoon = new Image();
+                                    TableRow headerRow = new TableRow();
+                                    headerRow.Height = Unit.Parse(hh.ToString() + "px");
+                                    Image headerImage = new Image();
 
-                                    StringBuilder grass_secret = new StringBuilder();
-                                    grass_secret.Append("GenerateImage.aspx?What=GCHeaderTiers");
-                                    grass_secret.Append("&Height=" + hh);
-                                    grass_secret.Append("&DateFrom=");
-                                    grass_secret.Append(d1.ToString());
-                                    grass_secret.Append("&Width=");
-                                    grass_secret.Append(this._pagewidth.ToString());
-                                    grass_secret.Append("&TsSize=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["TsSize"]));
-                                    grass_secret.Append("&NumTiers=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["NumTiers"]));
-                                    grass_secret.Append("&TopUnits=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["TopUnits"]));
-                                    grass_secret.Append("&TopCount=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["TopCount"]));
-                                    grass_secret.Append("&MiddleUnits=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["MiddleUnits"]));
-                                    grass_secret.Append("&MiddleCount=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["MiddleCount"]));
-                                    grass_secret.Append("&BottomUnits=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["BottomUnits"]));
-                                    grass_secret.Append("&BottomCount=");
-                                    grass_secret.Append(HttpUtility.UrlEncode(Request["BottomCount"]));
+                                    StringBuilder headerUrl = new StringBuilder();
+                                    headerUrl.Append("GenerateImage.aspx?What=GCHeaderTiers");
+                                    headerUrl.Append("&Height=" + hh);
+                                    headerUrl.Append("&DateFrom=");
+                                    headerUrl.Append(d1.ToString());
+                                    headerUrl.Append("&Width=");
+                                    headerUrl.Append(this._pagewidth.ToString());
+                                    headerUrl.Append("&TsSize=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["TsSize"]));
+                                    headerUrl.Append("&NumTiers=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["NumTiers"]));
+                                    headerUrl.Append("&TopUnits=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["TopUnits"]));
+                                    headerUrl.Append("&TopCount=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["TopCount"]));
+                                    headerUrl.Append("&MiddleUnits=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["MiddleUnits"]));
+                                    headerUrl.Append("&MiddleCount=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["MiddleCount"]));
+                                    headerUrl.Append("&BottomUnits=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["BottomUnits"]));
+                                    headerUrl.Append("&BottomCount=");
+                                    headerUrl.Append(HttpUtility.UrlEncode(Request["BottomCount"]));
 
-                                    grass_secret.Append("&BackColor=255.255.255.255");
-                                    grass_secret.Append("&PWSD=");
-                                    grass_secret.Append(this.ProjectWeekStartDay.ToString());
-                                    grass_secret.Append("&lng=" + HttpUtility.UrlEncode(Request["lng"]));
-                                    grass_secret.Append("&mppfile=" + HttpUtility.UrlEncode(mppfile) + (pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name));
+                                    headerUrl.Append("&BackColor=255.255.255.255");
+                                    headerUrl.Append("&PWSD=");
+                                    headerUrl.Append(this.ProjectWeekStartDay.ToString());
+                                    headerUrl.Append("&lng=" + HttpUtility.UrlEncode(Request["lng"]));
+                                    headerUrl.Append("&mppfile=" + HttpUtility.UrlEncode(mppfile) + (pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name));
 
-                                    grass_raccoon.ImageUrl = grass_secret.ToString();
-                                    grass_raccoon.AlternateText = "Header";
+                                    headerImage.ImageUrl = headerUrl.ToString();
+                                    headerImage.AlternateText = "Header";
 
-                                    TableCell church = new TableCell();
+                                    TableCell headerCell = new TableCell();
 
-                                    church.HorizontalAlign = HorizontalAlign.Left;
+                                    headerCell.HorizontalAlign = HorizontalAlign.Left;
 
-                                    church.VerticalAlign = VerticalAlign.Top;
+                                    headerCell.VerticalAlign = VerticalAlign.Top;
 
-                                    church.Wrap = false;
-                                    church.CssClass = "Header3";
+                                    headerCell.Wrap = false;
+                                    headerCell.CssClass = "Header3";
 
-                                    church.Controls.Add(grass_raccoon);
-                                    grassview.Cells.Add(church);
-                                    everwhite.Rows.Add(grassview);
+                                    headerCell.Controls.Add(headerImage);
+                                    headerRow.Cells.Add(headerCell);
+                                    contentTable.Rows.Add(headerRow);
                                 }
 
                                 //TASKS
@@ -849,18 +849,18 @@ namespace Velvario.Web
                                     DateTime tfinish = (DateTime)Tasks[ot_count].Finish;
 
                                     //TABLE WITH ACTIVITY
-                                    TableRow butterfinger = new TableRow();
+                                    TableRow barRow = new TableRow();
 
-                                    butterfinger.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
+                                    barRow.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
 
-                                    TableCell alibaba = new TableCell();
+                                    TableCell barCell = new TableCell();
 
-                                    alibaba.HorizontalAlign = HorizontalAlign.Left;
-                                    alibaba.VerticalAlign = VerticalAlign.Middle;
-                                    alibaba.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
+                                    barCell.HorizontalAlign = HorizontalAlign.Left;
+                                    barCell.VerticalAlign = VerticalAlign.Middle;
+                                    barCell.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
 
-                                    alibaba.Wrap = false;
-                                    alibaba.CssClass = "ReportSText";
+                                    barCell.Wrap = false;
+                                    barCell.CssClass = "ReportSText";
 
                                     if (Tnull)
                                     {
@@ -869,9 +869,9 @@ namespace Velvario.Web
                                         bbmp.Width = Unit.Parse("1px");
                                         bbmp.Height = Unit.Parse(Utils.HeightPixelsForTask(Tasks[ot_count], CView) + "px");
 
-                                        alibaba.Controls.Add(bbmp);
+                                        barCell.Controls.Add(bbmp);
 
-                                        alibaba.Height = bbmp.Height;
+                                        barCell.Height = bbmp.Height;
                                     }
                                     else
                                     {
@@ -915,7 +915,7 @@ namespace Velvario.Web
                                             icon.Height = Unit.Parse("16px");
                                             icon.ToolTip = Tasks[ot_count].Deadline.ToString();
 
-                                            alibaba.Controls.Add(icon);
+                                            barCell.Controls.Add(icon);
                                         }
 
                                         if (BaselineDuration > 0)
@@ -982,25 +982,25 @@ namespace Velvario.Web
                                             string id = "taskindex" + ot_count;
                                             Session[id] = Tasks[ot_count];
 
-                                            Image ikebana = new Image();
-                                            ikebana.ImageUrl = "GenerateTaskBar.aspx?mppfile=" + HttpUtility.UrlEncode(mppfile) + (pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name) + "&Width=" + (dii + 1) + "&Height=" + Utils.HeightPixelsForTask(Tasks[ot_count], CView) + "&taskindex=" + Tasks[ot_count].UniqueID + "&pixelsperday=" + ppd + "&refdate=" + reftime.Add(tstart - xi) + "&startdate=" + tstart + "&taskrows=" + Utils.NumberOfRowsForTaskForView(Tasks[ot_count], CView) + "&rowheight=" + 21;
-                                            ikebana.Style.Add("position", "relative");
-                                            ikebana.Style.Add("left", (dii_1 - DeadlineIconWidth).ToString());
-                                            ikebana.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
+                                            Image barImage = new Image();
+                                            barImage.ImageUrl = "GenerateTaskBar.aspx?mppfile=" + HttpUtility.UrlEncode(mppfile) + (pass != null ? "&pass=" + HttpUtility.UrlEncode(pass) : "") + "&ViewName=" + HttpUtility.UrlEncode(CView.Name) + "&Width=" + (dii + 1) + "&Height=" + Utils.HeightPixelsForTask(Tasks[ot_count], CView) + "&taskindex=" + Tasks[ot_count].UniqueID + "&pixelsperday=" + ppd + "&refdate=" + reftime.Add(tstart - xi) + "&startdate=" + tstart + "&taskrows=" + Utils.NumberOfRowsForTaskForView(Tasks[ot_count], CView) + "&rowheight=" + 21;
+                                            barImage.Style.Add("position", "relative");
+                                            barImage.Style.Add("left", (dii_1 - DeadlineIconWidth).ToString());
+                                            barImage.Height = (Unit)Utils.HeightPixelsForTask(Tasks[ot_count], CView);
 
-                                            alibaba.Controls.Add(ikebana);
-                                            alibaba.Height = ikebana.Height;
+                                            barCell.Controls.Add(barImage);
+                                            barCell.Height = barImage.Height;
                                         }
                                     }
 
-                                    butterfinger.Cells.Add(alibaba);
-                                    everwhite.Rows.Add(butterfinger);
+                                    barRow.Cells.Add(barCell);
+                                    contentTable.Rows.Add(barRow);
                                 }
 
                                 if (this.ShareView)
                                 {
-                                    rchalupas.Controls.Add(everwhite);
-                                    everwhite = righttable;
+                                    chartCell.Controls.Add(contentTable);
+                                    contentTable = righttable;
                                 
                                     this._pagewidth = totalpixels; // now page is not shrinked!
                                 }
@@ -1010,20 +1010,20 @@ namespace Velvario.Web
                             while (this.ShareView && columns_done && !done_with_linear_timescale);
                         }
 
-                        taste_of_summer.Controls.Add(everwhite);
-                        butter_brickle.Cells.Add(taste_of_summer);
-                        pagetable.Rows.Add(butter_brickle);
+                        pageCell.Controls.Add(contentTable);
+                        pageRow.Cells.Add(pageCell);
+                        pagetable.Rows.Add(pageRow);
 
 
                         //STATUS BAR WITH DATES PAGE NUMBERS
                         if (lh > 0)
                         {
-                            Image harold = new Image();
+                            Image legendImage = new Image();
 
-                            butter_brickle = new TableRow();
-                            taste_of_summer = new TableCell();
-                            taste_of_summer.VerticalAlign = VerticalAlign.Bottom;
-                            taste_of_summer.Height = Unit.Parse(Convert.ToString(lh) + "px");
+                            pageRow = new TableRow();
+                            pageCell = new TableCell();
+                            pageCell.VerticalAlign = VerticalAlign.Bottom;
+                            pageCell.Height = Unit.Parse(Convert.ToString(lh) + "px");
 
 
                             Table pagetable2 = new Table();
@@ -1035,67 +1035,67 @@ namespace Velvario.Web
                             pagetable2.BorderColor = Color.Black;
 
 
-                            TableRow peggy = new TableRow();
+                            TableRow footerRow = new TableRow();
 
-                            TableCell hill = new TableCell();
-                            hill.CssClass = "NormalText";
-                            hill.Width = Unit.Parse(Convert.ToString((int)(this._pagewidth / 3.5)) + "px");
+                            TableCell footerCell = new TableCell();
+                            footerCell.CssClass = "NormalText";
+                            footerCell.Width = Unit.Parse(Convert.ToString((int)(this._pagewidth / 3.5)) + "px");
 
-                            hill.Text = "&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)hill.Width.Value)) + "<BR>&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, lang), (int)hill.Width.Value));
+                            footerCell.Text = "&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "TASK_PROJECT") + ": " + mpp.ProjectHeader.ProjectTab, (int)footerCell.Width.Value)) + "<BR>&nbsp;" + HttpUtility.HtmlEncode(StringToFit(Utils.LangValue(lang, "kFRMODBC_DSA_Drivers_Date") + ": " + Utils.FormatDate(DateTime.Today, lang), (int)footerCell.Width.Value));
 
-                            peggy.Cells.Add(hill);
+                            footerRow.Cells.Add(footerCell);
 
 
                             //IMAGE IN BOTTOM OF PAGE
                             int leghwidth = (this._pagewidth - (int)(this._pagewidth / 3.5));
                             int leghheigh = (lh - 20);
-                            harold.ImageUrl = "GenerateImage.aspx?What=GanttLegend&Width=" + leghwidth.ToString() + "&Height=" + leghheigh.ToString();
-                            harold.Width = Unit.Parse(leghwidth.ToString() + "px");
-                            harold.Height = Unit.Parse(leghheigh.ToString() + "px");
+                            legendImage.ImageUrl = "GenerateImage.aspx?What=GanttLegend&Width=" + leghwidth.ToString() + "&Height=" + leghheigh.ToString();
+                            legendImage.Width = Unit.Parse(leghwidth.ToString() + "px");
+                            legendImage.Height = Unit.Parse(leghheigh.ToString() + "px");
                             
-                            hill = new TableCell();
-                            hill.CssClass = "NormalText";
-                            hill.Width = Unit.Parse(Convert.ToString(this._pagewidth - (int)(this._pagewidth / 3.5)) + "px");
+                            footerCell = new TableCell();
+                            footerCell.CssClass = "NormalText";
+                            footerCell.Width = Unit.Parse(Convert.ToString(this._pagewidth - (int)(this._pagewidth / 3.5)) + "px");
                             if (!this.ShowTaskNotesShowTime)
                             {
-                                hill.Controls.Add(harold);
+                                footerCell.Controls.Add(legendImage);
                             }
-                            peggy.Cells.Add(hill);
-                            pagetable2.Rows.Add(peggy);
-                            peggy = new TableRow();
-                            hill = new TableCell();
-                            hill.ColumnSpan = 2;
-                            hill.Height = Unit.Parse("20px");
+                            footerRow.Cells.Add(footerCell);
+                            pagetable2.Rows.Add(footerRow);
+                            footerRow = new TableRow();
+                            footerCell = new TableCell();
+                            footerCell.ColumnSpan = 2;
+                            footerCell.Height = Unit.Parse("20px");
 
-                            hill.CssClass = "NormalText";
-                            hill.HorizontalAlign = HorizontalAlign.Center;
-                            hill.Text = this.PageLang + (++page_number);
+                            footerCell.CssClass = "NormalText";
+                            footerCell.HorizontalAlign = HorizontalAlign.Center;
+                            footerCell.Text = this.PageLang + (++page_number);
 
-                            peggy.Cells.Add(hill);
-                            pagetable2.Rows.Add(peggy);
+                            footerRow.Cells.Add(footerCell);
+                            pagetable2.Rows.Add(footerRow);
 
-                            taste_of_summer.Controls.Add(pagetable2);
-                            butter_brickle.Cells.Add(taste_of_summer);
-                            pagetable.Rows.Add(butter_brickle);
+                            pageCell.Controls.Add(pagetable2);
+                            pageRow.Cells.Add(pageCell);
+                            pagetable.Rows.Add(pageRow);
                          }
 
-                        dental_floss.Controls.Add(pagetable);
-                        latex.Cells.Add(dental_floss);
+                        sheetCell.Controls.Add(pagetable);
+                        sheetRow.Cells.Add(sheetCell);
 
-                        phantom_of_the_opera.Rows.Add(latex);
+                        sheetTable.Rows.Add(sheetRow);
 
                         //BOTTOM MARGIN
-                        latex = new TableRow();
-                        dental_floss = new TableCell();
-                        dental_floss.ColumnSpan = 2;
-                        Image trickster
+                        sheetRow = new TableRow();
+                        sheetCell = new TableCell();
+                        sheetCell.ColumnSpan = 2;
+                        Image bottomMarginImage
                             = new Image();
-                        trickster.ImageUrl = ImagesPath + "pix.gif";
-                        trickster.Width = Unit.Parse("1px");
-                        trickster.Height = Unit.Parse((int)(this._mgBottom * this._PixelsPerInch) + "px");
-                        trickster.BorderWidth = Unit.Parse("0px");
+                        bottomMarginImage.ImageUrl = ImagesPath + "pix.gif";
+                        bottomMarginImage.Width = Unit.Parse("1px");
+                        bottomMarginImage.Height = Unit.Parse((int)(this._mgBottom * this._PixelsPerInch) + "px");
+                        bottomMarginImage.BorderWidth = Unit.Parse("0px");
 
-                        objHolder.Controls.Add(phantom_of_the_opera);
+                        objHolder.Controls.Add(sheetTable);
 
                         if (this.FinishIndex == objHolder.Controls.Count) //count is normally the total number of pages so far
                         {
@@ -1113,7 +1113,7 @@ namespace Velvario.Web
                     vpage++;
                 } // while Content
 
-                phantom_of_the_opera.Style.Remove("page-break-after");
+                sheetTable.Style.Remove("page-break-after");
 
                 int i3 = 1;
                 for (; i3 < this.StartIndex; i3++)

@@ -10,7 +10,7 @@ using Velvario.ZENBETRO.Mpp;
 namespace Velvario.Web {
 	/// <summary>
 	/// Computes the Gantt page range offered for printing or PDF export. The range is capped at the
-	/// page limit returned by i30.
+	/// page limit returned by PrintThrottle.
 	/// </summary>
 	public class PageSetupRange : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
 		protected Velvario.ZENBETRO.Mpp.MPPFile mpp;
@@ -63,7 +63,7 @@ namespace Velvario.Web {
 			// Query values T, S, F and R are parsed with int.Parse, which throws if any of them is
 			// missing or not a number.
 			Mode = int.Parse(Request["T"]);
-			Safe = (Mode == 1) ? i30.Print() : i30.ConvertToPDF();
+			Safe = (Mode == 1) ? PrintThrottle.Print() : PrintThrottle.ConvertToPDF();
 
 			string rd = Request.Url.AbsoluteUri.Substring(0, Request.Url.AbsoluteUri.IndexOf("PageSetupRange.aspx?"));
 			PrintGanttChart pgc = new PrintGanttChart(mpp, this, rd

@@ -3,7 +3,7 @@ using System.Configuration;
 
 namespace Velvario.Web
 {
-	public class i30
+	public class PrintThrottle
 	{
 		public static void Start()
 		{
@@ -25,9 +25,9 @@ namespace Velvario.Web
 
 		/// <summary>
 		/// All three settings must be present and valid. A missing or non-numeric value throws on
-		/// first use of i30, as a TypeInitializationException.
+		/// first use of PrintThrottle, as a TypeInitializationException.
 		/// </summary>
-		static i30 ()
+		static PrintThrottle ()
 		{
 			EngineEnabled = ConfigurationSettings.AppSettings["PrintOptimization"].ToLower() == "yes";
 			MaxPrintJobs = int.Parse(ConfigurationSettings.AppSettings["MaxPrintJobs"]);
@@ -43,7 +43,7 @@ namespace Velvario.Web
 			return DefaultPrintPages;
 		}
 
-		public static int ConvertToPDF_i30()
+		public static int ConvertToPDFForMachine()
 		{
 			// Example: 2000 / 100 = 20, capped at 60% of memory (1024 * 0.6 = 614), so the result
 			// is 20.
@@ -62,7 +62,7 @@ namespace Velvario.Web
 			return DefaultPrintPages;
 		}
 
-		public static int Print_i30()
+		public static int PrintForMachine()
 		{
 			// Example: 2000 / 25 = 80, capped at ten times 60% of memory (6140), so the result is
 			// 80.
