@@ -1388,10 +1388,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDMilestoneCritical"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1437,10 +1437,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDMilestone"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1486,10 +1486,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDSummaryCritical"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1536,10 +1536,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDSummary"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1585,10 +1585,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDNormalCritical"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1634,10 +1634,10 @@ namespace Velvario.Web
                     }
                     else if (what.Equals("NDNormal"))
                     {
-                        object oL3ngObj = Session["lang"];
+                        object sessionLang = Session["lang"];
                         Lang lang = null;
-                        if ((oL3ngObj != null) && (this["lng"].ToLower() == (oL3ngObj as Lang).Language.ToLower()))
-                            lang = oL3ngObj as Lang;
+                        if ((sessionLang != null) && (this["lng"].ToLower() == (sessionLang as Lang).Language.ToLower()))
+                            lang = sessionLang as Lang;
                         else
                         {
                             string result = this["lng"];
@@ -1719,10 +1719,10 @@ namespace Velvario.Web
         {
             get 
             {
-                string blah = Request[querykey];
-                if (blah == null)
+                string value = Request[querykey];
+                if (value == null)
                     throw new Exception("Query key '" + querykey + "' is missing. The query is: " + Request.RawUrl);
-                return blah;
+                return value;
             }
         }
 
