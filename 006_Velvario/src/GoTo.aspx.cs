@@ -105,8 +105,7 @@ public class GoTo : System.Web.UI.Page
 
 	protected DateTime GetDate()
 	{
-		DateTime date = DateTime.Now ;
-		return date ;
+		return DateTime.Now ;
 	}
 	
 	public int GoToTask(int index)

@@ -81,8 +81,7 @@ namespace Velvario.Web
 		{
 			get
 			{
-				System.Web.Profile.DefaultProfile profile = (System.Web.Profile.DefaultProfile)this.Context.Profile;
-				return profile;
+				return (System.Web.Profile.DefaultProfile)this.Context.Profile;
 			}
 		}
 
@@ -90,8 +89,7 @@ namespace Velvario.Web
 		{
 			get
 			{
-				ASP.global_asax application = (ASP.global_asax)this.Context.ApplicationInstance;
-				return application;
+				return (ASP.global_asax)this.Context.ApplicationInstance;
 			}
 		}
 

@@ -480,8 +480,7 @@ namespace Velvario.Print
 
         private int ZoomXFactorForDateRange(int pageWidth, int firstPageTreeWidth, ViewTypes type)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         private bool IsZoomXFactorCorrect(int factor, int pageWidth, int numberOfPages, int firstPageTreeWidth, int totalGanttWidth, ViewTypes type)
