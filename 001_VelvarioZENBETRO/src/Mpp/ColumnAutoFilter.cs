@@ -285,7 +285,7 @@ namespace Velvario.ZENBETRO.Mpp
             this.mClassType = mClassType;
             GetFieldType.MPPType tempType = GetFieldType.GetType(FieldType, ClassType);
             AutoFilterListItemGenericTag mAFLIGT = new AutoFilterListItemGenericTag(mFile, InformationTypes, tempType);
-            mSelectedItem = (AutoFilterListItem)mAFLIGT;
+            mSelectedItem = mAFLIGT;
             this.mScreenTypes = mScreenTypes;
             this.mFile = mFile;
             mListParticularItems = null;
@@ -302,7 +302,7 @@ namespace Velvario.ZENBETRO.Mpp
         {
             GetFieldType.MPPType tempType = GetFieldType.GetType(FieldType, ClassType);
             AutoFilterListItemGenericTag mAFLIGT = new AutoFilterListItemGenericTag(mFile, AutoFilterListItemGenericTag.GenericInformationTypes.All, tempType);
-            mSelectedItem = (AutoFilterListItem)mAFLIGT;
+            mSelectedItem = mAFLIGT;
         }
 
     }

@@ -186,7 +186,7 @@ namespace Velvario.ZENBETRO.Mpp
                         // minimum row height, plus 5 points. For example, with size 8, height 34
                         // and minimum 17, the result is 8 * 2 + 5 = 21 points.
                         if (isPrinting)
-                            mFLeft = new Font(mFLeft.Name, (float)(mFLeft.Size * mHeight / (float)mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
+                            mFLeft = new Font(mFLeft.Name, (float)(mFLeft.Size * mHeight / mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
                     }
 
                     StringFormat sf = new StringFormat();
@@ -199,7 +199,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // itself ends 5 pixels past the bar start.
                     LeftBarTextWidth = ssize + 15;
 
-                    g.DrawString(mLeft, mFLeft, (Brush)new SolidBrush(mCLeft), new Rectangle(mOffset.X + mStart - ssize, mOffset.Y, ssize + 5, mFLeft.Height), sf);
+                    g.DrawString(mLeft, mFLeft, new SolidBrush(mCLeft), new Rectangle(mOffset.X + mStart - ssize, mOffset.Y, ssize + 5, mFLeft.Height), sf);
                 }
 
                 if (mInside != "")
@@ -226,7 +226,7 @@ namespace Velvario.ZENBETRO.Mpp
                         if (fwidth > 5)
                         {
                             g.DrawString(mInside, mFInside,
-                                (Brush)new SolidBrush(mCInside),
+                                new SolidBrush(mCInside),
                                 new Rectangle(mOffset.X + mStart + 5, mOffset.Y + (mHeight - s) / 2, fwidth, mFInside.Height),
                                 sf);
                         }
@@ -236,7 +236,7 @@ namespace Velvario.ZENBETRO.Mpp
                     {
                         // Without right text, the inside label is drawn unclipped and may run past
                         // the bar end.
-                        g.DrawString(mInside, mFInside, (Brush)new SolidBrush(mCInside), mOffset.X + mStart + 5, mOffset.Y + (mHeight - s) / 2);
+                        g.DrawString(mInside, mFInside, new SolidBrush(mCInside), mOffset.X + mStart + 5, mOffset.Y + (mHeight - s) / 2);
                     }
                 }
 
@@ -246,7 +246,7 @@ namespace Velvario.ZENBETRO.Mpp
                     if (mHeight != mView.MinRowHeight)
                     {
                         if (isPrinting)
-                            mFRight = new Font(mFRight.Name, (float)(mFRight.Size * mHeight / (float)mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
+                            mFRight = new Font(mFRight.Name, (float)(mFRight.Size * mHeight / mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
                     }
 
                     // The reported width is the measured right text plus the 10 pixel gap before
@@ -256,7 +256,7 @@ namespace Velvario.ZENBETRO.Mpp
                     SizeF csize = g.MeasureString(mRight, mFRight);
                     int s = (int)csize.Height;
 
-                    g.DrawString(mRight, mFRight, (Brush)new SolidBrush(mCRight), mOffset.X + mFinish + 10,
+                    g.DrawString(mRight, mFRight, new SolidBrush(mCRight), mOffset.X + mFinish + 10,
                                 mOffset.Y + (mHeight - s) / 2);
                 }
 
@@ -266,7 +266,7 @@ namespace Velvario.ZENBETRO.Mpp
                     if (mHeight != mView.MinRowHeight)
                     {
                         if (isPrinting)
-                            mFTop = new Font(mFTop.Name, (float)(mFTop.Size * mHeight / (float)mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
+                            mFTop = new Font(mFTop.Name, (float)(mFTop.Size * mHeight / mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
                     }
 
                     StringFormat sf = new StringFormat();
@@ -279,7 +279,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // A 2000 pixel wide box centred on the bar midpoint lets centred alignment
                     // place the text without clipping. The text is vertically centred in the row
                     // above the bar.
-                    g.DrawString(mTop, mFTop, (Brush)new SolidBrush(mCTop), new Rectangle(mOffset.X + (mStart + mFinish) / 2 - 1000, mOffset.Y - mHeight + (mHeight - s) / 2, 2000, mFTop.Height), sf);
+                    g.DrawString(mTop, mFTop, new SolidBrush(mCTop), new Rectangle(mOffset.X + (mStart + mFinish) / 2 - 1000, mOffset.Y - mHeight + (mHeight - s) / 2, 2000, mFTop.Height), sf);
                 }
 
                 if (mBottom != "")
@@ -288,7 +288,7 @@ namespace Velvario.ZENBETRO.Mpp
                     if (mHeight != mView.MinRowHeight)
                     {
                         if (isPrinting)
-                            mFBottom = new Font(mFBottom.Name, (float)(mFBottom.Size * mHeight / (float)mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
+                            mFBottom = new Font(mFBottom.Name, (float)(mFBottom.Size * mHeight / mView.MinRowHeight + 5), FontStyle.Regular, GraphicsUnit.Point);
                     }
 
                     StringFormat sf = new StringFormat();
@@ -296,7 +296,7 @@ namespace Velvario.ZENBETRO.Mpp
                     sf.Trimming = StringTrimming.Character;
                     // The bottom label uses the same 2000 pixel centred box, placed just below the
                     // row.
-                    g.DrawString(mBottom, mFBottom, (Brush)new SolidBrush(mCBottom), new Rectangle(mOffset.X + (mStart + mFinish) / 2 - 1000, mOffset.Y + mHeight, 2000, mFBottom.Height), sf);
+                    g.DrawString(mBottom, mFBottom, new SolidBrush(mCBottom), new Rectangle(mOffset.X + (mStart + mFinish) / 2 - 1000, mOffset.Y + mHeight, 2000, mFBottom.Height), sf);
                 }
             }
             #endregion
@@ -1525,13 +1525,13 @@ namespace Velvario.ZENBETRO.Mpp
 
                     StringFormat sf = new StringFormat(StringFormatFlags.LineLimit);
 
-                    g.DrawString(mText1, f, (Brush)brushText, r1, sf);
+                    g.DrawString(mText1, f, brushText, r1, sf);
 
                     // draw second line
                     Rectangle r2 = new Rectangle(new Point(r1.X, r1.Y + r1.Height), new Size(rect.Width, rect.Height / 2));
                     f = new Font(fontName, 8.5f, ss, GraphicsUnit.Point);
 
-                    g.DrawString(mText2, f, (Brush)brushText, r2, sf);
+                    g.DrawString(mText2, f, brushText, r2, sf);
                 }
             }
             #endregion

@@ -115,9 +115,9 @@ namespace Velvario.ZENBETRO.Mpp
 
         private static byte[] Hash(string algorithm, byte[] data)
         {
-            using (HashAlgorithm h = algorithm == "SHA512" ? (HashAlgorithm)SHA512.Create()
-                : algorithm == "SHA384" ? (HashAlgorithm)SHA384.Create()
-                : algorithm == "SHA256" ? (HashAlgorithm)SHA256.Create()
+            using (HashAlgorithm h = algorithm == "SHA512" ? SHA512.Create()
+                : algorithm == "SHA384" ? SHA384.Create()
+                : algorithm == "SHA256" ? SHA256.Create()
                 : SHA1.Create())
             {
                 return h.ComputeHash(data);

@@ -361,7 +361,7 @@ namespace Velvario.ZENBETRO.Mpp
 												}
 											case AutoFilter.ColumnTypes.TEST:
 												{
-													if (filterValue == null || (int)filterValue.FilterType != 0 || (int)listItem.AndOr == 0)
+													if (filterValue == null || filterValue.FilterType != 0 || listItem.AndOr == 0)
 													{
 														filterValue = new AutoFilterValue();
 
@@ -404,7 +404,7 @@ namespace Velvario.ZENBETRO.Mpp
 												}
 											case AutoFilterValue.ValueEnum.FIELD:
 												{
-													filterValue.Add(new AutoFilterItemValue((string)null, (object)MPPUtility.getShort(filterData, entryOffset + 8), fieldId, viewData.ItemsType));
+													filterValue.Add(new AutoFilterItemValue(null, MPPUtility.getShort(filterData, entryOffset + 8), fieldId, viewData.ItemsType));
 													break;
 												}
 											case AutoFilterValue.ValueEnum.VALUE:
@@ -463,7 +463,7 @@ namespace Velvario.ZENBETRO.Mpp
 										if (value != null)
 										{
 											value = MPPCreateField.CreateField(mFile, viewData.ItemsType, fieldId, value);
-											filterValue.Add(new AutoFilterItemValue((string)null, value, fieldId, viewData.ItemsType));
+											filterValue.Add(new AutoFilterItemValue(null, value, fieldId, viewData.ItemsType));
 										}
 									}
 
@@ -511,7 +511,7 @@ namespace Velvario.ZENBETRO.Mpp
 														}
 													}
 
-													filterValue.Add(new AutoFilterItemValue((string)null, (object)arrayValues, fieldId, viewData.ItemsType));
+													filterValue.Add(new AutoFilterItemValue(null, arrayValues, fieldId, viewData.ItemsType));
 												}
 
 												columnFilter = new ColumnAutoFilter(mFile, listItem, fieldId, viewData.ItemsType, viewData.ScreenType);
@@ -525,7 +525,7 @@ namespace Velvario.ZENBETRO.Mpp
 											}
 										default:
 											{
-												columnFilter = new ColumnAutoFilter(mFile, (AutoFilterListItem)null, fieldId, viewData.ItemsType, viewData.ScreenType);
+												columnFilter = new ColumnAutoFilter(mFile, null, fieldId, viewData.ItemsType, viewData.ScreenType);
 												columnFilter.SelectedItem = AutoFilterListItemValueTag.AutoFilterListSpecific(mFile, filterMode, fieldId, viewData.ItemsType);
 												break;
 											}
@@ -2126,8 +2126,8 @@ namespace Velvario.ZENBETRO.Mpp
 														{
 															Point pointsD5 = new Point(0);
 
-															pointsD5.X = (int)(short)MPPUtility.getShort(data, offset + 101 + pointIndex * 4);
-															pointsD5.Y = (int)(short)MPPUtility.getShort(data, offset + 101 + pointIndex * 4 + 2);
+															pointsD5.X = (short)MPPUtility.getShort(data, offset + 101 + pointIndex * 4);
+															pointsD5.Y = (short)MPPUtility.getShort(data, offset + 101 + pointIndex * 4 + 2);
 
 															d.Coordinates.Add(pointsD5);
 														}
@@ -2146,8 +2146,8 @@ namespace Velvario.ZENBETRO.Mpp
 													{
 														Point pointsD5 = new Point(0);
 
-														pointsD5.X = (int)(short)MPPUtility.getShort(data, offset + 77);
-														pointsD5.Y = (int)(short)MPPUtility.getShort(data, offset + 79);
+														pointsD5.X = (short)MPPUtility.getShort(data, offset + 77);
+														pointsD5.Y = (short)MPPUtility.getShort(data, offset + 79);
 
 														d.Coordinates.Add(pointsD5);
 
@@ -2161,15 +2161,15 @@ namespace Velvario.ZENBETRO.Mpp
 													{
 														Point pointsD4 = new Point(0);
 
-														pointsD4.X = (int)(short)MPPUtility.getShort(data, offset + 73);
-														pointsD4.Y = (int)(short)MPPUtility.getShort(data, offset + 75);
+														pointsD4.X = (short)MPPUtility.getShort(data, offset + 73);
+														pointsD4.Y = (short)MPPUtility.getShort(data, offset + 75);
 
 														d.Coordinates.Add(pointsD4);
 
 														pointsD4 = new Point(0);
 
-														pointsD4.X = (int)(short)MPPUtility.getShort(data, offset + 77);
-														pointsD4.Y = (int)(short)MPPUtility.getShort(data, offset + 79);
+														pointsD4.X = (short)MPPUtility.getShort(data, offset + 77);
+														pointsD4.Y = (short)MPPUtility.getShort(data, offset + 79);
 
 														d.Coordinates.Add(pointsD4);
 
@@ -2179,8 +2179,8 @@ namespace Velvario.ZENBETRO.Mpp
 													{
 														Point pointsD5 = new Point(0);
 
-														pointsD5.X = (int)(short)MPPUtility.getShort(data, offset + 77);
-														pointsD5.Y = (int)(short)MPPUtility.getShort(data, offset + 79);
+														pointsD5.X = (short)MPPUtility.getShort(data, offset + 77);
+														pointsD5.Y = (short)MPPUtility.getShort(data, offset + 79);
 
 														d.Coordinates.Add(pointsD5);
 
@@ -2190,15 +2190,15 @@ namespace Velvario.ZENBETRO.Mpp
 													{
 														Point point0 = new Point(0);
 
-														point0.X = (int)(short)MPPUtility.getShort(data, offset + 73);
-														point0.Y = (int)(short)MPPUtility.getShort(data, offset + 75);
+														point0.X = (short)MPPUtility.getShort(data, offset + 73);
+														point0.Y = (short)MPPUtility.getShort(data, offset + 75);
 
 														d.Coordinates.Add(point0);
 
 														point0 = new Point(0);
 
-														point0.X = (int)(short)MPPUtility.getShort(data, offset + 77);
-														point0.Y = (int)(short)MPPUtility.getShort(data, offset + 79);
+														point0.X = (short)MPPUtility.getShort(data, offset + 77);
+														point0.Y = (short)MPPUtility.getShort(data, offset + 79);
 
 														d.Coordinates.Add(point0);
 

@@ -2036,8 +2036,8 @@ internal sealed class MPP8File
                			// The following data element contains the number of 10ths of a minute worked per day
                			weeks = (int) (MPPUtility.getLong6(dataPast, offset) / 1000);
                			if (weeks > lastWeeks)
-               			   units = (double) (weeks - lastWeeks) / (double) (minutes - lastMinutes);
-               			else units = (double) 0;
+               			   units = (weeks - lastWeeks) / (double) (minutes - lastMinutes);
+               			else units = 0;
                			
                			if (units == 0)
                			{
@@ -2072,7 +2072,7 @@ internal sealed class MPP8File
          		if (minutes != 0)
          		{
          			weeks = (int)(MPPUtility.getLong6(dataRemaining, 12) / 1000);
-         			units = ((double) weeks / (double) minutes);
+         			units = (weeks / (double) minutes);
 
          			if (units != 0  && assign.Work.Work > new decimal(0) && assign.Task.Work.Work > new decimal(0))
          			{
@@ -2095,8 +2095,8 @@ internal sealed class MPP8File
          			{
 					weeks = (int) (MPPUtility.getLong6(dataRemaining, offset) / 1000);
                				if (weeks > lastWeeks)
-						units = (double) (weeks - lastWeeks) / (double) (minutes - lastMinutes);
-	        			else units = (double) 0;
+						units = (weeks - lastWeeks) / (double) (minutes - lastMinutes);
+	        			else units = 0;
 
 					if (units == 0)
 					{

@@ -121,12 +121,12 @@ namespace Velvario.ZENBETRO.Mpp {
             if (mpp.IsPropertyAvailable("MinutesPerDay")) {
                 // Minutes are turned into hours as a float; for example, 480 minutes per day
                 // becomes 8.0 hours.
-                defaults.setDefaultHoursInDay = ((float)mpp.MinutesPerDay / 60.0f);
+                defaults.setDefaultHoursInDay = (mpp.MinutesPerDay / 60.0f);
             }
 
             if (mpp.IsPropertyAvailable("MinutesPerWeek")) {
                 // For example, 2400 minutes per week becomes 40.0 hours.
-                defaults.setDefaultHoursInWeek = ((float)mpp.MinutesPerWeek / 60.0f);
+                defaults.setDefaultHoursInWeek = (mpp.MinutesPerWeek / 60.0f);
             }
 
             if (mpp.IsPropertyAvailable("DefaultOvertimeRate")) {
@@ -138,7 +138,7 @@ namespace Velvario.ZENBETRO.Mpp {
             }
 
             if (mpp.IsPropertyAvailable("DefaultWorkFormat")) {
-                defaults.setDefaultWorkUnits = (int)mpp.DefaultWorkFormat;
+                defaults.setDefaultWorkUnits = mpp.DefaultWorkFormat;
             }
 
             if (mpp.IsPropertyAvailable("DefaultSplitInProgress")) {
@@ -158,7 +158,7 @@ namespace Velvario.ZENBETRO.Mpp {
             }
 
             if (mpp.IsPropertyAvailable("CurrencyPosition")) {
-                currency.SymbolPosition = (int)mpp.CurrencyPosition;
+                currency.SymbolPosition = mpp.CurrencyPosition;
             }
 
 
@@ -170,7 +170,7 @@ namespace Velvario.ZENBETRO.Mpp {
             if (mpp.IsPropertyAvailable("DefaultWorkFormat")) {
                 // DefaultWorkFormat is read a second time here and mapped to duration units for
                 // the schedule options, apart from the integer stored in the defaults.
-                file.Options.Schedule.WorkTypeUnits = MPPUtility.getDurationUnits((int)mpp.DefaultWorkFormat);
+                file.Options.Schedule.WorkTypeUnits = MPPUtility.getDurationUnits(mpp.DefaultWorkFormat);
             }
 
 
@@ -707,7 +707,7 @@ namespace Velvario.ZENBETRO.Mpp {
                     task.BookingType = new MPPBookingType(file, MPPBookingTypeEnum.PROPOSED);
                     task.Confirmed = new MPPBool(file, false);
                     task.ConstraintDate = new MPPDate(file, pTask.ConstraintStartEnd);
-                    task.ConstraintType = new MPPConstraintType((int)pTask.ConstraintType);
+                    task.ConstraintType = new MPPConstraintType(pTask.ConstraintType);
                     task.Contact = pTask.Contact;
                     task.Cost = new MPPCost(file, pTask.Cost);
                     task.CostVariance = new MPPCost(file, pTask.CostVariance);
@@ -730,7 +730,7 @@ namespace Velvario.ZENBETRO.Mpp {
                     task.FinishSlack = new MPPDuration(file, pTask.FinishSlackTimeSpan);
                     task.FinishVariance = new MPPDurationVariance(file, pTask.FinishVarianceTimeSpan);
                     task.FixedCost = new MPPCost(file, pTask.FixedCost);
-                    task.FixedCostAccrual = new MPPAccrueType((int)pTask.FixedCostAccrual);
+                    task.FixedCostAccrual = new MPPAccrueType(pTask.FixedCostAccrual);
                     task.Flag1 = new MPPBool(file, false);
                     task.Flag2 = new MPPBool(file, false);
                     task.Flag3 = new MPPBool(file, false);
@@ -918,7 +918,7 @@ namespace Velvario.ZENBETRO.Mpp {
                     task.Text29 = "";
                     task.Text30 = "";
                     task.TotalSlack = new MPPDuration(file, pTask.TotalSlackTimeSpan);
-                    task.Type = new MPPTaskType((int)pTask.TaskType);
+                    task.Type = new MPPTaskType(pTask.TaskType);
                     // These hold whatever object the Predecessors and Successors getters return.
                     // Links added later go into the lists those getters hand out.
                     task.UniqueIDPredecessors = task.Predecessors;
@@ -1076,7 +1076,7 @@ namespace Velvario.ZENBETRO.Mpp {
                     st = (Task)TaskByUID[link.End.Id];
                     // The server dependency type is cast by its numeric value straight to
                     // RelationEnum.
-                    dependency = (int)link.DependencyType;
+                    dependency = link.DependencyType;
                     // Every link is recorded from both sides, as a predecessor of the end task and
                     // a successor of the start task, with zero lag on each.
                     r = st.addPredecessor(t, file);

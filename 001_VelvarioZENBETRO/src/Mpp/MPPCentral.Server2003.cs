@@ -984,7 +984,7 @@ namespace Velvario.ZENBETRO.Mpp
 						// Percent work complete is rounded to a whole number, and zero total work
 						// gives 0 instead of dividing. For example, 30 actual over 40 work gives
 						// 75.
-						mpxResource.PercentWorkComplete = new MPPPercent(file, mpxResource.Work.Work == (decimal)0 ? (decimal)0 : Math.Round((decimal)100 * mpxResource.ActualWork.Work / mpxResource.Work.Work));
+						mpxResource.PercentWorkComplete = new MPPPercent(file, mpxResource.Work.Work == 0 ? 0 : Math.Round(100 * mpxResource.ActualWork.Work / mpxResource.Work.Work));
 
                         #endregion
 
@@ -1143,12 +1143,12 @@ namespace Velvario.ZENBETRO.Mpp
 						mpxTask.CostVariance = mpxTask.Cost - mpxTask.BaselineCost;
                         // CPI is BCWP divided by ACWP, or 0 when ACWP is 0. For example, 900 over
                         // 1000 gives 0.9.
-                        mpxTask.CPI = new MPPNumber(file, mpxTask.ACWP.Cost != (decimal)0 ? mpxTask.BCWP.Cost / mpxTask.ACWP.Cost : 0);
+                        mpxTask.CPI = new MPPNumber(file, mpxTask.ACWP.Cost != 0 ? mpxTask.BCWP.Cost / mpxTask.ACWP.Cost : 0);
                         mpxTask.Created = new MPPDate(file, GetDateTime(m_dr, "TASK_CREATION_DATE"));
 						mpxTask.Critical = new MPPBool(file, GetBool(m_dr, "TASK_IS_CRITICAL"));
 						mpxTask.CV = mpxTask.BCWP - mpxTask.ACWP;
                         // CV% is CV divided by BCWP, times 100, or 0 when BCWP is 0.
-                        mpxTask.CVPercent = new MPPPercent(file, mpxTask.BCWP.Cost != (decimal)0 ? (mpxTask.CV.Cost / mpxTask.BCWP.Cost) * (decimal)100 : 0);
+                        mpxTask.CVPercent = new MPPPercent(file, mpxTask.BCWP.Cost != 0 ? (mpxTask.CV.Cost / mpxTask.BCWP.Cost) * 100 : 0);
                         mpxTask.Deadline = new MPPDate(file, GetDateTime(m_dr, "TASK_DEADLINE"));
 						mpxTask.Estimated = new MPPBool(file, GetBool(m_dr, "TASK_DUR_IS_EST"));
 						mpxTask.Duration = new MPPDuration(file, GetInt32(m_dr, "TASK_DUR"), _durationFormat, mpxTask.Estimated.Bool);
@@ -1279,7 +1279,7 @@ namespace Velvario.ZENBETRO.Mpp
 						mpxTask.Resume = new MPPDate(file, GetDateTime(m_dr, "TASK_RESUME_DATE"));
 						mpxTask.Rollup = new MPPBool(file, GetBool(m_dr, "TASK_IS_ROLLED_UP"));
 						// SPI is BCWP divided by BCWS, or 0 when BCWS is 0.
-						mpxTask.SPI = new MPPNumber(file, mpxTask.BCWS.Cost != (decimal)0 ? mpxTask.BCWP.Cost / mpxTask.BCWS.Cost : 0);
+						mpxTask.SPI = new MPPNumber(file, mpxTask.BCWS.Cost != 0 ? mpxTask.BCWP.Cost / mpxTask.BCWS.Cost : 0);
 						mpxTask.Start = new MPPDate(file, GetDateTime(m_dr, "TASK_START_DATE"));
 						// A task without a start date is flagged as blank. Later passes reset its
 						// fields and leave it out of the project date range.
@@ -1308,7 +1308,7 @@ namespace Velvario.ZENBETRO.Mpp
 						mpxTask.Successors = new MPPRelationList();
 						mpxTask.Summary = new MPPBool(file, GetBool(m_dr, "TASK_IS_SUMMARY"));
 						mpxTask.SV = mpxTask.BCWP - mpxTask.BCWS;
-                        mpxTask.SVPercent = new MPPPercent(file, mpxTask.BCWS.Cost != (decimal)0 ? (mpxTask.SV.Cost / mpxTask.BCWS.Cost) * (decimal)100 : 0);
+                        mpxTask.SVPercent = new MPPPercent(file, mpxTask.BCWS.Cost != 0 ? (mpxTask.SV.Cost / mpxTask.BCWS.Cost) * 100 : 0);
 
 
 						int mpxTaskCalendar = GetInt32(m_dr, "TASK_CAL_UID");
@@ -2389,7 +2389,7 @@ namespace Velvario.ZENBETRO.Mpp
 						// positive free slack. Otherwise it is the smaller of start and finish
 						// slack. Both of those were set to zero when the task was read, so that
 						// branch yields zero.
-						mpxTask.TotalSlack = hasNoSuccessors && mpxTask.FreeSlack.Duration > (decimal)0 ? mpxTask.FreeSlack : mpxTask.StartSlack.Duration < mpxTask.FinishSlack.Duration ? mpxTask.StartSlack : mpxTask.FinishSlack;
+						mpxTask.TotalSlack = hasNoSuccessors && mpxTask.FreeSlack.Duration > 0 ? mpxTask.FreeSlack : mpxTask.StartSlack.Duration < mpxTask.FinishSlack.Duration ? mpxTask.StartSlack : mpxTask.FinishSlack;
 					}
 
 					if(!file.TasksUniqueIDs.ContainsKey(mpxTask.UniqueID))

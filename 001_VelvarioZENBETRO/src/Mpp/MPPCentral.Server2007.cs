@@ -73,8 +73,8 @@ namespace Velvario.ZENBETRO.Mpp
                 defaults.setDefaultDurationUnits = MPPUtility.getDurationUnits(GetInt32(rProject, "PROJ_OPT_DUR_ENTRY_FMT"));
                 // The server stores minutes, and the model stores hours. For example, 480 minutes
                 // per day becomes 8.0 hours, and 2400 minutes per week becomes 40.0 hours.
-                defaults.setDefaultHoursInDay = (float)GetInt32(rProject, "PROJ_OPT_MINUTES_PER_DAY") / 60.0f;
-                defaults.setDefaultHoursInWeek = (float)GetInt32(rProject, "PROJ_OPT_MINUTES_PER_WEEK") / 60.0f;
+                defaults.setDefaultHoursInDay = GetInt32(rProject, "PROJ_OPT_MINUTES_PER_DAY") / 60.0f;
+                defaults.setDefaultHoursInWeek = GetInt32(rProject, "PROJ_OPT_MINUTES_PER_WEEK") / 60.0f;
                 // Both default rates are built with the same second argument, 1.
                 defaults.setDefaultOvertimeRate = new MPXRate((double)GetDecimal(rProject, "PROJ_OPT_DEF_OVT_RATE"),1);
                 defaults.setDefaultStandardRate = new MPXRate((double)GetDecimal(rProject, "PROJ_OPT_DEF_STD_RATE"),1);

@@ -81,7 +81,7 @@ namespace Velvario.ZENBETRO.Mpp
 		private void ProcessBinary2007(MPPFile file, Int32 _ProjectID )
 		{
 			// Get and convert all core data for the identified server project
-			Project project = (Project) Projects[(object)_ProjectID];
+			Project project = (Project) Projects[_ProjectID];
 
 			GetProjectBinary( project );
 
@@ -91,7 +91,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 			file.TasksUniqueIDs = new SortedList();
 			file.ProjectHeader.StartDate = DateTime.Today;
-			file.ProjectHeader.FinishDate = DateTime.Today.AddDays((double)7);
+			file.ProjectHeader.FinishDate = DateTime.Today.AddDays(7);
 		}
 
 		private void ProcessTasks(MPPFile file, byte[] data)
@@ -217,7 +217,7 @@ namespace Velvario.ZENBETRO.Mpp
 			}
 		}
         public void SetCookie(ProjectContext projOnline) {
-            mCookie = ((ClientContext)projOnline).ServerVersion.ToString();
+            mCookie = projOnline.ServerVersion.ToString();
             CSOMProject = projOnline;
         }
 
@@ -442,7 +442,7 @@ namespace Velvario.ZENBETRO.Mpp
                 HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(strURL);
                 CookieContainer cookies = new CookieContainer();
                 Request.CookieContainer = cookies;
-                Request.Credentials = (myCredentialCache != null && Username != string.Empty) ? (ICredentials)myCredentialCache : CredentialCache.DefaultCredentials;
+                Request.Credentials = (myCredentialCache != null && Username != string.Empty) ? myCredentialCache : CredentialCache.DefaultCredentials;
                 HttpWebResponse Response = (HttpWebResponse)Request.GetResponse();
                 XmlDocument XMLDoc = new XmlDocument();
                 XMLDoc.Load(Response.GetResponseStream());

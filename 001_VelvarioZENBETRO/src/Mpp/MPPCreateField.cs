@@ -300,7 +300,7 @@ namespace Velvario.ZENBETRO.Mpp
                         break;
                     case GetFieldType.MPPType.MPPDuration:
                         // In Project 14, the units for duration are TENTHS OF MINUTES
-                        oertn = new MPPDuration(mFile, System.Convert.ToDecimal((decimal)(int)value / (decimal)10), TimeUnitsEnum.MINUTES, false);
+                        oertn = new MPPDuration(mFile, System.Convert.ToDecimal((int)value / (decimal)10), TimeUnitsEnum.MINUTES, false);
                         break;
                     case GetFieldType.MPPType.MPPEarnedValueMethod:
                         oertn = new MPPEarnedValueMethod(mFile, (int)value); 

@@ -327,7 +327,7 @@ namespace Velvario.ZENBETRO.Mpp
 		{
 			// The operands are cast to double before multiplying, so the product cannot overflow
 			// int and the quotient keeps its fraction.
-			double ratio = (double)GetSeconds(mUnit2) * (double)mCount2 / ((double)GetSeconds(mUnit1) * (double)mCount1);
+			double ratio = GetSeconds(mUnit2) * (double)mCount2 / (GetSeconds(mUnit1) * (double)mCount1);
 
 			// The ratio is clamped at 1. If the middle tier is shorter than the bottom tier,
 			// dividing by a value below 1 would otherwise make the middle label's share wider than

@@ -408,16 +408,16 @@ namespace Velvario.ZENBETRO.Mpp
 		{
 			decimal l_10 = 10;
 			decimal l_600 = 600;
-			decimal l_hoursday = m_file.DefaultSettings.DefaultHoursInDay > 0 ? (decimal)m_file.DefaultSettings.DefaultHoursInDay * l_600 : (decimal)8 * l_600; ;
-			decimal l_hoursweek = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? (decimal)m_file.DefaultSettings.DefaultHoursInWeek * l_600 : (decimal)40 * l_600;
-			decimal l_result = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? (decimal)m_file.DefaultSettings.DefaultDaysPerMonth * l_hoursday : (decimal)20 * l_hoursday;
+			decimal l_hoursday = m_file.DefaultSettings.DefaultHoursInDay > 0 ? (decimal)m_file.DefaultSettings.DefaultHoursInDay * l_600 : 8 * l_600; ;
+			decimal l_hoursweek = m_file.DefaultSettings.DefaultHoursInWeek > 0 ? (decimal)m_file.DefaultSettings.DefaultHoursInWeek * l_600 : 40 * l_600;
+			decimal l_result = m_file.DefaultSettings.DefaultDaysPerMonth > 0 ? (decimal)m_file.DefaultSettings.DefaultDaysPerMonth * l_hoursday : 20 * l_hoursday;
 			decimal l_600000 = 10;
 			decimal l_elapsedminute = 600;
 			// Elapsed units count the whole clock day: 24 * 600 = 14400 per elapsed day, and 7 *
 			// 14400 = 100800 per elapsed week.
-			decimal l_elapsedhour = (decimal)24 * l_elapsedminute;
-			decimal l_elapsedweek = (decimal)7 * l_elapsedhour;
-			decimal l_elapsedmonth = (decimal)30 * l_elapsedhour;
+			decimal l_elapsedhour = 24 * l_elapsedminute;
+			decimal l_elapsedweek = 7 * l_elapsedhour;
+			decimal l_elapsedmonth = 30 * l_elapsedhour;
 			decimal l_unitConvert = 0;
 			switch (m_type)
 			{
@@ -483,19 +483,19 @@ namespace Velvario.ZENBETRO.Mpp
 					l_unitConvert = _mppvalue * l_hoursday;
 					break;
 				case TimeUnitsEnum.ELAPSED_DAYS:
-					l_unitConvert = _mppvalue * (decimal)24 * l_600;
+					l_unitConvert = _mppvalue * 24 * l_600;
 					break;
 				case TimeUnitsEnum.WEEKS:
 					l_unitConvert = _mppvalue * l_hoursweek;
 					break;
 				case TimeUnitsEnum.ELAPSED_WEEKS:
-					l_unitConvert = _mppvalue * (decimal)7 * (decimal)24 * l_600;
+					l_unitConvert = _mppvalue * 7 * 24 * l_600;
 					break;
 				case TimeUnitsEnum.MONTHS:
 					l_unitConvert = _mppvalue * l_result;
 					break;
 				case TimeUnitsEnum.ELAPSED_MONTHS:
-					l_unitConvert = _mppvalue * (decimal)30 * (decimal)24 * l_600;
+					l_unitConvert = _mppvalue * 30 * 24 * l_600;
 					break;
 			}
 			return l_unitConvert;

@@ -61,7 +61,7 @@ namespace Velvario.ZENBETRO.Mpp
       m_file = _file;
       m_type = GetTimeUnits(_type);
       m_IsCalculated = true;
-      m_duration = GetDuration((decimal)_mppduration);
+      m_duration = GetDuration(_mppduration);
       m_estimated = false;
     }
 
@@ -312,7 +312,7 @@ namespace Velvario.ZENBETRO.Mpp
             hours = (int)m_duration;
             // For 2.75 hours this yields 2 hours and 45 minutes; fractions of a minute are
             // truncated.
-            mins = (int)((m_duration - (decimal)hours) * 60);
+            mins = (int)((m_duration - hours) * 60);
             
             break;
           case TimeUnitsEnum.DAYS:
@@ -320,7 +320,7 @@ namespace Velvario.ZENBETRO.Mpp
             // minutes.
             decimal hoursTot = m_duration * Convert.ToDecimal(m_file.DefaultSettings.DefaultHoursInDay);
             hours = (int)hoursTot;
-            mins = (int)((hoursTot - (decimal)hours) * 60);
+            mins = (int)((hoursTot - hours) * 60);
             
             break;
         }

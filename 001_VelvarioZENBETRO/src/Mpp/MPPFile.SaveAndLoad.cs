@@ -17,7 +17,7 @@ namespace Velvario.ZENBETRO.Mpp
                     MPPFile.LoadProgressChangedDelegate combined = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Combine(expected, value);
                     current = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, combined, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
             remove
             {
@@ -29,7 +29,7 @@ namespace Velvario.ZENBETRO.Mpp
                     MPPFile.LoadProgressChangedDelegate remaining = (MPPFile.LoadProgressChangedDelegate)System.Delegate.Remove(expected, value);
                     current = System.Threading.Interlocked.CompareExchange<MPPFile.LoadProgressChangedDelegate>(ref this.dg, remaining, expected);
                 }
-                while ((object)current != (object)expected);
+                while (current != (object)expected);
             }
         }
 

@@ -626,7 +626,7 @@ namespace Velvario.ZENBETRO.Mpp
                 setShort(data, offset + i * 2 + 4, (short)left);
             }
 
-            setShort(data, offset + value.Length * 2 + 4, (short)0);
+            setShort(data, offset + value.Length * 2 + 4, 0);
         }
 
         internal void setString(byte[] data, int offset, string value, int limit)
@@ -658,7 +658,7 @@ namespace Velvario.ZENBETRO.Mpp
                 data[offset + i + 4] = (byte)(value[i]);
             }
 
-            data[offset + value.Length + 4] = (byte)(0);
+            data[offset + value.Length + 4] = 0;
         }
 
         internal void setUnicode(byte[] data, int offset, string value)
@@ -679,7 +679,7 @@ namespace Velvario.ZENBETRO.Mpp
                 left = value[i];
                 setShort(data, offset + i * 2, (short)left);
             }
-            setShort(data, offset + value.Length * 2, (short)0);
+            setShort(data, offset + value.Length * 2, 0);
         }
 
         internal void setDouble(byte[] data, int offset, double value)
@@ -740,7 +740,7 @@ namespace Velvario.ZENBETRO.Mpp
 
         internal void ShortAdd(byte[] data, int offset, int addValue)
         {
-            int set = (int)MPPUtility.getShort(data, offset);
+            int set = MPPUtility.getShort(data, offset);
             setShort(data, offset, (short)(set + addValue));
         }
 

@@ -73,7 +73,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // CompleteThrough sits between Start and Finish in proportion to the percent
                 // complete. For example, Start 10, Finish 20 and 30% give 10 + 10 / 100 * 30 = 13.
                 if (mTask.PercentComplete != null && mTask.PercentComplete.Percent > 0)
-                    mTask.Metrics.CompleteThrough = (double)(mTask.Metrics.Start + ((mTask.Metrics.Finish - mTask.Metrics.Start) / 100.0 * (double)(decimal)mTask.PercentComplete.Percent));
+                    mTask.Metrics.CompleteThrough = mTask.Metrics.Start + ((mTask.Metrics.Finish - mTask.Metrics.Start) / 100.0 * (double)mTask.PercentComplete.Percent);
                 else
                     mTask.Metrics.CompleteThrough = double.NaN;
 

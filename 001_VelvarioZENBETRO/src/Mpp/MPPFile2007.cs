@@ -102,7 +102,7 @@ namespace Velvario.ZENBETRO.Mpp
                                 sg[10] = (byte)TextColor;
                                 sg[11] = (byte)BackgroundColor;
                                 sg[12] = (byte)FontTypeAgain;
-                                sg[13] = (byte)0;
+                                sg[13] = 0;
                                 sg[14] = 4;
                                 BarStylesTasksSave.Add(sg);
                             }
@@ -471,7 +471,7 @@ namespace Velvario.ZENBETRO.Mpp
                             sg[10] = (byte)TextColor;
                             sg[11] = (byte)BackgroundColor;
                             sg[12] = (byte)FontTypeAgain;
-                            sg[13] = (byte)0;
+                            sg[13] = 0;
                             sg[14] = 4;
                             BarStylesTasksSave.Add(sg);
                         }

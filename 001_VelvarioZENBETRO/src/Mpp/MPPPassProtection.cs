@@ -364,7 +364,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 			// A group byte of 0x00 means the stream is not encrypted, and the input is returned
 			// unchanged.
-			if (GetIndexGroup() != (byte)0x00)
+			if (GetIndexGroup() != 0x00)
 			{
 				return this.Decrypt(mInput, INDEX);
 			}
@@ -374,7 +374,7 @@ namespace Velvario.ZENBETRO.Mpp
 		public Stream Decrypt(Stream mInput, byte Type)
 		{
 
-			if (GetIndexGroup() != (byte)0x00)
+			if (GetIndexGroup() != 0x00)
 			{
 				SetIndexType(Type);
 				return this.Decrypt(mInput, INDEX);

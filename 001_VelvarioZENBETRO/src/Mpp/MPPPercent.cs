@@ -44,7 +44,7 @@ namespace Velvario.ZENBETRO.Mpp
 
     public MPPPercent(MPPFile _file, int _mpp8percent)
     {
-      this.Init(_file, MPPUtility.getDecimal((double)_mpp8percent));
+      this.Init(_file, MPPUtility.getDecimal(_mpp8percent));
     }
 
     public void Init(MPPFile _file, decimal _percent)

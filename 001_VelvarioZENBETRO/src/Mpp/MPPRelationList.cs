@@ -112,7 +112,7 @@ namespace Velvario.ZENBETRO.Mpp
 		{
 			// Only the first entry equal to the argument is removed; an absent relation leaves the
 			// list unchanged.
-			m_list.Remove((Object) relation);
+			m_list.Remove(relation);
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Velvario.ZENBETRO.Mpp
 
 				// Matches by reference only, so another Task object with the same ID is not found;
 				// Contains compares by ID instead.
-				if ((object) relation.RelTask == (object) task)
+				if (relation.RelTask == task)
 				{
 					return (relation);
 				}

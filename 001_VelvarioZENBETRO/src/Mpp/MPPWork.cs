@@ -297,7 +297,7 @@ namespace Velvario.ZENBETRO.Mpp
 			// Save value
 			this.m_file = _file;
             this.m_type = this.m_file.Options.Schedule.WorkTypeUnits;
-            this.m_work = GetMPPWork((decimal)_mpp8work);
+            this.m_work = GetMPPWork(_mpp8work);
             this.m_mppvalue = _mpp8work;
 		}
 
@@ -306,7 +306,7 @@ namespace Velvario.ZENBETRO.Mpp
 			// Save value
 			this.m_file = _file;
 			this.m_type = this.m_file.Options.Schedule.WorkTypeUnits;
-			this.m_work = GetMPPWork((decimal)_mpp8work);
+			this.m_work = GetMPPWork(_mpp8work);
 			if (res != null)
 				if (res.Type != null)
 					if (res.Type.ResourceType == MPPResourceTypeEnum.MATERIAL)

@@ -45,7 +45,7 @@ internal sealed class Props12 : Props
 
             if (header[3] != 0)
             {
-                key = (int)header[3];
+                key = header[3];
             }
 
             // The key is XORed over the whole header, including byte 3 itself, which therefore

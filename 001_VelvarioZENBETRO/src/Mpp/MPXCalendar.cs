@@ -587,7 +587,7 @@ namespace Velvario.ZENBETRO.Mpp
                 if (_duration == 0)
                 {
                     tmpDate = tmpDate.AddHours(-15);
-                    if ((int)tmpDate.DayOfWeek == 0)
+                    if (tmpDate.DayOfWeek == 0)
                         tmpDate = tmpDate.AddDays(-2);
                 }
 
@@ -603,7 +603,7 @@ namespace Velvario.ZENBETRO.Mpp
                 if (diff == 480)
                 {
                     _start = _start.AddHours(15);
-                    if ((int)_start.DayOfWeek == 0)
+                    if (_start.DayOfWeek == 0)
                         _start = _start.AddDays(1);
                     diff = 0;
                 }
@@ -640,7 +640,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // the finish day. Sunday is the only day off here, so a Sunday result moves
                     // back just one day to Saturday.
                     tmpDate = tmpDate.AddHours(-15);
-                    if ((int)tmpDate.DayOfWeek == 0)
+                    if (tmpDate.DayOfWeek == 0)
                         tmpDate = tmpDate.AddDays(-1);
                 }
 

@@ -44,7 +44,7 @@ namespace Velvario.ZENBETRO.Mpp
             Show = false;
             Value = 26;
             // The default label font is created here and never disposed by this class.
-            Label = new Font("Arial", (float)8, FontStyle.Regular, GraphicsUnit.Point);
+            Label = new Font("Arial", 8, FontStyle.Regular, GraphicsUnit.Point);
         }
     }
 }

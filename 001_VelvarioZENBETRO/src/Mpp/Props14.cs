@@ -29,7 +29,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // nothing anyway.
                 if (headerPart1[3] != 0)
                 {
-                    xorKey = (int)headerPart1[3];
+                    xorKey = headerPart1[3];
                 }
 
                 if (xorKey != 0)

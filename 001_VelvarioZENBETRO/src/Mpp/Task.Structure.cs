@@ -1185,7 +1185,7 @@ namespace Velvario.ZENBETRO.Mpp
             RemainingDuration = Duration - ActualDuration;
             // This is work-weighted completion. Example: 40 hours done out of 160 gives 25%. With
             // zero total work it is 0 rather than a division by zero.
-            PercentWorkComplete = new MPPPercent(ParentFile, (work > 0) ? ((decimal)100 * totalActualWork / work) : 0);
+            PercentWorkComplete = new MPPPercent(ParentFile, (work > 0) ? (100 * totalActualWork / work) : 0);
             ActualWork = new MPPWork(ParentFile, totalActualWork);
             RemainingWork = new MPPWork(ParentFile, Work.Work - ActualWork.Work);
             ActualCost = new MPPCost(ParentFile, totalActualCost);

@@ -102,7 +102,7 @@ namespace Velvario.ZENBETRO.Mpp
 			{
 				long entrySize = (m_itemSize == 12) ? 12 : 8;
 				long remaining = mInputStream.Length - mInputStream.Position;
-				if ((long) m_itemCount * entrySize > remaining)
+				if (m_itemCount * entrySize > remaining)
 					throw new System.IO.IOException("Bad item count");
 			}
 

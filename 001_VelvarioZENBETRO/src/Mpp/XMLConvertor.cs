@@ -802,7 +802,7 @@ namespace Velvario.ZENBETRO.Mpp
                     RelationEnum tType = (RelationEnum) getInnerText(mFile, ePredecessorLink, "Type", GetFieldType.MPPType.INT);
                     // LinkLag and LagFormat are handed unchanged to MPPDuration. The unit name is
                     // then taken as the second space-separated word of its text form.
-                    decimal linkLag = (decimal) (int)getInnerText(mFile, ePredecessorLink, "LinkLag", GetFieldType.MPPType.INT);
+                    decimal linkLag = (int)getInnerText(mFile, ePredecessorLink, "LinkLag", GetFieldType.MPPType.INT);
                     int lagFormat = (int) getInnerText(mFile, ePredecessorLink, "LagFormat", GetFieldType.MPPType.INT);
                     MPPDuration dur = new MPPDuration(mFile, linkLag, lagFormat);
                     mFile.LinkTasks(Tp, t, tType, dur.Duration, dur.ToString().Split(" ".ToCharArray())[1]);

@@ -93,7 +93,7 @@ namespace Velvario.ZENBETRO.util
 		internal static byte[] readData(System.IO.Stream stream, int eofChar)
 		{
 			int digit = 0;
-			byte b = (byte) 0;
+			byte b = 0;
 			System.Collections.ArrayList bos = new System.Collections.ArrayList();
 			for (; ; )
 			{
@@ -127,7 +127,7 @@ namespace Velvario.ZENBETRO.util
 						{
 							bos.Add(b);
 							digit = 0;
-							b = (byte) 0;
+							b = 0;
 						}
 						break;
 					
@@ -146,13 +146,13 @@ namespace Velvario.ZENBETRO.util
 							char offset = char.IsUpper(ch)?'A':'a';
 							b <<= 4;
 							// A letter counts 10 above its base. 'C' gives 12.
-							b += (byte) ((System.Int32) ch + 10 - offset);
+							b += (byte) (ch + 10 - offset);
 							digit++;
 							if ((digit) == 2)
 							{
 								bos.Add(b);
 								digit = 0;
-								b = (byte) 0;
+								b = 0;
 							}
 							break;
 					
