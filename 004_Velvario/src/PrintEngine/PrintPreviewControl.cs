@@ -397,8 +397,8 @@ namespace Velvario.PrintEngine
                     // The largest scale that fits the page with a 15-pixel margin on each side: a
                     // 600x800 bitmap in a 630x430 panel gives min(600/600, 400/800) = 0.5, drawn
                     // as 300x400 and centered.
-                    float ratio = Math.Min((float)(panel1.Width - 30) / (float)bmp.Width,
-                                            (float)(panel1.Height - 30) / (float)bmp.Height);
+                    float ratio = Math.Min((panel1.Width - 30) / (float)bmp.Width,
+                                            (panel1.Height - 30) / (float)bmp.Height);
                     Rectangle newRect = new(0, 0,
                                 (int)(bmp.Width * ratio), (int)(bmp.Height * ratio));
                     newRect.Offset((panel1.Width - newRect.Width) / 2,
