@@ -48,7 +48,7 @@ public class Layout : System.Web.UI.Page
 		{
 			// The lookup uses the translated view name, so view can be null; LoadValues and
 			// SaveValues then do nothing.
-			this.view = mpp.Views[lang.ValueForKey("kView_Gantt_Chart")] as ViewData;
+			this.view = mpp.Views[lang.ValueForKey("kView_Gantt_Chart")];
 		}
 		// Added on every request because attributes are not kept across postbacks.
 		chkAllwaysRollup.Attributes.Add("onclick", "chkAllwaysRollupClick();");

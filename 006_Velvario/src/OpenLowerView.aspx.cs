@@ -36,7 +36,7 @@ public partial class OpenLowerView : System.Web.UI.Page
         {
             this.ItemUniqueId = int.Parse(Request.QueryString["ItemUniqueId"].ToString());
         }
-        this.mFile = Utils.OpenMppFile((System.Web.UI.Page)this, ref this.mError, true, true, out this.mppfile);
+        this.mFile = Utils.OpenMppFile(this, ref this.mError, true, true, out this.mppfile);
         this.lang = this.mFile.Lang;
         ViewData v = this.mFile.Views[this.viewname];
         this.CView = (ViewData)((ICloneable)v).Clone();

@@ -279,7 +279,7 @@ namespace Velvario.Web
 
 									calPrj.ExpandToFullDate(ref ctaskbar.dtStart, ref ctaskbar.dtFinish);
 									ctaskbar.iWidth = offset - 2 * border;
-									ctaskbar.iOffset = ((TimeSpan) ctaskbar.dtStart.Subtract(rangestart)).Days * offset + border;
+									ctaskbar.iOffset = ctaskbar.dtStart.Subtract(rangestart).Days * offset + border;
 								}
 								else
 								{
@@ -302,15 +302,15 @@ namespace Velvario.Web
 									if (ctaskbar.dtStart.Ticks == rangestart.Ticks)
 										ctaskbar.iOffset = 0;
 									else
-										ctaskbar.iOffset = (int) (((TimeSpan) ctaskbar.dtStart.Subtract(rangestart)).TotalDays * offset) + border;
+										ctaskbar.iOffset = (int) (ctaskbar.dtStart.Subtract(rangestart).TotalDays * offset) + border;
 
 									// A finish clipped to the week end stretches the bar to the
 									// right edge. MPPDate.Date keeps the time, so a bar runs from
 									// the start's hour to the finish's.
 									if (ctaskbar.dtFinish.Ticks == rangeend.Ticks)
-										ctaskbar.iWidth = (int) (((TimeSpan) rangeend.Subtract(ctaskbar.dtStart)).TotalDays * offset) - 2 * border;
+										ctaskbar.iWidth = (int) (rangeend.Subtract(ctaskbar.dtStart).TotalDays * offset) - 2 * border;
 									else
-										ctaskbar.iWidth = (int) (((TimeSpan) ctaskbar.dtFinish.Subtract(ctaskbar.dtStart)).TotalDays * offset) - 2 * border;
+										ctaskbar.iWidth = (int) (ctaskbar.dtFinish.Subtract(ctaskbar.dtStart).TotalDays * offset) - 2 * border;
 								}
 
 								int j;

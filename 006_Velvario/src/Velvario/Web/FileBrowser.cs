@@ -226,7 +226,7 @@ namespace Velvario.Web
 				{
 					FileInfo _fi = (FileInfo)_item;
 					_name = _fi.FullName;
-					long tamano = _fi.Length/(long)1024; // //tamano de archivo (Kbytes)
+					long tamano = _fi.Length/ 1024; // //tamano de archivo (Kbytes)
 					_size = tamano+" KB";
 					_isDirectory = false;
 				}

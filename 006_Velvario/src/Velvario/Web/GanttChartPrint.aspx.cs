@@ -124,7 +124,7 @@ namespace Velvario.Web
         private float _mgBottom;
         private int _PixelsPerInch = 96;
         private int _pagesize = 6;
-        private int _pagelayout = (int)1; // Landscape
+        private int _pagelayout = 1; // Landscape
         private int[][] PageSizes = new int[][]
 		        {   new int[] {1580, 2230},
                     new int[] {1125, 1580},
@@ -409,7 +409,7 @@ namespace Velvario.Web
                     this._vPages = 1;
                 }
 
-                int NumColumns = (int)Math.Floor((double)(this._pagewidth - 4) / (double)col_width);
+                int NumColumns = (int)Math.Floor((this._pagewidth - 4) / (double)col_width);
                 int OTaskCnt = 0; //tasks that fit on a page
                 int Ctindex_2 = Ctindex; //first task of the range, kept for the notes pages
                 int Ctm = -1; //last task printed on the page

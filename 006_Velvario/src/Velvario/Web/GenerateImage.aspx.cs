@@ -135,13 +135,13 @@ namespace Velvario.Web
                         if (view.Timescale.Show > 1)
                         {
                             ppbc = Utils.PixelsPerBottomColumn(Request, view) * mBottomCount;
-                            tMinorTicksSize = ppbc * mTopMinor * mTopCount / ((float)mBottomMinor * (float)mBottomCount);
-                            middleTicksSize = ppbc * mMiddleMinor * mMiddleCount / ((float)mBottomMinor * (float)mBottomCount);
+                            tMinorTicksSize = ppbc * mTopMinor * mTopCount / (mBottomMinor * (float)mBottomCount);
+                            middleTicksSize = ppbc * mMiddleMinor * mMiddleCount / (mBottomMinor * (float)mBottomCount);
                         }
                         else
                         {
                             ppbc = Utils.PixelsPerBottomColumn(Request, view) * mBottomCount;
-                            tMinorTicksSize = ppbc * mTopMinor * mTopCount / ((float)mBottomMinor * (float)mBottomCount);
+                            tMinorTicksSize = ppbc * mTopMinor * mTopCount / (mBottomMinor * (float)mBottomCount);
                             middleTicksSize = Utils.PixelsPerMiddleColumn(Request, view) * mMiddleCount;
                         }
                         g.Clear(backColor);
@@ -412,7 +412,7 @@ namespace Velvario.Web
                                     g.SetClip(oldRegion, CombineMode.Replace);
                                     g.DrawLine(Pens.DarkGray, (float)currentPosTopY, 0, (float)currentPosTopY, Height / NumTiers);
                                 }
-                                currentPosTopY += tMinorTicksSize / ((float)mTopMinor * (float)mTopCount);
+                                currentPosTopY += tMinorTicksSize / (mTopMinor * (float)mTopCount);
                             }
                             if (drawMiddleLine && currentPosMiddleY >= 0)
                             {
@@ -434,7 +434,7 @@ namespace Velvario.Web
                                 g.DrawLine(Pens.DarkGray, (float)currentPosMiddleY, yTierBaTTT, 
                                     (float)currentPosMiddleY, yTierBaTTT + Height / NumTiers);
                             }
-                            currentPosMiddleY += middleTicksSize / ((float)mMiddleMinor * (float)mMiddleCount);
+                            currentPosMiddleY += middleTicksSize / (mMiddleMinor * (float)mMiddleCount);
                             if (NumTiers > 1)
                             {
                                 if (drawBottomLine && currentPosBottomY >= 0 && (NumTiers > 1))
@@ -445,7 +445,7 @@ namespace Velvario.Web
                                         yTierBaBTT + 2);
                                     g.DrawLine(Pens.DarkGray, (float)currentPosBottomY, yTierBaBTT, (float)currentPosBottomY, Height);
                                 }
-                                currentPosBottomY += ppbc / ((float)mBottomMinor * (float)mBottomCount);
+                                currentPosBottomY += ppbc / (mBottomMinor * (float)mBottomCount);
                             }
                             currentX = currentX.AddHours(1);
                         }
@@ -526,7 +526,7 @@ namespace Velvario.Web
                         if (NumTiers > 1)
                         {
                             ppbc = Utils.PixelsPerBottomColumn(Request, view) * mBottomCount;
-                            middleTicksSize = ppbc * mMiddleMinor * mMiddleCount / ((float)mBottomMinor * (float)mBottomCount);
+                            middleTicksSize = ppbc * mMiddleMinor * mMiddleCount / (mBottomMinor * (float)mBottomCount);
                         }
                         else
                         {
@@ -684,13 +684,13 @@ namespace Velvario.Web
                             }
                             if (NumTiers > 1)
                             {
-                                currentPosBottomY += ppbc / ((float)mBottomMinor * (float)mBottomCount);
+                                currentPosBottomY += ppbc / (mBottomMinor * (float)mBottomCount);
                             }
                             if (drawMiddleLine)
                             {
                                 g.DrawLine(Pens.DarkGray, (float)currentPosMiddleY, 0, (float)currentPosMiddleY, Height);
                             }
-                            currentPosMiddleY += middleTicksSize / ((float)mMiddleMinor * (float)mMiddleCount);
+                            currentPosMiddleY += middleTicksSize / (mMiddleMinor * (float)mMiddleCount);
                             currentX = currentX.AddHours(1);
                         }
                         Response.ContentType = "image/gif";
@@ -1285,7 +1285,7 @@ namespace Velvario.Web
                                     {
                                         g.DrawLine(p, j * Width / 7, 0, j * Width / 7, Height - 1);
                                         int sizeOfString = (int)g.MeasureString("" + daystring[j], MMyFont).Width;
-                                        g.DrawString("" + daystring[j], MMyFont, brushNero, (float)(j * Width / 7 + (Width / 7 - sizeOfString) / 2 + 1), 0);
+                                        g.DrawString("" + daystring[j], MMyFont, brushNero, j * Width / 7 + (Width / 7 - sizeOfString) / 2 + 1, 0);
                                     }
                                     MMyFont.Dispose();
                                 }
@@ -1308,7 +1308,7 @@ namespace Velvario.Web
                                     {
                                         g.DrawLine(p, j * Width / 7, 0, j * Width / 7, Height - 1);
                                         int sizeOfString = (int)g.MeasureString(this["D" + j], MMyFont).Width;
-                                        g.DrawString(this["D" + j], MMyFont, brushNero, (float)(j * Width / 7 + (Width / 7 - sizeOfString) / 2 + 1), 0);
+                                        g.DrawString(this["D" + j], MMyFont, brushNero, j * Width / 7 + (Width / 7 - sizeOfString) / 2 + 1, 0);
                                     }
                                     MMyFont.Dispose();
                                     Response.ContentType = "image/gif";
@@ -1380,7 +1380,7 @@ namespace Velvario.Web
                             g.DrawLine(p, j * 51, 0, j * 51, Height - 1);
                             Font MMyFont = new Font("Arial Unicode MS", 8f);
                             int sizeOfString = (int)g.MeasureString(this["D" + j], MMyFont).Width;
-                            g.DrawString(this["D" + j], MMyFont, brushNero, (float)(j * 51 + (51 - sizeOfString) / 2 + 1), 0);
+                            g.DrawString(this["D" + j], MMyFont, brushNero, j * 51 + (51 - sizeOfString) / 2 + 1, 0);
                             MMyFont.Dispose();
                         }
                         Response.ContentType = "image/gif";
@@ -1687,7 +1687,7 @@ namespace Velvario.Web
                         int pattern = Request["mPattern"] != null ? int.Parse(Request["mPattern"].ToString()) : 0;
                         Color c1 = color;
                         Color c2 = Color.White;
-                        HatchBrush b = (HatchBrush)ScreenGantt.GetHatchBrush(pattern, ref c1, ref c2);
+                        HatchBrush b = ScreenGantt.GetHatchBrush(pattern, ref c1, ref c2);
 
                         g.FillRectangle(b, 0, 0, Width, Height);
 

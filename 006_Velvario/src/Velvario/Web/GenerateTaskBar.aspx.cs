@@ -55,7 +55,7 @@ namespace Velvario.Web
 
             // distance between task bar start date and time 0 (from the selected date)
             System.TimeSpan ts = startdate - xdate;
-            int x = (int)(-(int)(ts.TotalDays * pixelsperday));
+            int x = -(int)(ts.TotalDays * pixelsperday);
             int y = 0;
 
             bool use3DBars = (Request.Cookies["Options3DBars"] == null) || bool.Parse(Request.Cookies["Options3DBars"].Value);

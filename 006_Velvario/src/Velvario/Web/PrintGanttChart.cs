@@ -130,8 +130,8 @@ namespace Velvario.Web {
         /// </summary>
         private void Initialize() {
             try {
-                _pageheight = (int)(double.Parse(CustomHeight) * (double)_PixelsPerInch);
-                _pagewidth = (int)(double.Parse(CustomWidth) * (double)_PixelsPerInch);
+                _pageheight = (int)(double.Parse(CustomHeight) * _PixelsPerInch);
+                _pagewidth = (int)(double.Parse(CustomWidth) * _PixelsPerInch);
 
                 _mgLeft = float.Parse(MgLeft);
                 _mgRight = float.Parse(MgRight);
@@ -146,7 +146,7 @@ namespace Velvario.Web {
                 foreach (Task t in CView.AllTasks) {
                     Boolean dee = true;
                     for (Task t1 = t.ParentTask; t1 != null; t1 = t1.ParentTask) {
-                        if ((bool)t1.Collapsed) {
+                        if (t1.Collapsed) {
                             dee = false;
                             break;
                         }
@@ -202,7 +202,7 @@ namespace Velvario.Web {
 
         private void GetPage() {
             // get cookie
-            HttpCookie cookie = (HttpCookie)Request.Cookies["PageFormat"];
+            HttpCookie cookie = Request.Cookies["PageFormat"];
             // Every known paper name maps to the same value, so only the custom width and height
             // change the layout.
             if (cookie != null) {
@@ -242,45 +242,45 @@ namespace Velvario.Web {
             }
 
             // orientation
-            cookie = (HttpCookie)Request.Cookies["PageOrientation"];
+            cookie = Request.Cookies["PageOrientation"];
             if (cookie != null)
                 PaperOrientation = (cookie.Value == "p") ? "0" : "1";
 
             // custom width,height
-            cookie = (HttpCookie)Request.Cookies["PageWidth"];
+            cookie = Request.Cookies["PageWidth"];
             if (cookie != null)
                 CustomWidth = Utils.CorrectNumber(cookie.Value);
-            cookie = (HttpCookie)Request.Cookies["PageHeight"];
+            cookie = Request.Cookies["PageHeight"];
             if (cookie != null)
                 CustomHeight = Utils.CorrectNumber(cookie.Value);
 
             // margins
-            cookie = (HttpCookie)Request.Cookies["PageMarginTop"];
+            cookie = Request.Cookies["PageMarginTop"];
             if (cookie != null)
                 MgTop = Utils.CorrectNumber(cookie.Value);
-            cookie = (HttpCookie)Request.Cookies["PageMarginLeft"];
+            cookie = Request.Cookies["PageMarginLeft"];
             if (cookie != null)
                 MgLeft = Utils.CorrectNumber(cookie.Value);
-            cookie = (HttpCookie)Request.Cookies["PageMarginRight"];
+            cookie = Request.Cookies["PageMarginRight"];
             if (cookie != null)
                 MgRight = Utils.CorrectNumber(cookie.Value);
-            cookie = (HttpCookie)Request.Cookies["PageMarginBottom"];
+            cookie = Request.Cookies["PageMarginBottom"];
             if (cookie != null)
                 MgBottom = Utils.CorrectNumber(cookie.Value);
 
-            cookie = (HttpCookie)Request.Cookies["PrintNotes"];
+            cookie = Request.Cookies["PrintNotes"];
             if (cookie != null)
                 PrintNotes = cookie.Value;
 
             // time scale
-            cookie = (HttpCookie)Request.Cookies["Timescale"];
+            cookie = Request.Cookies["Timescale"];
             if (cookie != null) {
                 string t = cookie.Value;
                 if (t == "dates") {
-                    cookie = (HttpCookie)Request.Cookies["TimescaleFrom"];
+                    cookie = Request.Cookies["TimescaleFrom"];
                     if (cookie != null)
                         TimescaleFrom = cookie.Value;
-                    cookie = (HttpCookie)Request.Cookies["TimescaleTo"];
+                    cookie = Request.Cookies["TimescaleTo"];
                     if (cookie != null)
                         TimescaleTo = cookie.Value;
                 }
@@ -323,12 +323,12 @@ namespace Velvario.Web {
                 return s;
             // The width is estimated at a fixed average of 6 pixels per character, or 6.6 for
             // bold. No real font measure is used.
-            if (s.Length * PrintGanttChart.CharMediumWidth * d < (double)width)
+            if (s.Length * PrintGanttChart.CharMediumWidth * d < width)
                 return s;
             int q = s.Length;
             // q is shrunk until q characters plus room for the ellipsis fit. For example, width 60
             // keeps 8 characters plus "..." (10*6 = 60 is not greater than 60).
-            while ((q >= 0) && (q + 2) * PrintGanttChart.CharMediumWidth * d > (double)width)
+            while ((q >= 0) && (q + 2) * PrintGanttChart.CharMediumWidth * d > width)
                 q--;
             // Nothing fits beside the ellipsis, so an empty string is returned.
             if (q == 0)
@@ -339,10 +339,10 @@ namespace Velvario.Web {
         public static string StringToFit(string s, int width) {
             if (s.Length == 0)
                 return s;
-            if (s.Length * PrintGanttChart.CharMediumWidth < (double)width)
+            if (s.Length * PrintGanttChart.CharMediumWidth < width)
                 return s;
             int q = s.Length;
-            for (; (q >= 0) && (q + 2) * PrintGanttChart.CharMediumWidth > (double)width; q--) ;
+            for (; (q >= 0) && (q + 2) * PrintGanttChart.CharMediumWidth > width; q--) ;
             if (q == 0)
                 return @"";
             return s.Substring(0, Math.Max(1, q)) + "...";
@@ -468,7 +468,7 @@ namespace Velvario.Web {
             int wi = Utils.PixelsPerBottomColumn(Request, CView) * BottomCount;
             // middlePixels is the pixel width of one middle-tier unit. For example, with 30 pixels
             // per day, weekly middle units and 1-day bottom units: 30*168/24 = 210.
-            float middlePixels = (float)(wi * unitHoursMiddle * MiddleCount) / (float)(unitHoursBottom * BottomCount);
+            float middlePixels = wi * unitHoursMiddle * MiddleCount / (float)(unitHoursBottom * BottomCount);
 
             gp.Clear(backcolor);
 
@@ -578,7 +578,7 @@ namespace Velvario.Web {
                     try {
                         if (mildStr[mil] == '0') {
                             for (int i = 0; i < ppd; i++)
-                                gp.DrawLine(Pens.LightGray, addBottom + i, (float)0, addBottom + i, Height);
+                                gp.DrawLine(Pens.LightGray, addBottom + i, 0, addBottom + i, Height);
                         }
                     }
                     catch {
@@ -594,7 +594,7 @@ namespace Velvario.Web {
 
                 addBottom += wi / ((float)unitHoursBottom * BottomCount);
                 if (drawMiddle)
-                    gp.DrawLine(Pens.DarkGray, addMiddle, (float)0, addMiddle, Height);
+                    gp.DrawLine(Pens.DarkGray, addMiddle, 0, addMiddle, Height);
                 addMiddle += middlePixels / ((float)unitHoursMiddle * MiddleCount);
                 curdate = curdate.AddHours(1);
             }
@@ -606,7 +606,7 @@ namespace Velvario.Web {
         
         // generate timescale file
         private void GenerateTimescale(int mIndex, DateTime start, string mBackColor, int ProjectWeekStartDay, string MiddleUnits, int MiddleCount, string BottomUnits, int BottomCount, int size, int Width, int Height) {
-            Font font = new Font("Arial", (float)8);
+            Font font = new Font("Arial", 8);
             // create image
             if (Width > 32760)
                 Width = 32760;
@@ -673,7 +673,7 @@ namespace Velvario.Web {
             }
 
             int wi = Utils.PixelsPerBottomColumn(Request, CView) * BottomCount;
-            float middlePixels = (float)(wi * unitHoursMiddle * MiddleCount) / (float)(unitHoursBottom * BottomCount);
+            float middlePixels = wi * unitHoursMiddle * MiddleCount / (float)(unitHoursBottom * BottomCount);
 
             gp.Clear(backcolor);
             gp.DrawLine(Pens.DarkGray, 0, Height / 2, Width, Height / 2);
@@ -872,7 +872,7 @@ namespace Velvario.Web {
             // page.
             if (mIndex > 1)
                 return;
-            Font font = new Font("Arial", (float)8);
+            Font font = new Font("Arial", 8);
             // create image
             if (Width > 32760)
                 Width = 32760;
@@ -1013,7 +1013,7 @@ namespace Velvario.Web {
 
             Bitmap bitNormalPrinter = new Bitmap(1, 1);
             Graphics gNormalPrinter = Graphics.FromImage(bitNormalPrinter);
-            Font font1 = new Font("Arial Unicode MS", (float)7, FontStyle.Regular);
+            Font font1 = new Font("Arial Unicode MS", 7, FontStyle.Regular);
             int cr = 0;
             DateTime[] tdead = new DateTime[Tasks.Length];
             for (int i = 0; i < Tasks.Length; i++)
@@ -1041,7 +1041,7 @@ namespace Velvario.Web {
 
             // set dimensions
             float ppd = 16.0f;
-            int wc = (int)Utils.PixelsPerBottomColumn(Request, CView);
+            int wc = Utils.PixelsPerBottomColumn(Request, CView);
 
             ppd = Utils.PixelsPerDay(Request, CView);
 
@@ -1087,7 +1087,7 @@ namespace Velvario.Web {
             double bb = ppd;
             // The number of horizontal pages is the pixel width of the date range divided by the
             // page width, rounded up, plus one. It is never less than 2.
-            _hPages = (int)Math.Ceiling(((double)(bb * Math.Ceiling(((double)(edate.Subtract(sdate).Days)))) + (double)Utils.GetPixels2(cdate, ppd, sdate)) / (double)(_pagewidth)) + 1;
+            _hPages = (int)Math.Ceiling(((double)(bb * Math.Ceiling(((double)(edate.Subtract(sdate).Days)))) + Utils.GetPixels2(cdate, ppd, sdate)) / _pagewidth) + 1;
             if (_hPages < 2)
                 _hPages = 2;
             // Rows per page is the usable height (minus 15, the legend panel and the timescale
@@ -1097,7 +1097,7 @@ namespace Velvario.Web {
             _vPages += cr / ((int)Math.Floor((double)(_pageheight - 15 - span_label_bar - tsh) / hr_ht) - 1);
             if (_vPages < 1)
                 _vPages = 1;
-            int ts_width = (int)Math.Floor((double)(_pagewidth - 4) / (double)wc);
+            int ts_width = (int)Math.Floor((_pagewidth - 4) / (double)wc);
 
             int index = 0;
             int from = trfrom, to = -1;
@@ -1142,7 +1142,7 @@ namespace Velvario.Web {
 
                     // span is the percent of the page width that the remaining table columns take.
                     // While columns are still to print they fill the whole page (100).
-                    span = (ColumnColl.AreColumnsStillToPrint) ? 100 : (int)((double)(col.Width * 100) / (double)(_pagewidth));
+                    span = (ColumnColl.AreColumnsStillToPrint) ? 100 : (int)(col.Width * 100 / (double)(_pagewidth));
                     // The task table and bars share one page only when the columns take part of
                     // the width and at least 2 pixels are left after a 10-pixel gap.
                     ShareView = (span > 0) && (span < 100) && ((_pagewidth - col.Width - 10) > 1);
@@ -1198,7 +1198,7 @@ namespace Velvario.Web {
                     // rp is the pixel budget for rows below the header. index counts how many
                     // tasks from 'from' fit, using each task's own height, which may span several
                     // rows.
-                    int rp = (int)Math.Floor((double)(_pageheight - 15 - span_label_bar - tsh) - (double)hr_ht);
+                    int rp = (int)Math.Floor(_pageheight - 15 - span_label_bar - tsh - (double)hr_ht);
                     while (from_copy < Tasks.Length) {
                         rp -= Utils.HeightPixelsForTask(Tasks[from_copy], CView);
                         if (rp <= 0)
@@ -1330,7 +1330,7 @@ namespace Velvario.Web {
                                             ShareView = false;
                                             do_not_print_now = false;
                                             _pagewidth = restore_width;
-                                            cd = (DateTime)c;
+                                            cd = c;
                                         }
                                         else {
                                             cd = c.AddDays(_pagewidth / ppd);
@@ -1420,7 +1420,7 @@ namespace Velvario.Web {
                                         tfdate = (DateTime)Tasks[k].Finish;
 
                                         int pppp = 0;
-                                        rdate = (DateTime)tsdate;
+                                        rdate = tsdate;
                                         // This loop walks day by day from the task start to the
                                         // chart end, so its cost grows with that span in days.
                                         while (edate.Ticks - rdate.Ticks >= 0 && !isNull) {
@@ -1503,9 +1503,9 @@ namespace Velvario.Web {
                                             // and deadline dates, so those marks are not clipped.
                                             if (taskBaselineDuration > 0) {
                                                 if (taskBaselineStart < tsdate)
-                                                    tsdate = (DateTime)taskBaselineStart;
+                                                    tsdate = taskBaselineStart;
                                                 if (taskBaselineFinish > tfdate)
-                                                    tfdate = (DateTime)taskBaselineFinish;
+                                                    tfdate = taskBaselineFinish;
                                             }
                                             if (tdead[k].Year > 1) {
                                                 if ((DateTime)Tasks[k].Deadline < tsdate)
@@ -1540,8 +1540,8 @@ namespace Velvario.Web {
                                             }
                                             if (s != DateTime.MinValue) {
                                                 f = (cd > tfdate) ? cd : tfdate;
-                                                long sp = (long)Utils.GetPixels2(c, ppd, s);
-                                                long wp = (long)Utils.GetPixels2(s, ppd, f);
+                                                long sp = Utils.GetPixels2(c, ppd, s);
+                                                long wp = Utils.GetPixels2(s, ppd, f);
                                                 // The width is cut back so the image never runs past
                                                 // the right edge of the page.
                                                 if (sp + wp > _pagewidth)
@@ -1557,7 +1557,7 @@ namespace Velvario.Web {
                                                     // image's left edge minus the offset from s, so the
                                                     // bar lands at its true date inside the clipped
                                                     // image.
-                                                    this.GenerateTaskBar(Tasks[k], (long)wp + 1, Utils.HeightPixelsForTask(Tasks[k], CView), ppd, Utils.NumberOfRowsForTaskForView(Tasks[k], CView), 21, (startDate + (tsdate - s)), tsdate, result);
+                                                    this.GenerateTaskBar(Tasks[k], wp + 1, Utils.HeightPixelsForTask(Tasks[k], CView), ppd, Utils.NumberOfRowsForTaskForView(Tasks[k], CView), 21, (startDate + (tsdate - s)), tsdate, result);
                                                     taskBar.Style.Add("position", "relative");
                                                     taskBar.Style.Add("left", ((int)sp - szDeadline).ToString());
 

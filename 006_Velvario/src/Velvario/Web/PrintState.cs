@@ -314,7 +314,7 @@ namespace Velvario.Web
                 // The column signature joins field type number, title, width and wrapping with no
                 // separator, so a change to any of them makes Equals treat the column as
                 // different.
-                this.Columns.Add(((int)c.FieldType).ToString() + c.Title + c.Width.ToString() + c.TextWrapping.ToString());
+                this.Columns.Add(c.FieldType.ToString() + c.Title + c.Width.ToString() + c.TextWrapping.ToString());
             }
             this.Items = new ArrayList();
             if (mpp.ActiveViewData.ItemsType == ClassType.Task)

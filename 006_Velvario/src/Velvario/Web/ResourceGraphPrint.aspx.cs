@@ -391,7 +391,7 @@ namespace Velvario.Web
 
                   Table GanttHolder = new Table();
                   GanttHolder.Width = new Unit("100%");
-                  GanttHolder.Height = new Unit((int)(_pageheight - hHeader - hSHeader - hgfooter) + " px");
+                  GanttHolder.Height = new Unit(_pageheight - hHeader - hSHeader - hgfooter + " px");
                   GanttHolder.CellPadding = 0;
                   GanttHolder.CellSpacing = 0;
                   GanttHolder.BorderWidth = 0;
@@ -449,7 +449,7 @@ namespace Velvario.Web
                            {
                               // A column shows the peak daily value across its pCols days, not
                               // their sum.
-                              maxvalue = Math.Max((float)((ResourceGraphView.Allocation)xobj).Value * slider, maxvalue);
+                              maxvalue = Math.Max(((ResourceGraphView.Allocation)xobj).Value * slider, maxvalue);
                            }
                         }
 
@@ -464,7 +464,7 @@ namespace Velvario.Web
                            TableCell gc = new TableCell();
                            gc.HorizontalAlign = HorizontalAlign.Left;
                            gc.VerticalAlign = VerticalAlign.Bottom;
-                           gc.Width = (int)(lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 1) : ColumnWidthInPixels);
+                           gc.Width = lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 1) : ColumnWidthInPixels;
                            // Above the maximum units, the bar is split into a red over-allocated
                            // part stacked above the normal allocated part up to the limit.
                            if (maxvalue > mMaxUnits * slider)
@@ -472,12 +472,12 @@ namespace Velvario.Web
                               System.Web.UI.WebControls.Image gcphase2 = new System.Web.UI.WebControls.Image();
                               gcphase2.ImageUrl = "../Images/RGOverAllocatedBar.gif";
                               gcphase2.Height = Math.Max(1, System.Convert.ToInt32(Math.Round((maxvalue - mMaxUnits * slider) * value_pixel_ratio)));
-                              gcphase2.Width = (int)(lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 1));
+                              gcphase2.Width = lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 1);
                               gc.Controls.Add(gcphase2);
                               gcphase2 = new System.Web.UI.WebControls.Image();
                               gcphase2.ImageUrl = "../Images/RGAllocatedBar.gif";
                               gcphase2.Height = Math.Max(1, System.Convert.ToInt32(mMaxUnits * slider * value_pixel_ratio));
-                              gcphase2.Width = (int)(lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 1));
+                              gcphase2.Width = lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 1);
                               gc.Controls.Add(gcphase2);
                            }
                            else
@@ -488,7 +488,7 @@ namespace Velvario.Web
                               else
                                  gcphase2.ImageUrl = "../Images/pix.gif";
                               gcphase2.Height = Math.Max(1, System.Convert.ToInt32(maxvalue * value_pixel_ratio));
-                              gcphase2.Width = (int)(lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 2));
+                              gcphase2.Width = lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1) - 2) : (ColumnWidthInPixels - 2);
                               gc.Controls.Add(gcphase2);
                            }
                            wGanttSiteGanttRow.Cells.Add(gc);
@@ -499,7 +499,7 @@ namespace Velvario.Web
                            gc.Text = maxvalue < 100 ? Math.Round(maxvalue).ToString() : Math.Round(maxvalue).ToString("#,###");
                            gc.Font.Size = 7;
                            gc.HorizontalAlign = HorizontalAlign.Center;
-                           gc.Width = (int)(lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1)) : ColumnWidthInPixels);
+                           gc.Width = lastcol ? (_pagewidth - ColumnWidthInPixels * (dayscounter - 1)) : ColumnWidthInPixels;
                            GanttRow.Cells.Add(gc);
 
 

@@ -162,7 +162,7 @@ namespace Velvario.Web
         Utils.SetTime000(ref edate);
         // Start and finish are moved to fit the zoom before any list is built. Both loops and
         // ocdate depend on these corrected dates.
-        Utils.CorrectStartAndFinishDates(ref sdate, ref edate, (int)Zoom, 0);
+        Utils.CorrectStartAndFinishDates(ref sdate, ref edate, Zoom, 0);
         DateTime cdate = sdate;
         ocdate = cdate;
 
@@ -230,7 +230,7 @@ namespace Velvario.Web
 			alloc.PeakUnits = peakValue;
 			alloc.Value = peakValue;
       
-      aAllocation.Add(cdatel, (object)alloc);
+      aAllocation.Add(cdatel, alloc);
 			cdate = alloc.Finish;
 		}
 
@@ -310,7 +310,7 @@ namespace Velvario.Web
 
 		for (int i=0;i<7;i++)
 		{
-      int offset = (int)(start - day).Days;
+      int offset = (start - day).Days;
       bool isWorking = false;
 
       if (DayWorking != null && offset >= 0 && offset < DayWorking.Length)

@@ -231,7 +231,7 @@ namespace Velvario.Web
 			{
 				// Columns with a Null field type or zero width are skipped here and are never
 				// printed.
-				if ((int)Column.FieldType != (int)Mpp.FieldTypeEnum.Null
+				if (Column.FieldType != (int)Mpp.FieldTypeEnum.Null
 					&& Column.Width > 0)
 				{
 					int ColumnWidth = (int)Math.Ceiling(Column.Width * TColumn.iWidthMultiplier) + 1;
@@ -271,7 +271,7 @@ namespace Velvario.Web
 			}
 			// For example, 50 lines at 42 per page gives Ceiling(50/42) = 2 pages, holding 42 and
 			// 8 lines.
-			CantPages = (int)Math.Ceiling((double)Lines.Count / (double)PageLines);
+			CantPages = (int)Math.Ceiling(Lines.Count / (double)PageLines);
 			for (int i = 0; i < CantPages; i++)
 				NotesPages.Add(new ArrayList(Lines.GetRange(i * PageLines, Math.Min(PageLines, Lines.Count - i * PageLines))));
 			return NotesPages.Count;
@@ -288,7 +288,7 @@ namespace Velvario.Web
 			string[] TextLines = Text.Split("\n".ToCharArray());
 			foreach (string TextLine in TextLines)
 			{
-				int CantLines = (int)Math.Ceiling((double)TextLine.Length / (double)LineChars);
+				int CantLines = (int)Math.Ceiling(TextLine.Length / (double)LineChars);
 				for (int i = 0; i < CantLines; i++)
 					Lines.Add(TextLine.Substring(i * LineChars, Math.Min(LineChars, TextLine.Length - i * LineChars)));
 			}
@@ -311,8 +311,8 @@ namespace Velvario.Web
 
 			// Integer division rounds down, so only whole lines and characters are counted. 764+32
 			// = 796 px gives 44 lines of 18 px.
-			PageLines = (int)(LineVSpace / LineHeight);
-			LineChars = (int)(LineHSpace / CharWidth);
+			PageLines = LineVSpace / LineHeight;
+			LineChars = LineHSpace / CharWidth;
 		}
 
 		private int DrawPages(int StartPageIndex)
@@ -392,7 +392,7 @@ namespace Velvario.Web
 						}
 						
 					
-						if ((int)Column.FieldType!= (int)Mpp.FieldTypeEnum.Indicators)
+						if (Column.FieldType != (int)Mpp.FieldTypeEnum.Indicators)
 						{
 							Cell.Text = HttpUtility.HtmlEncode(ColTitle);
 														
@@ -413,7 +413,7 @@ namespace Velvario.Web
 						
 
 						// The column headers take their style from TextStyles[1].
-						Mpp.TextStyle T = (Mpp.TextStyle)CView.TextStyles[1];
+						Mpp.TextStyle T = CView.TextStyles[1];
 						Cell.Font.Bold = T.Bold;
 						Cell.Font.Italic = T.Italic;
 						Cell.Font.Underline = T.Underline;
@@ -464,13 +464,13 @@ namespace Velvario.Web
 							{
 								CellValue = TaskData.GetResourceFieldText(Column.FieldType,CView.mFile.OptionsViewDate.Default,lang);								
 							}
-							else if ((int)Column.FieldType==(int)Mpp.FieldTypeEnum.ID)
+							else if (Column.FieldType == (int)Mpp.FieldTypeEnum.ID)
 							{
 								CellValue = TaskData.GetResourceFieldText(Column.FieldType,CView.mFile.OptionsViewDate.Default,lang);								
 							}
 							
 
-							switch ((int)Column.FieldType)
+							switch (Column.FieldType)
 							{
 								case ((int)Mpp.FieldTypeEnum.Indicators):
 								{
@@ -595,7 +595,7 @@ namespace Velvario.Web
 					{
 						string Name = ((Mpp.Resource)ONotes).Name;
 						if (Name == null) Name = "";						
-						int resourceid =(int)((Mpp.Resource)ONotes).ID;
+						int resourceid = ((Mpp.Resource)ONotes).ID;
 						CellID = resourceid.ToString();
 						CellText = HttpUtility.HtmlEncode(Name.Substring(0, Math.Min(LineChars, Name.Length)));
 					}

@@ -98,7 +98,7 @@ namespace Velvario.Web
                 bCurrentDateWeek = (bool)Application["ResourceUsage_DisplayCurrentDateWeek"];
 
                 #region Get parameters from the timescale
-                iProjectWeekStartDay = (int)mpp.ProjectHeader.WeekStartDay;
+                iProjectWeekStartDay = mpp.ProjectHeader.WeekStartDay;
                 iNumTiers = 0;
                 if (CView.Timescale.ShowBottomTier)
                     iNumTiers++;
@@ -558,11 +558,11 @@ namespace Velvario.Web
                 #region Content
                 int iPageIndex = Request["PagIndex"] != null ? int.Parse(Request["PagIndex"]) : 0;
                 int iPageSize = Request["PagPage"] != null ? int.Parse(Request["PagPage"]) : oMainItems.Count;
-                int iMax = (int)Math.Ceiling((double)oMainItems.Count / (double)iPageSize);
+                int iMax = (int)Math.Ceiling(oMainItems.Count / (double)iPageSize);
                 if (iMax > 20)
                 {
                     iMax = 20;
-                    iPageSize = (int)Math.Ceiling((double)oMainItems.Count / (double)iMax);
+                    iPageSize = (int)Math.Ceiling(oMainItems.Count / (double)iMax);
                 }
                 int iStart = iPageSize * iPageIndex;
                 int iEnd = iStart + iPageSize > oMainItems.Count ? oMainItems.Count : iStart + iPageSize;

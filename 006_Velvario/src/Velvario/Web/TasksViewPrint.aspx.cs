@@ -15,7 +15,7 @@ namespace Velvario.Web
 
     public class TasksViewPrint : System.Web.UI.Page
     {
-        public static double CharMediumWidth = (double)6;
+        public static double CharMediumWidth = 6;
 
         public Lang lang=new Lang();
         protected string strProjectName="";
@@ -689,7 +689,7 @@ namespace Velvario.Web
 
                 td2 = new TableCell();
                 td2.CssClass = "NormalText";
-                td2.Width = Unit.Parse(Convert.ToString((int)(_pagewidth - (int)(_pagewidth / 3.5))) + "px");
+                td2.Width = Unit.Parse(Convert.ToString(_pagewidth - (int)(_pagewidth / 3.5)) + "px");
                 tr2.Cells.Add(td2);
 
                 t.Rows.Add(tr2);

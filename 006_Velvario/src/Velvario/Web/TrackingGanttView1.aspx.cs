@@ -514,7 +514,7 @@ namespace Velvario.Web
 						visibleTasks[t].LeftBarTextLength = visibleTasks[t].RightBarTextLength = -1;
 						visibleTasks[t].ComputeBarTextLength(mpp, 
 							g, 
-							new SizeF(zoomImg, (float) CView.GLayout.BarHeight),
+							new SizeF(zoomImg, CView.GLayout.BarHeight),
 							mpp.OptionsViewDate.Default,
 							CView.Name,
 							true, // We assume that people will allways print later a column.
@@ -535,9 +535,9 @@ namespace Velvario.Web
 						StringBuilder sb = new System.Text.StringBuilder("");
 						sb.Append(" "+HttpUtility.HtmlEncode(currentTask.Name));
 						int borders = sb.ToString().Length;
-						sb.Append("\n Start: " + ((Object)currentTask.Start).ToString());
-						sb.Append(" Duration: " + ((Object)currentTask.Duration).ToString());
-						sb.Append("\n Finish: " + ((Object)currentTask.Finish).ToString());
+						sb.Append("\n Start: " + currentTask.Start.ToString());
+						sb.Append(" Duration: " + currentTask.Duration.ToString());
+						sb.Append("\n Finish: " + currentTask.Finish.ToString());
 						if (sb.ToString().Length < 85)
 						{
 							int space = (85 - sb.ToString().Length) * 2;
@@ -546,9 +546,9 @@ namespace Velvario.Web
 						
 						if (bData)
 						{
-							sb.Append("\n Baseline Start: " + ((Object)currentTask.BaselineStart).ToString());
-							sb.Append(" Baseline Duration: " + ((Object)currentTask.BaselineDuration).ToString());
-							sb.Append("\n Baseline Finish: " + ((Object)currentTask.BaselineFinish).ToString());
+							sb.Append("\n Baseline Start: " + currentTask.BaselineStart.ToString());
+							sb.Append(" Baseline Duration: " + currentTask.BaselineDuration.ToString());
+							sb.Append("\n Baseline Finish: " + currentTask.BaselineFinish.ToString());
 						}
 						
 						int taskRows=Utils.NumberOfRowsForTaskForView(visibleTasks[t],CView);
@@ -649,9 +649,9 @@ namespace Velvario.Web
 			StringBuilder sb = new System.Text.StringBuilder("");
 			sb.Append(" "+HttpUtility.HtmlEncode(task.Name));
 			int borders = sb.ToString().Length;
-			sb.Append("\n Start: " + ((Object)task.Start).ToString());
-			sb.Append(" Duration: " + ((Object)task.Duration).ToString());
-			sb.Append("\n Finish: " + ((Object)task.Finish).ToString());
+			sb.Append("\n Start: " + task.Start.ToString());
+			sb.Append(" Duration: " + task.Duration.ToString());
+			sb.Append("\n Finish: " + task.Finish.ToString());
 			if (sb.ToString().Length < 85)
 			{
 				int space = (85 - sb.ToString().Length) * 2;
@@ -660,9 +660,9 @@ namespace Velvario.Web
 			
 			if (mBaseLine)
 			{
-				sb.Append("\n Baseline Start: " + ((Object)task.BaselineStart).ToString());
-				sb.Append(" Baseline Duration: " + ((Object)task.BaselineDuration).ToString());
-				sb.Append("\n Baseline Finish: " + ((Object)task.BaselineFinish).ToString());
+				sb.Append("\n Baseline Start: " + task.BaselineStart.ToString());
+				sb.Append(" Baseline Duration: " + task.BaselineDuration.ToString());
+				sb.Append("\n Baseline Finish: " + task.BaselineFinish.ToString());
 			}
 			return sb.ToString();
 		}
@@ -778,7 +778,7 @@ namespace Velvario.Web
 					currentTask.LeftBarTextLength = currentTask.RightBarTextLength = -1;
 					currentTask.ComputeBarTextLength(mpp, 
 						g, 
-						new SizeF(zoomImg, (float) CView.GLayout.BarHeight),
+						new SizeF(zoomImg, CView.GLayout.BarHeight),
 						mpp.OptionsViewDate.Default,
 						CView.Name,
 						true,
@@ -977,7 +977,7 @@ namespace Velvario.Web
 			Graphics g = Graphics.FromImage(bitmap);
 			task.ComputeBarTextLength(mpp, 
 				g, 
-				new SizeF(zoomImg, (float) CView.GLayout.BarHeight),
+				new SizeF(zoomImg, CView.GLayout.BarHeight),
 				mpp.OptionsViewDate.Default,
 				CView.Name,
 				true,
@@ -1008,9 +1008,9 @@ namespace Velvario.Web
 			StringBuilder sb = new System.Text.StringBuilder("");
 			sb.Append(" "+HttpUtility.HtmlEncode(task.Name));
 			int borders = sb.ToString().Length;
-			sb.Append("\n Start: " + ((Object)task.Start).ToString());
-			sb.Append(" Duration: " + ((Object)task.Duration).ToString());
-			sb.Append("\n Finish: " + ((Object)task.Finish).ToString());
+			sb.Append("\n Start: " + task.Start.ToString());
+			sb.Append(" Duration: " + task.Duration.ToString());
+			sb.Append("\n Finish: " + task.Finish.ToString());
 			if (sb.ToString().Length < 85)
 			{
 				int space = (85 - sb.ToString().Length) * 2;
@@ -1019,9 +1019,9 @@ namespace Velvario.Web
 			
 			if (bData)
 			{
-				sb.Append("\n Baseline Start: " + ((Object)task.BaselineStart).ToString());
-				sb.Append(" Baseline Duration: " + ((Object)task.BaselineDuration).ToString());
-				sb.Append("\n Baseline Finish: " + ((Object)task.BaselineFinish).ToString());
+				sb.Append("\n Baseline Start: " + task.BaselineStart.ToString());
+				sb.Append(" Baseline Duration: " + task.BaselineDuration.ToString());
+				sb.Append("\n Baseline Finish: " + task.BaselineFinish.ToString());
 			}
 			
 			int taskRows=Utils.NumberOfRowsForTaskForView(task,CView);

@@ -146,7 +146,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlTree(global::ASP.print_aspx @__ctrl) {
             this.InitializeCulture();
-            global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
+            global::System.Web.UI.IParserAccessor @__parser = @__ctrl;
             // The leading markup is read from the string resource at offset 289171, length 393.
             @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(289171, 393, true));
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl1;

@@ -51,9 +51,9 @@ namespace Velvario.Web
         {
             // Only uppercase hex letters decode correctly.
             if (digit >= 'A')
-                return (int)(digit - 'A' + 10);
+                return digit - 'A' + 10;
             else
-                return (int)(digit - '0');
+                return digit - '0';
         }
 
         // Escape every character of the value as %XX for use in a query string.
@@ -65,8 +65,8 @@ namespace Velvario.Web
             for (int i = 0; i < ctitle.Length; i++)
             {
                 // A space (32) becomes "%20". Only characters below 256 fit into two hex digits.
-                encoded_URL = encoded_URL + "%" + ToHexaDigit((int)ctitle[i] / 16) +
-                              ToHexaDigit((int)ctitle[i] % 16);
+                encoded_URL = encoded_URL + "%" + ToHexaDigit(ctitle[i] / 16) +
+                              ToHexaDigit(ctitle[i] % 16);
             }
 
             return encoded_URL;

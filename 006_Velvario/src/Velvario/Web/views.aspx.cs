@@ -189,7 +189,7 @@ namespace Velvario.Web
 				}
 				catch (SubprojectNotFoundException sbEx)
 				{
-					System.Collections.IEnumerator myEnumerator = ((SortedList)sbEx.Projects).Values.GetEnumerator();
+					System.Collections.IEnumerator myEnumerator = sbEx.Projects.Values.GetEnumerator();
 					myEnumerator.MoveNext();
 					mError = "Subproject file not found: " + ((SubprojectInfo)myEnumerator.Current).SubProjectLocalPath.Replace("\\", "/");
 					return;
@@ -249,7 +249,7 @@ namespace Velvario.Web
 				{
 					PaginationTasksLimit = (int)Session["Pagination_TasksPageSize"];
 
-					while (Math.Ceiling(((double)TasksCount) / ((double)PaginationTasksLimit)) > 20)
+					while (Math.Ceiling(TasksCount / ((double)PaginationTasksLimit)) > 20)
                     {
 						PaginationTasksLimit++;
                     }
@@ -264,10 +264,10 @@ namespace Velvario.Web
 
                 foreach(string nomevista in mFile.Views.Keys)
                 {
-					Velvario.ZENBETRO.Mpp.ViewData viewitem = (Velvario.ZENBETRO.Mpp.ViewData)mFile.Views[nomevista];
+					Velvario.ZENBETRO.Mpp.ViewData viewitem = mFile.Views[nomevista];
 					Velvario.ZENBETRO.Mpp.Timescale viewitemtimescale = viewitem.Timescale;
 
-                    if( (Object)viewitemtimescale == null )
+                    if(viewitemtimescale == null )
                     {
 		                viewitemtimescale = new Velvario.ZENBETRO.Mpp.Timescale();
                         viewitemtimescale.Size = 100;
@@ -726,7 +726,7 @@ namespace Velvario.Web
 				}
 				catch (SubprojectNotFoundException sbEx)
 				{
-					System.Collections.IEnumerator myEnumerator = ((SortedList)sbEx.Projects).Values.GetEnumerator();
+					System.Collections.IEnumerator myEnumerator = sbEx.Projects.Values.GetEnumerator();
 					myEnumerator.MoveNext();
 					mError = "Subproject file not found: " + ((SubprojectInfo)myEnumerator.Current).SubProjectLocalPath.Replace("\\", "/");
 					mError = "alert('" + mError.Replace("'", @"\'").Replace("\n", @"\n") + "');";
@@ -886,7 +886,7 @@ namespace Velvario.Web
                     {
                         PaginationTasksLimit = (int)Session["Pagination_TasksPageSize"];
 
-                        while (Math.Ceiling(((double)mFile.AllTasks.Count) / ((double)PaginationTasksLimit)) > 20)
+                        while (Math.Ceiling(mFile.AllTasks.Count / ((double)PaginationTasksLimit)) > 20)
                         {
                             PaginationTasksLimit++;
                         }
@@ -902,10 +902,10 @@ namespace Velvario.Web
                 	jsTimescales.Append("ClearTimescales();");
                 	foreach(string nomevista in mFile.Views.Keys)
 					{
-						Velvario.ZENBETRO.Mpp.ViewData viewitem = (Velvario.ZENBETRO.Mpp.ViewData)mFile.Views[nomevista];
+						Velvario.ZENBETRO.Mpp.ViewData viewitem = mFile.Views[nomevista];
 						Velvario.ZENBETRO.Mpp.Timescale viewitemtimescale = viewitem.Timescale;
 
-	                    if( (Object)viewitemtimescale == null )
+	                    if(viewitemtimescale == null )
 	                    {
 							viewitemtimescale = new Velvario.ZENBETRO.Mpp.Timescale();
 	                        viewitemtimescale.Size = 100;

@@ -196,7 +196,7 @@ namespace Velvario.Web.HReports
 								for (int t = 0; t < AResource.ResourceAssignments.Count; t++)
 								{
 									ResourceAssignment AResourceAssignment = (ResourceAssignment)AResource.ResourceAssignments[t];
-                                    Task Task = (Task) AResourceAssignment.Task;
+                                    Task Task = AResourceAssignment.Task;
 
 									Cells[0] = AResourceAssignment.Task.VisibleID.ToString();
 									Cells[1] = AResourceAssignment.TaskName;

@@ -82,7 +82,7 @@ namespace Velvario.Web.Print {
 			String key = null;
 			String mppName = null;
 
-			key = (String)Request.QueryString["mppfile"];
+			key = Request.QueryString["mppfile"];
 			// The "mppfile" query value read above is overwritten by this call's out parameter, so
 			// only the value it returns reaches the rest of the page.
 			mpp = Utils.OpenMppFile(this, ref mppName, true, true, out key);

@@ -352,7 +352,7 @@ namespace Velvario.HPV_Solo.Screens.Common
                     if (levels[index, 0] == ZoomTop && levels[index, 1] == ZoomBottom)
                     {
                         if (levels[index, 2] == SizeIndex)
-                            return (double)index;
+                            return index;
                         else
                             closestMatchIndex = index;
                     }
@@ -378,9 +378,9 @@ namespace Velvario.HPV_Solo.Screens.Common
                 // With no units match, row 2 is used. For example, SizeIndex 1 gives 2 > 1, so
                 // 1.1.
                 if (levels[closestMatchIndex, 2] > SizeIndex)
-                    return (double)(closestMatchIndex) - 0.9;
+                    return closestMatchIndex - 0.9;
                 else
-                    return (double)(closestMatchIndex) + 0.1;
+                    return closestMatchIndex + 0.1;
 
             }
             catch (Exception)

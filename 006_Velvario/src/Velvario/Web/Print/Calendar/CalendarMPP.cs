@@ -574,7 +574,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                             case TaskType.ProjectSummary:
                                 
                                 name += ", " + cTask.MPPTask.Duration.ToString(mFile.Lang);
-                                font = new Font("Arial", (float)View.BarText.FontSize, FontStyle.Bold);
+                                font = new Font("Arial", View.BarText.FontSize, FontStyle.Bold);
                                 g.DrawString(name, font, Brushes.Blue, rectangle, format);
 
                                 SizeF size = g.MeasureString(name, font);
@@ -590,7 +590,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                                 break;
 
                             case TaskType.Milestone:
-                                font = new Font("Arial", (float)View.BarText.FontSize, FontStyle.Bold);
+                                font = new Font("Arial", View.BarText.FontSize, FontStyle.Bold);
                                 g.FillRectangle(Highlighted ? New_BarBrush : Brushes.Black, rectangle);
                                 g.DrawString(name, font, Highlighted ? New_TextBrush : (SolidBrush)Brushes.White, rectangle, format);
                                 break;
@@ -598,7 +598,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                             case TaskType.Normal:
 
                                 name += ", " + cTask.MPPTask.Duration.ToString(mFile.Lang);
-                                font = new Font("Arial", (float)View.BarText.FontSize);
+                                font = new Font("Arial", View.BarText.FontSize);
 
                                 g.FillRectangle(Highlighted ? New_BarBrush : Brushes.White, rectangle);
                                 g.DrawRectangle(Pens.Blue, rectangle);
@@ -608,7 +608,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
                             case TaskType.Split:
 
                                 name += ", " + cTask.MPPTask.Duration.ToString(mFile.Lang);
-                                font = new Font("Arial", (float)View.BarText.FontSize);
+                                font = new Font("Arial", View.BarText.FontSize);
 
                                 g.FillRectangle(Brushes.White, rectangle);
                                 g.DrawRectangle(Pens.Blue, rectangle);

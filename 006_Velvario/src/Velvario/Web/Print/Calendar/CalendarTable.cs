@@ -128,7 +128,7 @@ namespace Velvario.HPV_Solo.Screens.Calendar
 
             // The click's position across the cell as a fraction from 0 up to 1. For example, 30
             // px into a 120 px cell gives 0.25.
-            double weekportion = ((double)(e.X % ColumnWidth) / (double) ColumnWidth);
+            double weekportion = (e.X % ColumnWidth / (double) ColumnWidth);
             bool bSelectedDay = true;
 
             // Each row down adds 7 days and each column adds 1. Row 2, column 3 gives CurrentDate

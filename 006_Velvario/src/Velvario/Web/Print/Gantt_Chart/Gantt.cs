@@ -712,7 +712,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
                 for (int barRow = 1; barRow < mView.BarRows; barRow++)
                 {
                     tmpRowHeight += (mView.TextTop[barRow - 1] + mView.TextBottom[barRow - 1] + 1) * mTaskHeight;
-                    g.DrawLine(mPen2, 0f, tmpRowHeight, (float)areaWidth, tmpRowHeight);
+                    g.DrawLine(mPen2, 0f, tmpRowHeight, areaWidth, tmpRowHeight);
                 }
                 // This jumps to the next empty row from the row's own top, so the inner dividers
                 // never change the row pitch.

@@ -342,7 +342,7 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
                 {
                     lines_ref.posVal[i] = new Lines.Info();
                     lines_ref.posVal[i].height = 36 + (int)(i * lines_ref.unitHeight);
-                    lines_ref.posVal[i].ResMaxUnits = (float)(lines_ref.maxValue - i * lines_ref.unitValue);
+                    lines_ref.posVal[i].ResMaxUnits = lines_ref.maxValue - i * lines_ref.unitValue;
                 }
             }
             catch (Exception e)
@@ -625,17 +625,17 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
                             {
                                 Rectangle rect = new Rectangle(0, 0, 0, 0);
                                 double value = visRes.values[i];
-                                int hHeight1 = (int)(hHeight - (13 + 19) - 36);
+                                int hHeight1 = hHeight - (13 + 19) - 36;
 
-                                rect.X = (int)(i * unit.width + 2);
-                                rect.Width = (int)(unit.width - 4);
+                                rect.X = i * unit.width + 2;
+                                rect.Width = unit.width - 4;
                                 // Fractions become percent labels, e.g. 1.234 becomes "123%".
                                 double res1 = Math.Round(visRes.values[i] * 100);
                                 string resString = res1.ToString() + "%";
                                 g.DrawString(resString,
                                       fontSub, textBrush,
-                                      (float)(i * unit.width + 5),
-                                      (float)(hHeight - 11 - 19));
+                                      i * unit.width + 5,
+                                      hHeight - 11 - 19);
                                 if (value * 100 > peakValue)
                                 {
                                     // Example: value 1.5, max units 100, maxValue 160 and hHeight1
@@ -668,13 +668,13 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
                             // the scale lines and labels.
                             height = height * 8 / lines.maxValue;
 
-                            rect.X = (int)(i * unit.width + 2);
-                            rect.Width = (int)(unit.width - 4);
+                            rect.X = i * unit.width + 2;
+                            rect.Width = unit.width - 4;
                             g.DrawString(Math.Round(visRes.values[i] * 8).ToString(),
                                   fontSub, textBrush,
-                                  (float)(i * unit.width + 5),
-                                  (float)(hHeight - 11 - 19));
-                            rect.Y = (int)(hHeight - (13 + 19) - (int)(height * value)) - 1;
+                                  i * unit.width + 5,
+                                  hHeight - 11 - 19);
+                            rect.Y = hHeight - (13 + 19) - (int)(height * value) - 1;
                             rect.Height = (int)(height * value);
                             g.FillRectangle(Brushes.CornflowerBlue, rect);
                             g.DrawRectangle(Pens.Blue, rect);
@@ -832,7 +832,7 @@ namespace Velvario.HPV_Solo.Screens.Resource_Graph
         {
             string matFileName = mFile.ProjectHeader.ProjectTab;
             string fileName = mFile.mFileName;
-            int ind = fileName.LastIndexOf((char)'\\');
+            int ind = fileName.LastIndexOf('\\');
             if (ind >= 0) fileName = fileName.Remove(0, ind + 1);
             if (fileName.Length >= 4 && matFileName == fileName.Substring(0, fileName.Length - 4)) matFileName = fileName;
             SizeF size = g.MeasureString(matFileName, font);
