@@ -158,7 +158,7 @@ namespace Velvario.HPV_Solo.Utils
 				try
 				{
 					regKey = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop");
-					MultiUILanguageID = Convert.ToInt32(regKey.GetValue("MultiUILanguageID", (object)0));
+					MultiUILanguageID = Convert.ToInt32(regKey.GetValue("MultiUILanguageID", 0));
  					uiLang = GetShortLanguage(MultiUILanguageID);
 				}
 				catch

@@ -853,7 +853,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 		public Boolean ZoomInState()
 		{
-			return mTimescale.MiddleTier.Units != (UnitsTypes)(0);
+			return mTimescale.MiddleTier.Units != 0;
 		}
 
 		public Boolean ZoomOutState()

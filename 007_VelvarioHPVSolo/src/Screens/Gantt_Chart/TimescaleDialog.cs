@@ -2024,7 +2024,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			}
 			else
 			{
-				((NumericUpDown)sender).Value = (decimal)mTimescaleClone.MiddleTier.Count; 
+				((NumericUpDown)sender).Value = mTimescaleClone.MiddleTier.Count; 
 
 				ShowError();
 			}
@@ -2127,7 +2127,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			}
 			else
 			{
-				((NumericUpDown)sender).Value = (decimal)mTimescaleClone.BottomTier.Count; 	
+				((NumericUpDown)sender).Value = mTimescaleClone.BottomTier.Count; 	
 
 				ShowError();
 			}

@@ -39,7 +39,7 @@ namespace Velvario.HPV_Solo.Screens.Network_Diagram
                     this.ForeColor = _ForeColor;
                     this.BackColor = _BackColor;
                     this.LineWidth = _LineWidth;
-                    this.ForePen = new Pen(ForeColor, (float)LineWidth);
+                    this.ForePen = new Pen(ForeColor, LineWidth);
                     this.BackBrush = new SolidBrush(BackColor);
                 }
 
