@@ -295,7 +295,7 @@ namespace Velvario.Web
 			}
 			
 			/* Creating ordered pages */
-			Pages_ = (int)Math.Ceiling(NotesPage.Count / (double)PageLines);
+			Pages_ = (int)Math.Ceiling(NotesPage.Count/(double)PageLines);
 			for (int i=0; i < Pages_; i++)
 			{
 				NotesPages.Add(new ArrayList(NotesPage.GetRange(i*PageLines,Math.Min(PageLines,NotesPage.Count-(i*PageLines)))));
@@ -311,7 +311,7 @@ namespace Velvario.Web
 				string [] lines=Text.Split("\n".ToCharArray());
 				foreach (string line in lines)
 				{
-					int Lines= (int) Math.Ceiling(line.Length / (double)LineChars);
+					int Lines= (int) Math.Ceiling(line.Length/(double)LineChars);
 					for (int i=0; i < Lines; i++)
 					{
 						ret.Add(line.Substring(i*LineChars, Math.Min(LineChars,line.Length - (i*LineChars))));

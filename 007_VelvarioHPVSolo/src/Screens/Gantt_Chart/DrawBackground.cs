@@ -213,7 +213,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 							{
 								DateTemp = mView.mFile.ProjectHeader.StartDate;
 							}
-							GanttUnitLineWidth = (DateTemp.Ticks - dBPeriodStart.Ticks) / (float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
+							GanttUnitLineWidth = (DateTemp.Ticks-dBPeriodStart.Ticks)/(float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
 							g.DrawLine(penProjectStart, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), mStartPoint.Y, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), ClientHeight-1+mStartPoint.Y);
 						}
 					}
@@ -237,7 +237,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 							{
 								DateTemp = mView.mFile.ProjectHeader.FinishDate;
 							}
-							GanttUnitLineWidth = (DateTemp.Ticks - dBPeriodStart.Ticks) / (float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
+							GanttUnitLineWidth = (DateTemp.Ticks-dBPeriodStart.Ticks)/(float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
 							g.DrawLine(penProjectFinish, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), mStartPoint.Y, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), ClientHeight-1+mStartPoint.Y);
 						}
 					}
@@ -253,7 +253,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 							// of day.
 							DateTime DateTemp = mView.mFile.ProjectHeader.DateStatus;
 							DateTime DateTemp2 = DateTemp.AddDays(1);
-							GanttUnitLineWidth = (DateTemp2.Ticks - dBPeriodStart.Ticks) / (float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
+							GanttUnitLineWidth = (DateTemp2.Ticks-dBPeriodStart.Ticks)/(float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
 							g.DrawLine(penStatusDate, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), mStartPoint.Y, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), ClientHeight-1+mStartPoint.Y);
 						}
 					}
@@ -261,7 +261,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 
 				if (dBPeriodStart <= DateTime.Today && dBPeriodEnd >= DateTime.Today)
 				{
-					GanttUnitLineWidth = (DateTime.Today.Ticks - dBPeriodStart.Ticks) / (float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
+					GanttUnitLineWidth = (DateTime.Today.Ticks-dBPeriodStart.Ticks)/(float)(dBPeriodEnd.Ticks-dBPeriodStart.Ticks);
 					g.DrawLine(penCurrentDate, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), mStartPoint.Y, Xpos-1+mStartPoint.X+(SizePerUnit*GanttUnitLineWidth), ClientHeight-1+mStartPoint.Y);
 				}
 

@@ -150,7 +150,7 @@ namespace Velvario.HPV_Solo.Screens.Gantt_Chart
 			// One bottom unit's length in ticks, measured backward from the display start, sets
 			// the pixel scale for the middle tier: a middle boundary half a unit past a bottom
 			// boundary lands SizePerUnit/2 pixels after it.
-			MiddleTickDiff= DateMiddle1.Ticks - dPreviousEndBottomTier.Ticks;
+			MiddleTickDiff=DateMiddle1.Ticks-dPreviousEndBottomTier.Ticks;
 
 			// Without a panel, as when printing, the width runs from the start point to the right
 			// edge of the clip.
