@@ -257,18 +257,13 @@ namespace ViewerCentral
                         InstallFilterByName(_Site, _FilterName, _FilterDesc, _FilterPath, 0);
 
                         // The test is on substrings, so a filter whose name contains sFilterName
-                        // also matches. The Replace calls below can then cut part of that other
-                        // name.
+                        // also matches; only an entry equal to the name is removed below.
                         if (FilterLoadOrder.IndexOf(sFilterName) >= 0)//Supprimer le filtre s'il est déjà installé pour toujours le mettre en premier.
                         {
-                            // The separator-including forms go first so that no stray comma is
-                            // left behind. Example: "A, F, B" becomes "A, B". If the bare name
-                            // were removed first, "A, , B" would remain.
-                            FilterLoadOrder = FilterLoadOrder.Replace(", " + sFilterName, "");
-                            FilterLoadOrder = FilterLoadOrder.Replace("," + sFilterName, "");
-                            FilterLoadOrder = FilterLoadOrder.Replace(sFilterName + ", ", "");
-                            FilterLoadOrder = FilterLoadOrder.Replace(sFilterName + ",", "");
-                            FilterLoadOrder = FilterLoadOrder.Replace(sFilterName, "");
+                            // The entry goes with the comma before it (after it when it is first),
+                            // so no stray comma is left behind and other names stay whole.
+                            // Example: "A, F, B" becomes "A, B", and "F2, A" stays as it is.
+                            FilterLoadOrder = string.Join(",", Array.FindAll(FilterLoadOrder.Split(','), f => f.Trim() != sFilterName)).Trim();
                         }
 
                         // The filter always goes at the head of the order, so it loads before
@@ -283,13 +278,9 @@ namespace ViewerCentral
                 }
                 else
                 {
-                    // Uninstall removes the name in the same order as the install branch. If the
-                    // name is absent, the string stays unchanged.
-                    FilterLoadOrder = FilterLoadOrder.Replace(", " + sFilterName, "");
-                    FilterLoadOrder = FilterLoadOrder.Replace("," + sFilterName, "");
-                    FilterLoadOrder = FilterLoadOrder.Replace(sFilterName + ", ", "");
-                    FilterLoadOrder = FilterLoadOrder.Replace(sFilterName + ",", "");
-                    FilterLoadOrder = FilterLoadOrder.Replace(sFilterName, "");
+                    // Uninstall removes the entry as the install branch does. If the name is
+                    // absent, the entries stay as they are.
+                    FilterLoadOrder = string.Join(",", Array.FindAll(FilterLoadOrder.Split(','), f => f.Trim() != sFilterName)).Trim();
                 }
 
                 try
