@@ -124,7 +124,11 @@ public class Print_headerpreview : System.Web.UI.Page , System.Web.SessionState.
             }
 
             using (Graphics g = Graphics.FromImage(_bmp))
-            if (settings.isReport)
+            if (settings == null)
+            {
+                g.Clear(Color.White);
+            }
+            else if (settings.isReport)
             {
                 settings.rb.PageSettings.DrawHF(g, settings.rb.PageSettings.mFile, left, center, right, _Width, _Height, true);
             }

@@ -243,6 +243,20 @@ namespace Velvario.Tests.WebPrint
                 Assert.Contains("var totalpages = 0;", browser.GetStringAsync("print/printform.aspx?" + query).Result);
         }
 
+        // The Page Setup's header preview (print/headerpreview.aspx) of a session that holds no
+        // print settings (expired, or no print prepared yet) answers with an image all the same.
+        [Fact]
+        public void HeaderPreviewWithoutPrintSettingsAnswersWithAnImage()
+        {
+            using (var browser = OpenProject(out string query))
+            {
+                var header = browser.GetAsync("print/headerpreview.aspx?part=header").Result;
+                Assert.Equal(HttpStatusCode.OK, header.StatusCode);
+                using (var picture = new Bitmap(header.Content.ReadAsStreamAsync().Result))
+                    Assert.Equal(466, picture.Width);
+            }
+        }
+
         // The preview's Send by E-mail (emailaddress.aspx) goes on to the PDF only with an address.
         [Fact]
         public void EmailWindowGoesOnOnlyWithAnAddress()
