@@ -51,7 +51,7 @@ namespace Velvario.Web
             get
             {
                 MPPFile mpp = this.Session["MPP"] as MPPFile;
-                if (mpp == null) return ScreenTypes.GANTT_CHART;
+                if (mpp == null || mpp.ActiveViewData == null) return ScreenTypes.GANTT_CHART;
                 return mpp.ActiveViewData.ScreenType;
             }
         }
