@@ -124,9 +124,9 @@ namespace Velvario.Web.Print
 			// depends on that path.
 			string htmlFileNameSrcLocal = PrintUtilities.GenerateWebPrintToFileWithoutEmail(printerSettings, Page, out xpsFileName, out pdfFileName, out documentEncryptionPassword);
 
-			// The attachment is always named MyPlan.pdf inside the session folder, whatever the
-			// plan title.
-			emailInformation.fileNamePdf			= Path.Combine(emailDirectory, "MyPlan.pdf");
+			// From the secure directory the attachment is named MyPlan.pdf inside the session folder,
+			// whatever the plan title; else it is the PDF where the generator put it.
+			emailInformation.fileNamePdf			= printerSettings.readFromFileInSecureDirectory ? Path.Combine(emailDirectory, "MyPlan.pdf") : pdfFileName;
 			emailInformation.documentTitle		= printerSettings.title;
 			// Taken from appSettings; a missing key gives a null sender address.
 			emailInformation.emailAddressFrom	= System.Configuration.ConfigurationSettings.AppSettings["emailAddressFrom"];
@@ -134,8 +134,8 @@ namespace Velvario.Web.Print
 			emailInformation.emailSubject			= res.GetString("kText_Email_DefaultSubject");
 			emailInformation.emailBody				= res.GetString("kText_Email_DefaultBody");
 
-			// The PDF is moved into the email folder only on this branch; on the other,
-			// fileNamePdf names a path this method does not create.
+			// The PDF is moved into the email folder only on this branch; on the other, it is
+			// attached where it is, as the underlying file is.
 			if (printerSettings.readFromFileInSecureDirectory)
 			{
 				// move the pdf file into the directory (nasty)
