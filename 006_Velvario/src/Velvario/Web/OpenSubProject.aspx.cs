@@ -139,7 +139,7 @@ namespace Velvario.Web
 					}
 					else
 					{
-						sFullNameFinal = txtSPFile.PostedFile.FileName.ToLower();
+						sFullNameFinal = Utils.ProcessFileName(txtSPFile.PostedFile.FileName.ToLower(), Path.GetDirectoryName(((string)Session["AbsolutePath"]).Replace('\\', '/')));
 					}
 					SubprojectInfo sPrjInfo=null;
 					for(int i=0;i<mpp.SubProjectsInfo.Count;i++)
