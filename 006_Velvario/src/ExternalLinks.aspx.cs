@@ -214,6 +214,8 @@ public class ExternalLinks : System.Web.UI.Page, System.Web.SessionState.IRequir
 			fileName = Utils.GetNextAvailableFilename(fileName, filePath);
 			fileName = filePath + fileName;
 			this.btnFileUpload.PostedFile.SaveAs(fileName);
+		} else {
+			fileName = Utils.ProcessFileName(fileName, Path.GetDirectoryName(((string)this.Session["AbsolutePath"]).Replace('\\', '/')));
 		}
 
 		TableRow selectedRow = (TableRow)this.FindControl(hidden_selectedRow.Value);
