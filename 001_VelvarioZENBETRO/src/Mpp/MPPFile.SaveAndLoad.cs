@@ -84,10 +84,73 @@ namespace Velvario.ZENBETRO.Mpp
             MPPFile mpp;
 
             IFormatter serializer = new BinaryFormatter();
+            serializer.Binder = new HPPBinder();
             mpp = (MPPFile)serializer.Deserialize(stream);
 
             stream.Close();
             return mpp;
+        }
+
+        /// <summary>
+        ///     Lets LoadHPP create only the types that SaveHPP writes: the project's own classes
+        ///     (not its delegates or data sets), enums, and the collections, culture and drawing
+        ///     values that they hold. Any other type in the file stops the load.
+        /// </summary>
+        private sealed class HPPBinder : SerializationBinder
+        {
+            private static readonly string[] FrameworkTypes =
+            {
+                "System.Collections.ArrayList", "System.Collections.Hashtable", "System.Collections.SortedList",
+                "System.Collections.SortedList+KeyList", "System.Collections.SortedList+ValueList", "System.Collections.Comparer",
+                "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2", "System.Collections.Generic.KeyValuePair`2",
+                "System.Collections.Generic.SortedList`2", "System.Collections.Generic.SortedList`2+KeyList", "System.Collections.Generic.SortedList`2+ValueList",
+                "System.Collections.Generic.GenericComparer`1", "System.Collections.Generic.GenericEqualityComparer`1",
+                "System.Guid", "System.IO.MemoryStream", "System.Drawing.Color", "System.Drawing.Point", "System.Drawing.Font"
+            };
+
+            public override System.Type BindToType(string assemblyName, string typeName)
+            {
+                System.Type type = System.Type.GetType(typeName + ", " + assemblyName, true);
+                if (!Allowed(type))
+                {
+                    throw new SerializationException("The file holds a type that an HPP file does not: " + typeName);
+                }
+
+                return type;
+            }
+
+            private static bool Allowed(System.Type type)
+            {
+                if (type.IsArray)
+                {
+                    return Allowed(type.GetElementType());
+                }
+
+                if (type.IsEnum || type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(System.DateTime))
+                {
+                    return true;
+                }
+
+                if (type.IsGenericType)
+                {
+                    foreach (System.Type argument in type.GetGenericArguments())
+                    {
+                        if (!Allowed(argument))
+                        {
+                            return false;
+                        }
+                    }
+
+                    type = type.GetGenericTypeDefinition();
+                }
+
+                if (type.Assembly == typeof(MPPFile).Assembly)
+                {
+                    return !typeof(ISerializable).IsAssignableFrom(type);
+                }
+
+                return type.Namespace == "System.Globalization" && type.Assembly == typeof(object).Assembly || System.Array.IndexOf(FrameworkTypes, type.FullName) >= 0;
+            }
         }
 
         /// <summary>
