@@ -160,6 +160,19 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ATasksBaselineIsRead()
+        {
+            // MS Project writes a task's baseline as a Baseline element of Number, Start, Finish and Duration.
+            string text = File.ReadAllText(Data("assignment-assignments-project2013-mspdi.xml")).Replace("<Name>Task 1</Name>",
+                "<Name>Task 1</Name><Baseline><Number>0</Number><Start>2015-12-28T08:00:00</Start><Finish>2016-01-08T17:00:00</Finish><Duration>PT80H0M0S</Duration></Baseline>");
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text))));
+            Task task1 = TaskNamed(xml, "Task 1");
+            Assert.Equal(new DateTime(2015, 12, 28, 8, 0, 0), task1.BaselineStart.Date);
+            Assert.Equal(new DateTime(2016, 1, 8, 17, 0, 0), task1.BaselineFinish.Date);
+        }
+
+        [Fact]
         public void ImportAndExportRefuseMissingInput()
         {
             XMLConvertor convertor = new XMLConvertor(NewFile());

@@ -1037,14 +1037,15 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
-        /// Reads the child element "msp:" + node of currentRoot and converts it to the requested
+        /// Reads the child element "msp:" + node of currentRoot (each step of a path such as
+        /// "Baseline/Start" is prefixed) and converts it to the requested
         /// type. A missing element gives a type-specific default and never null: false, 0, "",
         /// DateTime.MinValue, or the first-listed enum value. Several branches parse without
         /// TryParse and throw on malformed text.
         /// </summary>
         private Object getInnerText(MPPFile mFile, XmlElement currentRoot, string node, GetFieldType.MPPType type)
         {
-            XmlElement anode = (XmlElement)currentRoot.SelectSingleNode("msp:" + node, nsmgr);
+            XmlElement anode = (XmlElement)currentRoot.SelectSingleNode("msp:" + node.Replace("/", "/msp:"), nsmgr);
             switch (type)
             {
                 case GetFieldType.MPPType.MPPBool:
