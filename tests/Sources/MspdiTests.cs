@@ -173,6 +173,20 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ADashboardFileKeepsItsCurrencyAndColumnsThroughExport()
+        {
+            MPPFile mpp = Open("assignment-assignments-project2013-mpp14.mpp");
+            mpp.IsDashboardFile = true;
+            mpp.ActiveViewData.SetRel(mpp);
+            MemoryStream stream = new MemoryStream();
+            mpp.SaveXMLToStream(stream);
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Assert.Equal("GBP", xml.CurrencySettings.CurrencyName);
+            Assert.Equal("Dashboard", xml.Views[xml.DefaultViewName].TableName);
+        }
+
+        [Fact]
         public void ImportAndExportRefuseMissingInput()
         {
             XMLConvertor convertor = new XMLConvertor(NewFile());

@@ -3481,7 +3481,7 @@ namespace Velvario.ZENBETRO.Mpp
         }
 
         /// <summary>
-        /// Writes the dashboard defaults: the name, the view index, the currency name and, for task
+        /// Writes the dashboard defaults: the name, the view index, the currency index and, for task
         /// views, the column field numbers.
         /// </summary>
         private void writeDashboard(XmlDocument mDoc, MPPFile mFile)
@@ -3523,7 +3523,9 @@ namespace Velvario.ZENBETRO.Mpp
                 isDefaultView = true;
             }
             CreateElement("View", viewString.ToString(), node, mDoc);
-            CreateElement("Currency", mMPP.CurrencySettings.CurrencyName.ToString(), node, mDoc);
+            // The reader takes an index in CURRENCIES; an unlisted currency goes past the end, read as USD.
+            int currency = Array.IndexOf(CurrencySettings.CURRENCIES, mMPP.CurrencySettings.CurrencyName);
+            CreateElement("Currency", (currency < 0 ? CurrencySettings.CURRENCIES.Length : currency).ToString(), node, mDoc);
             //Columns
             String tableO = mMPP.ActiveViewData.TableName;
             bool isTask = true;
