@@ -123,6 +123,18 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AnXmlFileWithUnassignedTasksSavesAndReadsBack()
+        {
+            // MS Project writes each task without a resource as an assignment to resource -65535.
+            MPPFile xml = Open("task-links-project2013-mspdi.xml");
+            MemoryStream stream = new MemoryStream();
+            xml.SaveXMLToStream(stream);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(stream.ToArray())));
+            AssertSameTasks(xml, again);
+        }
+
+        [Fact]
         public void ANewProjectExportsToXmlThatReadsBack()
         {
             // The viewers' project while no file is open: nothing read, no options of a file.

@@ -1728,6 +1728,13 @@ namespace Velvario.ZENBETRO.Mpp
                         mDoc);
                 }
 
+                // The rows below take the resource's calendar and units: an assignment with no
+                // resource gets none, as the .mpp readers give it none.
+                if (ra.Resource == null)
+                {
+                    continue;
+                }
+
                 // Finish dates are recalculated before the loop, which splits each TPD into days.
                 ra.TPDList.CalculateTPDFinishDates();
                 foreach (TPD tpd in ra.TPDList)
