@@ -185,6 +185,15 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ACurrencySymbolAfterTheAmountIsRead()
+        {
+            string text = File.ReadAllText(Data("assignment-assignments-project2013-mspdi.xml")).Replace("<CurrencySymbolPosition>0<", "<CurrencySymbolPosition>3<");
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text))));
+            Assert.Equal(3, xml.CurrencySettings.SymbolPosition);
+        }
+
+        [Fact]
         public void ADashboardFileKeepsItsCurrencyAndColumnsThroughExport()
         {
             MPPFile mpp = Open("assignment-assignments-project2013-mpp14.mpp");

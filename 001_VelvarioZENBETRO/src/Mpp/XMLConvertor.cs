@@ -545,7 +545,7 @@ namespace Velvario.ZENBETRO.Mpp
             //Currency and code always sent
             mFile.CurrencySettings.CurrencyDigits = (int)getInnerText(mFile, curElement, "CurrencyDigits", GetFieldType.MPPType.INT);
             mFile.CurrencySettings.CurrencySymbol = (string)getInnerText(mFile, curElement, "CurrencySymbol", GetFieldType.MPPType.STRING);
-            mFile.CurrencySettings.SymbolPosition = (int)getInnerText(mFile, curElement, "SymbolPosition", GetFieldType.MPPType.INT);
+            mFile.CurrencySettings.SymbolPosition = (int)getInnerText(mFile, curElement, "CurrencySymbolPosition", GetFieldType.MPPType.INT);
             mFile.UpdateCurrencyFormat();
             
             // The project calendar name is fixed. On export, writeProjectheader maps "Standard" to
