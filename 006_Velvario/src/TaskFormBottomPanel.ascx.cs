@@ -112,7 +112,6 @@ public partial class Utils_TaskFormBottomPanel : System.Web.UI.UserControl
                     if (ra.BaselineCost != null)
                     {
                         dr[4] = ra.BaselineCost.ToString();
-                        rc = new MPPCost(ra.ParentFile, rc.Cost - ra.BaselineCost.Cost);
                     }
                     else
                     {
@@ -129,8 +128,8 @@ public partial class Utils_TaskFormBottomPanel : System.Web.UI.UserControl
                         dr[5] = rcEmpty.ToString();
                     }
 
-                    // The last column shows rc as it stands after the cost, baseline and actual
-                    // steps above. Changing the order of those steps changes this value.
+                    // The last column shows rc as it stands after the cost and actual steps
+                    // above: the cost less the actual cost.
                     dr[6] = rc.ToString();
 
                     dt.Rows.Add(dr);
@@ -177,8 +176,8 @@ public partial class Utils_TaskFormBottomPanel : System.Web.UI.UserControl
                     dr[2] = ra.Units != null ? ra.Units.ToString() : "";
 
                     // rw follows the same pattern as rc in the cost list. It starts at zero and is
-                    // reassigned in each of the four work steps, whose order decides the value in
-                    // the last column.
+                    // reassigned in the work and actual work steps, whose order decides the value
+                    // in the last column.
                     MPPWork rw = new MPPWork(ra.ParentFile, 0);
                     MPPWork rwEmpty = new MPPWork(ra.ParentFile, 0);
 
@@ -197,7 +196,6 @@ public partial class Utils_TaskFormBottomPanel : System.Web.UI.UserControl
                     if (ra.OvertimeWork != null)
                     {
                         dr[4] = ra.OvertimeWork.ToStringShort(CurrentTask.ParentFile.Lang);
-                        rw = new MPPWork(ra.ParentFile, rw.Work - ra.OvertimeWork.Work);
                     }
                     else
                     {
@@ -207,7 +205,6 @@ public partial class Utils_TaskFormBottomPanel : System.Web.UI.UserControl
                     if (ra.BaselineWork != null)
                     {
                         dr[5] = ra.BaselineWork.ToStringShort(CurrentTask.ParentFile.Lang);
-                        rw = new MPPWork(ra.ParentFile, rw.Work - ra.BaselineWork.Work);
                     }
                     else
                     {

@@ -125,9 +125,8 @@ public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     if (ra.Cost != null)
                     {
                         dr[4] = ra.Cost.ToString();
-                        // The last column starts from the cost, then baseline and actual cost are
-                        // taken off in turn; for example cost 100, baseline 30 and actual 20 give
-                        // 50.
+                        // The last column starts from the cost, then the actual cost is taken off;
+                        // for example cost 100 and actual 20 give 80.
                         AllCost = new MPPCost(ra.ParentFile, ra.Cost.Cost);
                     }
                     else
@@ -135,7 +134,6 @@ public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     if (ra.BaselineCost != null)
                     {
                         dr[5] = ra.BaselineCost.ToString();
-                        AllCost = new MPPCost(ra.ParentFile, AllCost.Cost - ra.BaselineCost.Cost);
                     }
                     else
                         dr[5] = DefaultCost.ToString();
@@ -199,9 +197,8 @@ public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     if (ra.Work != null)
                     {
                         dr[4] = ra.Work.ToStringShort(CurrentResource.ParentFile.Lang);
-                        // The last column starts from work, then overtime, baseline and actual
-                        // work are taken off; for example 40, 5, 10 and 15 give 10. Missing values
-                        // count as zero.
+                        // The last column starts from work, then actual work is taken off; for
+                        // example 40 and 15 give 25. Missing values count as zero.
                         AllWork = new MPPWork(ra.ParentFile, ra.Work.Work);
                     }
                     else
@@ -209,7 +206,6 @@ public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     if (ra.OvertimeWork != null)
                     {
                         dr[5] = ra.OvertimeWork.ToStringShort(CurrentResource.ParentFile.Lang);
-                        AllWork = new MPPWork(ra.ParentFile, AllWork.Work - ra.OvertimeWork.Work);
                     }
                     else
                         dr[5] = DefaultWork.ToStringShort(CurrentResource.ParentFile.Lang);
@@ -217,7 +213,6 @@ public partial class Utils_ResourceFormBottomPanel : System.Web.UI.UserControl
                     if (ra.BaselineWork != null)
                     {
                         dr[6] = ra.BaselineWork.ToStringShort(CurrentResource.ParentFile.Lang);
-                        AllWork = new MPPWork(ra.ParentFile, AllWork.Work - ra.BaselineWork.Work);
                     }
                     else
                         dr[6] = DefaultWork.ToStringShort(CurrentResource.ParentFile.Lang);

@@ -363,6 +363,29 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // The Task and Resource Forms' Resource Work and Resource Cost lists, for an assignment
+        // with a baseline and overtime (Task 2's by Resource 2, 80 hrs with 20 done, given 8 hrs
+        // overtime, £800 with £200 spent and a baseline of 40 hrs and £500): what remains is the
+        // work and cost less the actual ones
+        [Fact]
+        public void FormViewsRemainingWorkAndCostAreWhatIsLeftAfterTheActuals()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                File.WriteAllText(Path.Combine(host.AppDir, "Files", "Mpp", "baseline.xml"), File.ReadAllText(Path.Combine(host.Root, "tests", "data", "assignment-assignments-project2013-mspdi.xml"))
+                    .Replace("<TaskUID>2</TaskUID>", "<TaskUID>2</TaskUID><Cost>800</Cost><ActualCost>200</ActualCost><OvertimeWork>PT8H0M0S</OvertimeWork><BaselineWork>PT40H0M0S</BaselineWork><BaselineCost>500</BaselineCost>"));
+                PageMethod(browser, "OpenFile", "{\"mppfile\":\"baseline.xml\"}");
+                foreach (string form in new[] { "Gantt Chart:TaskFormView:2 Resource 2", "Resource Sheet:ResourceFormView:2 Task 2" })
+                {
+                    string[] f = form.Split(':');
+                    PageMethod(browser, "PrepareLowerView", "{\"ViewName\":\"" + f[0] + "\",\"ItemUniqueId\":2,\"ItemType\":\"task\"}");
+                    string page = View(browser, "baseline.xml", f[1], f[0], true), url = "Views/" + f[1] + ".aspx?mppfile=baseline.xml&ViewName=" + WebUtility.UrlEncode(f[0]) + "&ViewType=lower";
+                    Assert.Matches(f[2] + " 100% 80h 8h 40h 20h 60h ", Text(Post(browser, url, page, "pnlBottomPanel$ddlMainMenu", "Resource Work").Content.ReadAsStringAsync().Result));
+                    Assert.Matches(f[2] + " 100% £800.00 £500.00 £200.00 £600.00 ", Text(Post(browser, url, page, "pnlBottomPanel$ddlMainMenu", "Resource Cost").Content.ReadAsStringAsync().Result));
+                }
+            }
+        }
+
         // The Task Details Form's Next fills its lists with the next task's constraint, date and
         // type alone (the earlier task's entries do not stay first)
         [Fact]
