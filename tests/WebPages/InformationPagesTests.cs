@@ -217,6 +217,20 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // The Tracking tab of an assignment with 20 of its 80 hrs done
+        [Fact]
+        public void AssignmentInformationShowsThePercentOfWorkComplete()
+        {
+            using (var browser = Open("info-sample.mpp"))
+            {
+                File.Copy(CompoundFileTests.Sample("assignment-assignments-project2003-mpp9.mpp"), Path.Combine(host.AppDir, "Files", "Mpp", "assignments.mpp"), true);
+                OpenFile(browser, "assignments.mpp");
+                string page = browser.GetStringAsync("AssignmentInformation.aspx?mppfile=assignments.mpp&AssignmentUniqueID=5").Result;
+                Assert.Equal("20 hrs", Field(page, "txtActual"));
+                Assert.Equal("25%", Field(page, "txtPercent"));
+            }
+        }
+
         [Fact]
         public void ProjectInformationShowsTheProjectsDatesAndCalendar()
         {

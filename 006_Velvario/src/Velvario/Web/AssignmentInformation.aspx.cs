@@ -198,7 +198,7 @@ namespace Velvario.Web
 			txtResourceT.Text = mAssignment.ResourceName;
 			txtTaskT.Text = mAssignment.TaskName;
 			txtWorkT.Text = mAssignment.Work.ToString();
-			txtPercent.Text = mAssignment.WorkContour.ToString();
+			txtPercent.Text = new MPPPercent(mFile, mAssignment.Work.Work == 0 ? 0 : 100 * mAssignment.ActualWork.Work / mAssignment.Work.Work).ToString();
 		}
 		//-----------------------------------------------------------------------------------------
 		protected void SetNotes()
