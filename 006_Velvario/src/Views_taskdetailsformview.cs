@@ -157,9 +157,9 @@ public class Views_taskdetailsformview : ScreenView
         // over.
         chkEffortDriven.Checked = false;
 
-        // Only the exact text "Yes" for the field checks the box.
+        // Only the language's exact text for yes in the field checks the box.
         if (CurrentTask.GetTaskFieldText(TaskFieldConstants.EffortDriven, 
-            CurrentTask.ParentFile.OptionsViewDate.Default, lang) == "Yes")
+            CurrentTask.ParentFile.OptionsViewDate.Default, lang) == lang.ValueForKey("kBool_yes"))
         {
             chkEffortDriven.Checked = true;
         }

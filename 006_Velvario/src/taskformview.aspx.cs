@@ -155,9 +155,9 @@ public class Views_taskformview : ScreenView
         txtTaskName.Text = CurrentTask.Name;
         txtDuration.Text = CurrentTask.Duration != null ? CurrentTask.Duration.ToString(lang) : "";
         chkEffortDriven.Checked = false;
-        // Effort driven is checked only when the localized field text equals "Yes" exactly; any
-        // other text leaves it unchecked.
-        if (CurrentTask.GetTaskFieldText(TaskFieldConstants.EffortDriven, CurrentTask.ParentFile.OptionsViewDate.Default, lang) == "Yes")
+        // Effort driven is checked only when the localized field text equals the language's yes
+        // exactly; any other text leaves it unchecked.
+        if (CurrentTask.GetTaskFieldText(TaskFieldConstants.EffortDriven, CurrentTask.ParentFile.OptionsViewDate.Default, lang) == lang.ValueForKey("kBool_yes"))
             chkEffortDriven.Checked = true;
         // Each drop-down is cleared and given one item, so it holds only the current value.
         cmbStart.Items.Clear();

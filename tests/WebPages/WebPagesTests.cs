@@ -386,6 +386,31 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // The Task Form of an effort-driven task (Task 1 of the assignments file) in a language
+        // whose yes is not the English word: its Effort Driven box is checked
+        [Fact]
+        public void TaskFormChecksEffortDrivenInTheChosenLanguage()
+        {
+            string ouiish = Path.Combine(host.AppDir, "Languages", "Ouiish.xml");
+            File.WriteAllText(ouiish, File.ReadAllText(Path.Combine(host.AppDir, "Languages", "English.xml"))
+                .Replace("<LangName>English<", "<LangName>Ouiish<").Replace("<SLangName>En<", "<SLangName>Ou<").Replace(">Yes<", ">Oui<"));
+            try
+            {
+                using (var browser = OpenSample(out string mppfile))
+                {
+                    File.Copy(Path.Combine(host.Root, "tests", "data", "assignment-assignments-project2003-mpp9.mpp"), Path.Combine(host.AppDir, "Files", "Mpp", "effort.mpp"), true);
+                    PageMethod(browser, "OpenFile", "{\"mppfile\":\"effort.mpp\"}");
+                    string url = "ChangeLanguage.aspx?mppfile=effort.mpp";
+                    Post(browser, url, browser.GetStringAsync(url).Result, "dropDownListLanguages", "Ouiish", "buttonOK", "OK");
+                    PageMethod(browser, "PrepareLowerView", "{\"ViewName\":\"Gantt Chart\",\"ItemUniqueId\":1,\"ItemType\":\"task\"}");
+                    string form = View(browser, "effort.mpp", "TaskFormView", "Gantt Chart", true);
+                    Assert.Equal("Task 1", Field(form, "txtTaskName"));
+                    Assert.Matches("<input[^>]*id=\"chkEffortDriven\"[^>]*checked", form);
+                }
+            }
+            finally { File.Delete(ouiish); }
+        }
+
         // The Task Details Form's Next fills its lists with the next task's constraint, date and
         // type alone (the earlier task's entries do not stay first)
         [Fact]
