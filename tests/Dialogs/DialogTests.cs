@@ -484,6 +484,34 @@ namespace Velvario.Tests.Dialogs
 			finally { Close(main); }
 		}
 
+		// Its Custom choice: a year shown in months, the finest units that fit it in the view.
+		[Fact]
+		public void ZoomCustomSpanSetsTheUsageViewsPeriods()
+		{
+			MainSolo main = Open("sample.mpp");
+			try
+			{
+				ViewData usage = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
+				usage.Name = "Task Usage";
+				usage.ScreenType = ScreenTypes.TASK_USAGE;
+				usage.SetRel(main.mFile);
+				main.mFile.Views[usage.Name] = usage;
+				main.ConstructViews();
+				main.SwitchToView(usage.Name);
+				Answer(() => Menu(main, "menuViewZoom"), As<Velvario.HPV_Solo.Screens.Common.Zoom>(f =>
+				{
+					Find<RadioButton>(f, "radioButtonCustom").Checked = true;
+					Find<NumericUpDown>(f, "numericUpDownCustom").Value = 1;
+					Find<ComboBox>(f, "comboBoxCustom").SelectedIndex = 3;
+					Click(f, "buttonOK");
+				}));
+				Unit unit = ((Velvario.HPV_Solo.Screens.Task_Usage.STaskUsage)main.activeView).unit;
+				Assert.Equal(Unit.Months, unit.topUnitsIndex);
+				Assert.Equal(Unit.Months, unit.bottomUnitsIndex);
+			}
+			finally { Close(main); }
+		}
+
 		// The forms that were there before (Options, Project and Task Information, Timescale,
 		// the Gantt Zoom) opened by their commands.
 		[Fact]

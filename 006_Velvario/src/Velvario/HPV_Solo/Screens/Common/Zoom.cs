@@ -416,6 +416,8 @@ namespace Velvario.HPV_Solo.Screens.Common
                     currentLevel = 4.0;
                 else if (radioButtonCustom.Checked == true)
                 {
+                    // The unit of whichever constructor built the dialog.
+                    Unit unit = this.unit ?? unitUsage;
                     // Only the field picked in the combo box is non-zero. Months count as 30 days
                     // and years as 365, so 2 months is a span of 60 days.
                     int days = comboBoxCustom.SelectedIndex == 0 ?
