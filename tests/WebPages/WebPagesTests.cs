@@ -411,6 +411,22 @@ namespace Velvario.Tests.WebPages
             finally { File.Delete(ouiish); }
         }
 
+        // A split window: the Gantt chart above, the resource sheet below. The chart drawn again
+        // in place (as views.js RefreshRows asks it after an edit) still shows its own tasks.
+        [Fact]
+        public void ResourceSheetBelowLeavesTheViewAboveItsOwn()
+        {
+            using (var browser = OpenSample(out string mppfile))
+            {
+                string chart = "Views/TrackingGanttView1.aspx/RefreshView?mppfile=" + WebUtility.UrlEncode(mppfile) + "&ViewName=Gantt+Chart";
+                View(browser, mppfile, "TrackingGanttView1", "Gantt Chart");
+                PageMethod(browser, "PrepareLowerView", "{\"ViewName\":\"Resource Sheet\",\"ItemUniqueId\":23,\"ItemType\":\"task\"}");
+                Assert.Contains("First Resource", Text(View(browser, mppfile, "ResourceSheetView", "Resource Sheet", true)));
+                var answer = browser.PostAsync(chart, new StringContent("{\"param\":{}}", Encoding.UTF8, "application/json")).Result;
+                Assert.Contains("Assigned Task 1", Regex.Unescape(answer.Content.ReadAsStringAsync().Result));
+            }
+        }
+
         // The Task Details Form's Next fills its lists with the next task's constraint, date and
         // type alone (the earlier task's entries do not stay first)
         [Fact]

@@ -68,9 +68,9 @@ namespace Velvario.Web
 			} else {
 				CView = mpp.ActiveViewData;
 			}
-			// Stored so the static page methods edit and refresh against the same view this page
-			// rendered.
-			Session["CView"] = CView;
+			// Stored, one per pane, so the static page methods edit and refresh against the same
+			// view this page rendered.
+			Session["CView" + ViewType] = CView;
 
 			lang = mpp.Lang;
 
@@ -558,13 +558,13 @@ namespace Velvario.Web
         public static GridControlPacket SubmitChanges(GridControlPacket param)
         {
             // Page methods are static and cannot see page fields, so the project and the view are
-            // read from session. Page_Load stores the view as "CView" for this purpose.
+            // read from session. Page_Load stores the view as "CView" and its pane for this purpose.
             MPPFile mpp = System.Web.HttpContext.Current.Session["MPP"] as MPPFile;
             GridControlPacket gp = param;
 
             if (mpp != null)
             {
-                ViewData viewData = System.Web.HttpContext.Current.Session["CView"] as ViewData;
+                ViewData viewData = System.Web.HttpContext.Current.Session["CView" + (System.Web.HttpContext.Current.Request.QueryString["ViewType"] ?? "upper")] as ViewData;
                 gp = GridControlMethods.SubmitChanges(param, mpp, viewData);
             }
             else
@@ -660,7 +660,7 @@ namespace Velvario.Web
 
             if (mpp != null)
             {
-                ViewData viewData = System.Web.HttpContext.Current.Session["CView"] as ViewData;
+                ViewData viewData = System.Web.HttpContext.Current.Session["CView" + (System.Web.HttpContext.Current.Request.QueryString["ViewType"] ?? "upper")] as ViewData;
 
                 // The row is rebuilt column by column in the same order and with the same rules as
                 // Initialize, so the browser can replace the cells in place.
