@@ -726,6 +726,9 @@ namespace Velvario.Web
                             case UsageItemTypes.UNASSIGNED:
                                 oTotalWork = RUCache.GetDuration("Unassigned", dtColumn, dtEnd);
                                 break;
+                            case UsageItemTypes.UNASSIGNED_SUBPRJ:
+                                oTotalWork = null;
+                                break;
                         }
                         
                         if (!htNonWorking.ContainsKey(dtColumn))
