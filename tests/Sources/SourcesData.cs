@@ -84,7 +84,8 @@ namespace Velvario.Tests.Sources
                 {
                     string text = string.Join("\n", statement.Split('\n').Where(l => !l.TrimStart().StartsWith("--"))).Trim();
                     if (text.Length > 0)
-                        new OdbcCommand(text, conn).ExecuteNonQuery();
+                        using (OdbcCommand cmd = new OdbcCommand(text, conn))
+                            cmd.ExecuteNonQuery();
                 }
                 DateTime day = new DateTime(1900, 1, 1);
                 Insert(conn, "MSP_PROJECTS", "PROJ_ID", 1, "PROJ_NAME", "Small", "PROJ_PROP_TITLE", "Small project",
@@ -120,6 +121,9 @@ namespace Velvario.Tests.Sources
         }
 
         // One row; the arguments are column name and value pairs, values passed as parameters.
+        // Each command is disposed at once, so that the finalizer frees no statement on its own
+        // thread while the next one runs on the connection (a run crashed in the SQLite driver
+        // there once).
         internal static void Insert(OdbcConnection conn, string table, params object[] pairs)
         {
             List<string> names = new List<string>();
@@ -135,6 +139,7 @@ namespace Velvario.Tests.Sources
             cmd.CommandText = "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" +
                 string.Join(", ", names.Select(n => "?")) + ")";
             cmd.ExecuteNonQuery();
+            cmd.Dispose();
         }
     }
 }
