@@ -462,13 +462,7 @@ namespace Velvario.Tests.Dialogs
 			MainSolo main = Open("sample.mpp");
 			try
 			{
-				ViewData usage = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
-				usage.Name = "Task Usage";
-				usage.ScreenType = ScreenTypes.TASK_USAGE;
-				usage.SetRel(main.mFile);
-				main.mFile.Views[usage.Name] = usage;
-				main.ConstructViews();
-				main.SwitchToView(usage.Name);
+				Velvario.Tests.Screens.ScreenTests.Show(main, "Task Usage", ScreenTypes.TASK_USAGE, ClassType.TASK);
 				Answer(() => Menu(main, "menuViewZoom"), As<Velvario.HPV_Solo.Screens.Common.Zoom>(f =>
 				{
 					Assert.True(Find<RadioButton>(f, "radioButtonWeek").Checked);
@@ -491,13 +485,7 @@ namespace Velvario.Tests.Dialogs
 			MainSolo main = Open("sample.mpp");
 			try
 			{
-				ViewData usage = (ViewData)main.mFile.Views["Gantt Chart"].Clone();
-				usage.Name = "Task Usage";
-				usage.ScreenType = ScreenTypes.TASK_USAGE;
-				usage.SetRel(main.mFile);
-				main.mFile.Views[usage.Name] = usage;
-				main.ConstructViews();
-				main.SwitchToView(usage.Name);
+				Velvario.Tests.Screens.ScreenTests.Show(main, "Task Usage", ScreenTypes.TASK_USAGE, ClassType.TASK);
 				Answer(() => Menu(main, "menuViewZoom"), As<Velvario.HPV_Solo.Screens.Common.Zoom>(f =>
 				{
 					Find<RadioButton>(f, "radioButtonCustom").Checked = true;
