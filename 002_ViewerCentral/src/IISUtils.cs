@@ -240,9 +240,9 @@ namespace ViewerCentral
             {
                 IIS = new DirectoryEntry(path);
                 IIS.RefreshCache();
-                // This throws when the property is missing or null. The outer catch then skips the
-                // whole operation without reporting anything.
-                FilterLoadOrder = IIS.Properties["FilterLoadOrder"].Value.ToString();    // "FilterLoadOrder" property.
+                // A Filters node without a load order yet reads as an empty order, so the filter is
+                // still installed (and an uninstall still deletes its node).
+                FilterLoadOrder = Convert.ToString(IIS.Properties["FilterLoadOrder"].Value);    // "FilterLoadOrder" property.
 
                 if (bInstall)
                 {
