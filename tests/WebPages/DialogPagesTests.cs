@@ -162,6 +162,39 @@ namespace Velvario.Tests.WebPages
             }
         }
 
+        // An interactive filter on Duration takes the answer as a duration: "10 days" keeps the
+        // 50-day task and drops the 5-day ones.
+        [Fact]
+        public void FilterValuesTakesADurationAnswerAsADuration()
+        {
+            using (var browser = OpenSample(host, out string mppfile))
+            {
+                string page = Path.Combine(host.AppDir, "dialogtests.aspx");
+                File.WriteAllText(page, @"<%@ Page Language=""C#"" %><%@ Import Namespace=""Velvario.ZENBETRO.Mpp"" %><%
+                    Filter filter = new Filter();
+                    filter.Name = ""Duration Greater Than..."";
+                    filter.Type = ClassType.TASK;
+                    filter.RequestValues = true;
+                    Filter.Row row = new Filter.Row();
+                    row.FieldID = TaskFieldConstants.Duration;
+                    row.Test = Filter.TestTypes.IS_GREATER_THAN;
+                    FilterValue value = new FilterValue();
+                    value.ValueType = FilterValue.ValueTypes.READ;
+                    value.DataType = FilterValue.DataTypes.DURATION;
+                    value.Text = ""Duration is greater than:"";
+                    row.Values.Add(value);
+                    filter.Rows.Add(row);
+                    ((MPPFile)Session[""MPP""]).Filters.Add(filter); %>");
+                try { Assert.Equal("", browser.GetStringAsync("dialogtests.aspx").Result); }
+                finally { File.Delete(page); }
+                Assert.Contains("FilterValues();", PageMethod(browser, "MenuAction", "{\"Action\":\"Filter\",\"SubAction\":\"Duration Greater Than...\"}"));
+                Assert.Contains("Final();</script>", PostText(browser, "FilterValues.aspx?mppfile=" + WebUtility.UrlEncode(mppfile), "TextBox1", "10 days", "buttonOK", "OK"));
+                string sheet = Sheet(browser, mppfile);
+                Assert.Contains("1 First Task 50 days", sheet);
+                Assert.DoesNotContain("Assigned Task 1", sheet);
+            }
+        }
+
         // View > Table > More Tables: the project's task tables; Apply shows the view in the chosen one.
         [Fact]
         public void MoreTablesShowsTheViewInTheChosenTable()

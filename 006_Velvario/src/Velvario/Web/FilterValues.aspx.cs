@@ -357,15 +357,28 @@ namespace Velvario.Web
                         }
                         break;
                     case FilterValue.DataTypes.DateTime:
-                    case FilterValue.DataTypes.Duration:
                         {
                             DateTime dValue = DateTime.MinValue;
                             TextBox textbox = (TextBox)textboxes[i];
                             try
                             {
-                                // Unparseable text becomes DateTime.MinValue, and so does a
-                                // Duration answer given in a non-date form.
+                                // Unparseable text becomes DateTime.MinValue.
                                 dValue = DateTime.Parse(textbox.Text);
+                            }
+                            catch { }
+                            value.Value = dValue;
+                        }
+                        break;
+                    case FilterValue.DataTypes.Duration:
+                        {
+                            MPPDuration dValue = null;
+                            TextBox textbox = (TextBox)textboxes[i];
+                            try
+                            {
+                                // The answer is read as a duration is typed ("3 days", "2w", a
+                                // bare number in the schedule's units); text that cannot be read
+                                // leaves no value, and the row then lets nothing pass.
+                                dValue = new MPPDuration(mpp, textbox.Text);
                             }
                             catch { }
                             value.Value = dValue;
