@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -191,6 +192,33 @@ namespace Velvario.Tests.Sources
             MPPFile xml = NewFile();
             Assert.True(new XMLConvertor(xml).Import(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text))));
             Assert.Equal(3, xml.CurrencySettings.SymbolPosition);
+        }
+
+        [Fact]
+        public void NumbersKeepTheirDecimalPointWhereTheCultureWritesAComma()
+        {
+            // The file's numbers are written as 1.00 whatever the machine's culture.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                MPPFile xml = NewFile();
+                Assert.True(new XMLConvertor(xml).Import(Data("assignment-assignments-project2013-mspdi.xml")));
+                Resource resource = xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1");
+                Assert.Equal(100m, resource.MaxUnits.Percent);
+                resource.MaxUnits.Percent = 50m;
+
+                MemoryStream saved = new MemoryStream();
+                xml.SaveXMLToStream(saved);
+                Assert.Contains("<MaxUnits>0.5</MaxUnits>", System.Text.Encoding.UTF8.GetString(saved.ToArray()));
+                MPPFile again = NewFile();
+                Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+                Assert.Equal(50m, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").MaxUnits.Percent);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

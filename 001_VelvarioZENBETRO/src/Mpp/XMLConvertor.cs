@@ -553,18 +553,18 @@ namespace Velvario.ZENBETRO.Mpp
             mFile.ProjectHeader.Calendar = "Standard";
 
             String overRT = (string)getInnerText(mFile, curElement, "DefaultOvertimeRate", GetFieldType.MPPType.STRING);
-            // MPXRate is given "0" in place of an empty string when the element is missing.
+            // The rate is parsed from "0" in place of an empty string when the element is missing.
             if (overRT == "")
             {
                 overRT = "0";
             }
-            mFile.DefaultSettings.setDefaultOvertimeRate = new MPXRate(mFile, overRT);
+            mFile.DefaultSettings.setDefaultOvertimeRate = new MPXRate(double.Parse(overRT, NumberStyles.Currency | NumberStyles.AllowExponent, CultureInfo.InvariantCulture), 1);
             String stdRT = (string)getInnerText(mFile, curElement, "DefaultStandardRate", GetFieldType.MPPType.STRING);
             if (stdRT == "")
             {
                 stdRT = "0";
             }
-            mFile.DefaultSettings.setDefaultStandardRate = new MPXRate(mFile, stdRT);
+            mFile.DefaultSettings.setDefaultStandardRate = new MPXRate(double.Parse(stdRT, NumberStyles.Currency | NumberStyles.AllowExponent, CultureInfo.InvariantCulture), 1);
             mFile.DefaultSettings.setSplitInProgressTasks = 
                 ((MPPBool)getInnerText(mFile, curElement, "SplitsInProgressTasks", GetFieldType.MPPType.MPPBool)).Bool;
             mFile.DefaultSettings.setUpdatingTaskStatusUpdatesResourceStatus = 
@@ -1142,7 +1142,7 @@ namespace Velvario.ZENBETRO.Mpp
                     else
                     {
                         float fc = 0;
-                        if (float.TryParse(anode.InnerText, out fc))
+                        if (float.TryParse(anode.InnerText, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fc))
                         {
                             return new MPPCost(mFile, fc.ToString());
                         }
@@ -1257,7 +1257,7 @@ namespace Velvario.ZENBETRO.Mpp
                     }
                     else
                     {
-                        return new MPPPercent(mFile, decimal.Parse(anode.InnerText));
+                        return new MPPPercent(mFile, decimal.Parse(anode.InnerText, CultureInfo.InvariantCulture));
                     }
                 case GetFieldType.MPPType.MPPNumber:
                     if (anode == null)
@@ -1266,7 +1266,7 @@ namespace Velvario.ZENBETRO.Mpp
                     }
                     else
                     {
-                        return new MPPNumber(mFile, decimal.Parse(anode.InnerText));
+                        return new MPPNumber(mFile, decimal.Parse(anode.InnerText, CultureInfo.InvariantCulture));
                     }
                 case GetFieldType.MPPType.MPPConstraintType:
                     if (anode == null)
@@ -1341,7 +1341,7 @@ namespace Velvario.ZENBETRO.Mpp
                     }
                     else
                     {
-                        return new MPPRate(mFile, anode.InnerText);
+                        return new MPPRate(mFile, decimal.Parse(anode.InnerText, CultureInfo.InvariantCulture), TimeUnitsEnum.HOURS);
                     }
                 case GetFieldType.MPPType.MPPBookingType:
                     if (anode == null)
@@ -1376,7 +1376,7 @@ namespace Velvario.ZENBETRO.Mpp
                     }
                     else
                     {
-                        return decimal.Parse(anode.InnerText);
+                        return decimal.Parse(anode.InnerText, CultureInfo.InvariantCulture);
                     }
                 // For the types not listed here, the raw text is returned. A missing element
                 // throws at this point.
@@ -1534,7 +1534,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ActualCost",
-                        ra.ActualCost.Cost.ToString(),
+                        ra.ActualCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -1570,7 +1570,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "Cost",
-                        ra.Cost.Cost.ToString(),
+                        ra.Cost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -1613,7 +1613,7 @@ namespace Velvario.ZENBETRO.Mpp
                 
                 CreateElement(
                     "PeekUnits",
-                    ra.AssignmentPeakUnits.ToString(),
+                    ra.AssignmentPeakUnits.ToString(CultureInfo.InvariantCulture),
                     curNode,
                     mDoc);
                 
@@ -1651,7 +1651,7 @@ namespace Velvario.ZENBETRO.Mpp
                     // inverse of the scaling on import.
                     CreateElement(
                         "Units",
-                        (ra.Units.Percent / new decimal(100)).ToString(),
+                        (ra.Units.Percent / new decimal(100)).ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -1714,7 +1714,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "BaselineCost",
-                        ra.BaselineCost.Cost.ToString(),
+                        ra.BaselineCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2047,7 +2047,7 @@ namespace Velvario.ZENBETRO.Mpp
                 // scaling in readResources.
                 CreateElement(
                     "MaxUnits",
-                    (r.MaxUnits.Percent / new decimal(100)).ToString(),
+                    (r.MaxUnits.Percent / new decimal(100)).ToString(CultureInfo.InvariantCulture),
                     curNode,
                     mDoc);
 
@@ -2059,7 +2059,7 @@ namespace Velvario.ZENBETRO.Mpp
                 }
                 CreateElement(
                     "PeakUnits",
-                    (r.Peak.Percent / new decimal(100)).ToString(),
+                    (r.Peak.Percent / new decimal(100)).ToString(CultureInfo.InvariantCulture),
                     curNode,
                     mDoc);
                 if (r.Overallocated == null)
@@ -2219,7 +2219,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "PercentWorkComplete",
-                        r.PercentWorkComplete.Percent.ToString(),
+                        r.PercentWorkComplete.Percent.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2228,7 +2228,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "StandardRate",
-                        r.StandardRate.Cost.ToString(),
+                        r.StandardRate.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2237,7 +2237,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "Cost",
-                        r.Cost.Cost.ToString(),
+                        r.Cost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2246,7 +2246,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "OvertimeRate",
-                        r.OvertimeRate.Cost.ToString(),
+                        r.OvertimeRate.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2257,7 +2257,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "OvertimeCost",
-                        r.OvertimeCost.Cost.ToString(),
+                        r.OvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2266,7 +2266,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "CostPerUse",
-                        r.CostPerUse.Cost.ToString(),
+                        r.CostPerUse.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2275,7 +2275,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ActualCost",
-                        r.ActualCost.Cost.ToString(),
+                        r.ActualCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2284,7 +2284,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ActualOvertimeCost",
-                        r.ActualOvertimeCost.Cost.ToString(),
+                        r.ActualOvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2293,7 +2293,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "RemainingCost",
-                        r.RemainingCost.Cost.ToString(),
+                        r.RemainingCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2302,7 +2302,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "RemainingOvertimeCost",
-                        r.RemainingOvertimeCost.Cost.ToString(),
+                        r.RemainingOvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2320,7 +2320,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "CostVariance",
-                        r.CostVariance.Cost.ToString(),
+                        r.CostVariance.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2329,7 +2329,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "SV",
-                        r.SV.Cost.ToString(),
+                        r.SV.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2338,7 +2338,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "CV",
-                        r.CV.Cost.ToString(),
+                        r.CV.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2347,7 +2347,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ACWP",
-                        r.ACWP.Cost.ToString(),
+                        r.ACWP.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2365,7 +2365,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "BCWS",
-                        r.BCWS.Cost.ToString(),
+                        r.BCWS.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2374,7 +2374,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "BCWP",
-                        r.BCWP.Cost.ToString(),
+                        r.BCWP.Cost.ToString(CultureInfo.InvariantCulture),
                         curNode,
                         mDoc);
                 }
@@ -2744,7 +2744,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "FixedCost",
-                        t.FixedCost.Cost.ToString(),
+                        t.FixedCost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2762,7 +2762,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "PercentComplete",
-                        t.PercentComplete.Percent.ToString(),
+                        t.PercentComplete.Percent.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2771,7 +2771,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "PercentWorkComplete",
-                        t.PercentWorkComplete.Percent.ToString(),
+                        t.PercentWorkComplete.Percent.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2780,7 +2780,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "Cost",
-                        t.Cost.Cost.ToString(),
+                        t.Cost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2789,7 +2789,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "OvertimeCost",
-                        t.OvertimeCost.Cost.ToString(),
+                        t.OvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2834,7 +2834,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ActualCost",
-                        t.ActualCost.Cost.ToString(),
+                        t.ActualCost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2843,7 +2843,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ActualOvertimeCost",
-                        t.ActualOvertimeCost.Cost.ToString(),
+                        t.ActualOvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2897,7 +2897,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "RemainingOvertimeCost",
-                        t.RemainingOvertimeCost.Cost.ToString(),
+                        t.RemainingOvertimeCost.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2915,7 +2915,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "ACWP",
-                        t.ACWP.Cost.ToString(),
+                        t.ACWP.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -2924,7 +2924,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "CV",
-                        t.CV.Cost.ToString(),
+                        t.CV.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -3101,7 +3101,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "BCWS",
-                        t.BCWS.Cost.ToString(),
+                        t.BCWS.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -3110,7 +3110,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "BCWP",
-                        t.BCWP.Cost.ToString(),
+                        t.BCWP.Cost.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -3119,7 +3119,7 @@ namespace Velvario.ZENBETRO.Mpp
                 {
                     CreateElement(
                         "PhysicalPercentComplete",
-                        t.PhysicalPercentComplete.Percent.ToString(),
+                        t.PhysicalPercentComplete.Percent.ToString(CultureInfo.InvariantCulture),
                         node,
                         mDoc);
                 }
@@ -3404,8 +3404,8 @@ namespace Velvario.ZENBETRO.Mpp
             // readProjectHeader divides by 60 again.
             CreateElement("MinutesPerDay", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInDay * 60f), root, mDoc);
             CreateElement("MinutesPerWeek", System.Convert.ToString(mMPP.DefaultSettings.DefaultHoursInWeek * 60f), root, mDoc);
-            CreateElement("DefaultStandardRate", mFile.DefaultSettings.DefaultStandardRate.Amount.ToString(), root, mDoc);
-            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.DefaultOvertimeRate.Amount.ToString(), root, mDoc);
+            CreateElement("DefaultStandardRate", mFile.DefaultSettings.DefaultStandardRate.Amount.ToString(CultureInfo.InvariantCulture), root, mDoc);
+            CreateElement("DefaultOvertimeRate", mFile.DefaultSettings.DefaultOvertimeRate.Amount.ToString(CultureInfo.InvariantCulture), root, mDoc);
             int setter;
             // Maps the model's duration unit to the file's DurationFormat code. Unlisted units
             // fall back to 7, the code used for days.
