@@ -173,6 +173,21 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AResourcesPeakUnitsAreAPercentAsTheMaxUnits()
+        {
+            // The file holds 1.00 for 100 %, and the export writes the percent so again.
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(Data("assignment-assignments-project2013-mspdi.xml")));
+            Assert.Equal(100m, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Peak.Percent);
+
+            MemoryStream saved = new MemoryStream();
+            xml.SaveXMLToStream(saved);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+            Assert.Equal(100m, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Peak.Percent);
+        }
+
+        [Fact]
         public void ATasksBaselineIsRead()
         {
             // MS Project writes a task's baseline as a Baseline element of Number, Start, Finish and Duration.

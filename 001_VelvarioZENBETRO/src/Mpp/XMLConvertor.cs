@@ -428,9 +428,10 @@ namespace Velvario.ZENBETRO.Mpp
                 r.HyperlinkSubAddress = (string)getInnerText(mFile, curElement, "HyperlinkSubAddress", GetFieldType.MPPType.STRING);
                 r.MaxUnits = (MPPPercent)getInnerText(mFile, curElement, "MaxUnits", GetFieldType.MPPType.MPPPercent);
                 // MaxUnits arrives as a fraction, for example 1.00, and is stored as a percent,
-                // 100. PeakUnits below is stored as read, without scaling.
+                // 100. PeakUnits below is scaled the same way.
                 r.MaxUnits.Percent = r.MaxUnits.Percent * new decimal(100);
                 r.Peak = (MPPPercent)getInnerText(mFile, curElement, "PeakUnits", GetFieldType.MPPType.MPPPercent);
+                r.Peak.Percent = r.Peak.Percent * new decimal(100);
                 r.Overallocated = (MPPBool)getInnerText(mFile, curElement, "OverAllocated", GetFieldType.MPPType.MPPBool);
                 r.AvailableFrom = (MPPDate)getInnerText(mFile, curElement, "AvailableFrom", GetFieldType.MPPType.MPPDate);
                 r.AvailableTo = (MPPDate)getInnerText(mFile, curElement, "AvailableTo", GetFieldType.MPPType.MPPDate);
