@@ -173,6 +173,28 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void AnInactiveAndGenericResourceIsReadAsOne()
+        {
+            // MS Project writes the flags as IsInactive and IsGeneric.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
+            XmlNode flagged = doc.SelectSingleNode("//p:Resource[p:Name='Resource 2']", ns);
+            flagged.SelectSingleNode("p:IsInactive", ns).InnerText = "1";
+            flagged.SelectSingleNode("p:IsGeneric", ns).InnerText = "1";
+            MemoryStream stream = new MemoryStream();
+            doc.Save(stream);
+
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            Resource resource = xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 2");
+            Assert.True(resource.Inactive.Bool);
+            Assert.True(resource.Generic.Bool);
+            Assert.False(xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Generic.Bool);
+        }
+
+        [Fact]
         public void AResourcesPeakUnitsAreAPercentAsTheMaxUnits()
         {
             // The file holds 1.00 for 100 %, and the export writes the percent so again.

@@ -464,8 +464,8 @@ namespace Velvario.ZENBETRO.Mpp
                 r.Notes = (string)getInnerText(mFile, curElement, "Notes", GetFieldType.MPPType.STRING);
                 r.BCWS = (MPPCost)getInnerText(mFile, curElement, "BCWS", GetFieldType.MPPType.MPPCost);
                 r.BCWP = (MPPCost)getInnerText(mFile, curElement, "BCWP", GetFieldType.MPPType.MPPCost);
-                r.Inactive = (MPPBool)getInnerText(mFile, curElement, "Inactive", GetFieldType.MPPType.MPPBool);
-                r.Generic = (MPPBool)getInnerText(mFile, curElement, "Generic", GetFieldType.MPPType.MPPBool);
+                r.Inactive = (MPPBool)getInnerText(mFile, curElement, "IsInactive", GetFieldType.MPPType.MPPBool);
+                r.Generic = (MPPBool)getInnerText(mFile, curElement, "IsGeneric", GetFieldType.MPPType.MPPBool);
                 r.BookingType = (MPPBookingType)getInnerText(mFile, curElement, "BookingType", GetFieldType.MPPType.MPPBookingType);
                 r.ActualWorkProtected = (MPPWork)getInnerText(mFile, curElement, "ActualWorkProtected", GetFieldType.MPPType.MPPWork);
                 r.ActualOvertimeWorkProtected = (MPPWork)getInnerText(mFile, curElement, "ActualOvertimeWorkProtected", GetFieldType.MPPType.MPPWork);
