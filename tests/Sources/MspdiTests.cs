@@ -173,6 +173,19 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ARecurringTaskStaysRecurringThroughTheExport()
+        {
+            MPPFile xml = Open("task-links-project2013-mspdi.xml");
+            TaskWithID(xml, 2).Recurring = new MPPBool(xml, true);
+            MemoryStream saved = new MemoryStream();
+            xml.SaveXMLToStream(saved);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+            Assert.True(TaskWithID(again, 2).Recurring.Bool);
+            Assert.False(TaskWithID(again, 1).Recurring.Bool);
+        }
+
+        [Fact]
         public void AnInactiveAndGenericResourceIsReadAsOne()
         {
             // MS Project writes the flags as IsInactive and IsGeneric.

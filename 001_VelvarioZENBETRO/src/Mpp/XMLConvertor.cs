@@ -2546,7 +2546,7 @@ namespace Velvario.ZENBETRO.Mpp
                         txtBool = "1";
                     }
                     CreateElement(
-                        "Reccuring",
+                        "Recurring",
                         txtBool,
                         node,
                         mDoc);
