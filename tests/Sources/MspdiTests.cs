@@ -286,6 +286,26 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ImportOnlyReadsTheFile()
+        {
+            // A file that another program holds open for reading only is opened for reading.
+            string path = Path.Combine(Path.GetTempPath(), "mspdi-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.Copy(Data("task-links-project2013-mspdi.xml"), path);
+            try
+            {
+                using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    Assert.True(new XMLConvertor(NewFile()).Import(path));
+                    Assert.True(new XMLConvertor(NewFile(), path).Import());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ImportAndExportRefuseMissingInput()
         {
             XMLConvertor convertor = new XMLConvertor(NewFile());

@@ -86,9 +86,9 @@ namespace Velvario.ZENBETRO.Mpp
                     "mXmlFile");
             }
             bool bReturn = false;
-            // The stream is opened read-only in intent and closed once Import(Stream) returns,
-            // even if parsing throws.
-            using (FileStream fs = new FileStream(mXmlFile, FileMode.Open))
+            // The stream is opened read-only and closed once Import(Stream) returns, even if
+            // parsing throws.
+            using (FileStream fs = new FileStream(mXmlFile, FileMode.Open, FileAccess.Read))
             {
                 bReturn = Import(fs);
             }
@@ -109,7 +109,7 @@ namespace Velvario.ZENBETRO.Mpp
                     "fileName");
             }
             bool bReturn = false;
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 bReturn = Import(fs);
             }
