@@ -306,6 +306,21 @@ namespace Velvario.Tests.Sources
         }
 
         [Fact]
+        public void ExportToTheNamedFileReportsThatItWroteIt()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "mspdi-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                Assert.True(new XMLConvertor(Open("task-links-project2013-mspdi.xml"), path).Export());
+                Assert.True(new XMLConvertor(NewFile()).Import(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ImportAndExportRefuseMissingInput()
         {
             XMLConvertor convertor = new XMLConvertor(NewFile());

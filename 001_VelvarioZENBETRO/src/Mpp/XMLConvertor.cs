@@ -1404,6 +1404,7 @@ namespace Velvario.ZENBETRO.Mpp
             ConstructXML();
             
             xDoc.Save(mXmlFile);
+            bReturn = true;
             return bReturn;
         }
 
