@@ -92,6 +92,7 @@ namespace Velvario.Tests.Sources
             MPPFile xml = Open("assignment-assignments-project2013-mspdi.xml");
             DateTime monday = new DateTime(2016, 1, 4), saturday = new DateTime(2016, 1, 9);
             Assert.Equal(8, xml.GetProjectCalendar().GetIntersectionForWork(monday, monday.AddDays(1), monday, saturday).Duration);
+            Assert.Equal(8, xml.GetProjectCalendar().GetIntersectionForWork(monday, monday.AddDays(1), monday, saturday).getDuration(MPXDuration.HOURS));
             var assignments = xml.AllResourceAssignments.Cast<ResourceAssignment>().Where(a => a.Resource != null).ToList();
             Assert.Equal(3, assignments.Count);
             foreach (ResourceAssignment a in assignments)

@@ -489,7 +489,7 @@ namespace Velvario.ZENBETRO.Mpp
             double tmpDuration = 0;
             // Overlaps that only touch at one end count as no overlap. The shared part is measured
             // with GetIntervalDuration, which returns hours, and the result is wrapped as an
-            // MPXDuration in DAYS units.
+            // MPXDuration in HOURS units.
             if (Int2Finish.Ticks <= Int1Start.Ticks || Int2Start.Ticks >= Int1Finish.Ticks)
             {
                 tmpDuration = 0;
@@ -501,7 +501,7 @@ namespace Velvario.ZENBETRO.Mpp
 
                 tmpDuration = GetIntervalDuration(tmpStart, tmpFinish);
             }
-            return new MPXDuration(tmpDuration, MPXDuration.DAYS);
+            return new MPXDuration(tmpDuration, MPXDuration.HOURS);
         }
 
         public System.DateTime GetDate(System.DateTime _start, int _duration)
