@@ -171,6 +171,8 @@ namespace Velvario.Tests.Model
             Assert.Equal(8m, new MPPWork(file, 480000.0).Work);
             file.Options.Schedule.WorkTypeUnits = TimeUnitsEnum.DAYS;
             Assert.Equal(1m, new MPPWork(file, 480000.0).Work);
+            // The XML variance form: minutes, then "000.00".
+            Assert.Equal("960000.00", new MPPDuration(file, 2m, TimeUnitsEnum.DAYS).ToString("VAR"));
 
             // Calendar arithmetic: a working week is 40 hours, five days; elapsed units are clock time.
             Assert.Equal(40.0, new MPXDuration(1, MPXDuration.WEEKS).getDuration(MPXDuration.HOURS));

@@ -605,15 +605,14 @@ namespace Velvario.ZENBETRO.Mpp
 			else if (XMLString == "VAR")
 			{
 				// The amount in minutes gets the literal "000.00" appended as text, so 2 hours
-				// gives "120000.00". The DAYS branch uses only the hours in one day, not
-				// m_duration.
+				// gives "120000.00", and 2 days of 8 hours give "960000.00".
 				switch (m_file.Options.Schedule.WorkTypeUnits)
 				{
 					case TimeUnitsEnum.HOURS:
 						l_duration = m_duration * 60;
 						break;
 					case TimeUnitsEnum.DAYS:
-						l_duration = System.Convert.ToDecimal(m_file.DefaultSettings.DefaultHoursInDay) * 60;
+						l_duration = m_duration * System.Convert.ToDecimal(m_file.DefaultSettings.DefaultHoursInDay) * 60;
 						break;
 					default:
 						l_duration = 0;
