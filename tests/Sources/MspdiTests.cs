@@ -27,6 +27,39 @@ namespace Velvario.Tests.Sources
             return file.AllTasks.Cast<Task>().Single(t => !t.IsNull && t.ID == id);
         }
 
+        private static Resource ResourceNamed(MPPFile file, string name)
+        {
+            return file.AllResources.Cast<Resource>().Single(r => r.Name == name);
+        }
+
+        // The file saved by this program's export and read back by its import into a new file.
+        private static MPPFile ReadBack(MPPFile file)
+        {
+            MemoryStream stream = new MemoryStream();
+            file.SaveXMLToStream(stream);
+            MPPFile again = NewFile();
+            Assert.True(new XMLConvertor(again).Import(new MemoryStream(stream.ToArray())));
+            return again;
+        }
+
+        // The 2013 assignments sample, read with the given elements of one resource set to the
+        // given values (name, value, name, value...).
+        private static MPPFile ImportWithResourceValues(string resource, params string[] namesAndValues)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
+            XmlNode node = doc.SelectSingleNode("//p:Resource[p:Name='" + resource + "']", ns);
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                node.SelectSingleNode("p:" + namesAndValues[i], ns).InnerText = namesAndValues[i + 1];
+            MemoryStream stream = new MemoryStream();
+            doc.Save(stream);
+            MPPFile xml = NewFile();
+            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            return xml;
+        }
+
         private static List<int> PredecessorIDs(Task task)
         {
             List<int> ids = new List<int>();
@@ -117,10 +150,7 @@ namespace Velvario.Tests.Sources
         public void SavedXmlReadsBackToTheSameProject()
         {
             MPPFile mpp = Open("assignment-assignments-project2003-mpp9.mpp");
-            MemoryStream stream = new MemoryStream();
-            mpp.SaveXMLToStream(stream);
-            MPPFile xml = NewFile();
-            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            MPPFile xml = ReadBack(mpp);
             AssertSameTasks(mpp, xml);
         }
 
@@ -129,10 +159,7 @@ namespace Velvario.Tests.Sources
         {
             // MS Project writes each task without a resource as an assignment to resource -65535.
             MPPFile xml = Open("task-links-project2013-mspdi.xml");
-            MemoryStream stream = new MemoryStream();
-            xml.SaveXMLToStream(stream);
-            MPPFile again = NewFile();
-            Assert.True(new XMLConvertor(again).Import(new MemoryStream(stream.ToArray())));
+            MPPFile again = ReadBack(xml);
             AssertSameTasks(xml, again);
         }
 
@@ -151,26 +178,12 @@ namespace Velvario.Tests.Sources
         public void ACostResourceIsReadAsOneAndKeptByTheExport()
         {
             // MS Project writes a cost resource as Type 2 with IsCostResource 1.
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
-            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
-            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
-            XmlNode resource = doc.SelectSingleNode("//p:Resource[p:Name='Resource 3']", ns);
-            resource.SelectSingleNode("p:Type", ns).InnerText = "2";
-            resource.SelectSingleNode("p:IsCostResource", ns).InnerText = "1";
-            MemoryStream stream = new MemoryStream();
-            doc.Save(stream);
+            MPPFile xml = ImportWithResourceValues("Resource 3", "Type", "2", "IsCostResource", "1");
+            Assert.Equal(MPPResourceTypeEnum.WORK, ResourceNamed(xml, "Resource 1").Type.ResourceType);
+            Assert.Equal(MPPResourceTypeEnum.COST, ResourceNamed(xml, "Resource 3").Type.ResourceType);
 
-            MPPFile xml = NewFile();
-            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
-            Assert.Equal(MPPResourceTypeEnum.WORK, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Type.ResourceType);
-            Assert.Equal(MPPResourceTypeEnum.COST, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
-
-            MemoryStream saved = new MemoryStream();
-            xml.SaveXMLToStream(saved);
-            MPPFile again = NewFile();
-            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
-            Assert.Equal(MPPResourceTypeEnum.COST, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 3").Type.ResourceType);
+            MPPFile again = ReadBack(xml);
+            Assert.Equal(MPPResourceTypeEnum.COST, ResourceNamed(again, "Resource 3").Type.ResourceType);
         }
 
         [Fact]
@@ -178,10 +191,7 @@ namespace Velvario.Tests.Sources
         {
             MPPFile xml = Open("task-links-project2013-mspdi.xml");
             TaskWithID(xml, 2).Recurring = new MPPBool(xml, true);
-            MemoryStream saved = new MemoryStream();
-            xml.SaveXMLToStream(saved);
-            MPPFile again = NewFile();
-            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
+            MPPFile again = ReadBack(xml);
             Assert.True(TaskWithID(again, 2).Recurring.Bool);
             Assert.False(TaskWithID(again, 1).Recurring.Bool);
         }
@@ -190,22 +200,11 @@ namespace Velvario.Tests.Sources
         public void AnInactiveAndGenericResourceIsReadAsOne()
         {
             // MS Project writes the flags as IsInactive and IsGeneric.
-            XmlDocument doc = new XmlDocument();
-            doc.Load(Data("assignment-assignments-project2013-mspdi.xml"));
-            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
-            ns.AddNamespace("p", doc.DocumentElement.NamespaceURI);
-            XmlNode flagged = doc.SelectSingleNode("//p:Resource[p:Name='Resource 2']", ns);
-            flagged.SelectSingleNode("p:IsInactive", ns).InnerText = "1";
-            flagged.SelectSingleNode("p:IsGeneric", ns).InnerText = "1";
-            MemoryStream stream = new MemoryStream();
-            doc.Save(stream);
-
-            MPPFile xml = NewFile();
-            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
-            Resource resource = xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 2");
+            MPPFile xml = ImportWithResourceValues("Resource 2", "IsInactive", "1", "IsGeneric", "1");
+            Resource resource = ResourceNamed(xml, "Resource 2");
             Assert.True(resource.Inactive.Bool);
             Assert.True(resource.Generic.Bool);
-            Assert.False(xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Generic.Bool);
+            Assert.False(ResourceNamed(xml, "Resource 1").Generic.Bool);
         }
 
         [Fact]
@@ -214,13 +213,10 @@ namespace Velvario.Tests.Sources
             // The file holds 1.00 for 100 %, and the export writes the percent so again.
             MPPFile xml = NewFile();
             Assert.True(new XMLConvertor(xml).Import(Data("assignment-assignments-project2013-mspdi.xml")));
-            Assert.Equal(100m, xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Peak.Percent);
+            Assert.Equal(100m, ResourceNamed(xml, "Resource 1").Peak.Percent);
 
-            MemoryStream saved = new MemoryStream();
-            xml.SaveXMLToStream(saved);
-            MPPFile again = NewFile();
-            Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
-            Assert.Equal(100m, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").Peak.Percent);
+            MPPFile again = ReadBack(xml);
+            Assert.Equal(100m, ResourceNamed(again, "Resource 1").Peak.Percent);
         }
 
         [Fact]
@@ -255,7 +251,7 @@ namespace Velvario.Tests.Sources
                 CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 MPPFile xml = NewFile();
                 Assert.True(new XMLConvertor(xml).Import(Data("assignment-assignments-project2013-mspdi.xml")));
-                Resource resource = xml.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1");
+                Resource resource = ResourceNamed(xml, "Resource 1");
                 Assert.Equal(100m, resource.MaxUnits.Percent);
                 resource.MaxUnits.Percent = 50m;
 
@@ -264,7 +260,7 @@ namespace Velvario.Tests.Sources
                 Assert.Contains("<MaxUnits>0.5</MaxUnits>", System.Text.Encoding.UTF8.GetString(saved.ToArray()));
                 MPPFile again = NewFile();
                 Assert.True(new XMLConvertor(again).Import(new MemoryStream(saved.ToArray())));
-                Assert.Equal(50m, again.AllResources.Cast<Resource>().Single(r => r.Name == "Resource 1").MaxUnits.Percent);
+                Assert.Equal(50m, ResourceNamed(again, "Resource 1").MaxUnits.Percent);
             }
             finally
             {
@@ -278,10 +274,7 @@ namespace Velvario.Tests.Sources
             MPPFile mpp = Open("assignment-assignments-project2013-mpp14.mpp");
             mpp.IsDashboardFile = true;
             mpp.ActiveViewData.SetRel(mpp);
-            MemoryStream stream = new MemoryStream();
-            mpp.SaveXMLToStream(stream);
-            MPPFile xml = NewFile();
-            Assert.True(new XMLConvertor(xml).Import(new MemoryStream(stream.ToArray())));
+            MPPFile xml = ReadBack(mpp);
             Assert.Equal("GBP", xml.CurrencySettings.CurrencyName);
             Assert.Equal("Dashboard", xml.Views[xml.DefaultViewName].TableName);
         }
